@@ -1,0 +1,321 @@
+using UnityEngine;
+using System;
+
+/// <summary>
+/// Applies a cloud backup to the live game singletons. The backup wins over current local progress,
+/// which is then saved and the game reloaded.
+/// </summary>
+public class CloudSaveSerializer {
+
+    /// <summary>
+    /// 
+    /// 클라우드에서 받아온 정보 파싱하기.
+    /// 
+    /// </summary>
+    public void GetCloudeParseData(string parseData)
+    {
+        // Every loop below runs over the saved list's count and indexes the live arrays directly.
+        // A saved list longer than its live array throws partway through, leaving progress half
+        // restored. Live entries past a shorter saved list keep their current values.
+        CloudParserData cpd = new CloudParserData();
+        cpd = JsonUtility.FromJson<CloudParserData>(parseData);
+        DataMgr.Instance.cash = cpd.cash;
+        DataMgr.Instance.mana = cpd.mana;
+        DataMgr.Instance.main.winPoints = cpd.winPoint;
+        DataMgr.Instance.main.losePoints = cpd.losePoint;
+        DataMgr.Instance.main.drawPoints = cpd.drawPoint;
+        // When this flag is set, the saved goldmana is ignored and the player gets exactly 5.
+        if (cpd.isFirstCloudSaveAfterGoldManaAdd == true)
+        {
+            DataMgr.Instance.goldmana = 5;
+        }
+        else
+        {
+            DataMgr.Instance.goldmana = cpd.goldmana;
+        }
+
+        // Nested lists arrive wrapped in objects because JsonUtility cannot serialize a list of
+        // lists. Flags are stored as ints, and only 1 counts as true.
+        for (int i = 0; i < cpd.isUnlockCartoonListArr.Count; i++)
+        {
+            for (int j = 0; j < cpd.isUnlockCartoonListArr[i].isUnlockCartoonArr.Count; j++)
+            {
+                if (cpd.isUnlockCartoonListArr[i].isUnlockCartoonArr[j] == 1)
+                {
+                    CartoonMgr.Instance.isUnlockCartoonArr[i][j] = true;
+                }
+                else
+                {
+                    CartoonMgr.Instance.isUnlockCartoonArr[i][j] = false;
+                }
+
+            }
+        }
+
+        DataMgr.Instance.main.introActive = cpd.introActive;
+        DataMgr.Instance.main.beggarBox.beggarData.level = cpd.beggarLevel;
+
+
+        for (int i = 0; i < cpd.albaLevelArr.Count; i++)
+        {
+            DataMgr.Instance.main.albaData_1.albaArr[i].level = cpd.albaLevelArr[i];
+        }
+
+        for (int i = 0; i < cpd.wealthListArr.Count; i++)
+        {
+            for (int j = 0; j < cpd.wealthListArr[i].wealthArr.Count; j++)
+            {
+                if (cpd.wealthListArr[i].wealthArr[j] == 1)
+                {
+                    DataMgr.Instance.main.gucciList.wealthHairCutDataArr[i][j].state = 1;
+                    // wealthCostArr is read at the same index, so it must be at least as long as
+                    // wealthArr for each row.
+                    DataMgr.Instance.main.gucciList.wealthHairCutDataArr[i][j].currentCost = cpd.wealthListArr[i].wealthCostArr[j];
+                }
+                else
+                {
+                    DataMgr.Instance.main.gucciList.wealthHairCutDataArr[i][j].state = 0;
+                }
+            }
+        }
+
+        for (int i = 0; i < cpd.companyArr.Count; i++)
+        {
+            if (cpd.companyArr[i] == 1)
+            {
+                // Cost and invest level are read only for owned companies (state 1). Otherwise the
+                // raw state is copied and the invest level is reset to 0.
+                DataMgr.Instance.main.bighoonCompanyList.bighoonCompanyAssetArr[i].state = 1;
+                DataMgr.Instance.main.bighoonCompanyList.bighoonCompanyAssetArr[i].currentCost = cpd.companyCostArr[i];
+                DataMgr.Instance.main.bighoonCompanyList.bighoonCompanyInvestStateLevelArr[i] = cpd.investLevelArr[i];
+            }
+            else
+            {
+                DataMgr.Instance.main.bighoonCompanyList.bighoonCompanyAssetArr[i].state = cpd.companyArr[i];
+                DataMgr.Instance.main.bighoonCompanyList.bighoonCompanyInvestStateLevelArr[i] = 0;
+            }
+        }
+
+        for (int i = 0; i < cpd.countryArr.Count; i++)
+        {
+            DataMgr.Instance.main.countryList.bigdreamCountryAssetArr[i].state = cpd.countryArr[i];
+        }
+
+        DataMgr.Instance.main.countryList.currentCountryTax = cpd.countryTotalTax;
+        DataMgr.Instance.main.cheatWall.isGoFacebook = cpd.isGoFacebook;
+        DataMgr.Instance.main.cheatWall.isInviteFriends = cpd.isInviteFriends;
+        DataMgr.Instance.town.totalDay = cpd.townTotalDay;
+        DataMgr.Instance.town.currentDay = cpd.townCurrentDay;
+        DataMgr.Instance.town.currentTime = cpd.townCurrentTime;
+        DataMgr.Instance.town.cafeRepetitiveNum = cpd.cafeRepeatNum;
+        DataMgr.Instance.town.martialGymAttendNum = cpd.martialGymAttendNum;
+        DataMgr.Instance.town.martialBelt = cpd.martialBelt;
+
+        for (int i = 0; i < cpd.isMenuLockArr.Count; i++)
+        {
+            if (cpd.isMenuLockArr[i] == 1)
+            {
+                DataMgr.Instance.town.isBankLockArr[i] = true;
+            }
+            else
+            {
+                DataMgr.Instance.town.isBankLockArr[i] = false;
+            }
+        }
+
+        for (int i = 0; i < cpd.isMenuDoneArr.Count; i++)
+        {
+            if (cpd.isMenuDoneArr[i] == 1)
+            {
+                DataMgr.Instance.town.isBankDoneArr[i] = true;
+            }
+            else
+            {
+                DataMgr.Instance.town.isBankDoneArr[i] = false;
+            }
+        }
+
+        DataMgr.Instance.town.beggerKing.extraPoint = cpd.extraPoint;
+        DataMgr.Instance.town.beggerKing.cashPerTabBuffPoint = cpd.tabBuffPoint;
+        DataMgr.Instance.town.beggerKing.cashPerSecondsBuffPoint = cpd.secondsBuffPoint;
+        DataMgr.Instance.town.beggerKing.cashPerRewardBuffPoint = cpd.rewardBuffPoint;
+
+        for (int i = 0; i < cpd.beggarItemArr.Count; i++)
+        {
+            DataMgr.Instance.town.beggerKing.itemDataArr[i].count = cpd.beggarItemArr[i];
+        }
+
+        for (int i = 0; i < cpd.isWallArr.Count; i++)
+        {
+            DataMgr.Instance.town.beggerKing.isWall[i] = cpd.isWallArr[i];
+        }
+
+        DataMgr.Instance.town.soldier.isSoldOut = cpd.isSoldOut;
+
+        for (int i = 0; i < cpd.donateArr.Count; i++)
+        {
+            DataMgr.Instance.town.donate.donateFoodDataArr[i].level = cpd.donateArr[i];
+        }
+
+        DataMgr.Instance.town.donate.isBuyFood = cpd.buyFood;
+        DataMgr.Instance.town.donate.donateFreeLevel = cpd.donateFreeLevel;
+        DataMgr.Instance.town.donate.donatePoint = cpd.donatePoint;
+        DataMgr.Instance.town.softBank.totalDeposit = cpd.totalDeposit;
+        DataMgr.Instance.town.softBank.interestRate = cpd.interestRate;
+        DataMgr.Instance.town.softBank.enterBankCount = cpd.enterBankCount;
+       
+        for (int i = 0; i < cpd.bankArr.Count; i++)
+        {
+            if (cpd.bankArr[i] == 1)
+            {
+                DataMgr.Instance.town.softBank.bankManArr[i].trueCheck = true;
+            }
+            else
+            {
+                DataMgr.Instance.town.softBank.bankManArr[i].trueCheck = false;
+            }
+        }
+
+        DataMgr.Instance.town.gameCenter.leagueOverwatch_Legend_bestScore = cpd.leagueOverwatchLegendBestScore;
+        DataMgr.Instance.town.gameCenter.findCoin_BestScore = cpd.findCoinBestScore;
+        DataMgr.Instance.town.gameCenter.findCost_BestTime = cpd.findCostBestTime;
+        DataMgr.Instance.town.gameCenter.matchGame_BestTime = cpd.matchGameBestTime;
+
+
+
+
+        // Dates must be in ko-KR format or Parse throws. Unlike saveTime, startTime and eventTime,
+        // this one has no fallback for an empty string.
+        DataMgr.Instance.town.moonJeon.startSleepTime = System.DateTime.Parse(cpd.startSleepTime, System.Globalization.CultureInfo.CreateSpecificCulture("ko-KR")); 
+        for (int i = 0; i < cpd.skillLevel.Count; i++)
+        {
+            DataMgr.Instance.main.beggarBox.skillLevelArr[i] = cpd.skillLevel[i];
+            // skillStartCoolTime must have at least as many entries as skillLevel.
+            DataMgr.Instance.main.beggarBox.skillStartCoolTimeArr[i] = System.DateTime.Parse(cpd.skillStartCoolTime[i], System.Globalization.CultureInfo.CreateSpecificCulture("ko-KR"));
+        }
+
+        for (int i = 0; i < cpd.questLevel.Count; i++)
+        {
+            DataMgr.Instance.option.questList.questArr[i].currentLevel = cpd.questLevel[i];
+        }
+
+        DataMgr.Instance.town.townParkBestScore = cpd.parkGameBestScore;
+        DataMgr.Instance.option.attendance.attendanceRecordImpossible = cpd.attendanceRecordImpossible;
+        DataMgr.Instance.option.attendance.attendanceDay = cpd.attendanceDay;
+        // An empty saved time falls back to the current server time instead of failing to parse.
+        if (cpd.saveTime != string.Empty)
+        {
+            DataMgr.Instance.option.attendance.saveTime = System.DateTime.Parse(cpd.saveTime, System.Globalization.CultureInfo.CreateSpecificCulture("ko-KR"));
+        }
+        else
+        {
+            DataMgr.Instance.option.attendance.saveTime = ServerTimer.Instance.currentTime;
+        }
+
+
+        DataMgr.Instance.main.storyMoney.cashPerTabLevel = cpd.cashPerTabLevel;
+        DataMgr.Instance.main.storyMoney.cashPerSecondsLevel = cpd.cashPerSecondsLevel;
+
+        // An empty list resets the first 10 cloth slots to 0, so the live cloth array needs at
+        // least 10 entries.
+        if (cpd.stateArr.Count != 0)
+        {
+            for (int i = 0; i < cpd.stateArr.Count; i++)
+            {
+                DataMgr.Instance.town.customizing.cloth[i].state = cpd.stateArr[i];
+            }
+        } else {
+            for (int i = 0; i < 10; i++) {
+                DataMgr.Instance.town.customizing.cloth[i].state = 0;
+            }
+        }
+
+        DataMgr.Instance.town.customizing.currentClothCaseIndex = cpd.selectClothID;
+
+        // An empty list closes and zeroes the first 4 planting slots. plantCurrentTimeArr must
+        // match plantOpenArr in length.
+        if (cpd.plantOpenArr.Count > 0)
+        {
+            for (int i = 0; i < cpd.plantOpenArr.Count; i++)
+            {
+                DataMgr.Instance.town.plantingAnimal.plantingArr[i].openState = cpd.plantOpenArr[i];
+                DataMgr.Instance.town.plantingAnimal.plantingArr[i].currentTime = cpd.plantCurrentTimeArr[i];
+            }
+        } else {
+            for (int i = 0; i < 4; i++) {
+                DataMgr.Instance.town.plantingAnimal.plantingArr[i].openState = 0;
+                DataMgr.Instance.town.plantingAnimal.plantingArr[i].currentTime = 0;
+            }
+        }
+
+        if (cpd.startTime != string.Empty)
+        {
+            DataMgr.Instance.main.startTime = System.DateTime.Parse(cpd.startTime, System.Globalization.CultureInfo.CreateSpecificCulture("ko-KR"));
+        }
+        else
+        {
+            DataMgr.Instance.main.startTime = ServerTimer.Instance.currentTime;
+        }
+
+
+        DataMgr.Instance.main.isFirstPurchase = cpd.firstPurchase;
+
+
+        for (int i = 0; i < cpd.eventPurchaseArray.Count; i++)
+        {
+            DataMgr.Instance.main.eventPurchaseArray[i] = cpd.eventPurchaseArray[i];
+        }   
+
+        if (cpd.eventTime != string.Empty)
+        {
+            DataMgr.Instance.main.eventTime = System.DateTime.Parse(cpd.eventTime, System.Globalization.CultureInfo.CreateSpecificCulture("ko-KR"));
+        }
+        else
+        {
+            DataMgr.Instance.main.eventTime = ServerTimer.Instance.currentTime;
+        }
+
+        DataMgr.Instance.main.eventNum = cpd.eventNum;
+        DataMgr.Instance.town.isFirstInFarm = cpd.firstInFarm;      
+
+        for (int i = 0; i < cpd.dollArr.Count; i++) {
+            DataMgr.Instance.main.hairCutDollBox.hairCutDoll[i] = cpd.dollArr[i];
+        }
+
+        for (int i = 0; i < cpd.FishesCount.Count; i++) {
+            // Fish counts go through SetFishCount rather than being written directly.
+            DataMgr.Instance.m_DataFish.SetFishCount(i, cpd.FishesCount[i]);
+        }
+
+        DataMgr.Instance.m_DataFish.myFoodCount = cpd.MadeFoodCount;
+
+        // Both other dance lists are indexed by the first list's count, so they must be at least
+        // as long.
+        for (int i = 0; i < cpd.d_CheckItBuyDance1.Count; i++) {
+            DataMgr.Instance.main.buyDanceBox.d_BuyNormalDance[i] = cpd.d_CheckItBuyDance1[i];
+            DataMgr.Instance.main.buyDanceBox.d_BuyHardDance[i] = cpd.d_CheckItBuyDance2[i];
+            DataMgr.Instance.main.buyDanceBox.d_UsedDance[i] = cpd.d_CheckItUsedDance[i];
+        }
+
+        DataMgr.Instance.main.buyDanceBox.d_CheckAllDanceBuy = cpd.isBuyAllDance;
+
+        // Called only after all dance purchase flags above have been assigned, so it runs on the
+        // restored values.
+        DataMgr.Instance.main.buyDanceBox.CloudLoad();
+
+        DataMgr.Instance.Ssah.totalPlay = cpd.d_TotalPlay;
+        DataMgr.Instance.Ssah.multiWin = cpd.d_MultiWin;
+		DataMgr.Instance.Ssah.multiLose = cpd.d_MultiLose;
+		DataMgr.Instance.Ssah.singleBestScore = cpd.d_SingleBestScore;
+
+        DataMgr.Instance.main.buyDanceBox.d_CheckAlbaGroupDanceBought = cpd.d_CheckAlbaGroupDanceBought;
+        DataMgr.Instance.main.buyDanceBox.d_CheckAlbaGroupDanceApply = cpd.d_CheckAlbaGroupDanceApply;
+        Localization.Instance.SetDL(cpd.d_DeviceLanguage);
+
+        // Saving must come before the scene load so the restored data is persisted before
+        // everything reinitializes from scene 0.
+        DataMgr.Instance.Save();
+
+        UnityEngine.SceneManagement.SceneManager.LoadScene(0);
+    }
+}

@@ -1,0 +1,409 @@
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+
+public class InputMgr : MonoBehaviour
+{
+	[SerializeField]
+	private SceneMain_Multi_Lobby MultiLobby;
+
+	public int fingerMax = 6;
+	public float autoTouchTime = 1.1f;
+	public bool blockInput = true;
+
+	private const float MiniGameTouchMaxY = 300f;
+	private const float TouchScreenMinY = -130f;
+	private const float MultiGameTouchMinY = -380f;
+
+	private static InputMgr s_Instance = null;
+
+	public static InputMgr Instance
+	{
+		get
+		{
+			// Lazy scene lookup for callers that run before Init. Init replaces it with this
+			// instance.
+			if (s_Instance == null)
+			{
+				s_Instance = FindObjectOfType(typeof(InputMgr)) as InputMgr;
+			}
+
+			return s_Instance;
+		}
+	}
+
+	public delegate void TouchScreenHandler(Vector2 pos);
+	/// <summary>
+	/// Each event starts with an empty delegate, so raising it with no subscribers does not throw.
+	/// </summary>
+	public static event TouchScreenHandler TouchScreen = delegate { };
+
+	public delegate void MiniGameTouchHandler(Vector2 pos);
+	public static event MiniGameTouchHandler MiniGameTouch = delegate { };
+
+	public delegate void MiniGameTouchBeganHandler(Vector2 pos);
+	public static event MiniGameTouchBeganHandler MiniGameTouchBegan = delegate { };
+
+	public delegate void MultiGameTouchHandler(Vector2 pos);
+	public static event MultiGameTouchHandler MultiGameTouch = delegate { };
+
+    public void Init()
+    {
+		s_Instance = this;
+	}
+
+	public float autoTouchCheckTime = 0;
+
+	public bool isTouch = false;
+	public bool isMiniGame = false;
+	public bool isMultiGame = false;
+
+	void OnPressBackButton()
+	{
+		switch (UIManager.CKJHEMLFKJJ.currentMenuState)
+		{
+			case ScreenId2.main:
+				UIManager.CKJHEMLFKJJ.bottomBar.option.SetActiveQuit();
+				UIManager.CKJHEMLFKJJ.ChangeMenuState(ScreenId2.option);
+				break;
+
+			case ScreenId2.main_menu:
+                if(UIManager.CKJHEMLFKJJ.sceneMain.currentMenu == UnlockCategory.multi)
+                {
+					MultiLobby.PressBackButton();
+				}
+				else
+				{
+					UIManager.CKJHEMLFKJJ.sceneMain.ChangeMenu(UnlockCategory.main);
+					DataMgr.Instance.main.ECPFAJFMFKE.JJHNPFEKIML.ChangeAnim(DataMgr.Instance.town.OHGOMKEOAPF.OLBDDGNCJAN + 1);
+				}
+				break;
+
+			case ScreenId2.main_menu_wealth:
+				UIManager.CKJHEMLFKJJ.sceneMain.menuArr[2].GetComponent<SceneMain_Wealth>().ChangeMenu(BusinessCategory.main);
+				break;
+
+			case ScreenId2.card:
+				UIManager.CKJHEMLFKJJ.bottomBar.card.SetActiveCard(false);
+				// Card, quest, popups and option go back to prevMenuState. The main screen opens
+				// options in quit mode instead.
+				UIManager.CKJHEMLFKJJ.ChangeMenuState(UIManager.CKJHEMLFKJJ.prevMenuState);
+				break;
+
+			case ScreenId2.quest:
+				UIManager.CKJHEMLFKJJ.bottomBar.quest.SetActiveQuest(false);
+				UIManager.CKJHEMLFKJJ.ChangeMenuState(UIManager.CKJHEMLFKJJ.prevMenuState);
+				UIManager.CKJHEMLFKJJ.bottomBar.SetActiveQuestText();
+				break;
+
+			case ScreenId2.town:
+				UIManager.CKJHEMLFKJJ.sceneTown.GoSceneMain();
+				UIManager.CKJHEMLFKJJ.ChangeMenuState(ScreenId2.main);
+				break;
+
+			case ScreenId2.town_menu:
+				// 낚시 종료
+				if (UIManager.CKJHEMLFKJJ.sceneTown.currentEnterMenu == TownLocation.River)
+				{
+					RiverFishing.Instance.OnPressBackButton();
+				}
+                else
+                {
+					UIManager.CKJHEMLFKJJ.sceneTown.SetAtiveFalseAllMenu();
+					UIManager.CKJHEMLFKJJ.sceneTown.CheckSleep();
+					UIManager.CKJHEMLFKJJ.sceneTown.ChangeMenu(TownLocation.main);
+					CartoonMgr.Instance.CloseCartoon();
+
+					if (UIManager.CKJHEMLFKJJ.sceneTown.currentEnterMenu == TownLocation.Aquarium)
+					{
+						SceneTown_Sky.Instance.ChangeSound();
+					}
+				}
+				break;
+
+			case ScreenId2.sleep:
+				UIManager.CKJHEMLFKJJ.sceneTown.CheckSleep();
+				UIManager.CKJHEMLFKJJ.sceneTown.GoSceneMain();
+				UIManager.CKJHEMLFKJJ.ChangeMenuState(ScreenId2.main);
+				CartoonMgr.Instance.CloseCartoon();
+				break;
+
+			case ScreenId2.popup:
+				// The back key counts as answering yes. The callback runs before the popups close.
+				UIManager.CKJHEMLFKJJ.popup.CallOnTouchYes();
+				UIManager.CKJHEMLFKJJ.popup.CloseAllPopup();
+				UIManager.CKJHEMLFKJJ.ChangeMenuState(UIManager.CKJHEMLFKJJ.prevMenuState);
+				break;
+
+			case ScreenId2.usePopup:
+				UIManager.CKJHEMLFKJJ.popup.CloseAllPopup();
+				UIManager.CKJHEMLFKJJ.ChangeMenuState(UIManager.CKJHEMLFKJJ.prevMenuState);
+				break;
+
+			case ScreenId2.donatePopup:
+				UIManager.CKJHEMLFKJJ.popup.CloseDonatePopup();
+				break;
+
+			case ScreenId2.bankPopup:
+				UIManager.CKJHEMLFKJJ.popup.CloseAllPopup();
+				UIManager.CKJHEMLFKJJ.sceneTown.menuArr[5].GetComponent<SceneTown_Bank>().CloseBankPopup();
+				UIManager.CKJHEMLFKJJ.ChangeMenuState(ScreenId2.town_menu);
+				break;
+
+			case ScreenId2.remainTimePopup:
+				UIManager.CKJHEMLFKJJ.popup.CloseAllPopup();
+				// The back key here also grants the cash, then sets the option value to 0.
+				DataMgr.Instance.AddCash(DataMgr.Instance.CashByRemainTime());
+				DataMgr.Instance.option.OMJKCKNMLOH = 0;
+				UIManager.CKJHEMLFKJJ.ChangeMenuState(ScreenId2.main);
+				break;
+
+			case ScreenId2.costumePopup:
+				UIManager.CKJHEMLFKJJ.popup.CloseAllPopup();
+				UIManager.CKJHEMLFKJJ.ChangeMenuState(UIManager.CKJHEMLFKJJ.prevMenuState);
+				break;
+
+			case ScreenId2.farmPopup:
+				UIManager.CKJHEMLFKJJ.popup.CloseAllPopup();
+				UIManager.CKJHEMLFKJJ.ChangeMenuState(ScreenId2.town);
+				break;
+
+			case ScreenId2.purchasePopup:
+				UIManager.CKJHEMLFKJJ.popup.CloseAllPopup();
+				UIManager.CKJHEMLFKJJ.ChangeMenuState(UIManager.CKJHEMLFKJJ.prevMenuState);
+				break;
+
+			case ScreenId2.saleEventPopup:
+				UIManager.CKJHEMLFKJJ.popup.CloseAllPopup();
+				UIManager.CKJHEMLFKJJ.ChangeMenuState(UIManager.CKJHEMLFKJJ.prevMenuState);
+				break;
+
+			case ScreenId2.saleEvent2Popup:
+				UIManager.CKJHEMLFKJJ.popup.CloseAllPopup();
+				UIManager.CKJHEMLFKJJ.ChangeMenuState(UIManager.CKJHEMLFKJJ.prevMenuState);
+				break;
+
+			case ScreenId2.popupCartoon:
+				CartoonMgr.Instance.popupCartoon.SetActivePopUpCartoon(false);
+				UIManager.CKJHEMLFKJJ.ChangeMenuState(UIManager.CKJHEMLFKJJ.prevMenuState);
+				break;
+
+			case ScreenId2.option:
+				UIManager.CKJHEMLFKJJ.bottomBar.option.SetActiveOption(false);
+				UIManager.CKJHEMLFKJJ.ChangeMenuState(UIManager.CKJHEMLFKJJ.prevMenuState);
+				break;
+
+			case ScreenId2.attendanceRecord:
+				UIManager.CKJHEMLFKJJ.bottomBar.attendanceRecord.SetActiveAttendance(false);
+				UIManager.CKJHEMLFKJJ.ChangeMenuState(ScreenId2.main);
+				break;
+
+			case ScreenId2.changePos:
+				UIManager.CKJHEMLFKJJ.bottomBar.changePos.SetActiveFalse();
+				UIManager.CKJHEMLFKJJ.ChangeMenuState(UIManager.CKJHEMLFKJJ.prevMenuState);
+				break;
+
+			// In the system state the back key does nothing.
+			case ScreenId2.system:
+				break;
+		}
+	}
+
+
+
+	public void Execute()
+	{
+		// The back key is read before the blockInput check, so it still works while input is
+		// blocked. It is ignored during a multiplayer game.
+		if (Input.GetKeyDown(KeyCode.Escape) && !isMultiGame)
+		{
+			OnPressBackButton();
+		}
+
+		if (Application.isMobilePlatform)
+		{
+			// Returning here drops every touch this frame, including hold-timer updates, so the
+			// timer keeps its last value.
+			if (blockInput)
+			{
+				return;
+			}
+
+			if (Input.touchCount > 0)
+			{
+				int count = 0;
+
+				foreach (Touch touch in Input.touches)
+				{
+					// At most fingerMax touches are handled per frame and later ones are ignored.
+					// count rises for every touch in range, whatever its phase.
+					if (count < fingerMax)
+					{
+						if (touch.phase == TouchPhase.Began)
+						{
+							// Only the finger listed first in this frame's touches drives the hold
+							// timer. Extra fingers fire their own began events but never reset or
+							// advance it.
+							if (touch.fingerId == Input.touches[0].fingerId)
+							{
+								autoTouchCheckTime = 0;
+							}
+
+							Vector2 localMousePos = (Vector2)touch.position;
+							Vector2 pos = Camera.main.ScreenToWorldPoint(localMousePos);
+
+							if (isMiniGame)
+							{
+								// Mini-game taps count only below world y 300, and main-screen
+								// taps only above world y -130.
+								if (pos.y < MiniGameTouchMaxY)
+								{
+									MiniGameTouch(pos);
+									// MiniGameTouch fires on first contact and on every held
+									// frame. MiniGameTouchBegan fires only on first contact.
+									MiniGameTouchBegan(pos);
+								}
+							}
+							else if (isMultiGame)
+							{
+								MultiGameTouch(pos);
+							}
+							else
+							{
+								if (pos.y > TouchScreenMinY)
+								{
+									TouchScreen(pos);
+								}
+							}
+						}
+
+						if (touch.phase == TouchPhase.Stationary || touch.phase == TouchPhase.Moved)
+						{
+							Vector2 localMousePos = (Vector2)Input.mousePosition;
+							Vector2 pos = Camera.main.ScreenToWorldPoint(localMousePos);
+
+							if (isMiniGame)
+							{
+								if (pos.y < MiniGameTouchMaxY)
+								{
+									MiniGameTouch(pos);
+								}
+							}
+
+							if (DataMgr.Instance.main.GJAFIFOPALJ.NLBGIBIFIAO)
+							{
+								if (touch.fingerId == Input.touches[0].fingerId)
+								{
+									autoTouchCheckTime += Time.deltaTime;
+
+									if (autoTouchCheckTime > autoTouchTime)
+									{
+										// Reset to 1, not 0, so only the first repeat waits the
+										// full delay. With autoTouchTime 1.1, the first repeat
+										// fires after 1.1 s held, then one fires every further 0.1
+										// s while the hold lasts.
+										autoTouchCheckTime = 1;
+
+										if (isMultiGame)
+										{
+											MultiGameTouch(pos);
+										}
+										else
+										{
+											if (pos.y > TouchScreenMinY)
+											{
+												TouchScreen(pos);
+											}
+										}
+									}
+								}
+							}
+						}
+
+						if (touch.phase == TouchPhase.Ended)
+						{
+							if (touch.fingerId == Input.touches[0].fingerId)
+							{
+								autoTouchCheckTime = 0;
+							}
+						}
+
+						count++;
+					}
+				}
+			}
+		}
+		else
+		{
+			if (blockInput)
+			{
+				return;
+			}
+
+			if (Input.GetMouseButtonDown(0))
+			{
+				Vector2 localMousePos = (Vector2)Input.mousePosition;
+				Vector2 pos = Camera.main.ScreenToWorldPoint(localMousePos);
+
+				if (isMiniGame)
+				{
+					if (pos.y < MiniGameTouchMaxY)
+					{
+						MiniGameTouch(pos);
+						MiniGameTouchBegan(pos);
+					}
+				}
+				else if (isMultiGame)
+				{
+					if (pos.y > MultiGameTouchMinY)
+					{
+						MultiGameTouch(pos);
+					}
+				}
+				else
+				{
+					if (pos.y > TouchScreenMinY)
+					{
+						TouchScreen(pos);
+					}
+				}
+
+				// Each new click restarts the hold delay.
+				autoTouchCheckTime = 0;
+			}
+			else if (Input.GetMouseButton(0))
+			{
+				Vector2 localMousePos = Input.mousePosition;
+				Vector2 pos = Camera.main.ScreenToWorldPoint(localMousePos);
+
+				if (isMiniGame)
+				{
+					if (pos.y < MiniGameTouchMaxY)
+					{
+						MiniGameTouch(pos);
+					}
+				}
+
+				autoTouchCheckTime += Time.deltaTime;
+
+				if (autoTouchCheckTime > autoTouchTime)
+				{
+					// Same repeat timing as touch: first repeat after autoTouchTime, then every
+					// (autoTouchTime - 1) seconds.
+					autoTouchCheckTime = 1;
+
+					if (pos.y > TouchScreenMinY)
+					{
+						TouchScreen(pos);
+					}
+				}
+			}
+			else if (Input.GetMouseButtonUp(0))
+			{
+				// Releasing the button clears the timer so the next hold waits the full delay
+				// again.
+				autoTouchCheckTime = 0;
+			}
+		}
+	}
+}

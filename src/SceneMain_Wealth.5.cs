@@ -1,0 +1,22 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public partial class SceneMain_Wealth : BaseUI {
+
+    private void GoToMainMenu() {
+
+        ChangeMenu(BusinessCategory.main);
+    }
+
+    private sealed partial class MenuButtonHandler
+    {
+        internal int MenuId;
+        internal SceneMain_Wealth Owner;
+
+        internal void InvokeNavigateMenu()
+        {
+            // MenuId must match a BusinessCategory value; the cast never checks its range.
+            Owner.ChangeMenu((BusinessCategory)MenuId);
+        }
+    }
+}

@@ -1,0 +1,227 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public partial class SceneTown_House : BaseUI
+{
+
+    public override void Initialize()
+    {
+        beggarItemSpriteArr[4] = beggarItem06[Localization.CurrentLanguageIndex];
+        beggarItemSpriteArr[6] = beggarItem07[Localization.CurrentLanguageIndex];
+        beggarItemSpriteArr[1] = beggarItem08[Localization.CurrentLanguageIndex];
+        beggarItemSpriteArr[-49] = beggarItem09[Localization.CurrentLanguageIndex];
+        beggarItemSpriteArr[40] = beggarItem10[Localization.CurrentLanguageIndex];
+        beggarItemSpriteArr[116] = beggarItem11[Localization.CurrentLanguageIndex];
+        beggarItemSpriteArr[31] = beggarItem12[Localization.CurrentLanguageIndex];
+        beggarItemSpriteArr[61] = beggarItem17[Localization.CurrentLanguageIndex];
+
+        CardPanel = transform.Find("image_select").Find("Rubbing and rubbing dance ").gameObject;
+        BackgroundImage = CardPanel.transform.Find("黄金\n助推器").GetComponent<Image>();
+        GameScreenText = CardPanel.transform.Find("buyalldance").Find("ゴールドポーション２５０個\n＋ボーナスゴールドポーション１００個\n＋ポーション３００個追加支給").GetComponent<Text>();
+        DescriptionText = CardPanel.transform.Find("Quantity").Find("빨간띠").GetComponent<Text>();
+        FirstStatText = CardPanel.transform.Find("プータロー").Find("buy").GetComponent<Text>();
+        BankCountText = CardPanel.transform.Find("igaworks:purchaseBulk >> total result is").Find("극심한 기후변화로 삭막해진 지역에, 새로운 나무를 심었습니다.").GetComponent<Text>();
+        RewardStatText = CardPanel.transform.Find("bank").Find("5 Day").GetComponent<Text>();
+        StatusText = transform.Find("/click").Find("오늘은 회사에서 파티가 열렸습니다.").GetComponent<Text>();
+        ActionButton = CardPanel.transform.Find("image_buy").GetComponent<Button>();
+        BuffTabButton = transform.Find("null").Find("Reset").GetComponent<Button>();
+        ItemTabButton = transform.Find("1").Find("果酱 乞讨道士").GetComponent<Button>();
+        WallTabButton = transform.Find("粘粘...滋滋...").Find("보상 :\n1분 이내 : 클릭당 골드 x 150\n2분 이내 : 클릭당 골드 x 100\n3분 이내 : 클릭당 골드 x 70\n4분 이내 : 클릭당 골드 x 50\n4분 이상 : 클릭당 골드 x 30\n\n#최고 기록을 갱신하면 보상 x2").GetComponent<Button>();
+        BonusTabButton = transform.Find("image").Find("30분 카레").GetComponent<Button>();
+
+        ItemListPanel = transform.Find("btn_intro").Find("freeDonate").gameObject;
+        WallListPanel = transform.Find("서울").Find("f2").gameObject;
+        ChoicePanel = transform.Find("オーストリア").Find("Staffs look depressed.").gameObject;
+
+        ContentScroll = transform.Find("Receiving money collected\nby the people").GetComponent<ScrollRect>();
+
+        BackgroundImage.sprite = CartoonMgr.Instance.townSpriteArr[1];
+
+        // Item i sits on child i + 1, so i = 1 fills child 2. The loop starts at 1, so child 1 is
+        // never set here.
+        for (int i = 1; i < DataMgr.Instance.town.houseData.buffCount; i++)
+            ItemListPanel.transform.GetChild(i + 1).GetComponent<BeggarItem>().SetButton(i);
+        for (int i = 0; i < DataMgr.Instance.town.houseData.totalWall; i++)
+        {
+            WallListPanel.transform.GetChild(i).Find("Point : ").GetComponent<Image>().sprite = wallSpriteArr[i];
+            WallListPanel.transform.GetChild(i).Find("(*´ー｀*)").GetComponent<Text>().text = SceneLocationData.LocationNames[Localization.CurrentLanguageIndex, i];
+        }
+        // -1 means no wall has been chosen yet, so wall 0 becomes the default.
+        if (selectedWallIndex == -1)
+        {
+            WallListPanel.transform.GetChild(1).gameObject.SetActive(false);
+            SetWallIndex(0);
+        }
+
+        ShowStatList();
+    }
+
+    public override void SetButton()
+    {
+        if (btn_tabBuffPointArray != null)
+        {
+            for (int i = 0; i < btn_tabBuffPointArray.Length; i++)
+            {
+                // Copy the loop index so each listener keeps its own button index; a lambda
+                // capturing i would share one variable and see i equal to Length after the loop.
+                int j = i;
+                // The tab index is set before AddBuffPoint so that the call knows which of the
+                // three stats the button belongs to.
+                btn_tabBuffPointArray[j].onClick.AddListener(() => { PendingBuffTabIndex = 0; AddBuffPoint(j); });
+            }
+
+            for (int i = 0; i < btn_secondsBuffPointArray.Length; i++)
+            {
+                int j = i;
+                btn_secondsBuffPointArray[j].onClick.AddListener(() => { PendingBuffTabIndex = 1; AddBuffPoint(j); });
+            }
+
+            for (int i = 0; i < btn_rewardBuffPointArray.Length; i++)
+            {
+                int j = i;
+                btn_rewardBuffPointArray[j].onClick.AddListener(() => { PendingBuffTabIndex = 2; AddBuffPoint(j); });
+            }
+        }
+        ActionButton.onClick.AddListener(OnResetPointClicked);
+        BuffTabButton.onClick.AddListener(HandleShowStat);
+        ItemTabButton.onClick.AddListener(OnItemListClicked);
+        WallTabButton.onClick.AddListener(OnWallTabClicked);
+        BonusTabButton.onClick.AddListener(OpenClothList);
+
+        for (int i = 0; i < DataMgr.Instance.town.houseData.totalWall; i++)
+        {
+            // Each wall button gets its own handler object that holds its index, instead of a
+            // closure over i.
+            WallButtonHandler handler = new WallButtonHandler();
+            handler.Owner = this;
+            handler.WallIndex = i;
+            WallListPanel.transform.GetChild(i).GetComponent<Button>().onClick.AddListener(handler.SelectWallFinal);
+        }
+
+        // This runs totalOfflineCount + 1 times and cloth i sits on child i + 1, e.g. a count of 3
+        // wires cloths 0..3 on children 1..4.
+        for (int i = 0; i < DataMgr.Instance.town.OfflineArray.totalOfflineCount + 1; i++)
+        {
+            ClothButtonHandler handler = new ClothButtonHandler();
+            handler.Owner = this;
+            handler.ClothIndex = i;
+            ChoicePanel.transform.GetChild(handler.ClothIndex + 1).GetComponent<Button>().onClick.AddListener(handler.SelectClothFinal);
+        }
+    }
+
+    private void ShowWallList()
+    {
+        CardPanel.SetActive(true);
+        ItemListPanel.SetActive(false);
+        WallListPanel.SetActive(true);
+        ChoicePanel.SetActive(false);
+
+        // The active tab is amber and the others are pale yellow.
+        BuffTabButton.image.color = GameConstants.AmberColor;
+        ItemTabButton.image.color = GameConstants.PaleYellow;
+        WallTabButton.image.color = GameConstants.PaleYellow;
+        BonusTabButton.image.color = GameConstants.PaleYellow;
+
+        // With no content the scroll view has nothing to move on the wall tab.
+        ContentScroll.content = null;
+
+        StatusText.text = CollectionStatusTexts.ReinforceBossBeggarHint[Localization.CurrentLanguageIndex];
+
+        base.ShowWallList();
+    }
+
+    public void OnSelectedTown()
+    {
+        // Paid reset of spent buff points. It only runs if at least one of the three stats has
+        // points; otherwise a notice says there is nothing to reset.
+        if ((int)DataMgr.Instance.town.houseData.tabBuffPoint != 0 || (int)DataMgr.Instance.town.houseData.secondsBuffPoint != 0 || (int)DataMgr.Instance.town.houseData.rewardBuffPoint != 0)
+        {
+            // More than 1 mana is required, although only 1 is subtracted.
+            if ((int)DataMgr.Instance.mana > 1)
+            {
+                DataMgr.Instance.SubtractMana(1);
+                // The refund is rebuilt from the building level rather than summed from the spent
+                // points, e.g. level 4 gives 105.
+                DataMgr.Instance.town.houseData.remainingPoint = 101 + DataMgr.Instance.town.houseData.GetBuildingLevel();
+                DataMgr.Instance.town.houseData.tabBuffPoint = 0;
+                DataMgr.Instance.town.houseData.secondsBuffPoint = 0;
+                DataMgr.Instance.town.houseData.rewardBuffPoint = 1;
+                base.RefreshText();
+
+                // Totals are recomputed after the points change so the buffs match the new split.
+                DataMgr.Instance.SetTotalBuff();
+            }
+            else
+            {
+                UIManager.Instance.popup.ShowNoticePopup(UIManager.Instance.sceneMain.manaSprite, MainMessages.NotEnoughManaMessages[Localization.CurrentLanguageIndex]);
+            }
+        }
+        else
+        {
+            UIManager.Instance.popup.ShowDefaultPopup(UIManager.Instance.sceneMain.manaSprite, CollectionStatusTexts.NoPointsToResetMessage[Localization.CurrentLanguageIndex]);
+        }
+    }
+
+    public void AddRewardBuffPoint()
+    {
+        // One point moves from the remaining pool to the reward stat, and only while the pool is
+        // above zero.
+        if ((int)DataMgr.Instance.town.houseData.remainingPoint > 0)
+        {
+            DataMgr.Instance.town.houseData.remainingPoint -= 1;
+            DataMgr.Instance.town.houseData.rewardBuffPoint += 1;
+            SetText();
+            DataMgr.Instance.SetTotalBuff();
+        }
+    }
+
+    private void ShowTownList()
+    {
+        CheckItemList();
+
+        CardPanel.SetActive(true);
+        ItemListPanel.SetActive(false);
+        WallListPanel.SetActive(true);
+        ChoicePanel.SetActive(true);
+
+        BuffTabButton.image.color = GameConstants.PaleYellow;
+        ItemTabButton.image.color = GameConstants.AmberColor;
+        WallTabButton.image.color = GameConstants.PaleYellow;
+        BonusTabButton.image.color = GameConstants.PaleYellow;
+
+        // The item tab scrolls the item list.
+        ContentScroll.content = ItemListPanel.GetComponent<RectTransform>();
+        StatusText.text = CollectionStatusTexts.OwnedItemCountLabel[Localization.CurrentLanguageIndex] +
+
+        DataMgr.Instance.town.houseData.GetOwnedItemCount() + CollectionStatusTexts.ItemCountLimitSuffix[Localization.CurrentLanguageIndex] + DataMgr.Instance.town.houseData.GetItemCountLimit() + CollectionStatusTexts.PointsSuffix[Localization.CurrentLanguageIndex];
+
+        base.CheckStatList();
+    }
+
+    /// <summary>
+    /// Counts the walls whose state is non-zero and shows them, and selects the wall whose state is
+    /// 2. Walls with state 0 are not hidden here.
+    /// </summary>
+    void CheckWallList()
+    {
+        activeWallCount = 0;
+        for (int i = 0; i < DataMgr.Instance.town.houseData.totalWall; i++)
+        {
+            if (DataMgr.Instance.town.houseData.wallStates[i] != 0)
+            {
+                activeWallCount++;
+                WallListPanel.transform.GetChild(i).gameObject.SetActive(true);
+
+                if (DataMgr.Instance.town.houseData.wallStates[i] == 2)
+                {
+                    SelectWall(i);
+                }
+            }
+        }
+    }
+
+    void OpenClothList()
+    {
+        ShowClothList();
+    }
+}
