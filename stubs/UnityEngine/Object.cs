@@ -1,0 +1,233 @@
+// Stand-in for UnityEngine.Object, GameObject, Component and Behaviour: the engine's object model
+// (names, active flags, components, Unity's null for destroyed objects), without rendering.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using StandIn;
+
+namespace UnityEngine
+{
+    public class Object
+    {
+        internal bool destroyed;
+        private string objectName;
+
+        public virtual string name { get => objectName ?? ""; set => objectName = value; }
+
+        public static bool operator ==(Object a, Object b)
+        {
+            bool aNull = a is null || a.destroyed, bNull = b is null || b.destroyed;
+            if (aNull || bNull) return aNull && bNull;
+            return ReferenceEquals(a, b);
+        }
+
+        public static bool operator !=(Object a, Object b) => !(a == b);
+
+        public static implicit operator bool(Object o) => !(o == null);
+
+        public override bool Equals(object other) => other is Object o ? this == o : other is null && this == null;
+
+        public override int GetHashCode() => base.GetHashCode();
+
+        public override string ToString() => name + " (" + GetType().FullName + ")";
+
+        public static T Instantiate<T>(T original) where T : Object => (T)Scene.Clone(original, null);
+
+        public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Scene.Clone(original, parent);
+
+        public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object => (T)Scene.Clone(original, parent);
+
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
+        {
+            T copy = (T)Scene.Clone(original, null);
+            Transform t = copy is GameObject g ? g.transform : (copy as Component)?.transform;
+            if (t != null) { t.position = position; t.rotation = rotation; }
+            return copy;
+        }
+
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
+        {
+            T copy = (T)Scene.Clone(original, parent);
+            Transform t = copy is GameObject g ? g.transform : (copy as Component)?.transform;
+            if (t != null) { t.position = position; t.rotation = rotation; }
+            return copy;
+        }
+
+        public static Object Instantiate(Object original) => Scene.Clone(original, null);
+
+        public static void Destroy(Object obj) => Scene.Destroy(obj, 0f);
+
+        public static void Destroy(Object obj, float t) => Scene.Destroy(obj, t);
+
+        public static void DestroyImmediate(Object obj) => Scene.DestroyNow(obj);
+
+        public static void DontDestroyOnLoad(Object target) => Scene.KeepOnLoad(target);
+
+        public static Object FindObjectOfType(Type type) => Scene.FindObjectOfType(type);
+
+        public static T FindObjectOfType<T>() where T : Object => (T)Scene.FindObjectOfType(typeof(T));
+
+        public static Object[] FindObjectsOfType(Type type) => Scene.FindObjectsOfType(type).ToArray();
+
+        public static T[] FindObjectsOfType<T>() where T : Object => Scene.FindObjectsOfType(typeof(T)).Cast<T>().ToArray();
+    }
+
+    public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
+
+    public sealed class GameObject : Object
+    {
+        internal readonly List<Component> components = new List<Component>();
+        internal bool active = true;
+        /// <summary>Made up by the stand-in (or placed by the Player at a scene root): lookups below it make up what the scene held.</summary>
+        internal bool madeUp;
+        internal bool keepOnLoad;
+
+        public GameObject() : this("New Game Object") { }
+
+        public GameObject(string name) : this(name, false) { }
+
+        public GameObject(string name, params Type[] components) : this(name, false)
+        {
+            foreach (Type t in components) AddComponent(t);
+        }
+
+        internal GameObject(string name, bool madeUp)
+        {
+            this.name = name;
+            this.madeUp = madeUp;
+            var t = new RectTransform();
+            t.owner = this;
+            components.Add(t);
+            Scene.AddRoot(this);
+        }
+
+        public Transform transform => (Transform)components[0];
+
+        public GameObject gameObject => this;
+
+        public bool activeSelf => active;
+
+        public bool activeInHierarchy => active && (transform.parentTransform == null || transform.parentTransform.gameObject.activeInHierarchy);
+
+        public string tag { get; set; } = "Untagged";
+
+        public int layer { get; set; }
+
+        public bool CompareTag(string tag) => this.tag == tag;
+
+        public void SetActive(bool value)
+        {
+            if (active == value) return;
+            bool wasActive = activeInHierarchy;
+            active = value;
+            bool isActive = activeInHierarchy;
+            if (wasActive != isActive) Scene.ActiveChanged(this, isActive);
+        }
+
+        public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
+
+        public Component GetComponent(Type type)
+        {
+            foreach (Component c in components)
+                if (type.IsInstanceOfType(c) && !c.destroyed) return c;
+            return madeUp ? Scene.MakeUpComponent(this, type) : null;
+        }
+
+        internal Component FindComponent(Type type)
+        {
+            foreach (Component c in components)
+                if (type.IsInstanceOfType(c) && !c.destroyed) return c;
+            return null;
+        }
+
+        public T[] GetComponents<T>() => components.Where(c => c is T && !c.destroyed).Cast<T>().ToArray();
+
+        public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
+
+        public Component AddComponent(Type type) => Scene.AddComponent(this, type, false);
+
+        public T GetComponentInChildren<T>() => transform.GetComponentInChildren<T>();
+
+        public T GetComponentInChildren<T>(bool includeInactive) => transform.GetComponentInChildren<T>(includeInactive);
+
+        public T[] GetComponentsInChildren<T>() => transform.GetComponentsInChildren<T>();
+
+        public T[] GetComponentsInChildren<T>(bool includeInactive) => transform.GetComponentsInChildren<T>(includeInactive);
+
+        public T GetComponentInParent<T>() => transform.GetComponentInParent<T>();
+
+        public static GameObject Find(string name) => Scene.FindGameObject(name);
+
+        public void SendMessage(string methodName) => Messages.Send(this, methodName, null, true);
+
+        public void SendMessage(string methodName, object value) => Messages.Send(this, methodName, value, true);
+
+        public void SendMessage(string methodName, object value, SendMessageOptions options) => Messages.Send(this, methodName, value, true);
+
+        public void SendMessage(string methodName, SendMessageOptions options) => Messages.Send(this, methodName, null, true);
+
+        public void BroadcastMessage(string methodName) => Messages.Broadcast(this, methodName, null);
+
+        public void BroadcastMessage(string methodName, object value) => Messages.Broadcast(this, methodName, value);
+    }
+
+    public class Component : Object
+    {
+        internal GameObject owner;
+
+        public GameObject gameObject => owner;
+
+        public Transform transform => owner.transform;
+
+        public override string name { get => owner != null ? owner.name : base.name; set { if (owner != null) owner.name = value; else base.name = value; } }
+
+        public string tag { get => owner.tag; set => owner.tag = value; }
+
+        public bool CompareTag(string tag) => owner.tag == tag;
+
+        public T GetComponent<T>() => owner.GetComponent<T>();
+
+        public Component GetComponent(Type type) => owner.GetComponent(type);
+
+        public T[] GetComponents<T>() => owner.GetComponents<T>();
+
+        public T GetComponentInChildren<T>() => transform.GetComponentInChildren<T>();
+
+        public T GetComponentInChildren<T>(bool includeInactive) => transform.GetComponentInChildren<T>(includeInactive);
+
+        public T[] GetComponentsInChildren<T>() => transform.GetComponentsInChildren<T>();
+
+        public T[] GetComponentsInChildren<T>(bool includeInactive) => transform.GetComponentsInChildren<T>(includeInactive);
+
+        public T GetComponentInParent<T>() => transform.GetComponentInParent<T>();
+
+        public void SendMessage(string methodName) => owner.SendMessage(methodName);
+
+        public void SendMessage(string methodName, object value) => owner.SendMessage(methodName, value);
+
+        public void SendMessage(string methodName, object value, SendMessageOptions options) => owner.SendMessage(methodName, value);
+
+        public void BroadcastMessage(string methodName) => owner.BroadcastMessage(methodName);
+    }
+
+    public class Behaviour : Component
+    {
+        internal bool isEnabled = true;
+        internal bool awoken;
+        internal bool started;
+
+        public bool enabled
+        {
+            get => isEnabled;
+            set
+            {
+                if (isEnabled == value) return;
+                isEnabled = value;
+                if (awoken && owner != null && owner.activeInHierarchy && this is MonoBehaviour mb)
+                    Messages.Call(mb, value ? "OnEnable" : "OnDisable");
+            }
+        }
+
+        public bool isActiveAndEnabled => isEnabled && owner != null && owner.activeInHierarchy;
+    }
+}

@@ -1,0 +1,211 @@
+// Stand-in for UnityEngine.Transform and RectTransform: the hierarchy (parent, children, Find by
+// '/' path, siblings) and plain positions; a lookup below a made-up object makes up what is missing.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using StandIn;
+
+namespace UnityEngine
+{
+    public class Transform : Component, IEnumerable
+    {
+        internal Transform parentTransform;
+        internal readonly List<Transform> children = new List<Transform>();
+        private Vector3 local;
+        private Vector3 scale = Vector3.one;
+        private Quaternion localRot = Quaternion.identity;
+
+        public Transform parent { get => parentTransform; set => SetParent(value); }
+
+        public Transform root => parentTransform == null ? this : parentTransform.root;
+
+        public int childCount
+        {
+            get
+            {
+                if (children.Count == 0 && owner.madeUp) Scene.MakeUpChildren(this);
+                return children.Count;
+            }
+        }
+
+        public void SetParent(Transform p) => SetParent(p, true);
+
+        public void SetParent(Transform p, bool worldPositionStays)
+        {
+            if (p == parentTransform) return;
+            Vector3 world = position;
+            bool wasActive = owner.activeInHierarchy;
+            if (parentTransform != null) parentTransform.children.Remove(this);
+            else Scene.RemoveRoot(owner);
+            parentTransform = p;
+            if (p != null) p.children.Add(this);
+            else Scene.AddRoot(owner);
+            if (worldPositionStays) position = world;
+            bool isActive = owner.activeInHierarchy;
+            if (wasActive != isActive) Scene.ActiveChanged(owner, isActive);
+        }
+
+        public Transform Find(string n)
+        {
+            Transform t = this;
+            foreach (string part in n.Split('/'))
+            {
+                Transform next = t.children.FirstOrDefault(c => c.owner.name == part);
+                if (next == null)
+                {
+                    if (!t.owner.madeUp) return null;
+                    next = Scene.MakeUpChild(t, part).transform;
+                }
+                t = next;
+            }
+            return t;
+        }
+
+        public Transform FindChild(string n) => Find(n);
+
+        public Transform GetChild(int index)
+        {
+            if (index >= children.Count && owner.madeUp)
+                while (children.Count <= index) Scene.MakeUpChild(this, children.Count.ToString());
+            if (index < 0 || index >= children.Count) throw new UnityException("Transform child out of bounds");
+            return children[index];
+        }
+
+        public int GetSiblingIndex() => parentTransform == null ? 0 : parentTransform.children.IndexOf(this);
+
+        public void SetSiblingIndex(int index)
+        {
+            if (parentTransform == null) return;
+            parentTransform.children.Remove(this);
+            parentTransform.children.Insert(Math.Clamp(index, 0, parentTransform.children.Count), this);
+        }
+
+        public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
+
+        public void SetAsFirstSibling() => SetSiblingIndex(0);
+
+        public bool IsChildOf(Transform p) => this == p || (parentTransform != null && parentTransform.IsChildOf(p));
+
+        public void DetachChildren()
+        {
+            foreach (Transform c in children.ToList()) c.SetParent(null);
+        }
+
+        public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
+
+        public Vector3 localPosition { get => local; set => local = value; }
+
+        public Vector3 position
+        {
+            get => parentTransform == null ? local : parentTransform.position + local;
+            set => local = parentTransform == null ? value : value - parentTransform.position;
+        }
+
+        public Vector3 localScale { get => scale; set => scale = value; }
+
+        public Vector3 lossyScale => parentTransform == null ? scale : Vector3.Scale(parentTransform.lossyScale, scale);
+
+        public Quaternion localRotation { get => localRot; set => localRot = value; }
+
+        public Quaternion rotation
+        {
+            get => parentTransform == null ? localRot : parentTransform.rotation * localRot;
+            set => localRot = parentTransform == null ? value : Quaternion.Inverse(parentTransform.rotation) * value;
+        }
+
+        public Vector3 localEulerAngles { get => localRot.eulerAngles; set => localRot = Quaternion.Euler(value); }
+
+        public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
+
+        public Vector3 up => rotation * Vector3.up;
+
+        public Vector3 right => rotation * Vector3.right;
+
+        public Vector3 forward => rotation * Vector3.forward;
+
+        public void Translate(Vector3 translation) => local += translation;
+
+        public void Translate(float x, float y, float z) => local += new Vector3(x, y, z);
+
+        public void Rotate(Vector3 eulers) => localRot = localRot * Quaternion.Euler(eulers);
+
+        public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z));
+
+        internal IEnumerable<Transform> SelfAndDescendants(bool includeInactive)
+        {
+            if (!includeInactive && !owner.activeInHierarchy) yield break;
+            yield return this;
+            foreach (Transform c in children.ToList())
+                foreach (Transform d in c.SelfAndDescendants(includeInactive)) yield return d;
+        }
+
+        public new T GetComponentInChildren<T>() => GetComponentInChildren<T>(false);
+
+        public new T GetComponentInChildren<T>(bool includeInactive)
+        {
+            foreach (Transform t in SelfAndDescendants(includeInactive))
+            {
+                Component c = t.owner.FindComponent(typeof(T));
+                if (c != null) return (T)(object)c;
+            }
+            return owner.madeUp ? owner.GetComponent<T>() : default;
+        }
+
+        public new T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);
+
+        public new T[] GetComponentsInChildren<T>(bool includeInactive)
+        {
+            var found = SelfAndDescendants(includeInactive).SelectMany(t => t.owner.components)
+                .Where(c => c is T && !c.destroyed).Cast<T>().ToArray();
+            if (found.Length == 0 && owner.madeUp)
+            {
+                for (int i = 0; i < childCount; i++) GetChild(i).GetComponent<T>();
+                return GetComponentsInChildren<T>(includeInactive);
+            }
+            return found;
+        }
+
+        public new T GetComponentInParent<T>()
+        {
+            for (Transform t = this; t != null; t = t.parentTransform)
+            {
+                Component c = t.owner.FindComponent(typeof(T));
+                if (c != null) return (T)(object)c;
+            }
+            return default;
+        }
+    }
+
+    public class RectTransform : Transform
+    {
+        private Vector2 size = new Vector2(100, 100);
+
+        public Vector2 anchoredPosition
+        {
+            get => new Vector2(localPosition.x, localPosition.y);
+            set => localPosition = new Vector3(value.x, value.y, localPosition.z);
+        }
+
+        public Vector3 anchoredPosition3D { get => localPosition; set => localPosition = value; }
+
+        public Vector2 sizeDelta { get => size; set => size = value; }
+
+        public Vector2 anchorMin { get; set; } = new Vector2(0.5f, 0.5f);
+
+        public Vector2 anchorMax { get; set; } = new Vector2(0.5f, 0.5f);
+
+        public Vector2 pivot { get; set; } = new Vector2(0.5f, 0.5f);
+
+        public Vector2 offsetMin { get; set; }
+
+        public Vector2 offsetMax { get; set; }
+
+        public Rect rect => new Rect(-size.x * pivot.x, -size.y * pivot.y, size.x, size.y);
+    }
+
+    public class UnityException : Exception
+    {
+        public UnityException(string message) : base(message) { }
+    }
+}
