@@ -1,5 +1,7 @@
 // Stand-in for the engine's assets: Sprite, Texture, Texture2D, TextAsset, AudioClip, Font,
-// Material, RuntimeAnimatorController. Art is blank; a TextAsset holds its text.
+// Material, RuntimeAnimatorController. Art and sound are blank; a TextAsset holds its text.
+using System;
+
 namespace UnityEngine
 {
     public class Texture : Object
@@ -18,7 +20,14 @@ namespace UnityEngine
 
         public Texture2D(int width, int height, TextureFormat format, bool mipChain) : this(width, height) { }
 
-        public bool LoadImage(byte[] data) => data != null && data.Length > 0;
+        /// <summary>Nothing is decoded; a PNG gives its size.</summary>
+        public bool LoadImage(byte[] data)
+        {
+            if (data == null || data.Length < 24 || data[1] != 'P' || data[2] != 'N' || data[3] != 'G') return false;
+            width = System.Buffers.Binary.BinaryPrimitives.ReadInt32BigEndian(data.AsSpan(16));
+            height = System.Buffers.Binary.BinaryPrimitives.ReadInt32BigEndian(data.AsSpan(20));
+            return true;
+        }
 
         public byte[] EncodeToPNG() => new byte[0];
 
@@ -53,6 +62,16 @@ namespace UnityEngine
         public int samples { get; internal set; }
         public int channels { get; internal set; } = 1;
         public int frequency { get; internal set; }
+        internal bool fromMicrophone, looping;
+
+        /// <summary>Reads samples from offsetSamples on: what the microphone hears for its clip, silence for the blank ones.</summary>
+        public bool GetData(float[] data, int offsetSamples)
+        {
+            float[] heard = fromMicrophone ? StandIn.Engine.MicrophoneSamples : null;
+            for (int i = 0; i < data.Length; i++)
+                data[i] = heard == null || heard.Length == 0 ? 0f : heard[(offsetSamples + i) % heard.Length];
+            return true;
+        }
     }
 
     public class Font : Object { }

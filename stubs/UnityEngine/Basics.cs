@@ -81,7 +81,7 @@ namespace UnityEngine
 
         public static bool runInBackground { get; set; }
 
-        public static void OpenURL(string url) => Engine.Write("OpenURL " + url);
+        public static void OpenURL(string url) => Engine.Write("OpenURL " + url, always: true);
 
         public static void Quit()
         {

@@ -7,7 +7,7 @@ using UnityEngine;
 
 namespace StandIn
 {
-    public static class Engine
+    public static partial class Engine
     {
         /// <summary>What each scene holds at its roots, by build index: the Player places them with <see cref="Place"/>.</summary>
         public static readonly Dictionary<int, Action> Scenes = new Dictionary<int, Action>();
@@ -37,10 +37,11 @@ namespace StandIn
             if (Echo) Console.Error.WriteLine("Exception: " + ex);
         }
 
-        internal static void Write(string line)
+        /// <summary>Logs a line; <paramref name="always"/> prints it too, for what a user of the device would see.</summary>
+        internal static void Write(string line, bool always = false)
         {
             Log.Add(line);
-            if (Echo) Console.WriteLine(line);
+            if (Echo || always) Console.WriteLine(line);
         }
 
         /// <summary>Places an object at a root of the scene being built, with these components.</summary>
@@ -71,6 +72,7 @@ namespace StandIn
         public static void Frame(Action uiEvent = null)
         {
             FrameCount++;
+            Web.Pace();
             Frames.Frame(uiEvent == null ? null : () => Guard(uiEvent));
             if (pendingLoad != null)
             {

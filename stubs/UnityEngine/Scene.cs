@@ -417,8 +417,12 @@ namespace StandIn
             {
                 if (!IsStub(t)) continue;
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    f.SetValue(to, typeof(UnityEngine.Events.UnityEventBase).IsAssignableFrom(f.FieldType)
-                        ? Activator.CreateInstance(f.FieldType) : f.GetValue(from));
+                {
+                    object v = f.GetValue(from);
+                    // A collection that the component keeps (such as an Animator's parameters) is copied, not shared.
+                    f.SetValue(to, typeof(UnityEngine.Events.UnityEventBase).IsAssignableFrom(f.FieldType) ? Activator.CreateInstance(f.FieldType)
+                        : v is ICollection && f.FieldType.IsGenericType ? Activator.CreateInstance(f.FieldType, v) : v);
+                }
             }
         }
 

@@ -75,6 +75,8 @@ namespace UnityEngine.UI
     public class RawImage : MaskableGraphic
     {
         public Texture texture { get; set; }
+
+        public Rect uvRect { get; set; } = new Rect(0, 0, 1, 1);
     }
 
     public class Selectable : UIBehaviour
