@@ -6,15 +6,15 @@ using CodeStage.AntiCheat.ObscuredTypes;
 public partial class GameSaveData : ObscuredPrefsStorage
 {
 
-    public ProgressSection Progress = new ProgressSection();
-    public ItemSection Items = new ItemSection();
-    public ShopSection Shop = new ShopSection();
-    public BoosterSection Boosters = new BoosterSection();
-    public SkillSection Skills = new SkillSection();
-    public DonationSection Donations = new DonationSection();
-    public DollSection Dolls = new DollSection();
-    public WealthSection Wealth = new WealthSection();
-    public LotterySection Lottery = new LotterySection();
+    public BeggarPersistence Progress = new BeggarPersistence();
+    public AlbaSlotManager Items = new AlbaSlotManager();
+    public WealthManager Shop = new WealthManager();
+    public GameSettings Boosters = new GameSettings();
+    public WealthCompanyManager Skills = new WealthCompanyManager();
+    public CountryTaxTracker Donations = new CountryTaxTracker();
+    public SaveData Dolls = new SaveData();
+    public SlotSaveData Wealth = new SlotSaveData();
+    public AlbaDanceManager Lottery = new AlbaDanceManager();
 
     public bool IntroActive;
     public ObscuredInt WinPoint;
