@@ -23,23 +23,23 @@ public class AchievementManager
             // Thresholds are inclusive: a level of exactly 100 already counts.
             case UnlockThreshold.beggarLevel_100:
                 {
-                    return DataMgr.Instance.main.characters.beggar.level >= 100;
+                    return DataMgr.Instance.main.Progress.Character.level >= 100;
                 }
             case UnlockThreshold.beggarLevel_200:
                 {
-                    return DataMgr.Instance.main.characters.beggar.level >= 200;
+                    return DataMgr.Instance.main.Progress.Character.level >= 200;
                 }
             case UnlockThreshold.beggarLevel_300:
                 {
-                    return DataMgr.Instance.main.characters.beggar.level >= 300;
+                    return DataMgr.Instance.main.Progress.Character.level >= 300;
                 }
             case UnlockThreshold.beggarLevel_400:
                 {
-                    return DataMgr.Instance.main.characters.beggar.level >= 400;
+                    return DataMgr.Instance.main.Progress.Character.level >= 400;
                 }
             case UnlockThreshold.beggarLevel_500:
                 {
-                    return DataMgr.Instance.main.characters.beggar.level >= 500;
+                    return DataMgr.Instance.main.Progress.Character.level >= 500;
                 }
             case UnlockThreshold.mana_50:
                 {

@@ -59,7 +59,7 @@ public class ChangePosition : MonoBehaviour
 
     public void ResetPosition()
     {
-        DataMgr.Instance.main.boss.unit.ResetPosition();
+        DataMgr.Instance.main.Progress.Character.ResetPosition();
         for (int i = 0; i < DataMgr.Instance.main.staff.count; i++)
         {
             DataMgr.Instance.main.staff.units[i].ResetPosition();

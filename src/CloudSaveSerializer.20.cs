@@ -53,7 +53,7 @@ public class CloudSaveSerializer {
         }
 
         DataMgr.Instance.main.introActive = cpd.introActive;
-        DataMgr.Instance.main.beggarBox.beggarData.level = cpd.beggarLevel;
+        DataMgr.Instance.main.Progress.Character.level = cpd.beggarLevel;
 
 
         for (int i = 0; i < cpd.albaLevelArr.Count; i++)
@@ -189,9 +189,9 @@ public class CloudSaveSerializer {
         DataMgr.Instance.town.moonJeon.startSleepTime = System.DateTime.Parse(cpd.startSleepTime, System.Globalization.CultureInfo.CreateSpecificCulture("ko-KR")); 
         for (int i = 0; i < cpd.skillLevel.Count; i++)
         {
-            DataMgr.Instance.main.beggarBox.skillLevelArr[i] = cpd.skillLevel[i];
+            DataMgr.Instance.main.Progress.SkillLevels[i] = cpd.skillLevel[i];
             // skillStartCoolTime must have at least as many entries as skillLevel.
-            DataMgr.Instance.main.beggarBox.skillStartCoolTimeArr[i] = System.DateTime.Parse(cpd.skillStartCoolTime[i], System.Globalization.CultureInfo.CreateSpecificCulture("ko-KR"));
+            DataMgr.Instance.main.Progress.SkillCoolTimes[i] = System.DateTime.Parse(cpd.skillStartCoolTime[i], System.Globalization.CultureInfo.CreateSpecificCulture("ko-KR"));
         }
 
         for (int i = 0; i < cpd.questLevel.Count; i++)

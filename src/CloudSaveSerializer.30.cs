@@ -32,7 +32,7 @@ public class CloudSaveSerializer
 			cloudParserData.isUnlockCartoonListArr.Add(isUnlockCartoonList);
 		}
 		cloudParserData.introActive = DataMgr.Instance.main.PFIBDOMLOAP;
-		cloudParserData.beggarLevel = (int)DataMgr.Instance.main.ECPFAJFMFKE.JJHNPFEKIML.level;
+		cloudParserData.beggarLevel = (int)DataMgr.Instance.main.Progress.Character.level;
 		for (int k = 0; k < DataMgr.Instance.main.MNDNFKEHPLH.KADEHOCOGBA; k++)
 		{
 			cloudParserData.albaLevelArr.Add((int)DataMgr.Instance.main.MNDNFKEHPLH.FJPGECKBJBP[k].level);
@@ -115,12 +115,12 @@ public class CloudSaveSerializer
 		// stand for the current culture's separators, so whatever reads these strings must parse
 		// them with the same pattern and culture.
 		cloudParserData.startSleepTime = DataMgr.Instance.town.MGBGKCKHIOK.LLMNCMEIOIP.ToString("yyyy/MM/dd HH:mm:ss");
-		for (int num5 = 0; num5 < DataMgr.Instance.main.ECPFAJFMFKE.HKFKAOAJKML.Length; num5++)
+		for (int num5 = 0; num5 < DataMgr.Instance.main.Progress.SkillLevels.Length; num5++)
 		{
 			// skillLevel and skillStartCoolTime stay index-aligned. NOLBPLBIHIC needs at least as
 			// many entries as HKFKAOAJKML.
-			cloudParserData.skillLevel.Add((int)DataMgr.Instance.main.ECPFAJFMFKE.HKFKAOAJKML[num5]);
-			cloudParserData.skillStartCoolTime.Add(DataMgr.Instance.main.ECPFAJFMFKE.NOLBPLBIHIC[num5].ToString("yyyy/MM/dd HH:mm:ss"));
+			cloudParserData.skillLevel.Add((int)DataMgr.Instance.main.Progress.SkillLevels[num5]);
+			cloudParserData.skillStartCoolTime.Add(DataMgr.Instance.main.Progress.SkillCoolTimes[num5].ToString("yyyy/MM/dd HH:mm:ss"));
 		}
 		for (int num6 = 0; num6 < DataMgr.Instance.option.JJOMPANJCOB.BCHECPGCJLO.Length; num6++)
 		{

@@ -114,7 +114,7 @@ public partial class DataMgr : MonoBehaviour
         town.Init();
         option.Init();
 
-        SetCashPerTab((double)main.Progress.currentStage.currentCashPerTab);
+        SetCashPerTab((double)main.Progress.Character.currentCashPerTab);
         SetCashPerSeconds();
 
         SetTotalBuff();

@@ -82,7 +82,7 @@ public class LeaderboardController
 		case GameStat.pvpRank:
 			return (int)DataMgr.Instance.main.pvpRank;
 		case GameStat.beggarLevel:
-			return (int)DataMgr.Instance.main.beggar.info.level;
+			return (int)DataMgr.Instance.main.Progress.Character.level;
 		case GameStat.totalMana:
 			return (int)DataMgr.Instance.mana;
 		case GameStat.cashPerTab:

@@ -59,7 +59,7 @@ public class Quest : BaseUI
             case (int) EnterTheGame.QuestRewardState.Level:
                 if (currentLevel < 4)
                 {
-                    if (StatisticLabels.AchievementGoals[currentLevel] <= DataMgr.Instance.main.ECPFAJFMFKE.JJHNPFEKIML.level)
+                    if (StatisticLabels.AchievementGoals[currentLevel] <= DataMgr.Instance.main.Progress.Character.level)
                     {
                         ConvertText(1,
                             StatisticLabels.AchievementGoals[currentLevel] + " " + LevelLabels.LevelNameLabels[Localization.CurrentLanguageIndex]);
@@ -70,7 +70,7 @@ public class Quest : BaseUI
                             StatisticLabels.AchievementGoals[currentLevel] + " " + LevelLabels.LevelNameLabels[Localization.CurrentLanguageIndex]);
                         // The progress text is only shown while the goal is unmet. On success
                         // SetState replaces it with the reward text.
-                        _txt_reward.text = DataMgr.Instance.main.ECPFAJFMFKE.JJHNPFEKIML.level + " Lv/ \n " +
+                        _txt_reward.text = DataMgr.Instance.main.Progress.Character.level + " Lv/ \n " +
                                            StatisticLabels.AchievementGoals[currentLevel] + " Lv";
                     }
                 }

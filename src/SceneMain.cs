@@ -224,7 +224,7 @@ public class SceneMain : MonoBehaviour
 	private void SetActiveCanPower()
 	{
 		// Below level 500 the lock overlay on button 7 is shown.
-		if ((int)DataMgr.Instance.main.player.levelInfo.level < 500)
+		if ((int)DataMgr.Instance.main.Progress.Character.level < 500)
 		{
 			((Component)((Component)btn_mainArr[7]).transform.Find("btn_lock")).gameObject.SetActive(value: true);
 		}

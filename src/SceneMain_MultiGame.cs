@@ -63,8 +63,8 @@ public class SceneMain_MultiGame : BaseUI
         // The level is cast to int, so fractions are dropped: 250 goes to group 1, 251 to 499 to
         // group 2, and 500 or more to group 3. The group is later sent as the match variant, so
         // auto-match pairs only players of the same group.
-        if ((int)DataMgr.Instance.main.userData.main_stat.level <= 250) matchingType = 1;
-        else if ((int)DataMgr.Instance.main.userData.main_stat.level <= 499) matchingType = 2;
+        if ((int)DataMgr.Instance.main.Progress.Character.level <= 250) matchingType = 1;
+        else if ((int)DataMgr.Instance.main.Progress.Character.level <= 499) matchingType = 2;
         else matchingType = 3;
     }
 
@@ -315,12 +315,12 @@ public class SceneMain_MultiGame : BaseUI
         {
             // When not signed in, the name is left empty. Connected checks for this and loads the
             // data again.
-            player = multiLogic.SetPlayer(UM_GameServiceManager.Instance.Player.GooglePlayPlayer.name, (int)DataMgr.Instance.main.userData.main_stat.level, DataMgr.Instance.GetCashPerTabNotItem(), DataMgr.Instance.GetTabBuff(), 0, DataMgr.Instance.main.userData.main_stat.currentCotumeID, (int)DataMgr.Instance.main.totalPoint, (int)DataMgr.Instance.main.enemyTotalPoint, (int)DataMgr.Instance.main.multiTryCount);
+            player = multiLogic.SetPlayer(UM_GameServiceManager.Instance.Player.GooglePlayPlayer.name, (int)DataMgr.Instance.main.Progress.Character.level, DataMgr.Instance.GetCashPerTabNotItem(), DataMgr.Instance.GetTabBuff(), 0, DataMgr.Instance.main.Progress.Character.currentCotumeID, (int)DataMgr.Instance.main.totalPoint, (int)DataMgr.Instance.main.enemyTotalPoint, (int)DataMgr.Instance.main.multiTryCount);
         }
 
         else
         {
-            player = multiLogic.SetPlayer(string.Empty, (int)DataMgr.Instance.main.userData.main_stat.level, DataMgr.Instance.GetCashPerTabNotItem(), DataMgr.Instance.GetTabBuff(), 0, DataMgr.Instance.main.userData.main_stat.currentCotumeID, (int)DataMgr.Instance.main.totalPoint, (int)DataMgr.Instance.main.enemyTotalPoint, (int)DataMgr.Instance.main.multiTryCount);
+            player = multiLogic.SetPlayer(string.Empty, (int)DataMgr.Instance.main.Progress.Character.level, DataMgr.Instance.GetCashPerTabNotItem(), DataMgr.Instance.GetTabBuff(), 0, DataMgr.Instance.main.Progress.Character.currentCotumeID, (int)DataMgr.Instance.main.totalPoint, (int)DataMgr.Instance.main.enemyTotalPoint, (int)DataMgr.Instance.main.multiTryCount);
         }
     }
 

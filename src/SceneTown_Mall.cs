@@ -69,11 +69,11 @@ public class SceneTown_Mall : BaseUI
             {
                 // State 1 is never overwritten here. Otherwise state becomes 0 once the level
                 // reaches unlockLevel and 2 while it is below.
-                if (DataMgr.Instance.main.player.status.level >= DataMgr.Instance.town.gate.shops[i].unlockLevel && DataMgr.Instance.town.gate.shops[i].state != 1)
+                if (DataMgr.Instance.main.Progress.Character.level >= DataMgr.Instance.town.gate.shops[i].unlockLevel && DataMgr.Instance.town.gate.shops[i].state != 1)
                 {
                     DataMgr.Instance.town.gate.shops[i].state = 0;
                 }
-                else if (DataMgr.Instance.main.player.status.level < DataMgr.Instance.town.gate.shops[i].unlockLevel && DataMgr.Instance.town.gate.shops[i].state != 1)
+                else if (DataMgr.Instance.main.Progress.Character.level < DataMgr.Instance.town.gate.shops[i].unlockLevel && DataMgr.Instance.town.gate.shops[i].state != 1)
                 {
                     DataMgr.Instance.town.gate.shops[i].state = 2;
                 }

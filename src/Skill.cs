@@ -78,13 +78,13 @@ public class Skill : MonoBehaviour
                 case SkillIndex.skill0:
                     // Skill 0 unlocks at player level 200 and skill 1 at 250; other skill types
                     // are never unlocked here.
-                    if (DataMgr.Instance.main.ECPFAJFMFKE.JJHNPFEKIML.level >= 200)
+                    if (DataMgr.Instance.main.Progress.Character.level >= 200)
                     {
                         Unlock();
                     }
                     break;
                 case SkillIndex.skill1:
-                    if (DataMgr.Instance.main.ECPFAJFMFKE.JJHNPFEKIML.level >= 250)
+                    if (DataMgr.Instance.main.Progress.Character.level >= 250)
                     {
                         Unlock();
                     }
@@ -101,9 +101,9 @@ public class Skill : MonoBehaviour
     {
         // Only a level-0 skill gets its free first level here; later calls just hide the lock
         // images.
-        if (DataMgr.Instance.main.ECPFAJFMFKE.HKFKAOAJKML[(int)skillType] == 0)
+        if (DataMgr.Instance.main.Progress.SkillLevels[(int)skillType] == 0)
         {
-            DataMgr.Instance.main.ECPFAJFMFKE.HKFKAOAJKML[(int)skillType]++;
+            DataMgr.Instance.main.Progress.SkillLevels[(int)skillType]++;
             currentCost = GetCost();
             CALCULATED_STAT = CalculateStat();
 
@@ -120,7 +120,7 @@ public class Skill : MonoBehaviour
         {
             // Mana is spent at the old cost before the level rises and the cost is recalculated.
             DataMgr.Instance.SubtractMana(currentCost);
-            DataMgr.Instance.main.ECPFAJFMFKE.HKFKAOAJKML[(int)skillType]++;
+            DataMgr.Instance.main.Progress.SkillLevels[(int)skillType]++;
             currentCost = GetCost();
             CALCULATED_STAT = CalculateStat();
 
@@ -136,7 +136,7 @@ public class Skill : MonoBehaviour
     void OnClickBuyButton()
     {
         // The level cap is enforced only here; LevelUp itself does not check it.
-        if (DataMgr.Instance.main.ECPFAJFMFKE.HKFKAOAJKML[(int)skillType] < maxLevel)
+        if (DataMgr.Instance.main.Progress.SkillLevels[(int)skillType] < maxLevel)
         {
             LevelUp();
         }
@@ -161,11 +161,11 @@ public class Skill : MonoBehaviour
     // 스탯 계산
     public int CalculateStat()
     {
-        if (DataMgr.Instance.main.ECPFAJFMFKE.HKFKAOAJKML[(int)skillType] > 0)
+        if (DataMgr.Instance.main.Progress.SkillLevels[(int)skillType] > 0)
         {
             // Level 1 gives the base stat and each later level adds one step; with base 10 and
             // step 2, level 3 gives 10 + 2 × 2 = 14. Levels 0 and 1 both return the base.
-            return DEFAULT_STAT + ADD_STAT_PER_LEVEL * (DataMgr.Instance.main.ECPFAJFMFKE.HKFKAOAJKML[(int)skillType] - 1);
+            return DEFAULT_STAT + ADD_STAT_PER_LEVEL * (DataMgr.Instance.main.Progress.SkillLevels[(int)skillType] - 1);
         }
         else
         {
@@ -175,7 +175,7 @@ public class Skill : MonoBehaviour
 
     public void SetText()
     {
-        txt_level.text = "Lv " + DataMgr.Instance.main.ECPFAJFMFKE.HKFKAOAJKML[(int)skillType];
+        txt_level.text = "Lv " + DataMgr.Instance.main.Progress.SkillLevels[(int)skillType];
         txt_cost.text = GetCost() + " " + UnitSuffixes.UnitCounterSuffixes[Localization.CurrentLanguageIndex];
         switch (skillType)
         {
@@ -205,7 +205,7 @@ public class Skill : MonoBehaviour
     public void CheckCanLevelUp()
     {
             // 레벨업이 가능한 경우
-            if ((DataMgr.Instance.mana >= currentCost) && (DataMgr.Instance.main.ECPFAJFMFKE.HKFKAOAJKML[(int)skillType] < maxLevel))
+            if ((DataMgr.Instance.mana >= currentCost) && (DataMgr.Instance.main.Progress.SkillLevels[(int)skillType] < maxLevel))
             {
                 // The parchment tint marks a skill that can be leveled now.
                 image_background.color = GameConstants.Parchment;
@@ -237,7 +237,7 @@ public class Skill : MonoBehaviour
         {
             // Remaining time is 600 s minus the time since the stored last use; used 450 s ago
             // leaves 150 s, shown as 02:30.
-            leftCoolTime = TimeSpan.FromSeconds(COOL_TIME_SECONDS - (UnbiasedTime.Instance.Now() - DataMgr.Instance.main.ECPFAJFMFKE.NOLBPLBIHIC[(int)skillType]).TotalSeconds);
+            leftCoolTime = TimeSpan.FromSeconds(COOL_TIME_SECONDS - (UnbiasedTime.Instance.Now() - DataMgr.Instance.main.Progress.SkillCoolTimes[(int)skillType]).TotalSeconds);
 
             // Anything at or under one second counts as finished, so no cooldown coroutine starts
             // just for the last second.
@@ -262,7 +262,7 @@ public class Skill : MonoBehaviour
     {
         // Cost equals the current skill level, so a level-3 skill costs 3 mana to reach level 4,
         // and level 0 costs nothing.
-        return DataMgr.Instance.main.ECPFAJFMFKE.HKFKAOAJKML[(int)skillType];
+        return DataMgr.Instance.main.Progress.SkillLevels[(int)skillType];
     }
 
     public void SetButton()
@@ -286,13 +286,13 @@ public class Skill : MonoBehaviour
         public void DoSkill()
         {
             // 스킬을 한 번이라도 뽑았을 경우에 && 스킬이 쿨상태가 아닐 경우
-            if (!onSkillCool && DataMgr.Instance.main.ECPFAJFMFKE.HKFKAOAJKML[(int)skillType] > 0)
+            if (!onSkillCool && DataMgr.Instance.main.Progress.SkillLevels[(int)skillType] > 0)
             {
                 // 아이템 사용 중이 아니면...
                 if (!UIManager.Instance.sceneMain.onItem)
                 {
                     // 마지막 스킬 발동 시간 저장
-                    DataMgr.Instance.main.ECPFAJFMFKE.NOLBPLBIHIC[(int)skillType] = UnbiasedTime.Instance.Now();
+                    DataMgr.Instance.main.Progress.SkillCoolTimes[(int)skillType] = UnbiasedTime.Instance.Now();
 
                     // 쿨타임 시작
                     onSkillCool = true;
@@ -330,7 +330,7 @@ public class Skill : MonoBehaviour
         // 스킬이 쿨 상태가 되었을 경우
         while ((bool)onSkillCool)
         {
-            leftCoolTime = TimeSpan.FromSeconds(COOL_TIME_SECONDS - (UnbiasedTime.Instance.Now() - DataMgr.Instance.main.ECPFAJFMFKE.NOLBPLBIHIC[(int)skillType]).TotalSeconds);
+            leftCoolTime = TimeSpan.FromSeconds(COOL_TIME_SECONDS - (UnbiasedTime.Instance.Now() - DataMgr.Instance.main.Progress.SkillCoolTimes[(int)skillType]).TotalSeconds);
             txt_coolTime.text = string.Format("{0:D2}:{1:D2}", leftCoolTime.Minutes, leftCoolTime.Seconds);
             // Fill grows from 0 to 1 as the cooldown runs; with 150 s left it is 1 - 150/600 =
             // 0.75.
