@@ -125,7 +125,7 @@ public class Alba : MonoBehaviour, IDragHandler
 
         CalculateCurrentCost(level);
 
-        DataMgr.Instance.main.quest.albaUpgradeCnt += 1;
+        DataMgr.Instance.main.Items.TotalLevel += 1;
 
         UIManager.Instance.bottomBar.SetActiveQuestText();
         
@@ -176,9 +176,9 @@ public class Alba : MonoBehaviour, IDragHandler
     {
         transform.SetAsLastSibling();
 
-        for (int i = 0; i < DataMgr.Instance.main.quest.albaCnt; i++)
+        for (int i = 0; i < DataMgr.Instance.main.Items.SlotCount; i++)
         {
-            DataMgr.Instance.main.quest.albas[i].ChangeSpriteOrder();
+            DataMgr.Instance.main.Items.Albas[i].ChangeSpriteOrder();
         }
     }
 
@@ -206,7 +206,7 @@ public class Alba : MonoBehaviour, IDragHandler
             currentPosition = pos;
 
             // Only reorders when this helper is not already drawn on top.
-            if (spriteOrder != DataMgr.Instance.main.quest.albaCnt - 1)
+            if (spriteOrder != DataMgr.Instance.main.Items.SlotCount - 1)
             {
                 ChangeSpriteOrderAsLast();
             }

@@ -77,7 +77,7 @@ public class BtnAlba : BaseUI
 
 	public override void Init()
 	{
-		this.alba = DataMgr.Instance.main.albaInfo.albas[Convert.ToInt32(base.gameObject.name)];
+		this.alba = DataMgr.Instance.main.Items.Albas[Convert.ToInt32(base.gameObject.name)];
 		this.InitImage();
 		this.InitText();
 		this.SetText();
@@ -109,7 +109,7 @@ public class BtnAlba : BaseUI
 				// Reaching level 10 unlocks the row named with the next index, except on the last
 				// worker, which has none. This repeats on every later level-up, but UnLock acts
 				// only while that worker's level is below 0.
-				if (this.alba.level >= 10 && base.gameObject.name != (DataMgr.Instance.main.albaInfo.albaCount - 1).ToString())
+				if (this.alba.level >= 10 && base.gameObject.name != (DataMgr.Instance.main.Items.SlotCount - 1).ToString())
 				{
 					base.transform.parent.Find(string.Empty + (Convert.ToInt32(base.gameObject.name) + 1)).GetComponent<BtnAlba>().UnLock();
 				}
@@ -145,7 +145,7 @@ public class BtnAlba : BaseUI
 		{
 			this.lockText.transform.parent.gameObject.SetActive(true);
 			// The unlock condition names the worker one index lower.
-			this.lockText.text = this.alba.albaName + DanceCharacters.AlbaLockedLabels[Localization.CurrentLanguageIndex] + DanceCharacters.ConditionLabels[Localization.CurrentLanguageIndex] + DataMgr.Instance.main.albaInfo.albas[Convert.ToInt32(base.gameObject.name) - 1].albaName + DanceCharacters.LevelRequirementLabels[Localization.CurrentLanguageIndex];
+			this.lockText.text = this.alba.albaName + DanceCharacters.AlbaLockedLabels[Localization.CurrentLanguageIndex] + DanceCharacters.ConditionLabels[Localization.CurrentLanguageIndex] + DataMgr.Instance.main.Items.Albas[Convert.ToInt32(base.gameObject.name) - 1].albaName + DanceCharacters.LevelRequirementLabels[Localization.CurrentLanguageIndex];
 		}
 		else
 		{

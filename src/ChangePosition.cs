@@ -60,13 +60,13 @@ public class ChangePosition : MonoBehaviour
     public void ResetPosition()
     {
         DataMgr.Instance.main.Progress.Character.ResetPosition();
-        for (int i = 0; i < DataMgr.Instance.main.staff.count; i++)
+        for (int i = 0; i < DataMgr.Instance.main.Items.SlotCount; i++)
         {
-            DataMgr.Instance.main.staff.units[i].ResetPosition();
+            DataMgr.Instance.main.Items.Albas[i].ResetPosition();
             // Sibling index follows the staff list order, resetting drawing order before the
             // sprite order is updated.
-            DataMgr.Instance.main.staff.units[i].transform.SetSiblingIndex(i);
-            DataMgr.Instance.main.staff.units[i].ChangeSpriteOrder();
+            DataMgr.Instance.main.Items.Albas[i].transform.SetSiblingIndex(i);
+            DataMgr.Instance.main.Items.Albas[i].ChangeSpriteOrder();
         }
         UIManager.Instance.sceneMain.kids.ResetPosition();
     }

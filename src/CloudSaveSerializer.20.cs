@@ -58,7 +58,7 @@ public class CloudSaveSerializer {
 
         for (int i = 0; i < cpd.albaLevelArr.Count; i++)
         {
-            DataMgr.Instance.main.albaData_1.albaArr[i].level = cpd.albaLevelArr[i];
+            DataMgr.Instance.main.Items.Albas[i].level = cpd.albaLevelArr[i];
         }
 
         for (int i = 0; i < cpd.wealthListArr.Count; i++)

@@ -33,9 +33,9 @@ public class CloudSaveSerializer
 		}
 		cloudParserData.introActive = DataMgr.Instance.main.PFIBDOMLOAP;
 		cloudParserData.beggarLevel = (int)DataMgr.Instance.main.Progress.Character.level;
-		for (int k = 0; k < DataMgr.Instance.main.MNDNFKEHPLH.KADEHOCOGBA; k++)
+		for (int k = 0; k < DataMgr.Instance.main.Items.SlotCount; k++)
 		{
-			cloudParserData.albaLevelArr.Add((int)DataMgr.Instance.main.MNDNFKEHPLH.FJPGECKBJBP[k].level);
+			cloudParserData.albaLevelArr.Add((int)DataMgr.Instance.main.Items.Albas[k].level);
 		}
 		for (int l = 0; l < DataMgr.Instance.main.EDKLPGLKFBH.DEEOLJAGGIK; l++)
 		{

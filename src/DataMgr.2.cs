@@ -39,9 +39,9 @@ public partial class DataMgr : MonoBehaviour
     {
         // Cleared first so repeated calls do not accumulate.
         tabBuff = 0;
-        for (int i = 0; i < main.Items.FJPGECKBJBP.Length; i++)
-            if ((int)main.Items.FJPGECKBJBP[i].level > 0)
-                tabBuff = tabBuff + main.Items.FJPGECKBJBP[i].currentTabBuff;
+        for (int i = 0; i < main.Items.Albas.Length; i++)
+            if ((int)main.Items.Albas[i].level > 0)
+                tabBuff = tabBuff + main.Items.Albas[i].currentTabBuff;
 
         // Each unit adds 0.01, so a value of 3 adds 0.03.
         tabBuff = tabBuff + 0.01 * (int)town.Cafe.FIEDHHPBCEL;
@@ -62,9 +62,9 @@ public partial class DataMgr : MonoBehaviour
     public void SetCashPerSeconds()
     {
         cashPerSeconds = 0d; 
-        for (int i = 0; i < main.Items.FJPGECKBJBP.Length; i++)
-            if ((int)main.Items.FJPGECKBJBP[i].level > 0)
-                cashPerSeconds = cashPerSeconds + main.Items.FJPGECKBJBP[i].currentCashPerSeconds;
+        for (int i = 0; i < main.Items.Albas.Length; i++)
+            if ((int)main.Items.Albas[i].level > 0)
+                cashPerSeconds = cashPerSeconds + main.Items.Albas[i].currentCashPerSeconds;
     }
 
     public double LoadDouble(string key, double defaultValue = 0)

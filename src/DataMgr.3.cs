@@ -18,13 +18,13 @@ public partial class DataMgr : MonoBehaviour
         // a fraction on top of base income: 0.5 turns 100 cash per second into 150.
         secondsBuff = 0;
 
-        for (int i = 0; i < main.Items.DeepLogic.Length; i++)
+        for (int i = 0; i < main.Items.Albas.Length; i++)
         {
             // Should we count this upgrade?
-            if (main.Items.DeepLogic[i].level > 0)
+            if (main.Items.Albas[i].level > 0)
             {
                 // Yep.
-                secondsBuff = secondsBuff + main.Items.DeepLogic[i].currentSecondsBuff;
+                secondsBuff = secondsBuff + main.Items.Albas[i].currentSecondsBuff;
             }
         }
 

@@ -97,14 +97,14 @@ public class Quest : BaseUI
             case (int) EnterTheGame.QuestRewardState.GoldenMana:
                 if (currentLevel < 4)
                 {
-                    if (StatisticLabels.PartTimerGoals[currentLevel] <= DataMgr.Instance.main.MNDNFKEHPLH.LGNCOLLPDKL)
+                    if (StatisticLabels.PartTimerGoals[currentLevel] <= DataMgr.Instance.main.Items.TotalLevel)
                     {
                         ConvertText(1, StatisticLabels.PartTimerGoals[currentLevel]);
                     }
                     else
                     {
                         ConvertText(0, StatisticLabels.PartTimerGoals[currentLevel]);
-                        _txt_reward.text = DataMgr.Instance.main.MNDNFKEHPLH.LGNCOLLPDKL + " Lv/ \n " +
+                        _txt_reward.text = DataMgr.Instance.main.Items.TotalLevel + " Lv/ \n " +
                                            StatisticLabels.PartTimerGoals[currentLevel] + " Lv";
                     }
                 }

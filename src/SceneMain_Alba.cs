@@ -6,9 +6,9 @@ public class SceneMain_Alba : BaseUI
 
     public override void Init()
     {
-        btns = new BtnAlba[DataMgr.Instance.main.data.maxCommodityCount];
+        btns = new BtnAlba[DataMgr.Instance.main.Items.SlotCount];
 
-        for (int n = 0; n < DataMgr.Instance.main.data.maxCommodityCount; n++)
+        for (int n = 0; n < DataMgr.Instance.main.Items.SlotCount; n++)
         {
             // Child order sets the slot index, and the panel needs at least maxCommodityCount
             // children with a BtnAlba each.
