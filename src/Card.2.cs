@@ -32,7 +32,7 @@ public partial class Card : MonoBehaviour
 
         // Holds one row per DEEOLJAGGIK plus one extra last row, which is sized from
         // CBNAGGEOHDG.HBALHFECACE instead.
-        wealthButtons = new Button[DataMgr.Instance.main.EDKLPGLKFBH.DEEOLJAGGIK + 1][];
+        wealthButtons = new Button[DataMgr.Instance.main.Shop.rowCount + 1][];
 
         countryButtons = new Button[DataMgr.Instance.main.FIPICKIPGEJ.AKECCAOMKOE];
         donateButtons = new Button[CartoonMgr.Instance.cartoonDataFileArr[15].cartoonList.Count];
@@ -47,9 +47,9 @@ public partial class Card : MonoBehaviour
 
         for (int i = 0; i < wealthButtons.Length; i++)
         {
-            if (i < DataMgr.Instance.main.EDKLPGLKFBH.DEEOLJAGGIK)
+            if (i < DataMgr.Instance.main.Shop.rowCount)
             {
-                wealthButtons[i] = new Button[DataMgr.Instance.main.EDKLPGLKFBH.NMNABMAJKND];
+                wealthButtons[i] = new Button[DataMgr.Instance.main.Shop.columnCount];
 
                 for (int j = 0; j < wealthButtons[i].Length; j++)
                 {

@@ -40,7 +40,7 @@ public partial class Card : MonoBehaviour
                     // Flat index is row * NMNABMAJKND + column. For example, with a stride of 4,
                     // row 2 column 1 reads slot 9. Rows longer than the stride would share slots
                     // with the next row.
-                    if (!CartoonMgr.Instance.isUnlockCartoonArr[0][DataMgr.Instance.main.EDKLPGLKFBH.NMNABMAJKND * iz + ia])
+                    if (!CartoonMgr.Instance.isUnlockCartoonArr[0][DataMgr.Instance.main.Shop.columnCount * iz + ia])
                     {
                         return;
                     }

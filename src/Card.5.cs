@@ -46,7 +46,7 @@ public partial class Card : MonoBehaviour
 			{
 				// Unlock flags for all wealth categories sit in one flat row; with 12 cards per
 				// category, i = 1, j = 3 reads flag 15.
-				if (!CartoonMgr.Instance.isUnlockCartoonArr[1][DataMgr.Instance.main.wealthInfo.cardsPerCategory * i + j])
+				if (!CartoonMgr.Instance.isUnlockCartoonArr[1][DataMgr.Instance.main.Shop.columnCount * i + j])
 				{
 					wealthButtons[i][j].GetComponent<UnityEngine.UI.Image>().sprite = lockCard;
 				}
@@ -67,12 +67,12 @@ public partial class Card : MonoBehaviour
 					}
 					else
 					{
-						wealthButtons[i][j].GetComponent<UnityEngine.UI.Image>().sprite = wealthCardArr[DataMgr.Instance.main.wealthInfo.cardsPerCategory * i + j];
+						wealthButtons[i][j].GetComponent<UnityEngine.UI.Image>().sprite = wealthCardArr[DataMgr.Instance.main.Shop.columnCount * i + j];
 					}
 				}
 				else
 				{
-					wealthButtons[i][j].GetComponent<UnityEngine.UI.Image>().sprite = wealthCardArr[DataMgr.Instance.main.wealthInfo.cardsPerCategory * i + j];
+					wealthButtons[i][j].GetComponent<UnityEngine.UI.Image>().sprite = wealthCardArr[DataMgr.Instance.main.Shop.columnCount * i + j];
 				}
 			}
 		}

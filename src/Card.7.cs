@@ -12,9 +12,9 @@ public partial class Card : MonoBehaviour
         {
             // Row-major flattening: row 2, column 1 in a 4-column table gives index 9. The unlock
             // check and ShowCartoon must use the same index.
-            if (CartoonMgr.Instance.isUnlockCartoonArr[1][Row * DataMgr.Instance.main.wealthTable.columnCount + Column])
+            if (CartoonMgr.Instance.isUnlockCartoonArr[1][Row * DataMgr.Instance.main.Shop.columnCount + Column])
             {
-                CartoonMgr.Instance.popupCartoon.ShowCartoon(TownEventType.wealth, Row * DataMgr.Instance.main.wealthTable.columnCount + Column);
+                CartoonMgr.Instance.popupCartoon.ShowCartoon(TownEventType.wealth, Row * DataMgr.Instance.main.Shop.columnCount + Column);
             }
         }
     }

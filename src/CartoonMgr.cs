@@ -222,16 +222,16 @@ public class CartoonMgr : MonoBehaviour
                         // In a "wealth_1_N" code, N counts from the start of the second block of
                         // stageCartoonCount entries. For example, with stageCartoonCount 10,
                         // "wealth_1_6" reads slot 16.
-                        return wealthSpriteArr[DataMgr.Instance.main.wealthData.stageCartoonCount + int.Parse(strArr[2])];
+                        return wealthSpriteArr[DataMgr.Instance.main.Shop.columnCount + int.Parse(strArr[2])];
                     case "2":
                         // With stageCartoonCount 10, "wealth_2_3" reads slot 23.
-                        return wealthSpriteArr[DataMgr.Instance.main.wealthData.stageCartoonCount * 2 + int.Parse(strArr[2])];
+                        return wealthSpriteArr[DataMgr.Instance.main.Shop.columnCount * 2 + int.Parse(strArr[2])];
                     case "3":
                         // For group 3, only ko and any unlisted language use the shared array at 3
                         // * stageCartoonCount + N. jp, cn and eng index their own text arrays by N
                         // alone.
                         if (Localization.CurrentLanguageIndex == (int)Language.ko)
-                            return wealthSpriteArr[DataMgr.Instance.main.wealthData.stageCartoonCount * 3 + int.Parse(strArr[2])];
+                            return wealthSpriteArr[DataMgr.Instance.main.Shop.columnCount * 3 + int.Parse(strArr[2])];
                         else if (Localization.CurrentLanguageIndex == (int)Language.jp)
                             return wealthTextSpriteArr_jp[int.Parse(strArr[2])];
                         else if (Localization.CurrentLanguageIndex == (int)Language.cn)
@@ -239,7 +239,7 @@ public class CartoonMgr : MonoBehaviour
                         else if (Localization.CurrentLanguageIndex == (int)Language.eng)
                             return wealthTextSpriteArr_eng[int.Parse(strArr[2])];
                         else
-                            return wealthSpriteArr[DataMgr.Instance.main.wealthData.stageCartoonCount * 3 + int.Parse(strArr[2])];
+                            return wealthSpriteArr[DataMgr.Instance.main.Shop.columnCount * 3 + int.Parse(strArr[2])];
                     default:
                         return noneSprite;
                 }

@@ -67,14 +67,14 @@ public class CloudSaveSerializer {
             {
                 if (cpd.wealthListArr[i].wealthArr[j] == 1)
                 {
-                    DataMgr.Instance.main.gucciList.wealthHairCutDataArr[i][j].state = 1;
+                    DataMgr.Instance.main.Shop.wealthGrid[i][j].state = 1;
                     // wealthCostArr is read at the same index, so it must be at least as long as
                     // wealthArr for each row.
-                    DataMgr.Instance.main.gucciList.wealthHairCutDataArr[i][j].currentCost = cpd.wealthListArr[i].wealthCostArr[j];
+                    DataMgr.Instance.main.Shop.wealthGrid[i][j].currentCost = cpd.wealthListArr[i].wealthCostArr[j];
                 }
                 else
                 {
-                    DataMgr.Instance.main.gucciList.wealthHairCutDataArr[i][j].state = 0;
+                    DataMgr.Instance.main.Shop.wealthGrid[i][j].state = 0;
                 }
             }
         }

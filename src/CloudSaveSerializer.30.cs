@@ -37,17 +37,17 @@ public class CloudSaveSerializer
 		{
 			cloudParserData.albaLevelArr.Add((int)DataMgr.Instance.main.Items.Albas[k].level);
 		}
-		for (int l = 0; l < DataMgr.Instance.main.EDKLPGLKFBH.DEEOLJAGGIK; l++)
+		for (int l = 0; l < DataMgr.Instance.main.Shop.rowCount; l++)
 		{
 			// WealthList wraps each row for the same JsonUtility reason. Every row gets exactly
 			// NMNABMAJKND entries, so EIOAMIAPLIH[l] must hold at least that many.
 			WealthList wealthList = new WealthList();
-			for (int m = 0; m < DataMgr.Instance.main.EDKLPGLKFBH.NMNABMAJKND; m++)
+			for (int m = 0; m < DataMgr.Instance.main.Shop.columnCount; m++)
 			{
 				// wealthArr and wealthCostArr are filled in step, so index m in one matches index
 				// m in the other.
-				wealthList.wealthArr.Add((int)DataMgr.Instance.main.EDKLPGLKFBH.EIOAMIAPLIH[l][m].state);
-				wealthList.wealthCostArr.Add((double)DataMgr.Instance.main.EDKLPGLKFBH.EIOAMIAPLIH[l][m].currentCost);
+				wealthList.wealthArr.Add((int)DataMgr.Instance.main.Shop.wealthGrid[l][m].state);
+				wealthList.wealthCostArr.Add((double)DataMgr.Instance.main.Shop.wealthGrid[l][m].currentCost);
 			}
 			cloudParserData.wealthListArr.Add(wealthList);
 		}

@@ -118,37 +118,37 @@ public partial class DataMgr : MonoBehaviour
             pendingAmount -= 2;
             if (!GameMgr.Instance.isGamePause)
             {
-                main.Shop.allLegendaryPrice = 0;
-                for (int i = 0; i < main.Shop.MaxDeep; i++)
+                main.Shop.accumulatedCost = 0;
+                for (int i = 0; i < main.Shop.rowCount; i++)
                 {
-                    main.Shop.allLegendaryCost[i] = 0;
-                    main.Shop.allLegendaryIncrease[i] = 0;
+                    main.Shop.lastTotals[i] = 0;
+                    main.Shop.pendingTotals[i] = 0;
 
-                    for (int j = 0; j < main.Shop.MaxLegendary; j++)
+                    for (int j = 0; j < main.Shop.columnCount; j++)
                     {
-                        if (main.Shop.legendaryTapLogic[i][j].state == 1)
+                        if (main.Shop.wealthGrid[i][j].state == 1)
                         {
                             // When the countdown passes zero, every active item changes its
                             // increase in this same pass.
                             if (pendingAmount < 0)
                             {
-                                main.Shop.legendaryTapLogic[i][j].ChangeIncreaseValue();
+                                main.Shop.wealthGrid[i][j].ChangeIncreaseValue();
                             }
 
                             // Add new investment.
-                            main.Shop.legendaryTapLogic[i][j].AddCost(main.Shop.allIncrease);
+                            main.Shop.wealthGrid[i][j].AddCost(main.Shop.costTolerance);
                             // Each item gets the value rolled after the previous item. Three rolls
                             // of 0..9 give 0 to 729 × 3e-7 ≈ 0.00022, and 0 if any roll is 0.
-                            main.Shop.allIncrease = UnityEngine.Random.Range(0, 10) * UnityEngine.Random.Range(0, 10) * UnityEngine.Random.Range(0, 10) * 3.0E-07;
+                            main.Shop.costTolerance = UnityEngine.Random.Range(0, 10) * UnityEngine.Random.Range(0, 10) * UnityEngine.Random.Range(0, 10) * 3.0E-07;
 
                             // Count total price.
-                            main.Shop.allLegendaryPrice += main.Shop.legendaryTapLogic[i][j].currentCost;
+                            main.Shop.accumulatedCost += main.Shop.wealthGrid[i][j].currentCost;
 
                             // Count total cost.
-                            main.Shop.allLegendaryCost[i] += main.Shop.legendaryTapLogic[i][j].startCost;
+                            main.Shop.lastTotals[i] += main.Shop.wealthGrid[i][j].startCost;
 
                             // Count total increase.
-                            main.Shop.allLegendaryIncrease[i] += main.Shop.legendaryTapLogic[i][j].currentCost;
+                            main.Shop.pendingTotals[i] += main.Shop.wealthGrid[i][j].currentCost;
                         }
                     }
                 }

@@ -361,7 +361,7 @@ public class Quest : BaseUI
         else
         {
             ConvertText(0, StatisticLabels.CollectionCategoryLabels[Localization.CurrentLanguageIndex, currentLevel]);
-            SetRewardText(_current, DataMgr.Instance.main.EDKLPGLKFBH.NMNABMAJKND);
+            SetRewardText(_current, DataMgr.Instance.main.Shop.columnCount);
         }
     }
 

@@ -24,7 +24,7 @@ public partial class SceneMain_Wealth : BaseUI
 		btn_back.onClick.AddListener(GoToMainMenu);
 		btn_sellAllWealth.onClick.AddListener(delegate
 		{
-			if (DataMgr.Instance.main.wealthData.totalWealth != 0.0)
+			if (DataMgr.Instance.main.Shop.accumulatedCost != 0.0)
 			{
 				UIManager.Instance.popup.ShowUsePopup(AssetTexts.SellAllConfirmMessage[Localization.CurrentLanguageIndex]);
 				// Nothing is sold on this click; selling runs only when the popup's Yes fires.
@@ -37,7 +37,7 @@ public partial class SceneMain_Wealth : BaseUI
 		});
 		for (int j = 0; j < categoryCount; j++)
 		{
-			for (int k = 0; k < DataMgr.Instance.main.wealthData.wealthCountPerCategory; k++)
+			for (int k = 0; k < DataMgr.Instance.main.Shop.columnCount; k++)
 			{
 				BuyClickHandler buyHandler = new BuyClickHandler();
 				buyHandler.Scene = this;

@@ -13,7 +13,7 @@ public partial class SceneMain_Wealth : BaseUI
     {
         for (int i = 0; i < categoryCount; i++)
         {
-            for (int j = 0; j < DataMgr.Instance.main.wealthData.itemCountPerCategory; j++)
+            for (int j = 0; j < DataMgr.Instance.main.Shop.columnCount; j++)
             {
                 // Any state other than Enable shows as greyed out.
                 if (wealthArr[i, j].GetComponent<Wealth>().state == WealthState.Enable)
@@ -40,10 +40,10 @@ public partial class SceneMain_Wealth : BaseUI
 
         // The loops below index wealthMenuArr with this count, so it must not exceed the number of
         // BusinessCategory names.
-        categoryCount = DataMgr.Instance.main.wealthData.categoryCount;
+        categoryCount = DataMgr.Instance.main.Shop.rowCount;
 
         btn_wealthMenuArr = new Button[categoryCount];
-        wealthArr = new GameObject[categoryCount, DataMgr.Instance.main.wealthData.itemCountPerCategory];
+        wealthArr = new GameObject[categoryCount, DataMgr.Instance.main.Shop.columnCount];
         txt_totalStartCostArr = new Text[categoryCount];
         txt_totalCurrentCostArr = new Text[categoryCount];
 
@@ -56,7 +56,7 @@ public partial class SceneMain_Wealth : BaseUI
             txt_totalStartCostArr[i] = wealthMenuArr[i].transform.GetChild(0).GetComponent<Text>();
             txt_totalCurrentCostArr[i] = wealthMenuArr[i].transform.GetChild(1).GetComponent<Text>();
 
-            for (int j = 0; j < DataMgr.Instance.main.wealthData.itemCountPerCategory; j++)
+            for (int j = 0; j < DataMgr.Instance.main.Shop.columnCount; j++)
             {
                 // Item slots start at child 2 because children 0 and 1 of each panel are the
                 // purchase and current total texts read above.
@@ -65,8 +65,8 @@ public partial class SceneMain_Wealth : BaseUI
 
                 // The sprite array is flat and grouped by category. For example, with 12 items per
                 // category, category 1 item 3 reads entry 1 * 12 + 3 = 15.
-                wealthArr[i, j].transform.Find("image_profile").GetComponent<Image>().sprite = wealthSpriteArr[i * DataMgr.Instance.main.wealthData.itemCountPerCategory + j];
-                btn_wealthMenuArr[i].transform.Find("image_wealthList").GetChild(j).GetComponent<Image>().sprite = wealthSpriteArr[i * DataMgr.Instance.main.wealthData.itemCountPerCategory + j];
+                wealthArr[i, j].transform.Find("image_profile").GetComponent<Image>().sprite = wealthSpriteArr[i * DataMgr.Instance.main.Shop.columnCount + j];
+                btn_wealthMenuArr[i].transform.Find("image_wealthList").GetChild(j).GetComponent<Image>().sprite = wealthSpriteArr[i * DataMgr.Instance.main.Shop.columnCount + j];
             }
         }
         // These slots get language-specific icons after the loop and overwrite the generic sprites
@@ -95,17 +95,17 @@ public partial class SceneMain_Wealth : BaseUI
 
     public override void SetText()
     {
-        txt_totalStartWealth.text = AssetTexts.TotalPurchaseLabel[Localization.CurrentLanguageIndex] + NumberTextFormatter.SetUnitForCash(DataMgr.Instance.main.wealthData.GetTotalStartCost());
-        txt_totalWealth.text = AssetTexts.TotalAssetsLabel[Localization.CurrentLanguageIndex] + NumberTextFormatter.SetUnitForCash(DataMgr.Instance.main.wealthData.totalWealth);
+        txt_totalStartWealth.text = AssetTexts.TotalPurchaseLabel[Localization.CurrentLanguageIndex] + NumberTextFormatter.SetUnitForCash(DataMgr.Instance.main.Shop.GetTotalStartCost());
+        txt_totalWealth.text = AssetTexts.TotalAssetsLabel[Localization.CurrentLanguageIndex] + NumberTextFormatter.SetUnitForCash(DataMgr.Instance.main.Shop.accumulatedCost);
 
         // Categories 0, 1 and 2 are written as collection, real estate and structure, in that
         // order.
-        txt_totalStartCostArr[0].text = AssetTexts.CollectionPurchaseLabel[Localization.CurrentLanguageIndex] + NumberTextFormatter.SetUnitForCash(DataMgr.Instance.main.wealthData.totalStartCostArr[0]);
-        txt_totalStartCostArr[1].text = AssetTexts.RealEstatePurchaseLabel[Localization.CurrentLanguageIndex] + NumberTextFormatter.SetUnitForCash(DataMgr.Instance.main.wealthData.totalStartCostArr[1]);
-        txt_totalStartCostArr[2].text = AssetTexts.StructurePurchaseLabel[Localization.CurrentLanguageIndex] + NumberTextFormatter.SetUnitForCash(DataMgr.Instance.main.wealthData.totalStartCostArr[2]);
+        txt_totalStartCostArr[0].text = AssetTexts.CollectionPurchaseLabel[Localization.CurrentLanguageIndex] + NumberTextFormatter.SetUnitForCash(DataMgr.Instance.main.Shop.lastTotals[0]);
+        txt_totalStartCostArr[1].text = AssetTexts.RealEstatePurchaseLabel[Localization.CurrentLanguageIndex] + NumberTextFormatter.SetUnitForCash(DataMgr.Instance.main.Shop.lastTotals[1]);
+        txt_totalStartCostArr[2].text = AssetTexts.StructurePurchaseLabel[Localization.CurrentLanguageIndex] + NumberTextFormatter.SetUnitForCash(DataMgr.Instance.main.Shop.lastTotals[2]);
 
-        txt_totalCurrentCostArr[0].text = AssetTexts.CollectionAssetsLabel[Localization.CurrentLanguageIndex] + NumberTextFormatter.SetUnitForCash(DataMgr.Instance.main.wealthData.totalCurrentCostArr[0]);
-        txt_totalCurrentCostArr[1].text = AssetTexts.RealEstateAssetsLabel[Localization.CurrentLanguageIndex] + NumberTextFormatter.SetUnitForCash(DataMgr.Instance.main.wealthData.totalCurrentCostArr[1]);
-        txt_totalCurrentCostArr[2].text = AssetTexts.StructureAssetsLabel[Localization.CurrentLanguageIndex] + NumberTextFormatter.SetUnitForCash(DataMgr.Instance.main.wealthData.totalCurrentCostArr[2]);
+        txt_totalCurrentCostArr[0].text = AssetTexts.CollectionAssetsLabel[Localization.CurrentLanguageIndex] + NumberTextFormatter.SetUnitForCash(DataMgr.Instance.main.Shop.pendingTotals[0]);
+        txt_totalCurrentCostArr[1].text = AssetTexts.RealEstateAssetsLabel[Localization.CurrentLanguageIndex] + NumberTextFormatter.SetUnitForCash(DataMgr.Instance.main.Shop.pendingTotals[1]);
+        txt_totalCurrentCostArr[2].text = AssetTexts.StructureAssetsLabel[Localization.CurrentLanguageIndex] + NumberTextFormatter.SetUnitForCash(DataMgr.Instance.main.Shop.pendingTotals[2]);
     }
 }

@@ -225,14 +225,14 @@ public partial class SceneMain_Wealth : BaseUI
         // and CheckWealthList.
         for (int i = 0; i < categoryCount; i++)
         {
-            for (int j = 0; j < DataMgr.Instance.main.saveData.wealthList; j++)
+            for (int j = 0; j < DataMgr.Instance.main.Shop.columnCount; j++)
             {
                 wealthArr[i, j].GetComponent<Wealth>().SellWealth();
             }
         }
 
         // Reset only after every item is sold, so the totals shown next read zero.
-        DataMgr.Instance.main.saveData.wealth = 0;
+        DataMgr.Instance.main.Shop.accumulatedCost = 0;
 
         // Refresh the labels and icon colours before saving, so the saved data matches what is on
         // screen.
@@ -248,7 +248,7 @@ public partial class SceneMain_Wealth : BaseUI
         if (currentCategory == BusinessCategory.main)//기본 메뉴이므로 return
             return;
 
-        for (int i = 0; i < DataMgr.Instance.main.saveData.wealthList; i++)
+        for (int i = 0; i < DataMgr.Instance.main.Shop.columnCount; i++)
         {
             // Only the open category's items are rechecked; hidden categories are refreshed when
             // opened.

@@ -132,7 +132,7 @@ public class Wealth : MonoBehaviour
 
             image_buy.sprite = UIManager.Instance.sceneMain.buttonSpriteArr[1];
             image_buy.GetComponentInChildren<Text>().text = AssetTexts.SaleButtonLabel[Localization.CurrentLanguageIndex];
-            DataMgr.Instance.main.totalModulus.costProductivityPerSecond += currentCost;
+            DataMgr.Instance.main.Shop.accumulatedCost += currentCost;
             UIManager.Instance.sceneMain.SetText();
             DataMgr.Instance.Save();
         }
@@ -191,7 +191,7 @@ public class Wealth : MonoBehaviour
 
             // This runs before currentCost is reset below, so the totals and the cash paid out use
             // the drifted value.
-            DataMgr.Instance.main.totalModulus.costProductivityPerSecond -= currentCost;
+            DataMgr.Instance.main.Shop.accumulatedCost -= currentCost;
 
 
             UIManager.Instance.sceneMain.SetText();
