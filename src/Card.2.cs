@@ -62,7 +62,7 @@ public partial class Card : MonoBehaviour
 
             }
             else {
-                wealthButtons[i] = new Button[DataMgr.Instance.main.CBNAGGEOHDG.HBALHFECACE];
+                wealthButtons[i] = new Button[DataMgr.Instance.main.Skills.CompanyCount];
 
                 for (int j = 0; j < wealthButtons[i].Length; j++)
                 {

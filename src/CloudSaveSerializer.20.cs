@@ -85,14 +85,14 @@ public class CloudSaveSerializer {
             {
                 // Cost and invest level are read only for owned companies (state 1). Otherwise the
                 // raw state is copied and the invest level is reset to 0.
-                DataMgr.Instance.main.bighoonCompanyList.bighoonCompanyAssetArr[i].state = 1;
-                DataMgr.Instance.main.bighoonCompanyList.bighoonCompanyAssetArr[i].currentCost = cpd.companyCostArr[i];
-                DataMgr.Instance.main.bighoonCompanyList.bighoonCompanyInvestStateLevelArr[i] = cpd.investLevelArr[i];
+                DataMgr.Instance.main.Skills.companies[i].state = 1;
+                DataMgr.Instance.main.Skills.companies[i].currentCost = cpd.companyCostArr[i];
+                DataMgr.Instance.main.Skills.investLevels[i] = cpd.investLevelArr[i];
             }
             else
             {
-                DataMgr.Instance.main.bighoonCompanyList.bighoonCompanyAssetArr[i].state = cpd.companyArr[i];
-                DataMgr.Instance.main.bighoonCompanyList.bighoonCompanyInvestStateLevelArr[i] = 0;
+                DataMgr.Instance.main.Skills.companies[i].state = cpd.companyArr[i];
+                DataMgr.Instance.main.Skills.investLevels[i] = 0;
             }
         }
 

@@ -51,13 +51,13 @@ public class CloudSaveSerializer
 			}
 			cloudParserData.wealthListArr.Add(wealthList);
 		}
-		for (int n = 0; n < DataMgr.Instance.main.CBNAGGEOHDG.HBALHFECACE; n++)
+		for (int n = 0; n < DataMgr.Instance.main.Skills.CompanyCount; n++)
 		{
 			// These three lists run in parallel by index n. MBFHFNCGHBO must be at least as long
 			// as BHDOCADBOID's count, HBALHFECACE.
-			cloudParserData.companyArr.Add((int)DataMgr.Instance.main.CBNAGGEOHDG.BHDOCADBOID[n].state);
-			cloudParserData.companyCostArr.Add((double)DataMgr.Instance.main.CBNAGGEOHDG.BHDOCADBOID[n].currentCost);
-			cloudParserData.investLevelArr.Add((int)DataMgr.Instance.main.CBNAGGEOHDG.MBFHFNCGHBO[n]);
+			cloudParserData.companyArr.Add((int)DataMgr.Instance.main.Skills.companies[n].state);
+			cloudParserData.companyCostArr.Add((double)DataMgr.Instance.main.Skills.companies[n].currentCost);
+			cloudParserData.investLevelArr.Add((int)DataMgr.Instance.main.Skills.investLevels[n]);
 		}
 		for (int num = 0; num < DataMgr.Instance.main.FIPICKIPGEJ.AKECCAOMKOE; num++)
 		{

@@ -45,9 +45,9 @@ public partial class DataMgr : MonoBehaviour
 
         // Each unit adds 0.01, so a value of 3 adds 0.03.
         tabBuff = tabBuff + 0.01 * (int)town.Cafe.FIEDHHPBCEL;
-        for (int i = 0; i < main.Skills.BHDOCADBOID.Length; i++)
-            if (main.Skills.BHDOCADBOID[i].state.Equals(1))
-                tabBuff = tabBuff + main.Skills.BHDOCADBOID[i].tabBuff;
+        for (int i = 0; i < main.Skills.companies.Length; i++)
+            if (main.Skills.companies[i].state.Equals(1))
+                tabBuff = tabBuff + main.Skills.companies[i].tabBuff;
         tabBuff = tabBuff + 0.01 * (double)main.Dolls.NADNODDLONI;
         tabBuff = tabBuff + 1.5 * (int)main.Wealth.GMNGHHLOEDL[0];
     }
@@ -122,41 +122,41 @@ public partial class DataMgr : MonoBehaviour
     /// <param name="revision">revision</param>
     private void SetCompanyCostData(bool revision)
     {
-        main.Skills.HDLFOKCPCHE = 0;
-        main.Skills.IMJGBCFLIKF = 0;
-        main.Skills.BGJKMJPACFP = 0;
+        main.Skills.baseIncome = 0;
+        main.Skills.totalBonus = 0;
+        main.Skills.sideIncome = 0;
         // Starting from null works because concatenating null gives an empty string.
         cachedLabel = null;
 
         // The count comes from HBALHFECACE, so it must not exceed the BHDOCADBOID length or the
         // brand name table width.
-        for (int i = 0; i < main.Skills.HBALHFECACE; i++)
+        for (int i = 0; i < main.Skills.CompanyCount; i++)
         {
-            if (main.Skills.BHDOCADBOID[i].state.Equals(1))
+            if (main.Skills.companies[i].state.Equals(1))
             {
                 if (revision)
-                    main.Skills.BHDOCADBOID[i].AddCost(0);
+                    main.Skills.companies[i].AddCost(0);
                 else
                 {
-                    main.Skills.BHDOCADBOID[i].AddCost(main.Skills.LBCIMMILIOC);
+                    main.Skills.companies[i].AddCost(main.Skills.growthRate);
                     // Each factor is an int from -3 to 9, so the offset lies between -0.001458 and
                     // 0.001458; it is applied to the next active skill, so skills never share one
                     // draw.
-                    main.Skills.LBCIMMILIOC = UnityEngine.Random.Range(-3, 10) * UnityEngine.Random.Range(-3, 10) * UnityEngine.Random.Range(-3, 10) * 0.000002;
+                    main.Skills.growthRate = UnityEngine.Random.Range(-3, 10) * UnityEngine.Random.Range(-3, 10) * UnityEngine.Random.Range(-3, 10) * 0.000002;
                 }
 
                 if (costThreshold < 0)
                 {
-                    main.Skills.BHDOCADBOID[i].ChangeIncreaseValue();
+                    main.Skills.companies[i].ChangeIncreaseValue();
                 }
 
-                main.Skills.IMJGBCFLIKF += (double)main.Skills.BHDOCADBOID[i].currentCost;
-                main.Skills.BGJKMJPACFP += (double)main.Skills.BHDOCADBOID[i].totalInvestCost;
-                main.Skills.HDLFOKCPCHE += (double)main.Skills.BHDOCADBOID[i].startCost;
+                main.Skills.totalBonus += (double)main.Skills.companies[i].currentCost;
+                main.Skills.sideIncome += (double)main.Skills.companies[i].totalInvestCost;
+                main.Skills.baseIncome += (double)main.Skills.companies[i].startCost;
 
                 cachedLabel = cachedLabel + "  <color=yellow>" + CompanyTextTables.BrandNames[Localization.CurrentLanguageIndex, i].ToString() + "</color>" +
-                     " " + main.Skills.BHDOCADBOID[i].txt_increasePercent.text +
-                     " " + main.Skills.BHDOCADBOID[i].currentNotice;
+                     " " + main.Skills.companies[i].txt_increasePercent.text +
+                     " " + main.Skills.companies[i].currentNotice;
 
                 UIManager.Instance.sceneMain.SetText();
             }

@@ -31,13 +31,13 @@ public partial class DataMgr : MonoBehaviour
         // Count mana upgrade
         secondsBuff = secondsBuff + town.Cafe.allManaLevel * 0.01;
 
-        for (int i = 0; i < main.Skills.aItems.Length; i++)
+        for (int i = 0; i < main.Skills.companies.Length; i++)
 
         // Count special upgrages
         {
-            if (main.Skills.aItems[i].state == 1)
+            if (main.Skills.companies[i].state == 1)
             {
-                secondsBuff = secondsBuff + main.Skills.aItems[i].secondsBuff;
+                secondsBuff = secondsBuff + main.Skills.companies[i].secondsBuff;
             }
         }
 

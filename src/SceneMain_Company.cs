@@ -129,7 +129,7 @@ public class SceneMain_Company : BaseUI {
 
 	private void ResetButton()
 	{
-		DataMgr.Instance.main.wealthData.companyWealth = 0;
+		DataMgr.Instance.main.Skills.totalBonus = 0;
 		
 		SetText ();
 		CheckWealthList ();
@@ -140,7 +140,7 @@ public class SceneMain_Company : BaseUI {
 		scroll = transform.Find ("scroll");
 		// Child 0 of scroll holds the totals and the ticker, so company row i is child i+1.
 		// companySpriteArr needs at least HaveWealth_Company entries.
-		companyArr = new WealthCompany[DataMgr.Instance.main.playerData.HaveWealth_Company];
+		companyArr = new WealthCompany[DataMgr.Instance.main.Skills.CompanyCount];
 
 		txt_totalStartCostCompany = scroll.GetChild (0).Find ("txt_totalStartCostCompany").GetComponent<Text> ();
 		txt_totalCurrentCostCompany = scroll.GetChild (0).Find ("txt_totalCurrentCostCompany").GetComponent<Text>();
@@ -179,20 +179,20 @@ public class SceneMain_Company : BaseUI {
 
 	public override void SetText()
 	{
-		txt_totalStartCostCompany.text = CompanyTextTables.CompanyPurchaseTotalLabel[Localization.CurrentLanguageIndex] + NumberTextFormatter.SetUnitForCash(DataMgr.Instance.main.playerData.GreateSalary);
-		txt_totalInvsetCostCompany.text = CompanyTextTables.CompanyInvestmentTotalLabel[Localization.CurrentLanguageIndex] + NumberTextFormatter.SetUnitForCash(DataMgr.Instance.main.playerData.WealthCostCompany);
+		txt_totalStartCostCompany.text = CompanyTextTables.CompanyPurchaseTotalLabel[Localization.CurrentLanguageIndex] + NumberTextFormatter.SetUnitForCash(DataMgr.Instance.main.Skills.baseIncome);
+		txt_totalInvsetCostCompany.text = CompanyTextTables.CompanyInvestmentTotalLabel[Localization.CurrentLanguageIndex] + NumberTextFormatter.SetUnitForCash(DataMgr.Instance.main.Skills.sideIncome);
 		
 		// With zero holdings, no percentage is shown.
-		if (DataMgr.Instance.main.playerData.TotalWealth_Company == 0) {
-			txt_totalCurrentCostCompany.text = CompanyTextTables.HoldingValueGreenLabel[Localization.CurrentLanguageIndex] + NumberTextFormatter.SetUnitForCash(DataMgr.Instance.main.playerData.TotalWealth_Company) + "\n  </color>";
-		} else if(DataMgr.Instance.main.playerData.TotalWealth_Company >= DataMgr.Instance.main.playerData.GreateSalary){
+		if (DataMgr.Instance.main.Skills.totalBonus == 0) {
+			txt_totalCurrentCostCompany.text = CompanyTextTables.HoldingValueGreenLabel[Localization.CurrentLanguageIndex] + NumberTextFormatter.SetUnitForCash(DataMgr.Instance.main.Skills.totalBonus) + "\n  </color>";
+		} else if(DataMgr.Instance.main.Skills.totalBonus >= DataMgr.Instance.main.Skills.baseIncome){
 			// The change is (holdings / purchase total - 1) * 100. For example, holdings of 1200
 			// against 1000 give 20.00, and 800 gives -20.00, shown after ▼.
-			txt_totalCurrentCostCompany.text = CompanyTextTables.HoldingValueGreenLabel[Localization.CurrentLanguageIndex] + NumberTextFormatter.SetUnitForCash(DataMgr.Instance.main.playerData.TotalWealth_Company) + "\n                                (▲" 
-				+((DataMgr.Instance.main.playerData.TotalWealth_Company/DataMgr.Instance.main.playerData.GreateSalary-1)*100).ToString("f2") + "%)" + "</color>";
+			txt_totalCurrentCostCompany.text = CompanyTextTables.HoldingValueGreenLabel[Localization.CurrentLanguageIndex] + NumberTextFormatter.SetUnitForCash(DataMgr.Instance.main.Skills.totalBonus) + "\n                                (▲" 
+				+((DataMgr.Instance.main.Skills.totalBonus/DataMgr.Instance.main.Skills.baseIncome-1)*100).ToString("f2") + "%)" + "</color>";
 		}else{
-			txt_totalCurrentCostCompany.text = CompanyTextTables.HoldingValueRedLabel[Localization.CurrentLanguageIndex] + NumberTextFormatter.SetUnitForCash(DataMgr.Instance.main.playerData.TotalWealth_Company) + "\n                                (▼" 
-				+((DataMgr.Instance.main.playerData.TotalWealth_Company/DataMgr.Instance.main.playerData.GreateSalary-1)*100).ToString("f2") + "%)" + "</color>";
+			txt_totalCurrentCostCompany.text = CompanyTextTables.HoldingValueRedLabel[Localization.CurrentLanguageIndex] + NumberTextFormatter.SetUnitForCash(DataMgr.Instance.main.Skills.totalBonus) + "\n                                (▼" 
+				+((DataMgr.Instance.main.Skills.totalBonus/DataMgr.Instance.main.Skills.baseIncome-1)*100).ToString("f2") + "%)" + "</color>";
 		}
 	}
 	

@@ -61,16 +61,16 @@ public class WealthCompany : MonoBehaviour {
 	public void SetInvestCost() {
 		totalInvestCost = 0;
 
-		for (int i = 0; i < DataMgr.Instance.main.statistics.companyInvestLevel [companyIndex]; i++) {
+		for (int i = 0; i < DataMgr.Instance.main.Skills.investLevels [companyIndex]; i++) {
 			totalInvestCost += (0.1 * i * startCost);
 		}
 		// At level 0 this is 0, and SetInvestText shows it until the company is bought.
-		investCost = startCost * DataMgr.Instance.main.statistics.companyInvestLevel [companyIndex] * 0.1;
+		investCost = startCost * DataMgr.Instance.main.Skills.investLevels [companyIndex] * 0.1;
 	}
 
 	public void BuyWealth() {
 		if (state == 0 && DataMgr.Instance.cash >= currentCost) {
-			CartoonMgr.Instance.popupCartoon.ShowCartoon (TownEventType.wealth, DataMgr.Instance.main.town.townIndex * DataMgr.Instance.main.town.wealthCountPerTown + companyIndex);
+			CartoonMgr.Instance.popupCartoon.ShowCartoon (TownEventType.wealth, DataMgr.Instance.main.Shop.rowCount * DataMgr.Instance.main.Shop.columnCount + companyIndex);
 			UIManager.Instance.bottomBar.SetActiveQuestText ();
 
 			state = 1;
@@ -93,15 +93,15 @@ public class WealthCompany : MonoBehaviour {
 
 			// State and level must both be set before SetBuff, which reads them. SetInvestText
 			// also needs the buffs and costs already recomputed.
-			DataMgr.Instance.main.statistics.companyInvestLevel [companyIndex] = 1;
+			DataMgr.Instance.main.Skills.investLevels [companyIndex] = 1;
 			SetBuff ();
 			SetInvestCost ();
 			SetInvestText ();
 
 			ChangeNotice (CompanyTextTables.BossWelcomeMessages [Localization.CurrentLanguageIndex, Random.Range (0, CompanyTextTables.WelcomeEventCount)]);
 
-			DataMgr.Instance.main.statistics.plusTotalCompanyValue += currentCost;
-			DataMgr.Instance.main.statistics.totalCompanyCost += startCost;
+			DataMgr.Instance.main.Skills.totalBonus += currentCost;
+			DataMgr.Instance.main.Skills.baseIncome += startCost;
 
 			UIManager.Instance.sceneMain.SetText ();
 		}
@@ -159,8 +159,8 @@ public class WealthCompany : MonoBehaviour {
 		txt_invest_cost = trans_panelInvest.Find ("txt_cost").GetComponent<Text> ();
 
 		// Clamps a saved level above the maximum.
-		if (DataMgr.Instance.main.statistics.companyInvestLevel [companyIndex] >= MAX_INVEST_LEVEL) {
-			DataMgr.Instance.main.statistics.companyInvestLevel [companyIndex] = MAX_INVEST_LEVEL;
+		if (DataMgr.Instance.main.Skills.investLevels [companyIndex] >= MAX_INVEST_LEVEL) {
+			DataMgr.Instance.main.Skills.investLevels [companyIndex] = MAX_INVEST_LEVEL;
 		}
 
 		SetBuff ();
@@ -214,13 +214,13 @@ public class WealthCompany : MonoBehaviour {
 	}
 
 	public void SetInvestText() {
-		txt_invest_title.text = CompanyTextTables.InvestmentLevelLabel [Localization.CurrentLanguageIndex] + DataMgr.Instance.main.statistics.companyInvestLevel [companyIndex];
+		txt_invest_title.text = CompanyTextTables.InvestmentLevelLabel [Localization.CurrentLanguageIndex] + DataMgr.Instance.main.Skills.investLevels [companyIndex];
 		txt_startCost.text = CompanyTextTables.PurchasePriceLabel [Localization.CurrentLanguageIndex] + NumberTextFormatter.SetUnitForCash (startCost);
 
 		txt_invest_totalInvestCost.text = CompanyTextTables.InvestmentAmountLabel [Localization.CurrentLanguageIndex] + NumberTextFormatter.SetUnitForCash (totalInvestCost) + ")";
 		// Shown as percentages. Level 5 gives 300% per click and 150% per second.
 		txt_invest_buff.text = CompanyTextTables.ClickBuffLabel [Localization.CurrentLanguageIndex] + (tabBuff * 100) + CompanyTextTables.BuffPerSecondLabel [Localization.CurrentLanguageIndex] + (secondsBuff * 100) + "%";
-		if (DataMgr.Instance.main.statistics.companyInvestLevel [companyIndex] >= MAX_INVEST_LEVEL) {
+		if (DataMgr.Instance.main.Skills.investLevels [companyIndex] >= MAX_INVEST_LEVEL) {
 			txt_invest_cost.text = "(MAX)";
 		} else {
 			txt_invest_cost.text = CompanyTextTables.CostLabel [Localization.CurrentLanguageIndex] + NumberTextFormatter.SetUnitForCash (investCost) + CompanyTextTables.InvestmentHeaderLabel [Localization.CurrentLanguageIndex];
@@ -245,15 +245,15 @@ public class WealthCompany : MonoBehaviour {
 	}
 
 	public void Invest() {
-		if (state == 1 && DataMgr.Instance.main.statistics.companyInvestLevel [companyIndex] < MAX_INVEST_LEVEL && DataMgr.Instance.cash >= investCost) {
+		if (state == 1 && DataMgr.Instance.main.Skills.investLevels [companyIndex] < MAX_INVEST_LEVEL && DataMgr.Instance.cash >= investCost) {
 			// Invested money is added straight to the value, so a sale returns it.
 			currentCost += investCost;
 
-			DataMgr.Instance.main.statistics.plusTotalCompanyValue += investCost;
-			DataMgr.Instance.main.statistics.totalInvestCost += investCost;
+			DataMgr.Instance.main.Skills.totalBonus += investCost;
+			DataMgr.Instance.main.Skills.sideIncome += investCost;
 			DataMgr.Instance.SubtractCash (investCost);
 
-			DataMgr.Instance.main.statistics.companyInvestLevel [companyIndex]++;
+			DataMgr.Instance.main.Skills.investLevels [companyIndex]++;
 
 			SetBuff ();
 			SetInvestCost ();
@@ -282,10 +282,10 @@ public class WealthCompany : MonoBehaviour {
 
 			// Statistics are reduced with the pre-sale values. SetInvestCost below resets
 			// totalInvestCost to 0 once the level is 0, so these lines must run first.
-			DataMgr.Instance.main.statistics.plusTotalCompanyValue -= currentCost;
-			DataMgr.Instance.main.statistics.totalCompanyCost -= startCost;
-			DataMgr.Instance.main.statistics.totalInvestCost -= totalInvestCost;
-			DataMgr.Instance.main.statistics.companyInvestLevel [companyIndex] = 0;
+			DataMgr.Instance.main.Skills.totalBonus -= currentCost;
+			DataMgr.Instance.main.Skills.baseIncome -= startCost;
+			DataMgr.Instance.main.Skills.sideIncome -= totalInvestCost;
+			DataMgr.Instance.main.Skills.investLevels [companyIndex] = 0;
 
 			// state is already 2, so the buffs drop to 0.
 			SetBuff ();
@@ -308,8 +308,8 @@ public class WealthCompany : MonoBehaviour {
 	public void SetBuff() {
 		if (state == 1) {
 			// Level 1 gives 0.6 click and 0.3 per-second buff, and level 5 gives 3.0 and 1.5.
-			tabBuff = DataMgr.Instance.main.statistics.companyInvestLevel [companyIndex] * 0.6;
-			secondsBuff = DataMgr.Instance.main.statistics.companyInvestLevel [companyIndex] * 0.3;
+			tabBuff = DataMgr.Instance.main.Skills.investLevels [companyIndex] * 0.6;
+			secondsBuff = DataMgr.Instance.main.Skills.investLevels [companyIndex] * 0.3;
 		} else {
 			tabBuff = 0;
 			secondsBuff = 0;
