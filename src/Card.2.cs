@@ -34,7 +34,7 @@ public partial class Card : MonoBehaviour
         // CBNAGGEOHDG.HBALHFECACE instead.
         wealthButtons = new Button[DataMgr.Instance.main.Shop.rowCount + 1][];
 
-        countryButtons = new Button[DataMgr.Instance.main.FIPICKIPGEJ.AKECCAOMKOE];
+        countryButtons = new Button[DataMgr.Instance.main.Donations.CountryCount];
         donateButtons = new Button[CartoonMgr.Instance.cartoonDataFileArr[15].cartoonList.Count];
 
         townButtons = new Button[UIManager.Instance.sceneTown.menuLength - 8][];

@@ -98,10 +98,10 @@ public class CloudSaveSerializer {
 
         for (int i = 0; i < cpd.countryArr.Count; i++)
         {
-            DataMgr.Instance.main.countryList.bigdreamCountryAssetArr[i].state = cpd.countryArr[i];
+            DataMgr.Instance.main.Donations.countries[i].state = cpd.countryArr[i];
         }
 
-        DataMgr.Instance.main.countryList.currentCountryTax = cpd.countryTotalTax;
+        DataMgr.Instance.main.Donations.PendingCash = cpd.countryTotalTax;
         DataMgr.Instance.main.cheatWall.isGoFacebook = cpd.isGoFacebook;
         DataMgr.Instance.main.cheatWall.isInviteFriends = cpd.isInviteFriends;
         DataMgr.Instance.town.totalDay = cpd.townTotalDay;

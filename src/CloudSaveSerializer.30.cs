@@ -59,11 +59,11 @@ public class CloudSaveSerializer
 			cloudParserData.companyCostArr.Add((double)DataMgr.Instance.main.Skills.companies[n].currentCost);
 			cloudParserData.investLevelArr.Add((int)DataMgr.Instance.main.Skills.investLevels[n]);
 		}
-		for (int num = 0; num < DataMgr.Instance.main.FIPICKIPGEJ.AKECCAOMKOE; num++)
+		for (int num = 0; num < DataMgr.Instance.main.Donations.CountryCount; num++)
 		{
-			cloudParserData.countryArr.Add((int)DataMgr.Instance.main.FIPICKIPGEJ.OAMHLODHGFG[num].state);
+			cloudParserData.countryArr.Add((int)DataMgr.Instance.main.Donations.countries[num].state);
 		}
-		cloudParserData.countryTotalTax = (double)DataMgr.Instance.main.FIPICKIPGEJ.PEGCGPHPFNN;
+		cloudParserData.countryTotalTax = (double)DataMgr.Instance.main.Donations.PendingCash;
 		cloudParserData.isGoFacebook = DataMgr.Instance.main.GJAFIFOPALJ.CIGDPLFMNKB;
 		cloudParserData.isInviteFriends = DataMgr.Instance.main.GJAFIFOPALJ.IHNLAEIBFJB;
 		cloudParserData.townTotalDay = (int)DataMgr.Instance.town.DIIEDIPLBHE;

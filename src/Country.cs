@@ -110,10 +110,10 @@ public class Country : MonoBehaviour
             image_buy.sprite = thisSprite;
             image_buy.GetComponentInChildren<Text>().text = CountryTexts.investmentLocalizationList[Localization.CurrentLanguageIndex];
 
-            CountryTaxTracker countryTax = DataMgr.Instance.main.countryTax;
+            CountryTaxTracker countryTax = DataMgr.Instance.main.Donations;
             // This card's tax is added once, only on the locked-to-opened transition.
             countryTax.TotalTax = (double)countryTax.TotalTax + (double)currentTax;
-            DataMgr.Instance.main.countryTax.ownedCountryCount++;
+            DataMgr.Instance.main.Donations.ownedCountryCount++;
             UIManager.Instance.sceneMain.SetText();
             SetWorldmap();
 

@@ -12,7 +12,7 @@ public partial class DataMgr : MonoBehaviour
         {
             if (!GameMgr.Instance.isGamePause)
             {
-                main.countryTax.PendingCash += main.countryTax.TotalTax;
+                main.Donations.PendingCash += main.Donations.TotalTax;
 
                 UIManager.Instance.sceneMain.SetText();
             }

@@ -25,8 +25,8 @@ public partial class Popup : MonoBehaviour
         UIManager.Instance.ChangeMenuState(UIManager.Instance.prevMenuState);
         // The amount shown is read before GetCashFromCountry runs, so the popup reports the cash
         // being collected even if collecting changes accumulatedCash.
-        ShowDefaultPopup(UIManager.Instance.sceneMain.cashSprite, CountryTexts.GetCashMessages[Localization.CurrentLanguageIndex] + NumberTextFormatter.SetUnitForCash((double)DataMgr.Instance.main.country.accumulatedCash));
-        DataMgr.Instance.main.country.GetCashFromCountry();
+        ShowDefaultPopup(UIManager.Instance.sceneMain.cashSprite, CountryTexts.GetCashMessages[Localization.CurrentLanguageIndex] + NumberTextFormatter.SetUnitForCash((double)DataMgr.Instance.main.Donations.PendingCash));
+        DataMgr.Instance.main.Donations.GetCashFromCountry();
     }
 
     // Button_GroupDanceBuyWithGoldMana()

@@ -54,9 +54,9 @@ public partial class Popup : MonoBehaviour
 		// Language indices 0 to 2 put the amount before the suffix. The other languages put the
 		// suffix first and end with "?".
 		if (Localization.CurrentLanguageIndex == 0 || Localization.CurrentLanguageIndex == 1 || Localization.CurrentLanguageIndex == 2) {
-			txt_countryPopup.text = CountryTexts.CollectPromptTexts [Localization.CurrentLanguageIndex] + "\n" + "<size=40><color=yellow>" + NumberTextFormatter.SetUnitForCash (DataMgr.Instance.main.country.cash) + CountryTexts.CollectSuffixTexts [Localization.CurrentLanguageIndex];
+			txt_countryPopup.text = CountryTexts.CollectPromptTexts [Localization.CurrentLanguageIndex] + "\n" + "<size=40><color=yellow>" + NumberTextFormatter.SetUnitForCash (DataMgr.Instance.main.Donations.PendingCash) + CountryTexts.CollectSuffixTexts [Localization.CurrentLanguageIndex];
 		} else {
-			txt_countryPopup.text = CountryTexts.CollectPromptTexts [Localization.CurrentLanguageIndex] + "\n" + "<size=40><color=yellow>" + CountryTexts.CollectSuffixTexts [Localization.CurrentLanguageIndex] + NumberTextFormatter.SetUnitForCash (DataMgr.Instance.main.country.cash) + "?";
+			txt_countryPopup.text = CountryTexts.CollectPromptTexts [Localization.CurrentLanguageIndex] + "\n" + "<size=40><color=yellow>" + CountryTexts.CollectSuffixTexts [Localization.CurrentLanguageIndex] + NumberTextFormatter.SetUnitForCash (DataMgr.Instance.main.Donations.PendingCash) + "?";
 		}
 
 		countryPopup.SetActive (true);
@@ -113,8 +113,8 @@ public partial class Popup : MonoBehaviour
 			UIManager.Instance.ChangeMenuState (UIManager.Instance.prevMenuState);
 			// The amount for the message is read before GetCashFromCountry runs. The figure shown
 			// is the balance before collection.
-			ShowDefaultPopup (UIManager.Instance.sceneMain.cashSprite, CountryTexts.CollectedTexts [Localization.CurrentLanguageIndex] + NumberTextFormatter.SetUnitForCash (DataMgr.Instance.main.country.cash));
-			DataMgr.Instance.main.country.GetCashFromCountry ();
+			ShowDefaultPopup (UIManager.Instance.sceneMain.cashSprite, CountryTexts.CollectedTexts [Localization.CurrentLanguageIndex] + NumberTextFormatter.SetUnitForCash (DataMgr.Instance.main.Donations.PendingCash));
+			DataMgr.Instance.main.Donations.GetCashFromCountry ();
 		}));
 		((UnityEngine.Events.UnityEvent)btn_countryPopupYes2.onClick).AddListener (new UnityEngine.Events.UnityAction (CollectCountryCash2));
 		((UnityEngine.Events.UnityEvent)btn_countryPopupNo.onClick).AddListener (new UnityEngine.Events.UnityAction (CloseCountryPopup));

@@ -39,9 +39,9 @@ public partial class Popup : MonoBehaviour
 
         // The message formats potion.cash as it stands before GetCashFromCountry runs. If that
         // call moves above this line, the popup shows whatever the call leaves in cash instead.
-        ShowDefaultPopup(UIManager.Instance.sceneMain.cashSprite, CountryTexts.CashCollectedMessages[Localization.CurrentLanguageIndex] + NumberTextFormatter.SetUnitForCash(DataMgr.Instance.main.potion.cash));
+        ShowDefaultPopup(UIManager.Instance.sceneMain.cashSprite, CountryTexts.CashCollectedMessages[Localization.CurrentLanguageIndex] + NumberTextFormatter.SetUnitForCash(DataMgr.Instance.main.Donations.PendingCash));
 
-        DataMgr.Instance.main.potion.GetCashFromCountry();
+        DataMgr.Instance.main.Donations.GetCashFromCountry();
     }
 
     void CloseCountryPopup()

@@ -39,7 +39,7 @@ public class SceneMain_Country : BaseUI
 		{
 			// Collecting does nothing while no tax has accrued; after a collection the texts are
 			// redrawn with the new totals.
-			if ((double)DataMgr.Instance.main.countryData.totalTax > 0.0)
+			if ((double)DataMgr.Instance.main.Donations.PendingCash > 0.0)
 			{
 				UIManager.Instance.popup.ShowCountryPopup();
 				SetText();
@@ -60,8 +60,8 @@ public class SceneMain_Country : BaseUI
 	{
 		// Every text table is indexed by the current language, so each needs an entry for every
 		// language index in use.
-		txt_totalTax.text = CountryTexts.TotalTax[Localization.CurrentLanguageIndex] + "\n         <size=35><color=yellow>" + NumberTextFormatter.SetUnitForCash((double)DataMgr.Instance.main.countryData.totalTax) + "</color></size>\n         (+" + NumberTextFormatter.SetUnitForCash((double)DataMgr.Instance.main.countryData.totalBuf) + UnitLabels.PerSecondUnitsWrapped[Localization.CurrentLanguageIndex];
-		txt_happyCountry.text = CountryTexts.HappyCountryPrefix[Localization.CurrentLanguageIndex] + DataMgr.Instance.main.countryData.happyCountry + CountryTexts.HappyCountrySuffix[Localization.CurrentLanguageIndex];
+		txt_totalTax.text = CountryTexts.TotalTax[Localization.CurrentLanguageIndex] + "\n         <size=35><color=yellow>" + NumberTextFormatter.SetUnitForCash((double)DataMgr.Instance.main.Donations.PendingCash) + "</color></size>\n         (+" + NumberTextFormatter.SetUnitForCash((double)DataMgr.Instance.main.Donations.TotalTax) + UnitLabels.PerSecondUnitsWrapped[Localization.CurrentLanguageIndex];
+		txt_happyCountry.text = CountryTexts.HappyCountryPrefix[Localization.CurrentLanguageIndex] + DataMgr.Instance.main.Donations.ownedCountryCount + CountryTexts.HappyCountrySuffix[Localization.CurrentLanguageIndex];
 		UIManager.Instance.popup.SetCountryPopupText();
 	}
 
@@ -141,6 +141,6 @@ public class SceneMain_Country : BaseUI
 			countryArr[i].transform.GetChild(0).GetComponent<Image>().sprite = countrySpriteArr[i];
 		}
 		// Totals are computed only after every country has been initialised with its index.
-		DataMgr.Instance.main.countryData.SetTotalTax();
+		DataMgr.Instance.main.Donations.SetTotalTax();
 	}
 }
