@@ -32,12 +32,12 @@ public class CanPowerSkill : MonoBehaviour
                 type = CashRate.cashPerTab;
                 // Replays every level already bought, so the stored rate must not already hold
                 // them. Each call adds them again. Level 3 adds 50 + 100 + 150 = 300.
-                for (int i = 0; i < (int)DataMgr.Instance.main.curruntRunData.CashPerTabLevel; i++)
+                for (int i = 0; i < (int)DataMgr.Instance.main.Dolls.CashPerTabLevel; i++)
                     CalculateTabBuff(i + 1);
                 break;
             case "cashPerSeconds":
                 type = CashRate.cashPerSecond;
-                for (int i = 0; i < (int)DataMgr.Instance.main.curruntRunData.CashPerSecondsLevel; i++)
+                for (int i = 0; i < (int)DataMgr.Instance.main.Dolls.CashPerSecondsLevel; i++)
                     CalculateSecondsBuff(i + 1);
                 break;
         }
@@ -86,12 +86,12 @@ public class CanPowerSkill : MonoBehaviour
             case CashRate.cashPerTab:
                 // The level is raised before the buff is added, so the new level's amount goes in.
                 // Going from 2 to 3 adds 150.
-                DataMgr.Instance.main.curruntRunData.CashPerTabLevel++;
-                CalculateTabBuff((int)DataMgr.Instance.main.curruntRunData.CashPerTabLevel);
+                DataMgr.Instance.main.Dolls.CashPerTabLevel++;
+                CalculateTabBuff((int)DataMgr.Instance.main.Dolls.CashPerTabLevel);
                 break;
             case CashRate.cashPerSecond:
-                DataMgr.Instance.main.curruntRunData.CashPerSecondsLevel++;
-                CalculateSecondsBuff((int)DataMgr.Instance.main.curruntRunData.CashPerSecondsLevel);
+                DataMgr.Instance.main.Dolls.CashPerSecondsLevel++;
+                CalculateSecondsBuff((int)DataMgr.Instance.main.Dolls.CashPerSecondsLevel);
                 break;
         }
 
@@ -102,11 +102,11 @@ public class CanPowerSkill : MonoBehaviour
     #region CalculateBuff
     private void CalculateTabBuff(int num)
     {
-        DataMgr.Instance.main.curruntRunData.CurrentRate += num * 50;
+        DataMgr.Instance.main.Dolls.CurrentRate += num * 50;
     }
     private void CalculateSecondsBuff(int num)
     {
-        DataMgr.Instance.main.curruntRunData.TargetRate += num * 10;
+        DataMgr.Instance.main.Dolls.TargetRate += num * 10;
     }
     #endregion
     /// <summary>
@@ -119,10 +119,10 @@ public class CanPowerSkill : MonoBehaviour
             case CashRate.cashPerTab:
                 // The percentage is what the next level-up will add. At level 2 it shows (2 + 1) *
                 // 50 = 150%.
-                txt_info.text = CanUpgradeTexts.CanBlessingTitles[Localization.CurrentLanguageIndex] + DataMgr.Instance.main.curruntRunData.CashPerTabLevel + CanUpgradeTexts.ClickGoldBuffLevelTexts[Localization.CurrentLanguageIndex] + (((int)DataMgr.Instance.main.curruntRunData.CashPerTabLevel + 1) * 50d) + "%</color>";
+                txt_info.text = CanUpgradeTexts.CanBlessingTitles[Localization.CurrentLanguageIndex] + DataMgr.Instance.main.Dolls.CashPerTabLevel + CanUpgradeTexts.ClickGoldBuffLevelTexts[Localization.CurrentLanguageIndex] + (((int)DataMgr.Instance.main.Dolls.CashPerTabLevel + 1) * 50d) + "%</color>";
                 break;
             case CashRate.cashPerSecond:
-                txt_info.text = CanUpgradeTexts.CanAbundanceTitles[Localization.CurrentLanguageIndex] + DataMgr.Instance.main.curruntRunData.CashPerSecondsLevel + CanUpgradeTexts.SecGoldBuffLevelTexts[Localization.CurrentLanguageIndex] + (((int)DataMgr.Instance.main.curruntRunData.CashPerSecondsLevel + 1) * 10d) + "%</color>";
+                txt_info.text = CanUpgradeTexts.CanAbundanceTitles[Localization.CurrentLanguageIndex] + DataMgr.Instance.main.Dolls.CashPerSecondsLevel + CanUpgradeTexts.SecGoldBuffLevelTexts[Localization.CurrentLanguageIndex] + (((int)DataMgr.Instance.main.Dolls.CashPerSecondsLevel + 1) * 10d) + "%</color>";
                 break;
         }
     }

@@ -213,8 +213,8 @@ public class CloudSaveSerializer {
         }
 
 
-        DataMgr.Instance.main.storyMoney.cashPerTabLevel = cpd.cashPerTabLevel;
-        DataMgr.Instance.main.storyMoney.cashPerSecondsLevel = cpd.cashPerSecondsLevel;
+        DataMgr.Instance.main.Dolls.CashPerTabLevel = cpd.cashPerTabLevel;
+        DataMgr.Instance.main.Dolls.CashPerSecondsLevel = cpd.cashPerSecondsLevel;
 
         // An empty list resets the first 10 cloth slots to 0, so the live cloth array needs at
         // least 10 entries.

@@ -133,8 +133,8 @@ public class CloudSaveSerializer
 		{
 			cloudParserData.saveTime = DataMgr.Instance.option.JGDJPBPIGGL.DHEOCKCMNIH.ToString("yyyy/MM/dd HH:mm:ss");
 		}
-		cloudParserData.cashPerTabLevel = (int)DataMgr.Instance.main.AOJGKNELNKP.JHEMINJAGNF;
-		cloudParserData.cashPerSecondsLevel = (int)DataMgr.Instance.main.AOJGKNELNKP.FNCJPJNPBJM;
+		cloudParserData.cashPerTabLevel = (int)DataMgr.Instance.main.Dolls.CashPerTabLevel;
+		cloudParserData.cashPerSecondsLevel = (int)DataMgr.Instance.main.Dolls.CashPerSecondsLevel;
 		for (int num7 = 0; num7 < DataMgr.Instance.town.OHGOMKEOAPF.LIEJJHOCALP; num7++)
 		{
 			cloudParserData.stateArr.Add(DataMgr.Instance.town.OHGOMKEOAPF.NNADHGLDFKJ[num7].state);

@@ -48,7 +48,7 @@ public partial class DataMgr : MonoBehaviour
         for (int i = 0; i < main.Skills.companies.Length; i++)
             if (main.Skills.companies[i].state.Equals(1))
                 tabBuff = tabBuff + main.Skills.companies[i].tabBuff;
-        tabBuff = tabBuff + 0.01 * (double)main.Dolls.NADNODDLONI;
+        tabBuff = tabBuff + 0.01 * (double)main.Dolls.CurrentRate;
         tabBuff = tabBuff + 1.5 * (int)main.Wealth.GMNGHHLOEDL[0];
     }
 

@@ -42,7 +42,7 @@ public partial class DataMgr : MonoBehaviour
         }
 
         // Count tamagochi bonus
-        secondsBuff = secondsBuff + main.Dolls.activeBonus * 0.01;
+        secondsBuff = secondsBuff + main.Dolls.TargetRate * 0.01;
 
         // Count tebe potions bonus
         for (int i = 0; i < 5; i++)

@@ -129,7 +129,7 @@ public class SceneMain_CanPower : BaseUI
         // Blocks a second ad while one is in progress. The lock is cleared on finish, on failure,
         // and on enable or disable. Clicks do nothing once the value is above 5000.
         if (!adsCheck &&
-            DataMgr.Instance.main.AOJGKNELNKP.JHEMINJAGNF <= 5000)
+            DataMgr.Instance.main.Dolls.CashPerTabLevel <= 5000)
         {
             adsCheck = true;
             ShowAds();
@@ -141,7 +141,7 @@ public class SceneMain_CanPower : BaseUI
     private void OnClickAdsUpgrade2()
     {
         if (!adsCheck &&
-            DataMgr.Instance.main.AOJGKNELNKP.FNCJPJNPBJM <= 5000)
+            DataMgr.Instance.main.Dolls.CashPerSecondsLevel <= 5000)
         {
             adsCheck = true;
             ShowAds();
@@ -210,7 +210,7 @@ public class SceneMain_CanPower : BaseUI
     public override void SetText()
     {
         // Upgrade Info image Info
-        txt_currentInfo.text = CanUpgradeTexts.CurrentCanStatsTexts[Localization.CurrentLanguageIndex] + DataMgr.Instance.main.AOJGKNELNKP.NADNODDLONI + CanUpgradeTexts.TotalSecBuffTexts[Localization.CurrentLanguageIndex] + DataMgr.Instance.main.AOJGKNELNKP.NNPNDGMCNHO + "%";
+        txt_currentInfo.text = CanUpgradeTexts.CurrentCanStatsTexts[Localization.CurrentLanguageIndex] + DataMgr.Instance.main.Dolls.CurrentRate + CanUpgradeTexts.TotalSecBuffTexts[Localization.CurrentLanguageIndex] + DataMgr.Instance.main.Dolls.TargetRate + "%";
 
         for (int i = 0; i < canPowerArr.Length; i++)
         {
