@@ -65,11 +65,11 @@ public class BtnBeggar : BaseUI
         txtCashPerSecondsBuff.text = StatLabels.PerSecondBuffLabels[Localization.CurrentLanguageIndex] + DataMgr.Instance.GetSecondsBuff() + "%";
         txtLogoutBuff.text = StatLabels.OfflineRewardLabels[Localization.CurrentLanguageIndex] + DataMgr.Instance.GetRewardBuff() + "%";
         // Fever lasts 25 seconds plus upgrade slot 2's level, e.g. level 3 gives 28.
-        txtFeverTime.text = StatLabels.FeverTimeLabels[Localization.CurrentLanguageIndex] + (25 + (int)DataMgr.Instance.main.upgradeInfo.upgradeLevels[2]) + UnitLabels.PerSecondUnits[Localization.CurrentLanguageIndex];
+        txtFeverTime.text = StatLabels.FeverTimeLabels[Localization.CurrentLanguageIndex] + (25 + (int)DataMgr.Instance.main.Wealth.Values[2]) + UnitLabels.PerSecondUnits[Localization.CurrentLanguageIndex];
         // Base of 10 seconds plus slot 3's level, e.g. level 5 gives 15.
-        txtTabBoostTime.text = StatLabels.GoldTabBoosterLabels[Localization.CurrentLanguageIndex] + (10 + (int)DataMgr.Instance.main.upgradeInfo.upgradeLevels[3]) + UnitLabels.PerSecondUnits[Localization.CurrentLanguageIndex];
+        txtTabBoostTime.text = StatLabels.GoldTabBoosterLabels[Localization.CurrentLanguageIndex] + (10 + (int)DataMgr.Instance.main.Wealth.Values[3]) + UnitLabels.PerSecondUnits[Localization.CurrentLanguageIndex];
         // Same rule as the tap boost but reads slot 4.
-        txtSecondBoostTime.text = StatLabels.GoldBoosterLabels[Localization.CurrentLanguageIndex] + (10 + (int)DataMgr.Instance.main.upgradeInfo.upgradeLevels[4]) + UnitLabels.PerSecondUnits[Localization.CurrentLanguageIndex];
+        txtSecondBoostTime.text = StatLabels.GoldBoosterLabels[Localization.CurrentLanguageIndex] + (10 + (int)DataMgr.Instance.main.Wealth.Values[4]) + UnitLabels.PerSecondUnits[Localization.CurrentLanguageIndex];
     }
 
     /// <summary>

@@ -279,7 +279,7 @@ public class CloudSaveSerializer {
         DataMgr.Instance.town.isFirstInFarm = cpd.firstInFarm;      
 
         for (int i = 0; i < cpd.dollArr.Count; i++) {
-            DataMgr.Instance.main.hairCutDollBox.hairCutDoll[i] = cpd.dollArr[i];
+            DataMgr.Instance.main.Wealth.Values[i] = cpd.dollArr[i];
         }
 
         for (int i = 0; i < cpd.FishesCount.Count; i++) {

@@ -162,9 +162,9 @@ public class CloudSaveSerializer
 			cloudParserData.eventTime = DataMgr.Instance.main.PPOBNFBLJKN.ToString("yyyy/MM/dd HH:mm:ss");
 		}
 		cloudParserData.eventNum = DataMgr.Instance.main.JLIMDBLNIHC;
-		for (int num10 = 0; num10 < DataMgr.Instance.main.LAOGMEIBFLL.GMNGHHLOEDL.Length; num10++)
+		for (int num10 = 0; num10 < DataMgr.Instance.main.Wealth.Values.Length; num10++)
 		{
-			cloudParserData.dollArr.Add((int)DataMgr.Instance.main.LAOGMEIBFLL.GMNGHHLOEDL[num10]);
+			cloudParserData.dollArr.Add((int)DataMgr.Instance.main.Wealth.Values[num10]);
 		}
 		for (int num11 = 0; num11 < DataMgr.Instance.m_DataFish.NEFLJFJLOPB; num11++)
 		{

@@ -49,7 +49,7 @@ public partial class DataMgr : MonoBehaviour
             if (main.Skills.companies[i].state.Equals(1))
                 tabBuff = tabBuff + main.Skills.companies[i].tabBuff;
         tabBuff = tabBuff + 0.01 * (double)main.Dolls.CurrentRate;
-        tabBuff = tabBuff + 1.5 * (int)main.Wealth.GMNGHHLOEDL[0];
+        tabBuff = tabBuff + 1.5 * (int)main.Wealth.Values[0];
     }
 
     public void SetTotalBuff()

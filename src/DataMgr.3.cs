@@ -48,7 +48,7 @@ public partial class DataMgr : MonoBehaviour
         for (int i = 0; i < 5; i++)
         {
             // 30% per potion
-            secondsBuff = secondsBuff + (double)main.Wealth.oilOfEleusis[i] * 0.3;
+            secondsBuff = secondsBuff + (double)main.Wealth.Values[i] * 0.3;
         }
     }
 

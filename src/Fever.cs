@@ -61,7 +61,7 @@ public class Fever : MonoBehaviour
     {
         float t = 0;
         // Duration in seconds is the base plus a level bonus; a bonus of 5 gives 30.
-        float tt = g_FeverLastTime + DataMgr.Instance.main.levelData.lvUp3[2];
+        float tt = g_FeverLastTime + DataMgr.Instance.main.Wealth.Values[2];
 
         PlayGroupDance(true);
 

@@ -47,7 +47,7 @@ public class SceneMain_Doll : BaseUI
     {
         btn_buyMana.onClick.AddListener(() =>
         {
-            if (DataMgr.Instance.main.doll.isMaster == false)
+            if (DataMgr.Instance.main.Wealth.IsEnabled == false)
             {
                 // Languages 0–2 put the mana label before the amount; the others put the confirm
                 // text first and the label after.
@@ -71,7 +71,7 @@ public class SceneMain_Doll : BaseUI
 
         btn_buyGoldMana.onClick.AddListener(() =>
         {
-            if (DataMgr.Instance.main.doll.isMaster == false)
+            if (DataMgr.Instance.main.Wealth.IsEnabled == false)
             {
                 if (Localization.CurrentLanguageIndex == 0 || Localization.CurrentLanguageIndex == 1 || Localization.CurrentLanguageIndex == 2)
                 {
@@ -127,28 +127,28 @@ public class SceneMain_Doll : BaseUI
         {
             // DollNames is indexed by language first, then by doll type.
             dolls.GetChild(i).Find("txt_name").GetComponent<Text>().text = ClawMachineTexts.DollNames[Localization.CurrentLanguageIndex, i];
-            dolls.GetChild(i).Find("number").GetComponentInChildren<Text>().text = "<size=22>" + ClawMachineTexts.OwnedCountLabels[Localization.CurrentLanguageIndex] + "</size>\n" + DataMgr.Instance.main.doll.counts[i] + "/" + UPGRADE_MAX;
+            dolls.GetChild(i).Find("number").GetComponentInChildren<Text>().text = "<size=22>" + ClawMachineTexts.OwnedCountLabels[Localization.CurrentLanguageIndex] + "</size>\n" + DataMgr.Instance.main.Wealth.Values[i] + "/" + UPGRADE_MAX;
         }
 
         // Values are count times the per-doll bonus. For example, 4 dolls of this type show 600%
         // click gold and 120% per-second gold.
-        dolls.GetChild(0).Find("txt_info").GetComponent<Text>().text = "<color=red>" + ClawMachineTexts.ClickGoldBuffLabels[Localization.CurrentLanguageIndex] + (int)DataMgr.Instance.main.doll.counts[0] * 150 + "%</color>\n<color=magenta>" + ClawMachineTexts.SecondGoldBuffLabels[Localization.CurrentLanguageIndex] + (int)DataMgr.Instance.main.doll.counts[0] * 30 + "%</color>";
-        dolls.GetChild(1).Find("txt_info").GetComponent<Text>().text = "<color=blue>" + ClawMachineTexts.DisconnectRewardBuffLabels[Localization.CurrentLanguageIndex] + (int)DataMgr.Instance.main.doll.counts[1] * 50 + "%</color>\n<color=magenta>" + ClawMachineTexts.SecondGoldBuffLabels[Localization.CurrentLanguageIndex] + (int)DataMgr.Instance.main.doll.counts[1] * 30 + " %</color>";
+        dolls.GetChild(0).Find("txt_info").GetComponent<Text>().text = "<color=red>" + ClawMachineTexts.ClickGoldBuffLabels[Localization.CurrentLanguageIndex] + (int)DataMgr.Instance.main.Wealth.Values[0] * 150 + "%</color>\n<color=magenta>" + ClawMachineTexts.SecondGoldBuffLabels[Localization.CurrentLanguageIndex] + (int)DataMgr.Instance.main.Wealth.Values[0] * 30 + "%</color>";
+        dolls.GetChild(1).Find("txt_info").GetComponent<Text>().text = "<color=blue>" + ClawMachineTexts.DisconnectRewardBuffLabels[Localization.CurrentLanguageIndex] + (int)DataMgr.Instance.main.Wealth.Values[1] * 50 + "%</color>\n<color=magenta>" + ClawMachineTexts.SecondGoldBuffLabels[Localization.CurrentLanguageIndex] + (int)DataMgr.Instance.main.Wealth.Values[1] * 30 + " %</color>";
         // Time bonuses add one second per doll, so the count itself is the number of seconds
         // shown.
-        dolls.GetChild(2).Find("txt_info").GetComponent<Text>().text = "<color=green>" + ClawMachineTexts.FeverTimeAddLabels[Localization.CurrentLanguageIndex] + DataMgr.Instance.main.doll.counts[2] + UnitLabels.SecondLabels[Localization.CurrentLanguageIndex] + "</color>\n<color=magenta>" + ClawMachineTexts.SecondGoldBuffLabels[Localization.CurrentLanguageIndex] + (int)DataMgr.Instance.main.doll.counts[2] * 30 + "%</color>";
-        dolls.GetChild(3).Find("txt_info").GetComponent<Text>().text = "<color=yellow>" + ClawMachineTexts.GoldPuffTimeAddLabels[Localization.CurrentLanguageIndex] + DataMgr.Instance.main.doll.counts[3] + UnitLabels.SecondLabels[Localization.CurrentLanguageIndex] + "</color>\n<color=magenta>" + ClawMachineTexts.SecondGoldBuffLabels[Localization.CurrentLanguageIndex] + (int)DataMgr.Instance.main.doll.counts[3] * 30 + "%</color>";
-        dolls.GetChild(4).Find("txt_info").GetComponent<Text>().text = "<color=orange>" + ClawMachineTexts.GoldBoosterTimeAddLabels[Localization.CurrentLanguageIndex] + DataMgr.Instance.main.doll.counts[4] + UnitLabels.SecondLabels[Localization.CurrentLanguageIndex] + "</color>\n<color=magenta>" + ClawMachineTexts.SecondGoldBuffLabels[Localization.CurrentLanguageIndex] + (int)DataMgr.Instance.main.doll.counts[4] * 30 + "%</color>";
+        dolls.GetChild(2).Find("txt_info").GetComponent<Text>().text = "<color=green>" + ClawMachineTexts.FeverTimeAddLabels[Localization.CurrentLanguageIndex] + DataMgr.Instance.main.Wealth.Values[2] + UnitLabels.SecondLabels[Localization.CurrentLanguageIndex] + "</color>\n<color=magenta>" + ClawMachineTexts.SecondGoldBuffLabels[Localization.CurrentLanguageIndex] + (int)DataMgr.Instance.main.Wealth.Values[2] * 30 + "%</color>";
+        dolls.GetChild(3).Find("txt_info").GetComponent<Text>().text = "<color=yellow>" + ClawMachineTexts.GoldPuffTimeAddLabels[Localization.CurrentLanguageIndex] + DataMgr.Instance.main.Wealth.Values[3] + UnitLabels.SecondLabels[Localization.CurrentLanguageIndex] + "</color>\n<color=magenta>" + ClawMachineTexts.SecondGoldBuffLabels[Localization.CurrentLanguageIndex] + (int)DataMgr.Instance.main.Wealth.Values[3] * 30 + "%</color>";
+        dolls.GetChild(4).Find("txt_info").GetComponent<Text>().text = "<color=orange>" + ClawMachineTexts.GoldBoosterTimeAddLabels[Localization.CurrentLanguageIndex] + DataMgr.Instance.main.Wealth.Values[4] + UnitLabels.SecondLabels[Localization.CurrentLanguageIndex] + "</color>\n<color=magenta>" + ClawMachineTexts.SecondGoldBuffLabels[Localization.CurrentLanguageIndex] + (int)DataMgr.Instance.main.Wealth.Values[4] * 30 + "%</color>";
         // Each of the five types is drawn only while below 30, so the sum reaches 5 × 30 = 150
         // only once every type is full. Buy presses are refused while isMaster is true.
-        if ((int)DataMgr.Instance.main.doll.counts[0] + (int)DataMgr.Instance.main.doll.counts[1] + (int)DataMgr.Instance.main.doll.counts[2]
-        + (int)DataMgr.Instance.main.doll.counts[3] + (int)DataMgr.Instance.main.doll.counts[4] < UPGRADE_MAX * 5)
+        if ((int)DataMgr.Instance.main.Wealth.Values[0] + (int)DataMgr.Instance.main.Wealth.Values[1] + (int)DataMgr.Instance.main.Wealth.Values[2]
+        + (int)DataMgr.Instance.main.Wealth.Values[3] + (int)DataMgr.Instance.main.Wealth.Values[4] < UPGRADE_MAX * 5)
         {
-            DataMgr.Instance.main.doll.isMaster = false;
+            DataMgr.Instance.main.Wealth.IsEnabled = false;
         }
         else
         {
-            DataMgr.Instance.main.doll.isMaster = true;
+            DataMgr.Instance.main.Wealth.IsEnabled = true;
         }
     }
 
@@ -200,7 +200,7 @@ public class SceneMain_Doll : BaseUI
         var eligibleIndices = new List<int>();
         for (int i = 0; i < DOLL_NUM; i++)
         {
-            if ((int)DataMgr.Instance.main.doll.counts[i] < UPGRADE_MAX)
+            if ((int)DataMgr.Instance.main.Wealth.Values[i] < UPGRADE_MAX)
             {
                 eligibleIndices.Add(i);
             }
@@ -213,7 +213,7 @@ public class SceneMain_Doll : BaseUI
             // Unity's integer Random.Range excludes the upper bound, so this picks uniformly among
             // the types still below the cap. Maxed types are never drawn.
             int chosenPosition = UnityEngine.Random.Range(0, eligibleIndices.Count);
-            DataMgr.Instance.main.doll.counts[eligibleIndices[chosenPosition]]++;
+            DataMgr.Instance.main.Wealth.Values[eligibleIndices[chosenPosition]]++;
             // Runs after the increment, so it sees the new count.
             DataMgr.Instance.SetTotalBuff();
             UIManager.Instance.popup.ShowDollAnimPopup();

@@ -22,9 +22,9 @@ public partial class SceneMain_Item : BaseUI
             // Only the first two boosters prefix their description with 10 plus an upgrade level.
             // For example, mnigb[3] = 5 shows "15" before the text.
             if (i == 0)
-                btn_manaItemArr[i].transform.Find("txt_disc").GetComponent<Text>().text = (10 + (int)DataMgr.Instance.main.upGrade.mnigb[3]) + BoosterCatalog.BoosterDescriptions[Localization.CurrentLanguageIndex, i];
+                btn_manaItemArr[i].transform.Find("txt_disc").GetComponent<Text>().text = (10 + (int)DataMgr.Instance.main.Wealth.Values[3]) + BoosterCatalog.BoosterDescriptions[Localization.CurrentLanguageIndex, i];
             else if (i == 1)
-                btn_manaItemArr[i].transform.Find("txt_disc").GetComponent<Text>().text = (10 + (int)DataMgr.Instance.main.upGrade.mnigb[4]) + BoosterCatalog.BoosterDescriptions[Localization.CurrentLanguageIndex, i];
+                btn_manaItemArr[i].transform.Find("txt_disc").GetComponent<Text>().text = (10 + (int)DataMgr.Instance.main.Wealth.Values[4]) + BoosterCatalog.BoosterDescriptions[Localization.CurrentLanguageIndex, i];
             else
                 btn_manaItemArr[i].transform.Find("txt_disc").GetComponent<Text>().text = BoosterCatalog.BoosterDescriptions[Localization.CurrentLanguageIndex, i];
 
@@ -135,7 +135,7 @@ public partial class SceneMain_Item : BaseUI
             SoundMgr.Instance.PlayBg(ScreenId.goldmanaItem);
             // The duration grows by one second per upgrade level. Level 3 gives 137 + 3 = 140
             // seconds.
-            yield return new WaitForSeconds(137 + (int)DataMgr.Instance.main.upGrade.mnigb[1]);
+            yield return new WaitForSeconds(137 + (int)DataMgr.Instance.main.Wealth.Values[1]);
             ActiveBoostBuff(BoostType.boostCashPerTab, false);
             // Background music is restored only when no other item is active. Otherwise the music
             // of that item keeps playing.
@@ -170,7 +170,7 @@ public partial class SceneMain_Item : BaseUI
             ActiveBoostBuff(BoostType.boostCashPerTab, false);
             SoundMgr.Instance.PlayBg(ScreenId.goldmanaItem);
             // Level 7 gives 1403 + 7 = 1410 seconds.
-            yield return new WaitForSeconds(1403 + (int)DataMgr.Instance.main.upGrade.mnigb[3]);
+            yield return new WaitForSeconds(1403 + (int)DataMgr.Instance.main.Wealth.Values[3]);
             ActiveBoostBuff(BoostType.boostCashPerTab, true);
             if (!UIManager.Instance.sceneMain.onItem)
             {

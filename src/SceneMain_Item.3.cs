@@ -14,7 +14,7 @@ public partial class SceneMain_Item : BaseUI {
 
             // Lasts 10 seconds plus the upgrade level at index 3, cut to whole seconds; a level of
             // 5 gives 15 seconds.
-            yield return new WaitForSeconds(10 + (int)DataMgr.Instance.main.upgradeData.levels[3]);
+            yield return new WaitForSeconds(10 + (int)DataMgr.Instance.main.Wealth.Values[3]);
             
             ActiveBoostBuff(BoostType.boostCashPerTab , false);
 

@@ -15,7 +15,7 @@ public partial class SceneMain_Item : BaseUI
             SoundMgr.Instance.PlayBg(ScreenId.item);
             // The cast drops the fraction of the upgrade bonus, so a bonus of 3.7 gives a
             // 13-second boost. The wait uses scaled game time.
-            yield return new WaitForSeconds(10 + (int)DataMgr.Instance.main.clickLv.bonus[4]);
+            yield return new WaitForSeconds(10 + (int)DataMgr.Instance.main.Wealth.Values[4]);
             ActiveBoostBuff(BoostType.boostCashPerSeconds, false);
             // If the item screen is still open, its music keeps playing. Otherwise the fever or
             // main track comes back.

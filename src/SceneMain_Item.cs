@@ -291,8 +291,8 @@ public partial class SceneMain_Item : BaseUI
         txt_goldmana.text = "" + DataMgr.Instance.goldmana;
         // The description starts with 10 plus the upgrade level, e.g. a level of 5 gives "15"
         // followed by the localized text.
-        btn_manaItemArr[0].transform.Find("txt_disc").GetComponent<Text>().text = (10 + DataMgr.Instance.main.upgradeData.levels[3]) + BoosterCatalog.BoosterDescriptions[Localization.CurrentLanguageIndex, 0];
-        btn_manaItemArr[1].transform.Find("txt_disc").GetComponent<Text>().text = (10 + DataMgr.Instance.main.upgradeData.levels[4]) + BoosterCatalog.BoosterDescriptions[Localization.CurrentLanguageIndex, 1];
+        btn_manaItemArr[0].transform.Find("txt_disc").GetComponent<Text>().text = (10 + DataMgr.Instance.main.Wealth.Values[3]) + BoosterCatalog.BoosterDescriptions[Localization.CurrentLanguageIndex, 0];
+        btn_manaItemArr[1].transform.Find("txt_disc").GetComponent<Text>().text = (10 + DataMgr.Instance.main.Wealth.Values[4]) + BoosterCatalog.BoosterDescriptions[Localization.CurrentLanguageIndex, 1];
     }
 
     public override void SetButton()
