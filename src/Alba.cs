@@ -109,7 +109,7 @@ public class Alba : MonoBehaviour, IDragHandler
         if (level == 0)
         {
             gameObject.SetActive(true);
-            m_Animator.SetInteger("Dance", DataMgr.Instance.main.setting.dance[index]);
+            m_Animator.SetInteger("Dance", DataMgr.Instance.main.Lottery.UsedDanceIds[index]);
         }
 
         level++;
@@ -163,7 +163,7 @@ public class Alba : MonoBehaviour, IDragHandler
 
         if (m_Animator != null)
         {
-            m_Animator.SetInteger("Dance", DataMgr.Instance.main.setting.dance[index]);
+            m_Animator.SetInteger("Dance", DataMgr.Instance.main.Lottery.UsedDanceIds[index]);
         }
     }
 

@@ -66,13 +66,13 @@ public class Alba_GroupDance : MonoBehaviour
 	public void Init()
 		{
 		// 소유하고 있으면면
-		if (DataMgr.Instance.main.groupDance.isOwned)
+		if (DataMgr.Instance.main.Lottery.IsBuyGroupDance)
 		{
             btn_Buy.gameObject.SetActive(false);
             img_Lock.SetActive(false);
 
 			// 적용상태면
-			if (DataMgr.Instance.main.groupDance.isApplied)
+			if (DataMgr.Instance.main.Lottery.IsApplyGroupDance)
 			{
 				btn_Apply.gameObject.SetActive(false);            // 적용 버튼
                 btn_CancelApplied.gameObject.SetActive(true);    // 적용 취소 버튼
@@ -111,8 +111,8 @@ public class Alba_GroupDance : MonoBehaviour
 		btn_Apply.onClick.AddListener(() =>
 		{
 			// The flag is set before Save so the saved state matches the new choice.
-			DataMgr.Instance.main.groupDance.isApplied = true;
-			DataMgr.Instance.main.groupDance.Save();
+			DataMgr.Instance.main.Lottery.IsApplyGroupDance = true;
+			DataMgr.Instance.main.Lottery.Save();
 			UIManager.Instance.sceneMain.fever.PlayGroupDance(true);
 			// Only applying writes this bonus text; cancelling hides the bonus but leaves the text
 			// as is.
@@ -122,8 +122,8 @@ public class Alba_GroupDance : MonoBehaviour
 		});
 		btn_CancelApplied.onClick.AddListener(() =>
 		{
-			DataMgr.Instance.main.groupDance.isApplied = false;
-			DataMgr.Instance.main.groupDance.Save();
+			DataMgr.Instance.main.Lottery.IsApplyGroupDance = false;
+			DataMgr.Instance.main.Lottery.Save();
 			UIManager.Instance.sceneMain.fever.PlayGroupDance(false);
 			btn_Apply.gameObject.SetActive(true);
 			btn_CancelApplied.gameObject.SetActive(false);

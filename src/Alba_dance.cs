@@ -61,8 +61,8 @@ public class Alba_dance : MonoBehaviour
 		m_Lock[2] = m_Dance3.transform.Find("image_lock").gameObject;
 		// Dance 1 is unlocked by the bought flag and dance 2 by boughtPrem, both per character
 		// number.
-		m_Lock[1].SetActive(!DataMgr.Instance.main.m_Bought.bought[m_ThisAlbaNum]);
-		m_Lock[2].SetActive(!DataMgr.Instance.main.m_Bought.boughtPrem[m_ThisAlbaNum]);
+		m_Lock[1].SetActive(!DataMgr.Instance.main.Lottery.UnlockedFlags[m_ThisAlbaNum]);
+		m_Lock[2].SetActive(!DataMgr.Instance.main.Lottery.PurchasedFlags[m_ThisAlbaNum]);
 		txt_DanceName = new Text[3];
 		// The name label must be the second child of each dance object.
 		txt_DanceName[0] = m_Dance1.transform.GetChild(1).GetComponent<Text>();
@@ -73,7 +73,7 @@ public class Alba_dance : MonoBehaviour
 		{
 			btn_of_Dance[0][1].gameObject.SetActive(false);
 			// The saved dance value indexes btn_of_Dance directly, so it must stay within 0 to 2.
-			if (DataMgr.Instance.main.m_Bought.dance[m_ThisAlbaNum] == 0)
+			if (DataMgr.Instance.main.Lottery.UsedDanceIds[m_ThisAlbaNum] == 0)
 			{
 				btn_of_Dance[0][2].gameObject.SetActive(false);
 				btn_of_Dance[0][3].gameObject.SetActive(true);
@@ -83,10 +83,10 @@ public class Alba_dance : MonoBehaviour
 				btn_of_Dance[0][2].gameObject.SetActive(true);
 				btn_of_Dance[0][3].gameObject.SetActive(false);
 			}
-			if (DataMgr.Instance.main.m_Bought.bought[m_ThisAlbaNum])
+			if (DataMgr.Instance.main.Lottery.UnlockedFlags[m_ThisAlbaNum])
 			{
 				btn_of_Dance[1][1].gameObject.SetActive(false);
-				if (DataMgr.Instance.main.m_Bought.dance[m_ThisAlbaNum] == 1)
+				if (DataMgr.Instance.main.Lottery.UsedDanceIds[m_ThisAlbaNum] == 1)
 				{
 					btn_of_Dance[1][2].gameObject.SetActive(false);
 					btn_of_Dance[1][3].gameObject.SetActive(true);
@@ -103,10 +103,10 @@ public class Alba_dance : MonoBehaviour
 				btn_of_Dance[1][2].gameObject.SetActive(false);
 				btn_of_Dance[1][3].gameObject.SetActive(false);
 			}
-			if (DataMgr.Instance.main.m_Bought.boughtPrem[m_ThisAlbaNum])
+			if (DataMgr.Instance.main.Lottery.PurchasedFlags[m_ThisAlbaNum])
 			{
 				btn_of_Dance2[1].gameObject.SetActive(false);
-				if (DataMgr.Instance.main.m_Bought.dance[m_ThisAlbaNum] == 2)
+				if (DataMgr.Instance.main.Lottery.UsedDanceIds[m_ThisAlbaNum] == 2)
 				{
 					btn_of_Dance[2][2].gameObject.SetActive(false);
 					btn_of_Dance[2][3].gameObject.SetActive(true);
@@ -334,14 +334,14 @@ public class Alba_dance : MonoBehaviour
 		{
 			// The previous choice must be read before SaveApplyDanceData overwrites it. Otherwise
 			// its marker is never cleared.
-			int current = DataMgr.Instance.main.m_Bought.dance[_albaID];
+			int current = DataMgr.Instance.main.Lottery.UsedDanceIds[_albaID];
 			_this.btn_of_Dance[current][2].gameObject.SetActive(true);
 			_this.btn_of_Dance[current][3].gameObject.SetActive(false);
 			// The new choice is set after the old one is cleared, so re-applying the current dance
 			// still ends with it marked.
 			_this.btn_of_Dance[_btnID][2].gameObject.SetActive(false);
 			_this.btn_of_Dance[_btnID][3].gameObject.SetActive(true);
-			DataMgr.Instance.main.m_Bought.SaveApplyDanceData(_albaID, _btnID);
+			DataMgr.Instance.main.Lottery.SaveApplyDanceData(_albaID, _btnID);
 			_this.SetDance(_btnID);
 		});
 	}

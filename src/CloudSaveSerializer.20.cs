@@ -292,24 +292,24 @@ public class CloudSaveSerializer {
         // Both other dance lists are indexed by the first list's count, so they must be at least
         // as long.
         for (int i = 0; i < cpd.d_CheckItBuyDance1.Count; i++) {
-            DataMgr.Instance.main.buyDanceBox.d_BuyNormalDance[i] = cpd.d_CheckItBuyDance1[i];
-            DataMgr.Instance.main.buyDanceBox.d_BuyHardDance[i] = cpd.d_CheckItBuyDance2[i];
-            DataMgr.Instance.main.buyDanceBox.d_UsedDance[i] = cpd.d_CheckItUsedDance[i];
+            DataMgr.Instance.main.Lottery.UnlockedFlags[i] = cpd.d_CheckItBuyDance1[i];
+            DataMgr.Instance.main.Lottery.PurchasedFlags[i] = cpd.d_CheckItBuyDance2[i];
+            DataMgr.Instance.main.Lottery.UsedDanceIds[i] = cpd.d_CheckItUsedDance[i];
         }
 
-        DataMgr.Instance.main.buyDanceBox.d_CheckAllDanceBuy = cpd.isBuyAllDance;
+        DataMgr.Instance.main.Lottery.IsBuyAllDance = cpd.isBuyAllDance;
 
         // Called only after all dance purchase flags above have been assigned, so it runs on the
         // restored values.
-        DataMgr.Instance.main.buyDanceBox.CloudLoad();
+        DataMgr.Instance.main.Lottery.CloudLoad();
 
         DataMgr.Instance.Ssah.totalPlay = cpd.d_TotalPlay;
         DataMgr.Instance.Ssah.multiWin = cpd.d_MultiWin;
 		DataMgr.Instance.Ssah.multiLose = cpd.d_MultiLose;
 		DataMgr.Instance.Ssah.singleBestScore = cpd.d_SingleBestScore;
 
-        DataMgr.Instance.main.buyDanceBox.d_CheckAlbaGroupDanceBought = cpd.d_CheckAlbaGroupDanceBought;
-        DataMgr.Instance.main.buyDanceBox.d_CheckAlbaGroupDanceApply = cpd.d_CheckAlbaGroupDanceApply;
+        DataMgr.Instance.main.Lottery.IsBuyGroupDance = cpd.d_CheckAlbaGroupDanceBought;
+        DataMgr.Instance.main.Lottery.IsApplyGroupDance = cpd.d_CheckAlbaGroupDanceApply;
         Localization.Instance.SetDL(cpd.d_DeviceLanguage);
 
         // Saving must come before the scene load so the restored data is persisted before

@@ -172,15 +172,15 @@ public class CloudSaveSerializer
 		}
 		cloudParserData.MadeFoodCount = DataMgr.Instance.m_DataFish.IGGIOOPHKHE;
 		Debug.Log("Before");
-		for (int num12 = 0; num12 < DataMgr.Instance.main.LJDDEPPHAAD.JEMOOEGGINE; num12++)
+		for (int num12 = 0; num12 < DataMgr.Instance.main.Lottery.DanceCount; num12++)
 		{
 			// The three dance lists are filled in step, one entry each per index. The three source
 			// arrays need at least JEMOOEGGINE entries.
-			cloudParserData.d_CheckItBuyDance1.Add(DataMgr.Instance.main.LJDDEPPHAAD.LDMELMIAMPI[num12]);
-			cloudParserData.d_CheckItBuyDance2.Add(DataMgr.Instance.main.LJDDEPPHAAD.JMBBPOINOLA[num12]);
-			cloudParserData.d_CheckItUsedDance.Add(DataMgr.Instance.main.LJDDEPPHAAD.FOLFLKICPII[num12]);
+			cloudParserData.d_CheckItBuyDance1.Add(DataMgr.Instance.main.Lottery.UnlockedFlags[num12]);
+			cloudParserData.d_CheckItBuyDance2.Add(DataMgr.Instance.main.Lottery.PurchasedFlags[num12]);
+			cloudParserData.d_CheckItUsedDance.Add(DataMgr.Instance.main.Lottery.UsedDanceIds[num12]);
 		}
-		cloudParserData.isBuyAllDance = DataMgr.Instance.main.LJDDEPPHAAD.HJOJLPDBFFP;
+		cloudParserData.isBuyAllDance = DataMgr.Instance.main.Lottery.IsBuyAllDance;
 		// Every call also runs DataMgr.Save here, after the dance fields and before the Ssah,
 		// language and group-dance reads, so producing the JSON always writes local data as a side
 		// effect. Moving this call changes which reads happen after the save.
@@ -191,8 +191,8 @@ public class CloudSaveSerializer
 		cloudParserData.d_SingleBestScore = (int)DataMgr.Instance.Ssah.DMNEIMLOFND;
 		cloudParserData.d_DeviceLanguage = Localization.CurrentLanguageIndex;
 		cloudParserData.d_DeviceLanguageisDefault = Localization.Instance.DeviceLanguageisDefault;
-		cloudParserData.d_CheckAlbaGroupDanceBought = DataMgr.Instance.main.LJDDEPPHAAD.ACDGMHHJJAO;
-		cloudParserData.d_CheckAlbaGroupDanceApply = DataMgr.Instance.main.LJDDEPPHAAD.BGANILPKPOJ;
+		cloudParserData.d_CheckAlbaGroupDanceBought = DataMgr.Instance.main.Lottery.IsBuyGroupDance;
+		cloudParserData.d_CheckAlbaGroupDanceApply = DataMgr.Instance.main.Lottery.IsApplyGroupDance;
 		// JsonUtility writes only serializable fields of CloudParserData, and each List comes out
 		// as a JSON array.
 		return JsonUtility.ToJson(cloudParserData);

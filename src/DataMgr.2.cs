@@ -207,12 +207,12 @@ public partial class DataMgr : MonoBehaviour
                 if (UIManager.Instance.sceneMain.onBoostCashPerTab)
                 {
                     if (UIManager.Instance.sceneMain.onBigBoostCashPerTab)
-                        cashPerTabMultiplier = main.Lottery.ACDGMHHJJAO ? 200d : 120d;
+                        cashPerTabMultiplier = main.Lottery.IsBuyGroupDance ? 200d : 120d;
                     else
-                        cashPerTabMultiplier = main.Lottery.ACDGMHHJJAO ? 20d : 12d;
+                        cashPerTabMultiplier = main.Lottery.IsBuyGroupDance ? 20d : 12d;
                 }
                 else
-                    cashPerTabMultiplier = main.Lottery.ACDGMHHJJAO ? 2d : 1.2d;
+                    cashPerTabMultiplier = main.Lottery.IsBuyGroupDance ? 2d : 1.2d;
             }
             else if (UIManager.Instance.sceneMain.onBoostCashPerTab)
             {

@@ -22,7 +22,7 @@ public class Fever : MonoBehaviour
         image_gauge.fillAmount = g_FeverGauge / g_MaxGauge;
         goFeverEffect = this.transform.Find("feverEffect").gameObject;
         txt_feverEffect = goFeverEffect.GetComponentInChildren<Text>();
-        if (DataMgr.Instance.main.storeData.isFeverX2)
+        if (DataMgr.Instance.main.Lottery.IsBuyGroupDance)
         {
             txt_feverEffect.text = "X 2.0";
         }
@@ -117,7 +117,7 @@ public class Fever : MonoBehaviour
     {
         if (activeMi)
         {
-            if (isFever && DataMgr.Instance.main.storeData.isGroupDance)
+            if (isFever && DataMgr.Instance.main.Lottery.IsApplyGroupDance)
             {
                 for (int i = 0; i < m_AlbaAnim.Length; i++)
                 {

@@ -96,7 +96,7 @@ public class IAP : MonoBehaviour
                         check = false;
                     }
                 }
-                if (check && !DataMgr.Instance.main.danceData.buyDuringAdv)
+                if (check && !DataMgr.Instance.main.Lottery.IsBuyAllDance)
                 {
                     if (AndroidInAppPurchaseManager.Client.Inventory.IsProductPurchased("buyalldance"))
                     {
@@ -418,7 +418,7 @@ public class IAP : MonoBehaviour
 
     void GivebuyAllDance()
     {
-        DataMgr.Instance.main.danceData.SaveBuyAllDance();
+        DataMgr.Instance.main.Lottery.SaveBuyAllDance();
 
         UIManager.Instance.popup.CloseSystemPopup();
         UIManager.Instance.popup.ShowDefaultPopup(UIManager.Instance.sceneMain.danceSprite, MainMessages.DanceSkinBulkPurchaseMessages[Localization.CurrentLanguageIndex]);
@@ -490,7 +490,7 @@ public class IAP : MonoBehaviour
                     check = false;
                 }
             }
-            if (check && !DataMgr.Instance.main.danceData.buyDuringAdv)
+            if (check && !DataMgr.Instance.main.Lottery.IsBuyAllDance)
             {
                 if (UM_InAppPurchaseManager.Client.IsProductPurchased("buyalldance"))
                 {

@@ -172,9 +172,9 @@ public partial class Popup : MonoBehaviour
 				if (DataMgr.Instance.mana >= 50) {
 					// The pending indices are used here and below, and ResetBuyDanceInfo clears
 					// them. It has to stay after every use.
-					DataMgr.Instance.main.dance.dances [pendingDanceIndex].OpenLock (pendingGroupDanceIndex, true);
-					UnityAnalyticsIntegration.Instance.SendCustomEvent ("BuyDance_mana", DataMgr.Instance.main.dance.danceNames [pendingDanceIndex], pendingGroupDanceIndex);
-					DataMgr.Instance.main.dance.SaveBuyDanceData (pendingDanceIndex, pendingGroupDanceIndex);
+					DataMgr.Instance.main.Lottery.AlbaDances [pendingDanceIndex].OpenLock (pendingGroupDanceIndex, true);
+					UnityAnalyticsIntegration.Instance.SendCustomEvent ("BuyDance_mana", DataMgr.Instance.main.Lottery.DanceNames [pendingDanceIndex], pendingGroupDanceIndex);
+					DataMgr.Instance.main.Lottery.SaveBuyDanceData (pendingDanceIndex, pendingGroupDanceIndex);
 					DataMgr.Instance.SubtractMana (50);
 					ResetBuyDanceInfo ();
 					danceCheckBoughtPopup.SetActive (false);
@@ -188,9 +188,9 @@ public partial class Popup : MonoBehaviour
 			} else {
 				// A single dance costs 5 golden mana.
 				if (DataMgr.Instance.goldmana >= 5) {
-					DataMgr.Instance.main.dance.dances [pendingDanceIndex].OpenLock (pendingGroupDanceIndex, true);
-					UnityAnalyticsIntegration.Instance.SendCustomEvent ("BuyDance_goldmana", DataMgr.Instance.main.dance.danceNames [pendingDanceIndex], pendingGroupDanceIndex);
-					DataMgr.Instance.main.dance.SaveBuyDanceData (pendingDanceIndex, pendingGroupDanceIndex);
+					DataMgr.Instance.main.Lottery.AlbaDances [pendingDanceIndex].OpenLock (pendingGroupDanceIndex, true);
+					UnityAnalyticsIntegration.Instance.SendCustomEvent ("BuyDance_goldmana", DataMgr.Instance.main.Lottery.DanceNames [pendingDanceIndex], pendingGroupDanceIndex);
+					DataMgr.Instance.main.Lottery.SaveBuyDanceData (pendingDanceIndex, pendingGroupDanceIndex);
 					DataMgr.Instance.SubtractGoldmana (5);
 					ResetBuyDanceInfo ();
 					danceCheckBoughtPopup.SetActive (false);
@@ -208,8 +208,8 @@ public partial class Popup : MonoBehaviour
 			// True selects the mana price of 500. False selects the golden-mana price of 50.
 			if (isGroupDanceBuyPending) {
 				if (DataMgr.Instance.mana >= 500) {
-					DataMgr.Instance.main.dance.groupDance.OpenLock ();
-					DataMgr.Instance.main.dance.isGroupDanceBought = true;
+					DataMgr.Instance.main.Lottery.GroupDance.OpenLock ();
+					DataMgr.Instance.main.Lottery.IsBuyGroupDance = true;
 					DataMgr.Instance.Save ();
 					UnityAnalyticsIntegration.Instance.SendCustomEvent ("BuyGroupDance", "Mana", 0);
 					DataMgr.Instance.SubtractMana (500);
@@ -221,8 +221,8 @@ public partial class Popup : MonoBehaviour
 				}
 			} else {
 				if (DataMgr.Instance.goldmana >= 50) {
-					DataMgr.Instance.main.dance.groupDance.OpenLock ();
-					DataMgr.Instance.main.dance.isGroupDanceBought = true;
+					DataMgr.Instance.main.Lottery.GroupDance.OpenLock ();
+					DataMgr.Instance.main.Lottery.IsBuyGroupDance = true;
 					DataMgr.Instance.Save ();
 					UnityAnalyticsIntegration.Instance.SendCustomEvent ("BuyGroupDance", "GoldMana", 0);
 					DataMgr.Instance.SubtractGoldmana (50);

@@ -87,7 +87,7 @@ public class SceneMain : MonoBehaviour
 			UIManager.Instance.popup.ShowRemainTimePopup(MainMessages.MoneyHeldLabels[Localization.CurrentLanguageIndex] + NumberTextFormatter.SetUnitForCash((double)DataMgr.Instance.cash) + MainMessages.OfflineEarningsHeaders[Localization.CurrentLanguageIndex] + NumberTextFormatter.SetUnitForCash(DataMgr.Instance.CashByRemainTime()) + MainMessages.CurrentMoneyLabels[Localization.CurrentLanguageIndex] + NumberTextFormatter.SetUnitForCash((double)DataMgr.Instance.cash + DataMgr.Instance.CashByRemainTime()));
 			DataMgr.Instance.AddCash(DataMgr.Instance.CashByRemainTime());
 		}
-		DataMgr.Instance.main.character.SetDance();
+		DataMgr.Instance.main.Lottery.SetDance();
 	}
 
 	private void OnDisable()

@@ -28,12 +28,12 @@ public class SceneMain_DanceSkin : BaseUI {
 	public override void Init()
     {
 		// Replaces the Inspector-assigned array with the save data's dance array.
-		m_Alba_dance = DataMgr.Instance.main.saveData.saveAlbaDance;
+		m_Alba_dance = DataMgr.Instance.main.Lottery.AlbaDances;
 		// The price text goes to the first Text found under the button, including the button's own
 		// Text.
 		btn_buyAllDance.transform.GetComponentInChildren<Text>().text = ManaPackCatalog.LargeBundlePrices[Localization.CurrentLanguageIndex];
 		// Hides the bulk-purchase button at Init if the save already records it as bought.
-		PurchasedBuyAllDance(DataMgr.Instance.main.saveData.isbuyAllDance);
+		PurchasedBuyAllDance(DataMgr.Instance.main.Lottery.IsBuyAllDance);
 	}	
 	
 

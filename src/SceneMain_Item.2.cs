@@ -60,7 +60,7 @@ public partial class SceneMain_Item : BaseUI
         PurchasedAutotouch(DataMgr.Instance.main.iap.autotouch);
         btn_buyAllDance = transform.Find("btn_buyAllDance").GetComponentInChildren<Button>();
         btn_buyAllDance.transform.GetComponentInChildren<Text>().text = ManaPackCatalog.LargeBundlePrices[Localization.CurrentLanguageIndex];
-        PurchasedBuyAllDance(DataMgr.Instance.main.dance.buyAllDance);
+        PurchasedBuyAllDance(DataMgr.Instance.main.Lottery.IsBuyAllDance);
         btn_rateThisApp = transform.Find("manaItems").Find("rateThisApp").gameObject;
 
         btn_showAds = transform.Find("btn_showAds").GetComponent<Button>();

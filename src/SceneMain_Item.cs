@@ -191,7 +191,7 @@ public partial class SceneMain_Item : BaseUI
                 // fever is doubled and x1.2 if not.
                 if (isActive == false)
                 {
-                    if (DataMgr.Instance.main.feverData.isDoubled)
+                    if (DataMgr.Instance.main.Lottery.IsBuyGroupDance)
                     {
                         UIManager.Instance.sceneMain.fever.txt_feverEffect.text = "X 2.0";
                     }
@@ -202,7 +202,7 @@ public partial class SceneMain_Item : BaseUI
                 }
                 else if (UIManager.Instance.sceneMain.onBigBoostCashPerTab)
                 {
-                    if (DataMgr.Instance.main.feverData.isDoubled)
+                    if (DataMgr.Instance.main.Lottery.IsBuyGroupDance)
                     {
                         UIManager.Instance.sceneMain.fever.txt_feverEffect.text = "<size=50>X 200</size>";
                     }
@@ -211,7 +211,7 @@ public partial class SceneMain_Item : BaseUI
                         UIManager.Instance.sceneMain.fever.txt_feverEffect.text = "<size=50>X 120</size>";
                     }
                 }
-                else if (DataMgr.Instance.main.feverData.isDoubled)
+                else if (DataMgr.Instance.main.Lottery.IsBuyGroupDance)
                 {
                     UIManager.Instance.sceneMain.fever.txt_feverEffect.text = "<size=50>X 20</size>";
                 }
