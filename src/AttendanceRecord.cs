@@ -216,7 +216,7 @@ public class AttendanceRecord : MonoBehaviour
         DataMgr.Instance.option.attendance.attendanceCount++; 
         SetButtonIcon();
 
-        if(DataMgr.Instance.main.bundle.attendance == false)
+        if(DataMgr.Instance.main.Boosters.IsAttendance == false)
         {
             switch(ButtonIndex)
             {
@@ -365,7 +365,7 @@ public class AttendanceRecord : MonoBehaviour
         _mana = transform.Find("popup").Find("txt_mana").GetComponent<Text>();
         btn_attendance = transform.Find("popup").Find("btn_attendance").GetComponentInChildren<Button>();
 
-        PurchasedAttendance(DataMgr.Instance.main.bundle.attendance);
+        PurchasedAttendance(DataMgr.Instance.main.Boosters.IsAttendance);
     }
 
     public void SetStart()

@@ -102,8 +102,8 @@ public class CloudSaveSerializer {
         }
 
         DataMgr.Instance.main.Donations.PendingCash = cpd.countryTotalTax;
-        DataMgr.Instance.main.cheatWall.isGoFacebook = cpd.isGoFacebook;
-        DataMgr.Instance.main.cheatWall.isInviteFriends = cpd.isInviteFriends;
+        DataMgr.Instance.main.Boosters.IsGoFacebook = cpd.isGoFacebook;
+        DataMgr.Instance.main.Boosters.IsInviteFriends = cpd.isInviteFriends;
         DataMgr.Instance.town.totalDay = cpd.townTotalDay;
         DataMgr.Instance.town.currentDay = cpd.townCurrentDay;
         DataMgr.Instance.town.currentTime = cpd.townCurrentTime;

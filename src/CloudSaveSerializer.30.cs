@@ -64,8 +64,8 @@ public class CloudSaveSerializer
 			cloudParserData.countryArr.Add((int)DataMgr.Instance.main.Donations.countries[num].state);
 		}
 		cloudParserData.countryTotalTax = (double)DataMgr.Instance.main.Donations.PendingCash;
-		cloudParserData.isGoFacebook = DataMgr.Instance.main.GJAFIFOPALJ.CIGDPLFMNKB;
-		cloudParserData.isInviteFriends = DataMgr.Instance.main.GJAFIFOPALJ.IHNLAEIBFJB;
+		cloudParserData.isGoFacebook = DataMgr.Instance.main.Boosters.IsGoFacebook;
+		cloudParserData.isInviteFriends = DataMgr.Instance.main.Boosters.IsInviteFriends;
 		cloudParserData.townTotalDay = (int)DataMgr.Instance.town.DIIEDIPLBHE;
 		cloudParserData.townCurrentDay = (int)DataMgr.Instance.town.POANHPMMACP;
 		cloudParserData.townCurrentTime = (int)DataMgr.Instance.town.LPGNFLIAECD;

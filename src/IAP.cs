@@ -80,7 +80,7 @@ public class IAP : MonoBehaviour
                     }
                 }
 
-                if (check && !DataMgr.Instance.main.SaleData.buyAttendance)
+                if (check && !DataMgr.Instance.main.Boosters.IsAttendance)
                 {
                     if (AndroidInAppPurchaseManager.Client.Inventory.IsProductPurchased("attendance"))
                     {
@@ -88,7 +88,7 @@ public class IAP : MonoBehaviour
                         check = false;
                     }
                 }
-                if (check && !DataMgr.Instance.main.SaleData.buyAutotouch)
+                if (check && !DataMgr.Instance.main.Boosters.IsAutoTouch)
                 {
                     if (AndroidInAppPurchaseManager.Client.Inventory.IsProductPurchased("autotouch"))
                     {
@@ -397,8 +397,8 @@ public class IAP : MonoBehaviour
 
     void GiveAttendence()
     {
-        DataMgr.Instance.main.SaleData.buyAttendance = true;
-        DataMgr.Instance.main.SaleData.Save();
+        DataMgr.Instance.main.Boosters.IsAttendance = true;
+        DataMgr.Instance.main.Boosters.Save();
 
         UIManager.Instance.sceneMain.menuArr[3].GetComponent<SceneMain_Item>().PurchasedAttendance(true);
         UIManager.Instance.bottomBar.attendanceRecord.PurchasedAttendance(true);
@@ -408,8 +408,8 @@ public class IAP : MonoBehaviour
 
     void GiveAutotouch()
     {
-        DataMgr.Instance.main.SaleData.buyAutotouch = true;
-        DataMgr.Instance.main.SaleData.Save();
+        DataMgr.Instance.main.Boosters.IsAutoTouch = true;
+        DataMgr.Instance.main.Boosters.Save();
 
         UIManager.Instance.sceneMain.menuArr[3].GetComponent<SceneMain_Item>().PurchasedAutotouch(true);
         UIManager.Instance.popup.CloseSystemPopup();
@@ -474,7 +474,7 @@ public class IAP : MonoBehaviour
         if (result.IsSucceeded)
         {
             bool check = true;
-            if (check && !DataMgr.Instance.main.SaleData.buyAttendance)
+            if (check && !DataMgr.Instance.main.Boosters.IsAttendance)
             {
                 if (UM_InAppPurchaseManager.Client.IsProductPurchased("attendance"))
                 {
@@ -482,7 +482,7 @@ public class IAP : MonoBehaviour
                     check = false;
                 }
             }
-            if (check && !DataMgr.Instance.main.SaleData.buyAutotouch)
+            if (check && !DataMgr.Instance.main.Boosters.IsAutoTouch)
             {
                 if (UM_InAppPurchaseManager.Client.IsProductPurchased("autotouch"))
                 {

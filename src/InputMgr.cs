@@ -290,7 +290,7 @@ public class InputMgr : MonoBehaviour
 								}
 							}
 
-							if (DataMgr.Instance.main.GJAFIFOPALJ.NLBGIBIFIAO)
+							if (DataMgr.Instance.main.Boosters.IsAutoTouch)
 							{
 								if (touch.fingerId == Input.touches[0].fingerId)
 								{

@@ -54,10 +54,10 @@ public partial class SceneMain_Item : BaseUI
         btn_attendance.transform.GetComponentInChildren<Text>().text = ManaPackCatalog.SmallBundlePrices[Localization.CurrentLanguageIndex];
         // Bought one-time items hide their button, so these calls must follow the lookups just
         // above.
-        PurchasedAttendance(DataMgr.Instance.main.iap.attendance);
+        PurchasedAttendance(DataMgr.Instance.main.Boosters.IsAttendance);
         btn_autotouch = transform.Find("btn_autotouch").GetComponentInChildren<Button>();
         btn_autotouch.transform.GetComponentInChildren<Text>().text = ManaPackCatalog.SmallBundlePrices[Localization.CurrentLanguageIndex];
-        PurchasedAutotouch(DataMgr.Instance.main.iap.autotouch);
+        PurchasedAutotouch(DataMgr.Instance.main.Boosters.IsAutoTouch);
         btn_buyAllDance = transform.Find("btn_buyAllDance").GetComponentInChildren<Button>();
         btn_buyAllDance.transform.GetComponentInChildren<Text>().text = ManaPackCatalog.LargeBundlePrices[Localization.CurrentLanguageIndex];
         PurchasedBuyAllDance(DataMgr.Instance.main.Lottery.IsBuyAllDance);
@@ -238,9 +238,9 @@ public partial class SceneMain_Item : BaseUI
     {
         // The page always opens, but the flag lets the mana reward be granted only once.
         Application.OpenURL(GameConstants.FacebookPageUrl);
-        if (!DataMgr.Instance.main.iap.facebookVisited)
+        if (!DataMgr.Instance.main.Boosters.IsGoFacebook)
         {
-            DataMgr.Instance.main.iap.facebookVisited = true;
+            DataMgr.Instance.main.Boosters.IsGoFacebook = true;
             DataMgr.Instance.AddMana(10);
             UIManager.Instance.popup.ShowDefaultPopup(UIManager.Instance.sceneMain.manaSprite, MainMessages.ManaObtainedTenMessages[Localization.CurrentLanguageIndex]);
             // This assumes the manaItems container has at least four children.

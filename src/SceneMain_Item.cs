@@ -265,7 +265,7 @@ public partial class SceneMain_Item : BaseUI
         UIManager.Instance.popup.CloseAllPopup();
         // The reward flag is set before the cash popup is confirmed, so the item reads as claimed
         // even if the player never presses Yes on it.
-        DataMgr.Instance.main.rewardData.invitedFriends = true;
+        DataMgr.Instance.main.Boosters.IsInviteFriends = true;
         btn_manaItemArr[2].transform.Find("buyAfter").gameObject.SetActive(true);
 
         // For language indexes 0 and 1 the amount comes before the obtained text, and for the
@@ -309,7 +309,7 @@ public partial class SceneMain_Item : BaseUI
         btn_goldmanaItemArr[1].GetComponentInChildren<Button>().onClick.AddListener(() => BuyItemBigBoostCashPerSeconds());
         btn_manaItemArr[2].GetComponentInChildren<Button>().onClick.AddListener(() =>
         {
-            if (DataMgr.Instance.main.rewardData.invitedFriends == false)
+            if (DataMgr.Instance.main.Boosters.IsInviteFriends == false)
             {
                 UIManager.Instance.popup.ShowUsePopup(MainMessages.HypnosisConfirmMessages[Localization.CurrentLanguageIndex]);
                 // InviteFriends is subscribed only while the reward is still unclaimed.
@@ -426,11 +426,11 @@ public partial class SceneMain_Item : BaseUI
     void CheckItemState()
     {
         // This only ever turns the "buyAfter" marks on, so rewards already claimed show as done.
-        if (DataMgr.Instance.main.rewardData.visitedFacebook)
+        if (DataMgr.Instance.main.Boosters.IsGoFacebook)
         {
             btn_manaItemArr[3].transform.Find("buyAfter").gameObject.SetActive(true);
         }
-        if (DataMgr.Instance.main.rewardData.invitedFriends)
+        if (DataMgr.Instance.main.Boosters.IsInviteFriends)
         {
             btn_manaItemArr[2].transform.Find("buyAfter").gameObject.SetActive(true);
         }
