@@ -52,7 +52,7 @@ public class CloudSaveSerializer {
             }
         }
 
-        DataMgr.Instance.main.introActive = cpd.introActive;
+        DataMgr.Instance.main.IntroActive = cpd.introActive;
         DataMgr.Instance.main.Progress.Character.level = cpd.beggarLevel;
 
 
@@ -250,32 +250,32 @@ public class CloudSaveSerializer {
 
         if (cpd.startTime != string.Empty)
         {
-            DataMgr.Instance.main.startTime = System.DateTime.Parse(cpd.startTime, System.Globalization.CultureInfo.CreateSpecificCulture("ko-KR"));
+            DataMgr.Instance.main.StartTime = System.DateTime.Parse(cpd.startTime, System.Globalization.CultureInfo.CreateSpecificCulture("ko-KR"));
         }
         else
         {
-            DataMgr.Instance.main.startTime = ServerTimer.Instance.currentTime;
+            DataMgr.Instance.main.StartTime = ServerTimer.Instance.currentTime;
         }
 
 
-        DataMgr.Instance.main.isFirstPurchase = cpd.firstPurchase;
+        DataMgr.Instance.main.FirstPurchase = cpd.firstPurchase;
 
 
         for (int i = 0; i < cpd.eventPurchaseArray.Count; i++)
         {
-            DataMgr.Instance.main.eventPurchaseArray[i] = cpd.eventPurchaseArray[i];
+            DataMgr.Instance.main.EventPurchaseArray[i] = cpd.eventPurchaseArray[i];
         }   
 
         if (cpd.eventTime != string.Empty)
         {
-            DataMgr.Instance.main.eventTime = System.DateTime.Parse(cpd.eventTime, System.Globalization.CultureInfo.CreateSpecificCulture("ko-KR"));
+            DataMgr.Instance.main.EventTime = System.DateTime.Parse(cpd.eventTime, System.Globalization.CultureInfo.CreateSpecificCulture("ko-KR"));
         }
         else
         {
-            DataMgr.Instance.main.eventTime = ServerTimer.Instance.currentTime;
+            DataMgr.Instance.main.EventTime = ServerTimer.Instance.currentTime;
         }
 
-        DataMgr.Instance.main.eventNum = cpd.eventNum;
+        DataMgr.Instance.main.EventNum = cpd.eventNum;
         DataMgr.Instance.town.isFirstInFarm = cpd.firstInFarm;      
 
         for (int i = 0; i < cpd.dollArr.Count; i++) {

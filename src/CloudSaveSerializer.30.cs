@@ -31,7 +31,7 @@ public class CloudSaveSerializer
 			}
 			cloudParserData.isUnlockCartoonListArr.Add(isUnlockCartoonList);
 		}
-		cloudParserData.introActive = DataMgr.Instance.main.PFIBDOMLOAP;
+		cloudParserData.introActive = DataMgr.Instance.main.IntroActive;
 		cloudParserData.beggarLevel = (int)DataMgr.Instance.main.Progress.Character.level;
 		for (int k = 0; k < DataMgr.Instance.main.Items.SlotCount; k++)
 		{
@@ -148,20 +148,20 @@ public class CloudSaveSerializer
 			cloudParserData.plantCurrentTimeArr.Add((int)DataMgr.Instance.town.EKDFEGIPCOL.MEPOANJGOAN[num8].currentTime);
 		}
 		cloudParserData.firstInFarm = DataMgr.Instance.town.MPMEJKEFAOJ;
-		if (DataMgr.Instance.main.HFEIGMLKABO.ToString() != string.Empty)
+		if (DataMgr.Instance.main.StartTime.ToString() != string.Empty)
 		{
-			cloudParserData.startTime = DataMgr.Instance.main.HFEIGMLKABO.ToString("yyyy/MM/dd HH:mm:ss");
+			cloudParserData.startTime = DataMgr.Instance.main.StartTime.ToString("yyyy/MM/dd HH:mm:ss");
 		}
-		cloudParserData.firstPurchase = DataMgr.Instance.main.DNDHNBNAKDC;
-		for (int num9 = 0; num9 < DataMgr.Instance.main.NCAKIEJDIKF.Length; num9++)
+		cloudParserData.firstPurchase = DataMgr.Instance.main.FirstPurchase;
+		for (int num9 = 0; num9 < DataMgr.Instance.main.EventPurchaseArray.Length; num9++)
 		{
-			cloudParserData.eventPurchaseArray.Add(DataMgr.Instance.main.NCAKIEJDIKF[num9]);
+			cloudParserData.eventPurchaseArray.Add(DataMgr.Instance.main.EventPurchaseArray[num9]);
 		}
-		if (DataMgr.Instance.main.PPOBNFBLJKN.ToString() != string.Empty)
+		if (DataMgr.Instance.main.EventTime.ToString() != string.Empty)
 		{
-			cloudParserData.eventTime = DataMgr.Instance.main.PPOBNFBLJKN.ToString("yyyy/MM/dd HH:mm:ss");
+			cloudParserData.eventTime = DataMgr.Instance.main.EventTime.ToString("yyyy/MM/dd HH:mm:ss");
 		}
-		cloudParserData.eventNum = DataMgr.Instance.main.JLIMDBLNIHC;
+		cloudParserData.eventNum = DataMgr.Instance.main.EventNum;
 		for (int num10 = 0; num10 < DataMgr.Instance.main.Wealth.Values.Length; num10++)
 		{
 			cloudParserData.dollArr.Add((int)DataMgr.Instance.main.Wealth.Values[num10]);

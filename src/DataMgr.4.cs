@@ -16,32 +16,32 @@ public partial class DataMgr : MonoBehaviour
 			{
 				if(cash >= PriceTierData.HighTierPrices[nIndex])
 				{
-					DataMgr.instance.main.BuyCostTableIndex = nIndex;
+					DataMgr.instance.main.EventNum = nIndex;
 
-					if(DataMgr.instance.main.BuyCostTableIndex >=0)
+					if(DataMgr.instance.main.EventNum >=0)
 					{
 						// For index 3 this ends tiers 0 and 1; tier 2 keeps its state, so the
 						// check below can still see it ACTIVE.
-						for(int i = 0; i <DataMgr.instance.main.BuyCostTableIndex -1; i++)
+						for(int i = 0; i <DataMgr.instance.main.EventNum -1; i++)
 						{
-							DataMgr.instance.main.AEvent[i] = (int)EventState.END;
+							DataMgr.instance.main.EventPurchaseArray[i] = (int)EventState.END;
 						}
 					}
-					if(DataMgr.instance.main.AEvent[DataMgr.instance.main.BuyCostTableIndex] == (int)EventState.WAIT)
+					if(DataMgr.instance.main.EventPurchaseArray[DataMgr.instance.main.EventNum] == (int)EventState.WAIT)
 					{
-						if(DataMgr.instance.main.BuyCostTableIndex == 0)
+						if(DataMgr.instance.main.EventNum == 0)
 						{
-							DataMgr.instance.main.AEvent[DataMgr.instance.main.BuyCostTableIndex] = (int)EventState.ACTIVE;
-							DataMgr.Instance.main.PurchaseTime = UnbiasedTime.Instance.Now();
+							DataMgr.instance.main.EventPurchaseArray[DataMgr.instance.main.EventNum] = (int)EventState.ACTIVE;
+							DataMgr.Instance.main.EventTime = UnbiasedTime.Instance.Now();
 							DataMgr.instance.main.SaveSaleEvent();
 							UIManager.Instance.CheckPurchase();
 						}
-						else if(DataMgr.instance.main.BuyCostTableIndex > 0 && DataMgr.instance.main.AEvent[DataMgr.instance.main.BuyCostTableIndex -1] != (int)EventState.ACTIVE)
+						else if(DataMgr.instance.main.EventNum > 0 && DataMgr.instance.main.EventPurchaseArray[DataMgr.instance.main.EventNum -1] != (int)EventState.ACTIVE)
 						{
 							// A higher tier unlocks only while the tier just below is not ACTIVE.
-							DataMgr.instance.main.AEvent[DataMgr.instance.main.BuyCostTableIndex ] = (int)EventState.ACTIVE;
+							DataMgr.instance.main.EventPurchaseArray[DataMgr.instance.main.EventNum ] = (int)EventState.ACTIVE;
 
-							DataMgr.Instance.main.PurchaseTime = UnbiasedTime.Instance.Now();
+							DataMgr.Instance.main.EventTime = UnbiasedTime.Instance.Now();
 							DataMgr.instance.main.SaveSaleEvent();
 							UIManager.Instance.CheckPurchase();
 						}

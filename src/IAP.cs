@@ -335,13 +335,13 @@ public class IAP : MonoBehaviour
                 GiveGoldManaReward(1000, 1000);
                 break;
             case "saleevent1":
-                DataMgr.Instance.main.DataSaleDay1 = true;
+                DataMgr.Instance.main.FirstPurchase = true;
                 DataMgr.Instance.main.SaleEvent1Save();
                 UIManager.Instance.CheckPurchase();
                 GiveGoldManaReward(20, 500);
                 break;
             case "saleevent2":
-                DataMgr.Instance.main.SaleCount[DataMgr.Instance.main.CurrentItemIndex] = 2;
+                DataMgr.Instance.main.EventPurchaseArray[DataMgr.Instance.main.EventNum] = 2;
                 DataMgr.Instance.main.SaveSaleEvent();
                 UIManager.Instance.CheckPurchase();
                 GiveGoldManaReward(30, 400);

@@ -71,11 +71,11 @@ public class SceneMain : MonoBehaviour
 		{
 			fever.StartCheckFever();
 		}
-		if (!DataMgr.Instance.main.introShown)
+		if (!DataMgr.Instance.main.IntroActive)
 		{
 			// The flag is set before the cartoon plays, so it shows only once. The early return
 			// skips the offline payout and SetDance on that first opening.
-			DataMgr.Instance.main.introShown = true;
+			DataMgr.Instance.main.IntroActive = true;
 			CartoonMgr.Instance.popupCartoon.ShowCartoon(TownEventType.intro, 0);
 			return;
 		}

@@ -45,7 +45,7 @@ public class SceneMain_QuickItem : BaseUI {
 		
 		// Restores the saved open state, so it must run after content and btn_showQuickItem are
 		// assigned.
-		ActiveContent(DataMgr.Instance.main.isQuickItemOpen);
+		ActiveContent(DataMgr.Instance.main.ShowQuickItem);
 	}
 
 	public override void SetButton() {
@@ -84,7 +84,7 @@ public class SceneMain_QuickItem : BaseUI {
     public void ActiveContent(bool isOn) {
 		content.gameObject.SetActive (isOn);
 		btn_showQuickItem.gameObject.SetActive (!isOn);
-		DataMgr.Instance.main.isQuickItemOpen = isOn;
+		DataMgr.Instance.main.ShowQuickItem = isOn;
 	}
     
 	void Ptr_OnClick_Btn_showQuickItem() {

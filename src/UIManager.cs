@@ -91,7 +91,7 @@ public class UIManager : MonoBehaviour
 
     static void ShowPopup()
     {
-        string title = NumberTextFormatter.SetUnitForCash(PriceTierData.HighTierPrices[DataMgr.Instance.main.selectSaleIndex]) + SaleEventTexts.AchievementSaleTitles[Localization.CurrentLanguageIndex];
+        string title = NumberTextFormatter.SetUnitForCash(PriceTierData.HighTierPrices[DataMgr.Instance.main.EventNum]) + SaleEventTexts.AchievementSaleTitles[Localization.CurrentLanguageIndex];
         Instance.popup.ShowSaleEventPopup(title);
     }
 
@@ -161,19 +161,19 @@ public class UIManager : MonoBehaviour
         // Year 1 is the DateTime default, meaning the time was never set, so the clock starts now
         // and is saved. Because of the else-if, at most one of the two start times is set per
         // call.
-        if (DataMgr.Instance.main.packInitialPurchaseTime.Year == 1)                       //초기 패키지를 구매한 시점이 1년차라면
+        if (DataMgr.Instance.main.StartTime.Year == 1)                       //초기 패키지를 구매한 시점이 1년차라면
         {
-            DataMgr.Instance.main.packInitialPurchaseTime = UnbiasedTime.Instance.Now();   //초기 패키지를 구매한 시점을 현재시간으로 초기화
+            DataMgr.Instance.main.StartTime = UnbiasedTime.Instance.Now();   //초기 패키지를 구매한 시점을 현재시간으로 초기화
             DataMgr.Instance.main.SaleEvent1Save();
         }
-        else if (DataMgr.Instance.main.saleEventPurchaseTime.Year == 1)                    //할인 이벤트를 구매한 시점이 1년차라면
+        else if (DataMgr.Instance.main.EventTime.Year == 1)                    //할인 이벤트를 구매한 시점이 1년차라면
         {
-            DataMgr.Instance.main.saleEventPurchaseTime = UnbiasedTime.Instance.Now();     //할인 이벤트를 구매한 시점을 현재시간으로 초기화 
+            DataMgr.Instance.main.EventTime = UnbiasedTime.Instance.Now();     //할인 이벤트를 구매한 시점을 현재시간으로 초기화 
             DataMgr.Instance.main.SaveSaleEvent();
         }
-        if (!DataMgr.Instance.main.sale48Purchased)//48시간 팩에 대한 구매여부
+        if (!DataMgr.Instance.main.FirstPurchase)//48시간 팩에 대한 구매여부
         {
-            SetTimes(DataMgr.Instance.main.packInitialPurchaseTime, wait48hours);
+            SetTimes(DataMgr.Instance.main.StartTime, wait48hours);
 
             SetTimeText(txt_sales, popup.txt_timer, saleTimerInSeconds);
 
@@ -187,7 +187,7 @@ public class UIManager : MonoBehaviour
             }
             else
             {
-                DataMgr.Instance.main.sale48Purchased = true;
+                DataMgr.Instance.main.FirstPurchase = true;
                 DataMgr.Instance.main.SaleEvent1Save();
                 btn_sales.gameObject.SetActive(false);
 
@@ -208,9 +208,9 @@ public class UIManager : MonoBehaviour
     {
         // selectSaleIndex of -1 means no event is selected. A hasday24Reward value of 1 marks the
         // event as running; EventTimer sets it to 2 when it expires.
-        if (DataMgr.Instance.main.selectSaleIndex >= 0 && DataMgr.Instance.main.hasday24Reward[DataMgr.Instance.main.selectSaleIndex] == 1)
+        if (DataMgr.Instance.main.EventNum >= 0 && DataMgr.Instance.main.EventPurchaseArray[DataMgr.Instance.main.EventNum] == 1)
         {
-            SetTimes(DataMgr.Instance.main.saleEventPurchaseTime, wait24hours);
+            SetTimes(DataMgr.Instance.main.EventTime, wait24hours);
 
             DataMgr.Instance.main.SaveSaleEvent();
             if (sec <= wait24hours)
@@ -236,14 +236,14 @@ public class UIManager : MonoBehaviour
     {
         while (true)
         {
-            if (!DataMgr.Instance.main.sale48Purchased)
+            if (!DataMgr.Instance.main.FirstPurchase)
             {
-                SetTimes(DataMgr.Instance.main.packInitialPurchaseTime, wait48hours);
+                SetTimes(DataMgr.Instance.main.StartTime, wait48hours);
                 SetTimeText(txt_sales, popup.txt_timer, saleTimerInSeconds);
             }
             else
             {
-                SetTimes(DataMgr.Instance.main.saleEventPurchaseTime, wait24hours);
+                SetTimes(DataMgr.Instance.main.EventTime, wait24hours);
                 SetTimeText(txt_saleEvent, popup.txt_eventPurchasePopup, saleTimerInSeconds);
 
             }
@@ -251,16 +251,16 @@ public class UIManager : MonoBehaviour
 
             if (saleTimerInSeconds <= 0)
             {
-                if (!DataMgr.Instance.main.sale48Purchased)
+                if (!DataMgr.Instance.main.FirstPurchase)
                 {
                     btn_sales.gameObject.SetActive(false);
-                    DataMgr.Instance.main.sale48Purchased = true;
+                    DataMgr.Instance.main.FirstPurchase = true;
                     DataMgr.Instance.main.SaleEvent1Save();
                 }
-                else if (DataMgr.Instance.main.selectSaleIndex != -1)
+                else if (DataMgr.Instance.main.EventNum != -1)
                 {
                     btn_saleEvent.gameObject.SetActive(false);
-                    DataMgr.Instance.main.hasday24Reward[DataMgr.Instance.main.selectSaleIndex] = 2;
+                    DataMgr.Instance.main.EventPurchaseArray[DataMgr.Instance.main.EventNum] = 2;
                     DataMgr.Instance.main.SaveSaleEvent();
                 }
                 // Keeps the shared remainder at zero after expiry instead of a negative value.
