@@ -21,9 +21,9 @@ public class CloudSaveSerializer {
         cpd = JsonUtility.FromJson<CloudParserData>(parseData);
         DataMgr.Instance.cash = cpd.cash;
         DataMgr.Instance.mana = cpd.mana;
-        DataMgr.Instance.main.winPoints = cpd.winPoint;
-        DataMgr.Instance.main.losePoints = cpd.losePoint;
-        DataMgr.Instance.main.drawPoints = cpd.drawPoint;
+        DataMgr.Instance.main.WinPoint = cpd.winPoint;
+        DataMgr.Instance.main.LosePoint = cpd.losePoint;
+        DataMgr.Instance.main.DrawPoint = cpd.drawPoint;
         // When this flag is set, the saved goldmana is ignored and the player gets exactly 5.
         if (cpd.isFirstCloudSaveAfterGoldManaAdd == true)
         {

@@ -12,9 +12,9 @@ public class CloudSaveSerializer
 		cloudParserData.cash = (double)DataMgr.Instance.cash;
 		cloudParserData.mana = (int)DataMgr.Instance.mana;
 		cloudParserData.goldmana = (int)DataMgr.Instance.goldmana;
-		cloudParserData.winPoint = (int)DataMgr.Instance.main.BJLHMMFJEFI;
-		cloudParserData.losePoint = (int)DataMgr.Instance.main.NGPFCNMBNAC;
-		cloudParserData.drawPoint = (int)DataMgr.Instance.main.ADCBPJJNJBP;
+		cloudParserData.winPoint = (int)DataMgr.Instance.main.WinPoint;
+		cloudParserData.losePoint = (int)DataMgr.Instance.main.LosePoint;
+		cloudParserData.drawPoint = (int)DataMgr.Instance.main.DrawPoint;
 		// The outgoing record always carries false here, whatever the local value is.
 		cloudParserData.isFirstCloudSaveAfterGoldManaAdd = false;
 		for (int i = 0; i < CartoonMgr.Instance.cartoonTypeLength; i++)

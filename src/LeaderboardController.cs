@@ -80,7 +80,7 @@ public class LeaderboardController
 		case GameStat.totalGold:
 			return ConvertTotalCash((double)DataMgr.Instance.cash);
 		case GameStat.pvpRank:
-			return (int)DataMgr.Instance.main.pvpRank;
+			return (int)DataMgr.Instance.main.WinPoint;
 		case GameStat.beggarLevel:
 			return (int)DataMgr.Instance.main.Progress.Character.level;
 		case GameStat.totalMana:

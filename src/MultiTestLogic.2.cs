@@ -114,7 +114,7 @@ public partial class MultiTestLogic : MonoBehaviour {
 
         InputMgr.Instance.isMultiGame = false;
 
-        DataMgr.Instance.main.multiGameInProgress = false;
+        DataMgr.Instance.main.EnforcementQuit = false;
         DataMgr.Instance.main.MultiSave();
 
         // A result set earlier, such as DISCONNECTED, is kept; only NONE is settled by gold, e.g.

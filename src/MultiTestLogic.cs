@@ -122,7 +122,7 @@ public partial class MultiTestLogic : MonoBehaviour
 		image_ready.gameObject.SetActive(true);
 		// Run on UIManager so the countdown is not tied to this object's active state.
 		UIManager.Instance.StartCoroutine(GameReadyCount());
-		DataMgr.Instance.main.isBattle = true;
+		DataMgr.Instance.main.EnforcementQuit = true;
 		DataMgr.Instance.main.MultiSave();
 		ButtonInit();
 	}
@@ -141,19 +141,19 @@ public partial class MultiTestLogic : MonoBehaviour
 			// A win pays both players' income combined, e.g. 500 + 300 adds 800; a draw or loss
 			// pays nothing.
 			DataMgr.Instance.AddCash(MyPlayer.Income + EnemyPlayer.Income);
-			DataMgr.Instance.main.wins++;
+			DataMgr.Instance.main.WinPoint++;
 			break;
 		case MatchResult.DRAW:
 			image_result.sprite = spriteArr[1];
 			txt_result.text = "DRAW";
 			txt_item.text = VersusTexts.TieResultMessages[Localization.CurrentLanguageIndex];
-			DataMgr.Instance.main.draws++;
+			DataMgr.Instance.main.DrawPoint++;
 			break;
 		case MatchResult.LOSE:
 			image_result.sprite = spriteArr[2];
 			txt_result.text = "YOU LOSE!";
 			txt_item.text = VersusTexts.LoseResultMessages[Localization.CurrentLanguageIndex];
-			DataMgr.Instance.main.losses++;
+			DataMgr.Instance.main.LosePoint++;
 			break;
 		}
 	}

@@ -25,10 +25,10 @@ public class SceneMain_MultiGame : BaseUI
 
             GooglePlayInvitationManager.Instance.RegisterInvitationListener();
 
-            if (DataMgr.Instance.main.isGetTicket)
+            if (DataMgr.Instance.main.EnforcementQuit)
             {
-                DataMgr.Instance.main.multiTryCount++;
-                DataMgr.Instance.main.isGetTicket = false;
+                DataMgr.Instance.main.DrawPoint++;
+                DataMgr.Instance.main.EnforcementQuit = false;
                 DataMgr.Instance.main.MultiSave();
                 DataMgr.Instance.main.Save();
             }
@@ -36,10 +36,10 @@ public class SceneMain_MultiGame : BaseUI
             // Win rate is wins over all decided games, e.g. 3 wins and 1 loss give 3 / (3 + 1) *
             // 100 = 75. With no wins the old value is kept, which starts at 0, so the sum never
             // divides by zero.
-            if (DataMgr.Instance.main.totalPoint > 0) battlePoint = (((float)DataMgr.Instance.main.totalPoint / ((float)DataMgr.Instance.main.totalPoint + (float)DataMgr.Instance.main.enemyTotalPoint)) * 100);
+            if (DataMgr.Instance.main.WinPoint > 0) battlePoint = (((float)DataMgr.Instance.main.WinPoint / ((float)DataMgr.Instance.main.WinPoint + (float)DataMgr.Instance.main.LosePoint)) * 100);
 
-            txt_battlePoint.text = DataMgr.Instance.main.totalPoint + VersusTexts.WinLabelsPadded[Localization.CurrentLanguageIndex] + DataMgr.Instance.main.enemyTotalPoint +
-                VersusTexts.LosePadded[Localization.CurrentLanguageIndex] + DataMgr.Instance.main.multiTryCount + VersusTexts.DrawWinRateLabels[Localization.CurrentLanguageIndex] + Mathf.Round(battlePoint) + "%)";
+            txt_battlePoint.text = DataMgr.Instance.main.WinPoint + VersusTexts.WinLabelsPadded[Localization.CurrentLanguageIndex] + DataMgr.Instance.main.LosePoint +
+                VersusTexts.LosePadded[Localization.CurrentLanguageIndex] + DataMgr.Instance.main.DrawPoint + VersusTexts.DrawWinRateLabels[Localization.CurrentLanguageIndex] + Mathf.Round(battlePoint) + "%)";
 
             GroupMatching();
         }
@@ -315,12 +315,12 @@ public class SceneMain_MultiGame : BaseUI
         {
             // When not signed in, the name is left empty. Connected checks for this and loads the
             // data again.
-            player = multiLogic.SetPlayer(UM_GameServiceManager.Instance.Player.GooglePlayPlayer.name, (int)DataMgr.Instance.main.Progress.Character.level, DataMgr.Instance.GetCashPerTabNotItem(), DataMgr.Instance.GetTabBuff(), 0, DataMgr.Instance.main.Progress.Character.currentCotumeID, (int)DataMgr.Instance.main.totalPoint, (int)DataMgr.Instance.main.enemyTotalPoint, (int)DataMgr.Instance.main.multiTryCount);
+            player = multiLogic.SetPlayer(UM_GameServiceManager.Instance.Player.GooglePlayPlayer.name, (int)DataMgr.Instance.main.Progress.Character.level, DataMgr.Instance.GetCashPerTabNotItem(), DataMgr.Instance.GetTabBuff(), 0, DataMgr.Instance.main.Progress.Character.currentCotumeID, (int)DataMgr.Instance.main.WinPoint, (int)DataMgr.Instance.main.LosePoint, (int)DataMgr.Instance.main.DrawPoint);
         }
 
         else
         {
-            player = multiLogic.SetPlayer(string.Empty, (int)DataMgr.Instance.main.Progress.Character.level, DataMgr.Instance.GetCashPerTabNotItem(), DataMgr.Instance.GetTabBuff(), 0, DataMgr.Instance.main.Progress.Character.currentCotumeID, (int)DataMgr.Instance.main.totalPoint, (int)DataMgr.Instance.main.enemyTotalPoint, (int)DataMgr.Instance.main.multiTryCount);
+            player = multiLogic.SetPlayer(string.Empty, (int)DataMgr.Instance.main.Progress.Character.level, DataMgr.Instance.GetCashPerTabNotItem(), DataMgr.Instance.GetTabBuff(), 0, DataMgr.Instance.main.Progress.Character.currentCotumeID, (int)DataMgr.Instance.main.WinPoint, (int)DataMgr.Instance.main.LosePoint, (int)DataMgr.Instance.main.DrawPoint);
         }
     }
 
