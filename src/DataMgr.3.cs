@@ -106,7 +106,7 @@ public partial class DataMgr : MonoBehaviour
         Ssah.Load();
     }
 
-    private IEnumerator Start()
+    private IEnumerator WealthCostLoop()
     {
         do
         {

@@ -51,7 +51,7 @@ public partial class DataMgr : MonoBehaviour
 		}
 	}
 
-	IEnumerator CompanyCostRoutine()
+	IEnumerator CompanyCostLoop()
 	{
 		while(true)
 		{

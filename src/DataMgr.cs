@@ -329,4 +329,68 @@ public partial class DataMgr : MonoBehaviour
             while (current != previous);
         }
     }
+
+    /// <summary>
+    /// The iterator that each start-up wrapper hands to StartCoroutine. It reaches this manager
+    /// through Owner and runs, step by step, the routine body that Body returns.
+    /// </summary>
+    abstract class OwnedRoutine : IEnumerator
+    {
+        public DataMgr Owner;
+        IEnumerator body;
+
+        protected abstract IEnumerator Body();
+
+        public object Current
+        {
+            get { return body == null ? null : body.Current; }
+        }
+
+        public bool MoveNext()
+        {
+            if (body == null)
+                body = Body();
+            return body.MoveNext();
+        }
+
+        public void Reset()
+        {
+            body = null;
+        }
+    }
+
+    class CashPerSecondsState : OwnedRoutine
+    {
+        protected override IEnumerator Body() { return Owner.WhatIsNow(); }
+    }
+
+    class TimedRoutineState : OwnedRoutine
+    {
+        protected override IEnumerator Body() { return Owner.TimeTickClearPass(); }
+    }
+
+    class CashWatchIterator : OwnedRoutine
+    {
+        protected override IEnumerator Body() { return Owner.TimeTickDonut(); }
+    }
+
+    class AutoSaveState : OwnedRoutine
+    {
+        protected override IEnumerator Body() { return Owner.IESave(); }
+    }
+
+    class CashCheckState : OwnedRoutine
+    {
+        protected override IEnumerator Body() { return Owner.CheckPurchaseCoroutine(); }
+    }
+
+    class CostUpdateRoutine : OwnedRoutine
+    {
+        protected override IEnumerator Body() { return Owner.WealthCostLoop(); }
+    }
+
+    class CompanyCostRoutine : OwnedRoutine
+    {
+        protected override IEnumerator Body() { return Owner.CompanyCostLoop(); }
+    }
 }
