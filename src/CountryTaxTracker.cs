@@ -52,7 +52,7 @@ public class CountryTaxTracker : ObscuredPrefsStorage
     }
     public override void Assign()
     {
-        countryParent = UIManager.CKJHEMLFKJJ.transform.
+        countryParent = UIManager.Instance.transform.
             Find("sceneMain").
             Find("menuParent").
             Find("country").

@@ -20,7 +20,7 @@ public class WealthCompanyManager : ObscuredPrefsStorage
 
 	public override void Assign()
 	{
-		companyListParent = UIManager.canvas.transform.Find("sceneMain").Find("menuParent").Find("company").Find("scroll");
+		companyListParent = UIManager.Instance.transform.Find("sceneMain").Find("menuParent").Find("company").Find("scroll");
 		companies = new WealthCompany[CompanyCount];
 		investLevels = new CodeStage.AntiCheat.ObscuredTypes.ObscuredInt[CompanyCount];
 		for (int i = 0; i < companies.Length; i++) {

@@ -26,7 +26,7 @@ public class WealthManager : ObscuredPrefsStorage
 
     public override void Assign()
     {
-        trWealthes = UIManager.instance.transform.Find("sceneMain").Find("menuParent").Find("wealth");
+        trWealthes = UIManager.Instance.transform.Find("sceneMain").Find("menuParent").Find("wealth");
         wealthGrid = new Wealth[rowCount][];
 
         for (int i = 0; i < rowCount; i++)
