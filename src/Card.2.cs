@@ -30,8 +30,8 @@ public partial class Card : MonoBehaviour
         foodButton = transform.Find("scroll").Find("btn_food").GetChild(0).GetComponent<Button>();
         albaButtons = new Button[CartoonMgr.Instance.cartoonDataFileArr[0].cartoonList.Count];
 
-        // Holds one row per DEEOLJAGGIK plus one extra last row, which is sized from
-        // CBNAGGEOHDG.HBALHFECACE instead.
+        // Holds one row per rowCount plus one extra last row, which is sized from
+        // Skills.CompanyCount instead.
         wealthButtons = new Button[DataMgr.Instance.main.Shop.rowCount + 1][];
 
         countryButtons = new Button[DataMgr.Instance.main.Donations.CountryCount];

@@ -220,15 +220,15 @@ public class CartoonMgr : MonoBehaviour
                         return wealthSpriteArr[int.Parse(strArr[2])];
                     case "1":
                         // In a "wealth_1_N" code, N counts from the start of the second block of
-                        // stageCartoonCount entries. For example, with stageCartoonCount 10,
+                        // columnCount entries. For example, with columnCount 10,
                         // "wealth_1_6" reads slot 16.
                         return wealthSpriteArr[DataMgr.Instance.main.Shop.columnCount + int.Parse(strArr[2])];
                     case "2":
-                        // With stageCartoonCount 10, "wealth_2_3" reads slot 23.
+                        // With columnCount 10, "wealth_2_3" reads slot 23.
                         return wealthSpriteArr[DataMgr.Instance.main.Shop.columnCount * 2 + int.Parse(strArr[2])];
                     case "3":
                         // For group 3, only ko and any unlisted language use the shared array at 3
-                        // * stageCartoonCount + N. jp, cn and eng index their own text arrays by N
+                        // * columnCount + N. jp, cn and eng index their own text arrays by N
                         // alone.
                         if (Localization.CurrentLanguageIndex == (int)Language.ko)
                             return wealthSpriteArr[DataMgr.Instance.main.Shop.columnCount * 3 + int.Parse(strArr[2])];

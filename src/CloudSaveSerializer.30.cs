@@ -53,8 +53,8 @@ public class CloudSaveSerializer
 		}
 		for (int n = 0; n < DataMgr.Instance.main.Skills.CompanyCount; n++)
 		{
-			// These three lists run in parallel by index n. MBFHFNCGHBO must be at least as long
-			// as BHDOCADBOID's count, HBALHFECACE.
+			// These three lists run in parallel by index n. investLevels must be at least as long
+			// as companies' count, CompanyCount.
 			cloudParserData.companyArr.Add((int)DataMgr.Instance.main.Skills.companies[n].state);
 			cloudParserData.companyCostArr.Add((double)DataMgr.Instance.main.Skills.companies[n].currentCost);
 			cloudParserData.investLevelArr.Add((int)DataMgr.Instance.main.Skills.investLevels[n]);
@@ -117,8 +117,8 @@ public class CloudSaveSerializer
 		cloudParserData.startSleepTime = DataMgr.Instance.town.MGBGKCKHIOK.LLMNCMEIOIP.ToString("yyyy/MM/dd HH:mm:ss");
 		for (int num5 = 0; num5 < DataMgr.Instance.main.Progress.SkillLevels.Length; num5++)
 		{
-			// skillLevel and skillStartCoolTime stay index-aligned. NOLBPLBIHIC needs at least as
-			// many entries as HKFKAOAJKML.
+			// skillLevel and skillStartCoolTime stay index-aligned. SkillCoolTimes needs at least as
+			// many entries as SkillLevels.
 			cloudParserData.skillLevel.Add((int)DataMgr.Instance.main.Progress.SkillLevels[num5]);
 			cloudParserData.skillStartCoolTime.Add(DataMgr.Instance.main.Progress.SkillCoolTimes[num5].ToString("yyyy/MM/dd HH:mm:ss"));
 		}

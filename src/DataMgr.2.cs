@@ -128,7 +128,7 @@ public partial class DataMgr : MonoBehaviour
         // Starting from null works because concatenating null gives an empty string.
         cachedLabel = null;
 
-        // The count comes from HBALHFECACE, so it must not exceed the BHDOCADBOID length or the
+        // The count comes from CompanyCount, so it must not exceed the companies length or the
         // brand name table width.
         for (int i = 0; i < main.Skills.CompanyCount; i++)
         {

@@ -10,7 +10,7 @@ public partial class DataMgr : MonoBehaviour
 		{
 			yield return fifthSecondDelay;
 
-			// Every tier the cash reaches is visited in turn, so BuyCostTableIndex ends on the
+			// Every tier the cash reaches is visited in turn, so EventNum ends on the
 			// last matching one.
 			for(int nIndex = 0; nIndex < PriceTierData.HighTierPrices.Length; nIndex++)
 			{

@@ -139,7 +139,7 @@ public class SceneMain_Company : BaseUI {
 	{
 		scroll = transform.Find ("scroll");
 		// Child 0 of scroll holds the totals and the ticker, so company row i is child i+1.
-		// companySpriteArr needs at least HaveWealth_Company entries.
+		// companySpriteArr needs at least CompanyCount entries.
 		companyArr = new WealthCompany[DataMgr.Instance.main.Skills.CompanyCount];
 
 		txt_totalStartCostCompany = scroll.GetChild (0).Find ("txt_totalStartCostCompany").GetComponent<Text> ();

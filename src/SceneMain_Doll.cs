@@ -5,7 +5,7 @@ using UnityEngine.UI;
 public class SceneMain_Doll : BaseUI
 {
     /// <summary>
-    /// The loops index dollList children, counts and dollsSprite up to this value, so each must
+    /// The loops index dollList children, Values and dollsSprite up to this value, so each must
     /// hold at least five entries.
     /// </summary>
     readonly int DOLL_NUM = 5;
@@ -107,7 +107,7 @@ public class SceneMain_Doll : BaseUI
     }
 
     /// <summary>
-    /// Refreshes counts, bonus text and isMaster each time the screen is shown, so the buy buttons
+    /// Refreshes Values, bonus text and IsEnabled each time the screen is shown, so the buy buttons
     /// check the current state.
     /// </summary>
     void OnEnable()
@@ -140,7 +140,7 @@ public class SceneMain_Doll : BaseUI
         dolls.GetChild(3).Find("txt_info").GetComponent<Text>().text = "<color=yellow>" + ClawMachineTexts.GoldPuffTimeAddLabels[Localization.CurrentLanguageIndex] + DataMgr.Instance.main.Wealth.Values[3] + UnitLabels.SecondLabels[Localization.CurrentLanguageIndex] + "</color>\n<color=magenta>" + ClawMachineTexts.SecondGoldBuffLabels[Localization.CurrentLanguageIndex] + (int)DataMgr.Instance.main.Wealth.Values[3] * 30 + "%</color>";
         dolls.GetChild(4).Find("txt_info").GetComponent<Text>().text = "<color=orange>" + ClawMachineTexts.GoldBoosterTimeAddLabels[Localization.CurrentLanguageIndex] + DataMgr.Instance.main.Wealth.Values[4] + UnitLabels.SecondLabels[Localization.CurrentLanguageIndex] + "</color>\n<color=magenta>" + ClawMachineTexts.SecondGoldBuffLabels[Localization.CurrentLanguageIndex] + (int)DataMgr.Instance.main.Wealth.Values[4] * 30 + "%</color>";
         // Each of the five types is drawn only while below 30, so the sum reaches 5 × 30 = 150
-        // only once every type is full. Buy presses are refused while isMaster is true.
+        // only once every type is full. Buy presses are refused while IsEnabled is true.
         if ((int)DataMgr.Instance.main.Wealth.Values[0] + (int)DataMgr.Instance.main.Wealth.Values[1] + (int)DataMgr.Instance.main.Wealth.Values[2]
         + (int)DataMgr.Instance.main.Wealth.Values[3] + (int)DataMgr.Instance.main.Wealth.Values[4] < UPGRADE_MAX * 5)
         {
@@ -163,7 +163,7 @@ public class SceneMain_Doll : BaseUI
         {
             // The coroutine runs synchronously up to its first yield, so the count increment
             // inside GetDoll happens before the SetDollList call below. This lets the list and
-            // isMaster reflect the new doll immediately, while the result popup waits two seconds.
+            // IsEnabled reflect the new doll immediately, while the result popup waits two seconds.
             StartCoroutine(GetDoll());
             DataMgr.Instance.SubtractMana(30);
             SetText();

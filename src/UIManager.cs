@@ -206,7 +206,7 @@ public class UIManager : MonoBehaviour
 
     public void CheckCashAndEvent()
     {
-        // selectSaleIndex of -1 means no event is selected. A hasday24Reward value of 1 marks the
+        // EventNum of -1 means no event is selected. An EventPurchaseArray value of 1 marks the
         // event as running; EventTimer sets it to 2 when it expires.
         if (DataMgr.Instance.main.EventNum >= 0 && DataMgr.Instance.main.EventPurchaseArray[DataMgr.Instance.main.EventNum] == 1)
         {
