@@ -30,11 +30,11 @@ public partial class Card : MonoBehaviour
         foodButton = transform.Find("scroll").Find("btn_food").GetChild(0).GetComponent<Button>();
         albaButtons = new Button[CartoonMgr.Instance.cartoonDataFileArr[0].cartoonList.Count];
 
-        // Holds one row per DEEOLJAGGIK plus one extra last row, which is sized from
-        // CBNAGGEOHDG.HBALHFECACE instead.
-        wealthButtons = new Button[DataMgr.Instance.main.EDKLPGLKFBH.DEEOLJAGGIK + 1][];
+        // Holds one row per rowCount plus one extra last row, which is sized from
+        // Skills.CompanyCount instead.
+        wealthButtons = new Button[DataMgr.Instance.main.Shop.rowCount + 1][];
 
-        countryButtons = new Button[DataMgr.Instance.main.FIPICKIPGEJ.AKECCAOMKOE];
+        countryButtons = new Button[DataMgr.Instance.main.Donations.CountryCount];
         donateButtons = new Button[CartoonMgr.Instance.cartoonDataFileArr[15].cartoonList.Count];
 
         townButtons = new Button[UIManager.Instance.sceneTown.menuLength - 8][];
@@ -47,9 +47,9 @@ public partial class Card : MonoBehaviour
 
         for (int i = 0; i < wealthButtons.Length; i++)
         {
-            if (i < DataMgr.Instance.main.EDKLPGLKFBH.DEEOLJAGGIK)
+            if (i < DataMgr.Instance.main.Shop.rowCount)
             {
-                wealthButtons[i] = new Button[DataMgr.Instance.main.EDKLPGLKFBH.NMNABMAJKND];
+                wealthButtons[i] = new Button[DataMgr.Instance.main.Shop.columnCount];
 
                 for (int j = 0; j < wealthButtons[i].Length; j++)
                 {
@@ -62,7 +62,7 @@ public partial class Card : MonoBehaviour
 
             }
             else {
-                wealthButtons[i] = new Button[DataMgr.Instance.main.CBNAGGEOHDG.HBALHFECACE];
+                wealthButtons[i] = new Button[DataMgr.Instance.main.Skills.CompanyCount];
 
                 for (int j = 0; j < wealthButtons[i].Length; j++)
                 {

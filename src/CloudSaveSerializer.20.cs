@@ -21,9 +21,9 @@ public class CloudSaveSerializer {
         cpd = JsonUtility.FromJson<CloudParserData>(parseData);
         DataMgr.Instance.cash = cpd.cash;
         DataMgr.Instance.mana = cpd.mana;
-        DataMgr.Instance.main.winPoints = cpd.winPoint;
-        DataMgr.Instance.main.losePoints = cpd.losePoint;
-        DataMgr.Instance.main.drawPoints = cpd.drawPoint;
+        DataMgr.Instance.main.WinPoint = cpd.winPoint;
+        DataMgr.Instance.main.LosePoint = cpd.losePoint;
+        DataMgr.Instance.main.DrawPoint = cpd.drawPoint;
         // When this flag is set, the saved goldmana is ignored and the player gets exactly 5.
         if (cpd.isFirstCloudSaveAfterGoldManaAdd == true)
         {
@@ -52,13 +52,13 @@ public class CloudSaveSerializer {
             }
         }
 
-        DataMgr.Instance.main.introActive = cpd.introActive;
-        DataMgr.Instance.main.beggarBox.beggarData.level = cpd.beggarLevel;
+        DataMgr.Instance.main.IntroActive = cpd.introActive;
+        DataMgr.Instance.main.Progress.Character.level = cpd.beggarLevel;
 
 
         for (int i = 0; i < cpd.albaLevelArr.Count; i++)
         {
-            DataMgr.Instance.main.albaData_1.albaArr[i].level = cpd.albaLevelArr[i];
+            DataMgr.Instance.main.Items.Albas[i].level = cpd.albaLevelArr[i];
         }
 
         for (int i = 0; i < cpd.wealthListArr.Count; i++)
@@ -67,14 +67,14 @@ public class CloudSaveSerializer {
             {
                 if (cpd.wealthListArr[i].wealthArr[j] == 1)
                 {
-                    DataMgr.Instance.main.gucciList.wealthHairCutDataArr[i][j].state = 1;
+                    DataMgr.Instance.main.Shop.wealthGrid[i][j].state = 1;
                     // wealthCostArr is read at the same index, so it must be at least as long as
                     // wealthArr for each row.
-                    DataMgr.Instance.main.gucciList.wealthHairCutDataArr[i][j].currentCost = cpd.wealthListArr[i].wealthCostArr[j];
+                    DataMgr.Instance.main.Shop.wealthGrid[i][j].currentCost = cpd.wealthListArr[i].wealthCostArr[j];
                 }
                 else
                 {
-                    DataMgr.Instance.main.gucciList.wealthHairCutDataArr[i][j].state = 0;
+                    DataMgr.Instance.main.Shop.wealthGrid[i][j].state = 0;
                 }
             }
         }
@@ -85,25 +85,25 @@ public class CloudSaveSerializer {
             {
                 // Cost and invest level are read only for owned companies (state 1). Otherwise the
                 // raw state is copied and the invest level is reset to 0.
-                DataMgr.Instance.main.bighoonCompanyList.bighoonCompanyAssetArr[i].state = 1;
-                DataMgr.Instance.main.bighoonCompanyList.bighoonCompanyAssetArr[i].currentCost = cpd.companyCostArr[i];
-                DataMgr.Instance.main.bighoonCompanyList.bighoonCompanyInvestStateLevelArr[i] = cpd.investLevelArr[i];
+                DataMgr.Instance.main.Skills.companies[i].state = 1;
+                DataMgr.Instance.main.Skills.companies[i].currentCost = cpd.companyCostArr[i];
+                DataMgr.Instance.main.Skills.investLevels[i] = cpd.investLevelArr[i];
             }
             else
             {
-                DataMgr.Instance.main.bighoonCompanyList.bighoonCompanyAssetArr[i].state = cpd.companyArr[i];
-                DataMgr.Instance.main.bighoonCompanyList.bighoonCompanyInvestStateLevelArr[i] = 0;
+                DataMgr.Instance.main.Skills.companies[i].state = cpd.companyArr[i];
+                DataMgr.Instance.main.Skills.investLevels[i] = 0;
             }
         }
 
         for (int i = 0; i < cpd.countryArr.Count; i++)
         {
-            DataMgr.Instance.main.countryList.bigdreamCountryAssetArr[i].state = cpd.countryArr[i];
+            DataMgr.Instance.main.Donations.countries[i].state = cpd.countryArr[i];
         }
 
-        DataMgr.Instance.main.countryList.currentCountryTax = cpd.countryTotalTax;
-        DataMgr.Instance.main.cheatWall.isGoFacebook = cpd.isGoFacebook;
-        DataMgr.Instance.main.cheatWall.isInviteFriends = cpd.isInviteFriends;
+        DataMgr.Instance.main.Donations.PendingCash = cpd.countryTotalTax;
+        DataMgr.Instance.main.Boosters.IsGoFacebook = cpd.isGoFacebook;
+        DataMgr.Instance.main.Boosters.IsInviteFriends = cpd.isInviteFriends;
         DataMgr.Instance.town.totalDay = cpd.townTotalDay;
         DataMgr.Instance.town.currentDay = cpd.townCurrentDay;
         DataMgr.Instance.town.currentTime = cpd.townCurrentTime;
@@ -189,9 +189,9 @@ public class CloudSaveSerializer {
         DataMgr.Instance.town.moonJeon.startSleepTime = System.DateTime.Parse(cpd.startSleepTime, System.Globalization.CultureInfo.CreateSpecificCulture("ko-KR")); 
         for (int i = 0; i < cpd.skillLevel.Count; i++)
         {
-            DataMgr.Instance.main.beggarBox.skillLevelArr[i] = cpd.skillLevel[i];
+            DataMgr.Instance.main.Progress.SkillLevels[i] = cpd.skillLevel[i];
             // skillStartCoolTime must have at least as many entries as skillLevel.
-            DataMgr.Instance.main.beggarBox.skillStartCoolTimeArr[i] = System.DateTime.Parse(cpd.skillStartCoolTime[i], System.Globalization.CultureInfo.CreateSpecificCulture("ko-KR"));
+            DataMgr.Instance.main.Progress.SkillCoolTimes[i] = System.DateTime.Parse(cpd.skillStartCoolTime[i], System.Globalization.CultureInfo.CreateSpecificCulture("ko-KR"));
         }
 
         for (int i = 0; i < cpd.questLevel.Count; i++)
@@ -213,8 +213,8 @@ public class CloudSaveSerializer {
         }
 
 
-        DataMgr.Instance.main.storyMoney.cashPerTabLevel = cpd.cashPerTabLevel;
-        DataMgr.Instance.main.storyMoney.cashPerSecondsLevel = cpd.cashPerSecondsLevel;
+        DataMgr.Instance.main.Dolls.CashPerTabLevel = cpd.cashPerTabLevel;
+        DataMgr.Instance.main.Dolls.CashPerSecondsLevel = cpd.cashPerSecondsLevel;
 
         // An empty list resets the first 10 cloth slots to 0, so the live cloth array needs at
         // least 10 entries.
@@ -250,36 +250,36 @@ public class CloudSaveSerializer {
 
         if (cpd.startTime != string.Empty)
         {
-            DataMgr.Instance.main.startTime = System.DateTime.Parse(cpd.startTime, System.Globalization.CultureInfo.CreateSpecificCulture("ko-KR"));
+            DataMgr.Instance.main.StartTime = System.DateTime.Parse(cpd.startTime, System.Globalization.CultureInfo.CreateSpecificCulture("ko-KR"));
         }
         else
         {
-            DataMgr.Instance.main.startTime = ServerTimer.Instance.currentTime;
+            DataMgr.Instance.main.StartTime = ServerTimer.Instance.currentTime;
         }
 
 
-        DataMgr.Instance.main.isFirstPurchase = cpd.firstPurchase;
+        DataMgr.Instance.main.FirstPurchase = cpd.firstPurchase;
 
 
         for (int i = 0; i < cpd.eventPurchaseArray.Count; i++)
         {
-            DataMgr.Instance.main.eventPurchaseArray[i] = cpd.eventPurchaseArray[i];
+            DataMgr.Instance.main.EventPurchaseArray[i] = cpd.eventPurchaseArray[i];
         }   
 
         if (cpd.eventTime != string.Empty)
         {
-            DataMgr.Instance.main.eventTime = System.DateTime.Parse(cpd.eventTime, System.Globalization.CultureInfo.CreateSpecificCulture("ko-KR"));
+            DataMgr.Instance.main.EventTime = System.DateTime.Parse(cpd.eventTime, System.Globalization.CultureInfo.CreateSpecificCulture("ko-KR"));
         }
         else
         {
-            DataMgr.Instance.main.eventTime = ServerTimer.Instance.currentTime;
+            DataMgr.Instance.main.EventTime = ServerTimer.Instance.currentTime;
         }
 
-        DataMgr.Instance.main.eventNum = cpd.eventNum;
+        DataMgr.Instance.main.EventNum = cpd.eventNum;
         DataMgr.Instance.town.isFirstInFarm = cpd.firstInFarm;      
 
         for (int i = 0; i < cpd.dollArr.Count; i++) {
-            DataMgr.Instance.main.hairCutDollBox.hairCutDoll[i] = cpd.dollArr[i];
+            DataMgr.Instance.main.Wealth.Values[i] = cpd.dollArr[i];
         }
 
         for (int i = 0; i < cpd.FishesCount.Count; i++) {
@@ -292,24 +292,24 @@ public class CloudSaveSerializer {
         // Both other dance lists are indexed by the first list's count, so they must be at least
         // as long.
         for (int i = 0; i < cpd.d_CheckItBuyDance1.Count; i++) {
-            DataMgr.Instance.main.buyDanceBox.d_BuyNormalDance[i] = cpd.d_CheckItBuyDance1[i];
-            DataMgr.Instance.main.buyDanceBox.d_BuyHardDance[i] = cpd.d_CheckItBuyDance2[i];
-            DataMgr.Instance.main.buyDanceBox.d_UsedDance[i] = cpd.d_CheckItUsedDance[i];
+            DataMgr.Instance.main.Lottery.UnlockedFlags[i] = cpd.d_CheckItBuyDance1[i];
+            DataMgr.Instance.main.Lottery.PurchasedFlags[i] = cpd.d_CheckItBuyDance2[i];
+            DataMgr.Instance.main.Lottery.UsedDanceIds[i] = cpd.d_CheckItUsedDance[i];
         }
 
-        DataMgr.Instance.main.buyDanceBox.d_CheckAllDanceBuy = cpd.isBuyAllDance;
+        DataMgr.Instance.main.Lottery.IsBuyAllDance = cpd.isBuyAllDance;
 
         // Called only after all dance purchase flags above have been assigned, so it runs on the
         // restored values.
-        DataMgr.Instance.main.buyDanceBox.CloudLoad();
+        DataMgr.Instance.main.Lottery.CloudLoad();
 
         DataMgr.Instance.Ssah.totalPlay = cpd.d_TotalPlay;
         DataMgr.Instance.Ssah.multiWin = cpd.d_MultiWin;
 		DataMgr.Instance.Ssah.multiLose = cpd.d_MultiLose;
 		DataMgr.Instance.Ssah.singleBestScore = cpd.d_SingleBestScore;
 
-        DataMgr.Instance.main.buyDanceBox.d_CheckAlbaGroupDanceBought = cpd.d_CheckAlbaGroupDanceBought;
-        DataMgr.Instance.main.buyDanceBox.d_CheckAlbaGroupDanceApply = cpd.d_CheckAlbaGroupDanceApply;
+        DataMgr.Instance.main.Lottery.IsBuyGroupDance = cpd.d_CheckAlbaGroupDanceBought;
+        DataMgr.Instance.main.Lottery.IsApplyGroupDance = cpd.d_CheckAlbaGroupDanceApply;
         Localization.Instance.SetDL(cpd.d_DeviceLanguage);
 
         // Saving must come before the scene load so the restored data is persisted before

@@ -12,9 +12,9 @@ public class CloudSaveSerializer
 		cloudParserData.cash = (double)DataMgr.Instance.cash;
 		cloudParserData.mana = (int)DataMgr.Instance.mana;
 		cloudParserData.goldmana = (int)DataMgr.Instance.goldmana;
-		cloudParserData.winPoint = (int)DataMgr.Instance.main.BJLHMMFJEFI;
-		cloudParserData.losePoint = (int)DataMgr.Instance.main.NGPFCNMBNAC;
-		cloudParserData.drawPoint = (int)DataMgr.Instance.main.ADCBPJJNJBP;
+		cloudParserData.winPoint = (int)DataMgr.Instance.main.WinPoint;
+		cloudParserData.losePoint = (int)DataMgr.Instance.main.LosePoint;
+		cloudParserData.drawPoint = (int)DataMgr.Instance.main.DrawPoint;
 		// The outgoing record always carries false here, whatever the local value is.
 		cloudParserData.isFirstCloudSaveAfterGoldManaAdd = false;
 		for (int i = 0; i < CartoonMgr.Instance.cartoonTypeLength; i++)
@@ -31,41 +31,41 @@ public class CloudSaveSerializer
 			}
 			cloudParserData.isUnlockCartoonListArr.Add(isUnlockCartoonList);
 		}
-		cloudParserData.introActive = DataMgr.Instance.main.PFIBDOMLOAP;
-		cloudParserData.beggarLevel = (int)DataMgr.Instance.main.ECPFAJFMFKE.JJHNPFEKIML.level;
-		for (int k = 0; k < DataMgr.Instance.main.MNDNFKEHPLH.KADEHOCOGBA; k++)
+		cloudParserData.introActive = DataMgr.Instance.main.IntroActive;
+		cloudParserData.beggarLevel = (int)DataMgr.Instance.main.Progress.Character.level;
+		for (int k = 0; k < DataMgr.Instance.main.Items.SlotCount; k++)
 		{
-			cloudParserData.albaLevelArr.Add((int)DataMgr.Instance.main.MNDNFKEHPLH.FJPGECKBJBP[k].level);
+			cloudParserData.albaLevelArr.Add((int)DataMgr.Instance.main.Items.Albas[k].level);
 		}
-		for (int l = 0; l < DataMgr.Instance.main.EDKLPGLKFBH.DEEOLJAGGIK; l++)
+		for (int l = 0; l < DataMgr.Instance.main.Shop.rowCount; l++)
 		{
 			// WealthList wraps each row for the same JsonUtility reason. Every row gets exactly
 			// NMNABMAJKND entries, so EIOAMIAPLIH[l] must hold at least that many.
 			WealthList wealthList = new WealthList();
-			for (int m = 0; m < DataMgr.Instance.main.EDKLPGLKFBH.NMNABMAJKND; m++)
+			for (int m = 0; m < DataMgr.Instance.main.Shop.columnCount; m++)
 			{
 				// wealthArr and wealthCostArr are filled in step, so index m in one matches index
 				// m in the other.
-				wealthList.wealthArr.Add((int)DataMgr.Instance.main.EDKLPGLKFBH.EIOAMIAPLIH[l][m].state);
-				wealthList.wealthCostArr.Add((double)DataMgr.Instance.main.EDKLPGLKFBH.EIOAMIAPLIH[l][m].currentCost);
+				wealthList.wealthArr.Add((int)DataMgr.Instance.main.Shop.wealthGrid[l][m].state);
+				wealthList.wealthCostArr.Add((double)DataMgr.Instance.main.Shop.wealthGrid[l][m].currentCost);
 			}
 			cloudParserData.wealthListArr.Add(wealthList);
 		}
-		for (int n = 0; n < DataMgr.Instance.main.CBNAGGEOHDG.HBALHFECACE; n++)
+		for (int n = 0; n < DataMgr.Instance.main.Skills.CompanyCount; n++)
 		{
-			// These three lists run in parallel by index n. MBFHFNCGHBO must be at least as long
-			// as BHDOCADBOID's count, HBALHFECACE.
-			cloudParserData.companyArr.Add((int)DataMgr.Instance.main.CBNAGGEOHDG.BHDOCADBOID[n].state);
-			cloudParserData.companyCostArr.Add((double)DataMgr.Instance.main.CBNAGGEOHDG.BHDOCADBOID[n].currentCost);
-			cloudParserData.investLevelArr.Add((int)DataMgr.Instance.main.CBNAGGEOHDG.MBFHFNCGHBO[n]);
+			// These three lists run in parallel by index n. investLevels must be at least as long
+			// as companies' count, CompanyCount.
+			cloudParserData.companyArr.Add((int)DataMgr.Instance.main.Skills.companies[n].state);
+			cloudParserData.companyCostArr.Add((double)DataMgr.Instance.main.Skills.companies[n].currentCost);
+			cloudParserData.investLevelArr.Add((int)DataMgr.Instance.main.Skills.investLevels[n]);
 		}
-		for (int num = 0; num < DataMgr.Instance.main.FIPICKIPGEJ.AKECCAOMKOE; num++)
+		for (int num = 0; num < DataMgr.Instance.main.Donations.CountryCount; num++)
 		{
-			cloudParserData.countryArr.Add((int)DataMgr.Instance.main.FIPICKIPGEJ.OAMHLODHGFG[num].state);
+			cloudParserData.countryArr.Add((int)DataMgr.Instance.main.Donations.countries[num].state);
 		}
-		cloudParserData.countryTotalTax = (double)DataMgr.Instance.main.FIPICKIPGEJ.PEGCGPHPFNN;
-		cloudParserData.isGoFacebook = DataMgr.Instance.main.GJAFIFOPALJ.CIGDPLFMNKB;
-		cloudParserData.isInviteFriends = DataMgr.Instance.main.GJAFIFOPALJ.IHNLAEIBFJB;
+		cloudParserData.countryTotalTax = (double)DataMgr.Instance.main.Donations.PendingCash;
+		cloudParserData.isGoFacebook = DataMgr.Instance.main.Boosters.IsGoFacebook;
+		cloudParserData.isInviteFriends = DataMgr.Instance.main.Boosters.IsInviteFriends;
 		cloudParserData.townTotalDay = (int)DataMgr.Instance.town.DIIEDIPLBHE;
 		cloudParserData.townCurrentDay = (int)DataMgr.Instance.town.POANHPMMACP;
 		cloudParserData.townCurrentTime = (int)DataMgr.Instance.town.LPGNFLIAECD;
@@ -115,12 +115,12 @@ public class CloudSaveSerializer
 		// stand for the current culture's separators, so whatever reads these strings must parse
 		// them with the same pattern and culture.
 		cloudParserData.startSleepTime = DataMgr.Instance.town.MGBGKCKHIOK.LLMNCMEIOIP.ToString("yyyy/MM/dd HH:mm:ss");
-		for (int num5 = 0; num5 < DataMgr.Instance.main.ECPFAJFMFKE.HKFKAOAJKML.Length; num5++)
+		for (int num5 = 0; num5 < DataMgr.Instance.main.Progress.SkillLevels.Length; num5++)
 		{
-			// skillLevel and skillStartCoolTime stay index-aligned. NOLBPLBIHIC needs at least as
-			// many entries as HKFKAOAJKML.
-			cloudParserData.skillLevel.Add((int)DataMgr.Instance.main.ECPFAJFMFKE.HKFKAOAJKML[num5]);
-			cloudParserData.skillStartCoolTime.Add(DataMgr.Instance.main.ECPFAJFMFKE.NOLBPLBIHIC[num5].ToString("yyyy/MM/dd HH:mm:ss"));
+			// skillLevel and skillStartCoolTime stay index-aligned. SkillCoolTimes needs at least as
+			// many entries as SkillLevels.
+			cloudParserData.skillLevel.Add((int)DataMgr.Instance.main.Progress.SkillLevels[num5]);
+			cloudParserData.skillStartCoolTime.Add(DataMgr.Instance.main.Progress.SkillCoolTimes[num5].ToString("yyyy/MM/dd HH:mm:ss"));
 		}
 		for (int num6 = 0; num6 < DataMgr.Instance.option.JJOMPANJCOB.BCHECPGCJLO.Length; num6++)
 		{
@@ -133,8 +133,8 @@ public class CloudSaveSerializer
 		{
 			cloudParserData.saveTime = DataMgr.Instance.option.JGDJPBPIGGL.DHEOCKCMNIH.ToString("yyyy/MM/dd HH:mm:ss");
 		}
-		cloudParserData.cashPerTabLevel = (int)DataMgr.Instance.main.AOJGKNELNKP.JHEMINJAGNF;
-		cloudParserData.cashPerSecondsLevel = (int)DataMgr.Instance.main.AOJGKNELNKP.FNCJPJNPBJM;
+		cloudParserData.cashPerTabLevel = (int)DataMgr.Instance.main.Dolls.CashPerTabLevel;
+		cloudParserData.cashPerSecondsLevel = (int)DataMgr.Instance.main.Dolls.CashPerSecondsLevel;
 		for (int num7 = 0; num7 < DataMgr.Instance.town.OHGOMKEOAPF.LIEJJHOCALP; num7++)
 		{
 			cloudParserData.stateArr.Add(DataMgr.Instance.town.OHGOMKEOAPF.NNADHGLDFKJ[num7].state);
@@ -148,23 +148,23 @@ public class CloudSaveSerializer
 			cloudParserData.plantCurrentTimeArr.Add((int)DataMgr.Instance.town.EKDFEGIPCOL.MEPOANJGOAN[num8].currentTime);
 		}
 		cloudParserData.firstInFarm = DataMgr.Instance.town.MPMEJKEFAOJ;
-		if (DataMgr.Instance.main.HFEIGMLKABO.ToString() != string.Empty)
+		if (DataMgr.Instance.main.StartTime.ToString() != string.Empty)
 		{
-			cloudParserData.startTime = DataMgr.Instance.main.HFEIGMLKABO.ToString("yyyy/MM/dd HH:mm:ss");
+			cloudParserData.startTime = DataMgr.Instance.main.StartTime.ToString("yyyy/MM/dd HH:mm:ss");
 		}
-		cloudParserData.firstPurchase = DataMgr.Instance.main.DNDHNBNAKDC;
-		for (int num9 = 0; num9 < DataMgr.Instance.main.NCAKIEJDIKF.Length; num9++)
+		cloudParserData.firstPurchase = DataMgr.Instance.main.FirstPurchase;
+		for (int num9 = 0; num9 < DataMgr.Instance.main.EventPurchaseArray.Length; num9++)
 		{
-			cloudParserData.eventPurchaseArray.Add(DataMgr.Instance.main.NCAKIEJDIKF[num9]);
+			cloudParserData.eventPurchaseArray.Add(DataMgr.Instance.main.EventPurchaseArray[num9]);
 		}
-		if (DataMgr.Instance.main.PPOBNFBLJKN.ToString() != string.Empty)
+		if (DataMgr.Instance.main.EventTime.ToString() != string.Empty)
 		{
-			cloudParserData.eventTime = DataMgr.Instance.main.PPOBNFBLJKN.ToString("yyyy/MM/dd HH:mm:ss");
+			cloudParserData.eventTime = DataMgr.Instance.main.EventTime.ToString("yyyy/MM/dd HH:mm:ss");
 		}
-		cloudParserData.eventNum = DataMgr.Instance.main.JLIMDBLNIHC;
-		for (int num10 = 0; num10 < DataMgr.Instance.main.LAOGMEIBFLL.GMNGHHLOEDL.Length; num10++)
+		cloudParserData.eventNum = DataMgr.Instance.main.EventNum;
+		for (int num10 = 0; num10 < DataMgr.Instance.main.Wealth.Values.Length; num10++)
 		{
-			cloudParserData.dollArr.Add((int)DataMgr.Instance.main.LAOGMEIBFLL.GMNGHHLOEDL[num10]);
+			cloudParserData.dollArr.Add((int)DataMgr.Instance.main.Wealth.Values[num10]);
 		}
 		for (int num11 = 0; num11 < DataMgr.Instance.m_DataFish.NEFLJFJLOPB; num11++)
 		{
@@ -172,15 +172,15 @@ public class CloudSaveSerializer
 		}
 		cloudParserData.MadeFoodCount = DataMgr.Instance.m_DataFish.IGGIOOPHKHE;
 		Debug.Log("Before");
-		for (int num12 = 0; num12 < DataMgr.Instance.main.LJDDEPPHAAD.JEMOOEGGINE; num12++)
+		for (int num12 = 0; num12 < DataMgr.Instance.main.Lottery.DanceCount; num12++)
 		{
 			// The three dance lists are filled in step, one entry each per index. The three source
 			// arrays need at least JEMOOEGGINE entries.
-			cloudParserData.d_CheckItBuyDance1.Add(DataMgr.Instance.main.LJDDEPPHAAD.LDMELMIAMPI[num12]);
-			cloudParserData.d_CheckItBuyDance2.Add(DataMgr.Instance.main.LJDDEPPHAAD.JMBBPOINOLA[num12]);
-			cloudParserData.d_CheckItUsedDance.Add(DataMgr.Instance.main.LJDDEPPHAAD.FOLFLKICPII[num12]);
+			cloudParserData.d_CheckItBuyDance1.Add(DataMgr.Instance.main.Lottery.UnlockedFlags[num12]);
+			cloudParserData.d_CheckItBuyDance2.Add(DataMgr.Instance.main.Lottery.PurchasedFlags[num12]);
+			cloudParserData.d_CheckItUsedDance.Add(DataMgr.Instance.main.Lottery.UsedDanceIds[num12]);
 		}
-		cloudParserData.isBuyAllDance = DataMgr.Instance.main.LJDDEPPHAAD.HJOJLPDBFFP;
+		cloudParserData.isBuyAllDance = DataMgr.Instance.main.Lottery.IsBuyAllDance;
 		// Every call also runs DataMgr.Save here, after the dance fields and before the Ssah,
 		// language and group-dance reads, so producing the JSON always writes local data as a side
 		// effect. Moving this call changes which reads happen after the save.
@@ -191,8 +191,8 @@ public class CloudSaveSerializer
 		cloudParserData.d_SingleBestScore = (int)DataMgr.Instance.Ssah.DMNEIMLOFND;
 		cloudParserData.d_DeviceLanguage = Localization.CurrentLanguageIndex;
 		cloudParserData.d_DeviceLanguageisDefault = Localization.Instance.DeviceLanguageisDefault;
-		cloudParserData.d_CheckAlbaGroupDanceBought = DataMgr.Instance.main.LJDDEPPHAAD.ACDGMHHJJAO;
-		cloudParserData.d_CheckAlbaGroupDanceApply = DataMgr.Instance.main.LJDDEPPHAAD.BGANILPKPOJ;
+		cloudParserData.d_CheckAlbaGroupDanceBought = DataMgr.Instance.main.Lottery.IsBuyGroupDance;
+		cloudParserData.d_CheckAlbaGroupDanceApply = DataMgr.Instance.main.Lottery.IsApplyGroupDance;
 		// JsonUtility writes only serializable fields of CloudParserData, and each List comes out
 		// as a JSON array.
 		return JsonUtility.ToJson(cloudParserData);

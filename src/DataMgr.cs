@@ -114,7 +114,7 @@ public partial class DataMgr : MonoBehaviour
         town.Init();
         option.Init();
 
-        SetCashPerTab((double)main.Progress.currentStage.currentCashPerTab);
+        SetCashPerTab((double)main.Progress.Character.currentCashPerTab);
         SetCashPerSeconds();
 
         SetTotalBuff();
@@ -229,7 +229,7 @@ public partial class DataMgr : MonoBehaviour
     {
         // For Wealth level L this adds ((L-1)*25 + 50)*L: L=1 gives 50, L=2 gives 150, L=3 gives
         // 300.
-        double rtn = town.Cafe.bonusRate + (((main.Wealth.levels[1] - 1) * 25d) + 50d) * main.Wealth.levels[1];
+        double rtn = town.Cafe.bonusRate + (((main.Wealth.Values[1] - 1) * 25d) + 50d) * main.Wealth.Values[1];
         return rtn;
     }
 
@@ -249,12 +249,12 @@ public partial class DataMgr : MonoBehaviour
             // The offline reward is capped at 86400 seconds, one day, in the other branch. It uses
             // cashPerSeconds without secondsBuff or a boost. For example, 10 per second for 3600
             // seconds with bonusRate 0 and Wealth level 1 gives 10*3600*0.05*1.5 = 2700.
-            cachedCashByRemainTime = (cashPerSeconds * rtn) * 0.05 * (((Instance.town.Cafe.bonusRate + 100 + (instance.main.Wealth.levels[1] * 50)) * 0.01));
+            cachedCashByRemainTime = (cashPerSeconds * rtn) * 0.05 * (((Instance.town.Cafe.bonusRate + 100 + (instance.main.Wealth.Values[1] * 50)) * 0.01));
             return cachedCashByRemainTime;
         }
         else
         {
-            cachedCashByRemainTime = (cashPerSeconds * 86400) * 0.05 * (((Instance.town.Cafe.bonusRate + 100 + (instance.main.Wealth.levels[1] * 50)) * 0.01));
+            cachedCashByRemainTime = (cashPerSeconds * 86400) * 0.05 * (((Instance.town.Cafe.bonusRate + 100 + (instance.main.Wealth.Values[1] * 50)) * 0.01));
             return cachedCashByRemainTime;
         }
     }
@@ -328,5 +328,69 @@ public partial class DataMgr : MonoBehaviour
             }
             while (current != previous);
         }
+    }
+
+    /// <summary>
+    /// The iterator that each start-up wrapper hands to StartCoroutine. It reaches this manager
+    /// through Owner and runs, step by step, the routine body that Body returns.
+    /// </summary>
+    abstract class OwnedRoutine : IEnumerator
+    {
+        public DataMgr Owner;
+        IEnumerator body;
+
+        protected abstract IEnumerator Body();
+
+        public object Current
+        {
+            get { return body == null ? null : body.Current; }
+        }
+
+        public bool MoveNext()
+        {
+            if (body == null)
+                body = Body();
+            return body.MoveNext();
+        }
+
+        public void Reset()
+        {
+            body = null;
+        }
+    }
+
+    class CashPerSecondsState : OwnedRoutine
+    {
+        protected override IEnumerator Body() { return Owner.WhatIsNow(); }
+    }
+
+    class TimedRoutineState : OwnedRoutine
+    {
+        protected override IEnumerator Body() { return Owner.TimeTickClearPass(); }
+    }
+
+    class CashWatchIterator : OwnedRoutine
+    {
+        protected override IEnumerator Body() { return Owner.TimeTickDonut(); }
+    }
+
+    class AutoSaveState : OwnedRoutine
+    {
+        protected override IEnumerator Body() { return Owner.IESave(); }
+    }
+
+    class CashCheckState : OwnedRoutine
+    {
+        protected override IEnumerator Body() { return Owner.CheckPurchaseCoroutine(); }
+    }
+
+    class CostUpdateRoutine : OwnedRoutine
+    {
+        protected override IEnumerator Body() { return Owner.WealthCostLoop(); }
+    }
+
+    class CompanyCostRoutine : OwnedRoutine
+    {
+        protected override IEnumerator Body() { return Owner.CompanyCostLoop(); }
     }
 }

@@ -22,7 +22,7 @@ public class Fever : MonoBehaviour
         image_gauge.fillAmount = g_FeverGauge / g_MaxGauge;
         goFeverEffect = this.transform.Find("feverEffect").gameObject;
         txt_feverEffect = goFeverEffect.GetComponentInChildren<Text>();
-        if (DataMgr.Instance.main.storeData.isFeverX2)
+        if (DataMgr.Instance.main.Lottery.IsBuyGroupDance)
         {
             txt_feverEffect.text = "X 2.0";
         }
@@ -61,7 +61,7 @@ public class Fever : MonoBehaviour
     {
         float t = 0;
         // Duration in seconds is the base plus a level bonus; a bonus of 5 gives 30.
-        float tt = g_FeverLastTime + DataMgr.Instance.main.levelData.lvUp3[2];
+        float tt = g_FeverLastTime + DataMgr.Instance.main.Wealth.Values[2];
 
         PlayGroupDance(true);
 
@@ -117,7 +117,7 @@ public class Fever : MonoBehaviour
     {
         if (activeMi)
         {
-            if (isFever && DataMgr.Instance.main.storeData.isGroupDance)
+            if (isFever && DataMgr.Instance.main.Lottery.IsApplyGroupDance)
             {
                 for (int i = 0; i < m_AlbaAnim.Length; i++)
                 {

@@ -80,7 +80,7 @@ public class IAP : MonoBehaviour
                     }
                 }
 
-                if (check && !DataMgr.Instance.main.SaleData.buyAttendance)
+                if (check && !DataMgr.Instance.main.Boosters.IsAttendance)
                 {
                     if (AndroidInAppPurchaseManager.Client.Inventory.IsProductPurchased("attendance"))
                     {
@@ -88,7 +88,7 @@ public class IAP : MonoBehaviour
                         check = false;
                     }
                 }
-                if (check && !DataMgr.Instance.main.SaleData.buyAutotouch)
+                if (check && !DataMgr.Instance.main.Boosters.IsAutoTouch)
                 {
                     if (AndroidInAppPurchaseManager.Client.Inventory.IsProductPurchased("autotouch"))
                     {
@@ -96,7 +96,7 @@ public class IAP : MonoBehaviour
                         check = false;
                     }
                 }
-                if (check && !DataMgr.Instance.main.danceData.buyDuringAdv)
+                if (check && !DataMgr.Instance.main.Lottery.IsBuyAllDance)
                 {
                     if (AndroidInAppPurchaseManager.Client.Inventory.IsProductPurchased("buyalldance"))
                     {
@@ -335,13 +335,13 @@ public class IAP : MonoBehaviour
                 GiveGoldManaReward(1000, 1000);
                 break;
             case "saleevent1":
-                DataMgr.Instance.main.DataSaleDay1 = true;
+                DataMgr.Instance.main.FirstPurchase = true;
                 DataMgr.Instance.main.SaleEvent1Save();
                 UIManager.Instance.CheckPurchase();
                 GiveGoldManaReward(20, 500);
                 break;
             case "saleevent2":
-                DataMgr.Instance.main.SaleCount[DataMgr.Instance.main.CurrentItemIndex] = 2;
+                DataMgr.Instance.main.EventPurchaseArray[DataMgr.Instance.main.EventNum] = 2;
                 DataMgr.Instance.main.SaveSaleEvent();
                 UIManager.Instance.CheckPurchase();
                 GiveGoldManaReward(30, 400);
@@ -397,8 +397,8 @@ public class IAP : MonoBehaviour
 
     void GiveAttendence()
     {
-        DataMgr.Instance.main.SaleData.buyAttendance = true;
-        DataMgr.Instance.main.SaleData.Save();
+        DataMgr.Instance.main.Boosters.IsAttendance = true;
+        DataMgr.Instance.main.Boosters.Save();
 
         UIManager.Instance.sceneMain.menuArr[3].GetComponent<SceneMain_Item>().PurchasedAttendance(true);
         UIManager.Instance.bottomBar.attendanceRecord.PurchasedAttendance(true);
@@ -408,8 +408,8 @@ public class IAP : MonoBehaviour
 
     void GiveAutotouch()
     {
-        DataMgr.Instance.main.SaleData.buyAutotouch = true;
-        DataMgr.Instance.main.SaleData.Save();
+        DataMgr.Instance.main.Boosters.IsAutoTouch = true;
+        DataMgr.Instance.main.Boosters.Save();
 
         UIManager.Instance.sceneMain.menuArr[3].GetComponent<SceneMain_Item>().PurchasedAutotouch(true);
         UIManager.Instance.popup.CloseSystemPopup();
@@ -418,7 +418,7 @@ public class IAP : MonoBehaviour
 
     void GivebuyAllDance()
     {
-        DataMgr.Instance.main.danceData.SaveBuyAllDance();
+        DataMgr.Instance.main.Lottery.SaveBuyAllDance();
 
         UIManager.Instance.popup.CloseSystemPopup();
         UIManager.Instance.popup.ShowDefaultPopup(UIManager.Instance.sceneMain.danceSprite, MainMessages.DanceSkinBulkPurchaseMessages[Localization.CurrentLanguageIndex]);
@@ -474,7 +474,7 @@ public class IAP : MonoBehaviour
         if (result.IsSucceeded)
         {
             bool check = true;
-            if (check && !DataMgr.Instance.main.SaleData.buyAttendance)
+            if (check && !DataMgr.Instance.main.Boosters.IsAttendance)
             {
                 if (UM_InAppPurchaseManager.Client.IsProductPurchased("attendance"))
                 {
@@ -482,7 +482,7 @@ public class IAP : MonoBehaviour
                     check = false;
                 }
             }
-            if (check && !DataMgr.Instance.main.SaleData.buyAutotouch)
+            if (check && !DataMgr.Instance.main.Boosters.IsAutoTouch)
             {
                 if (UM_InAppPurchaseManager.Client.IsProductPurchased("autotouch"))
                 {
@@ -490,7 +490,7 @@ public class IAP : MonoBehaviour
                     check = false;
                 }
             }
-            if (check && !DataMgr.Instance.main.danceData.buyDuringAdv)
+            if (check && !DataMgr.Instance.main.Lottery.IsBuyAllDance)
             {
                 if (UM_InAppPurchaseManager.Client.IsProductPurchased("buyalldance"))
                 {

@@ -75,7 +75,7 @@ public class InputMgr : MonoBehaviour
 				else
 				{
 					UIManager.CKJHEMLFKJJ.sceneMain.ChangeMenu(UnlockCategory.main);
-					DataMgr.Instance.main.ECPFAJFMFKE.JJHNPFEKIML.ChangeAnim(DataMgr.Instance.town.OHGOMKEOAPF.OLBDDGNCJAN + 1);
+					DataMgr.Instance.main.Progress.Character.ChangeAnim(DataMgr.Instance.town.OHGOMKEOAPF.OLBDDGNCJAN + 1);
 				}
 				break;
 
@@ -290,7 +290,7 @@ public class InputMgr : MonoBehaviour
 								}
 							}
 
-							if (DataMgr.Instance.main.GJAFIFOPALJ.NLBGIBIFIAO)
+							if (DataMgr.Instance.main.Boosters.IsAutoTouch)
 							{
 								if (touch.fingerId == Input.touches[0].fingerId)
 								{

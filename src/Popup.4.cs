@@ -54,9 +54,9 @@ public partial class Popup : MonoBehaviour
 		// Language indices 0 to 2 put the amount before the suffix. The other languages put the
 		// suffix first and end with "?".
 		if (Localization.CurrentLanguageIndex == 0 || Localization.CurrentLanguageIndex == 1 || Localization.CurrentLanguageIndex == 2) {
-			txt_countryPopup.text = CountryTexts.CollectPromptTexts [Localization.CurrentLanguageIndex] + "\n" + "<size=40><color=yellow>" + NumberTextFormatter.SetUnitForCash (DataMgr.Instance.main.country.cash) + CountryTexts.CollectSuffixTexts [Localization.CurrentLanguageIndex];
+			txt_countryPopup.text = CountryTexts.CollectPromptTexts [Localization.CurrentLanguageIndex] + "\n" + "<size=40><color=yellow>" + NumberTextFormatter.SetUnitForCash (DataMgr.Instance.main.Donations.PendingCash) + CountryTexts.CollectSuffixTexts [Localization.CurrentLanguageIndex];
 		} else {
-			txt_countryPopup.text = CountryTexts.CollectPromptTexts [Localization.CurrentLanguageIndex] + "\n" + "<size=40><color=yellow>" + CountryTexts.CollectSuffixTexts [Localization.CurrentLanguageIndex] + NumberTextFormatter.SetUnitForCash (DataMgr.Instance.main.country.cash) + "?";
+			txt_countryPopup.text = CountryTexts.CollectPromptTexts [Localization.CurrentLanguageIndex] + "\n" + "<size=40><color=yellow>" + CountryTexts.CollectSuffixTexts [Localization.CurrentLanguageIndex] + NumberTextFormatter.SetUnitForCash (DataMgr.Instance.main.Donations.PendingCash) + "?";
 		}
 
 		countryPopup.SetActive (true);
@@ -113,8 +113,8 @@ public partial class Popup : MonoBehaviour
 			UIManager.Instance.ChangeMenuState (UIManager.Instance.prevMenuState);
 			// The amount for the message is read before GetCashFromCountry runs. The figure shown
 			// is the balance before collection.
-			ShowDefaultPopup (UIManager.Instance.sceneMain.cashSprite, CountryTexts.CollectedTexts [Localization.CurrentLanguageIndex] + NumberTextFormatter.SetUnitForCash (DataMgr.Instance.main.country.cash));
-			DataMgr.Instance.main.country.GetCashFromCountry ();
+			ShowDefaultPopup (UIManager.Instance.sceneMain.cashSprite, CountryTexts.CollectedTexts [Localization.CurrentLanguageIndex] + NumberTextFormatter.SetUnitForCash (DataMgr.Instance.main.Donations.PendingCash));
+			DataMgr.Instance.main.Donations.GetCashFromCountry ();
 		}));
 		((UnityEngine.Events.UnityEvent)btn_countryPopupYes2.onClick).AddListener (new UnityEngine.Events.UnityAction (CollectCountryCash2));
 		((UnityEngine.Events.UnityEvent)btn_countryPopupNo.onClick).AddListener (new UnityEngine.Events.UnityAction (CloseCountryPopup));
@@ -172,9 +172,9 @@ public partial class Popup : MonoBehaviour
 				if (DataMgr.Instance.mana >= 50) {
 					// The pending indices are used here and below, and ResetBuyDanceInfo clears
 					// them. It has to stay after every use.
-					DataMgr.Instance.main.dance.dances [pendingDanceIndex].OpenLock (pendingGroupDanceIndex, true);
-					UnityAnalyticsIntegration.Instance.SendCustomEvent ("BuyDance_mana", DataMgr.Instance.main.dance.danceNames [pendingDanceIndex], pendingGroupDanceIndex);
-					DataMgr.Instance.main.dance.SaveBuyDanceData (pendingDanceIndex, pendingGroupDanceIndex);
+					DataMgr.Instance.main.Lottery.AlbaDances [pendingDanceIndex].OpenLock (pendingGroupDanceIndex, true);
+					UnityAnalyticsIntegration.Instance.SendCustomEvent ("BuyDance_mana", DataMgr.Instance.main.Lottery.DanceNames [pendingDanceIndex], pendingGroupDanceIndex);
+					DataMgr.Instance.main.Lottery.SaveBuyDanceData (pendingDanceIndex, pendingGroupDanceIndex);
 					DataMgr.Instance.SubtractMana (50);
 					ResetBuyDanceInfo ();
 					danceCheckBoughtPopup.SetActive (false);
@@ -188,9 +188,9 @@ public partial class Popup : MonoBehaviour
 			} else {
 				// A single dance costs 5 golden mana.
 				if (DataMgr.Instance.goldmana >= 5) {
-					DataMgr.Instance.main.dance.dances [pendingDanceIndex].OpenLock (pendingGroupDanceIndex, true);
-					UnityAnalyticsIntegration.Instance.SendCustomEvent ("BuyDance_goldmana", DataMgr.Instance.main.dance.danceNames [pendingDanceIndex], pendingGroupDanceIndex);
-					DataMgr.Instance.main.dance.SaveBuyDanceData (pendingDanceIndex, pendingGroupDanceIndex);
+					DataMgr.Instance.main.Lottery.AlbaDances [pendingDanceIndex].OpenLock (pendingGroupDanceIndex, true);
+					UnityAnalyticsIntegration.Instance.SendCustomEvent ("BuyDance_goldmana", DataMgr.Instance.main.Lottery.DanceNames [pendingDanceIndex], pendingGroupDanceIndex);
+					DataMgr.Instance.main.Lottery.SaveBuyDanceData (pendingDanceIndex, pendingGroupDanceIndex);
 					DataMgr.Instance.SubtractGoldmana (5);
 					ResetBuyDanceInfo ();
 					danceCheckBoughtPopup.SetActive (false);
@@ -208,8 +208,8 @@ public partial class Popup : MonoBehaviour
 			// True selects the mana price of 500. False selects the golden-mana price of 50.
 			if (isGroupDanceBuyPending) {
 				if (DataMgr.Instance.mana >= 500) {
-					DataMgr.Instance.main.dance.groupDance.OpenLock ();
-					DataMgr.Instance.main.dance.isGroupDanceBought = true;
+					DataMgr.Instance.main.Lottery.GroupDance.OpenLock ();
+					DataMgr.Instance.main.Lottery.IsBuyGroupDance = true;
 					DataMgr.Instance.Save ();
 					UnityAnalyticsIntegration.Instance.SendCustomEvent ("BuyGroupDance", "Mana", 0);
 					DataMgr.Instance.SubtractMana (500);
@@ -221,8 +221,8 @@ public partial class Popup : MonoBehaviour
 				}
 			} else {
 				if (DataMgr.Instance.goldmana >= 50) {
-					DataMgr.Instance.main.dance.groupDance.OpenLock ();
-					DataMgr.Instance.main.dance.isGroupDanceBought = true;
+					DataMgr.Instance.main.Lottery.GroupDance.OpenLock ();
+					DataMgr.Instance.main.Lottery.IsBuyGroupDance = true;
 					DataMgr.Instance.Save ();
 					UnityAnalyticsIntegration.Instance.SendCustomEvent ("BuyGroupDance", "GoldMana", 0);
 					DataMgr.Instance.SubtractGoldmana (50);

@@ -59,7 +59,7 @@ public class Quest : BaseUI
             case (int) EnterTheGame.QuestRewardState.Level:
                 if (currentLevel < 4)
                 {
-                    if (StatisticLabels.AchievementGoals[currentLevel] <= DataMgr.Instance.main.ECPFAJFMFKE.JJHNPFEKIML.level)
+                    if (StatisticLabels.AchievementGoals[currentLevel] <= DataMgr.Instance.main.Progress.Character.level)
                     {
                         ConvertText(1,
                             StatisticLabels.AchievementGoals[currentLevel] + " " + LevelLabels.LevelNameLabels[Localization.CurrentLanguageIndex]);
@@ -70,7 +70,7 @@ public class Quest : BaseUI
                             StatisticLabels.AchievementGoals[currentLevel] + " " + LevelLabels.LevelNameLabels[Localization.CurrentLanguageIndex]);
                         // The progress text is only shown while the goal is unmet. On success
                         // SetState replaces it with the reward text.
-                        _txt_reward.text = DataMgr.Instance.main.ECPFAJFMFKE.JJHNPFEKIML.level + " Lv/ \n " +
+                        _txt_reward.text = DataMgr.Instance.main.Progress.Character.level + " Lv/ \n " +
                                            StatisticLabels.AchievementGoals[currentLevel] + " Lv";
                     }
                 }
@@ -97,14 +97,14 @@ public class Quest : BaseUI
             case (int) EnterTheGame.QuestRewardState.GoldenMana:
                 if (currentLevel < 4)
                 {
-                    if (StatisticLabels.PartTimerGoals[currentLevel] <= DataMgr.Instance.main.MNDNFKEHPLH.LGNCOLLPDKL)
+                    if (StatisticLabels.PartTimerGoals[currentLevel] <= DataMgr.Instance.main.Items.TotalLevel)
                     {
                         ConvertText(1, StatisticLabels.PartTimerGoals[currentLevel]);
                     }
                     else
                     {
                         ConvertText(0, StatisticLabels.PartTimerGoals[currentLevel]);
-                        _txt_reward.text = DataMgr.Instance.main.MNDNFKEHPLH.LGNCOLLPDKL + " Lv/ \n " +
+                        _txt_reward.text = DataMgr.Instance.main.Items.TotalLevel + " Lv/ \n " +
                                            StatisticLabels.PartTimerGoals[currentLevel] + " Lv";
                     }
                 }
@@ -361,7 +361,7 @@ public class Quest : BaseUI
         else
         {
             ConvertText(0, StatisticLabels.CollectionCategoryLabels[Localization.CurrentLanguageIndex, currentLevel]);
-            SetRewardText(_current, DataMgr.Instance.main.EDKLPGLKFBH.NMNABMAJKND);
+            SetRewardText(_current, DataMgr.Instance.main.Shop.columnCount);
         }
     }
 

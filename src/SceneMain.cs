@@ -71,11 +71,11 @@ public class SceneMain : MonoBehaviour
 		{
 			fever.StartCheckFever();
 		}
-		if (!DataMgr.Instance.main.introShown)
+		if (!DataMgr.Instance.main.IntroActive)
 		{
 			// The flag is set before the cartoon plays, so it shows only once. The early return
 			// skips the offline payout and SetDance on that first opening.
-			DataMgr.Instance.main.introShown = true;
+			DataMgr.Instance.main.IntroActive = true;
 			CartoonMgr.Instance.popupCartoon.ShowCartoon(TownEventType.intro, 0);
 			return;
 		}
@@ -87,7 +87,7 @@ public class SceneMain : MonoBehaviour
 			UIManager.Instance.popup.ShowRemainTimePopup(MainMessages.MoneyHeldLabels[Localization.CurrentLanguageIndex] + NumberTextFormatter.SetUnitForCash((double)DataMgr.Instance.cash) + MainMessages.OfflineEarningsHeaders[Localization.CurrentLanguageIndex] + NumberTextFormatter.SetUnitForCash(DataMgr.Instance.CashByRemainTime()) + MainMessages.CurrentMoneyLabels[Localization.CurrentLanguageIndex] + NumberTextFormatter.SetUnitForCash((double)DataMgr.Instance.cash + DataMgr.Instance.CashByRemainTime()));
 			DataMgr.Instance.AddCash(DataMgr.Instance.CashByRemainTime());
 		}
-		DataMgr.Instance.main.character.SetDance();
+		DataMgr.Instance.main.Lottery.SetDance();
 	}
 
 	private void OnDisable()
@@ -224,7 +224,7 @@ public class SceneMain : MonoBehaviour
 	private void SetActiveCanPower()
 	{
 		// Below level 500 the lock overlay on button 7 is shown.
-		if ((int)DataMgr.Instance.main.player.levelInfo.level < 500)
+		if ((int)DataMgr.Instance.main.Progress.Character.level < 500)
 		{
 			((Component)((Component)btn_mainArr[7]).transform.Find("btn_lock")).gameObject.SetActive(value: true);
 		}

@@ -129,7 +129,7 @@ public class SceneMain_CanPower : BaseUI
         // Blocks a second ad while one is in progress. The lock is cleared on finish, on failure,
         // and on enable or disable. Clicks do nothing once the value is above 5000.
         if (!adsCheck &&
-            DataMgr.Instance.main.AOJGKNELNKP.JHEMINJAGNF <= 5000)
+            DataMgr.Instance.main.Dolls.CashPerTabLevel <= 5000)
         {
             adsCheck = true;
             ShowAds();
@@ -141,7 +141,7 @@ public class SceneMain_CanPower : BaseUI
     private void OnClickAdsUpgrade2()
     {
         if (!adsCheck &&
-            DataMgr.Instance.main.AOJGKNELNKP.FNCJPJNPBJM <= 5000)
+            DataMgr.Instance.main.Dolls.CashPerSecondsLevel <= 5000)
         {
             adsCheck = true;
             ShowAds();
@@ -210,7 +210,7 @@ public class SceneMain_CanPower : BaseUI
     public override void SetText()
     {
         // Upgrade Info image Info
-        txt_currentInfo.text = CanUpgradeTexts.CurrentCanStatsTexts[Localization.CurrentLanguageIndex] + DataMgr.Instance.main.AOJGKNELNKP.NADNODDLONI + CanUpgradeTexts.TotalSecBuffTexts[Localization.CurrentLanguageIndex] + DataMgr.Instance.main.AOJGKNELNKP.NNPNDGMCNHO + "%";
+        txt_currentInfo.text = CanUpgradeTexts.CurrentCanStatsTexts[Localization.CurrentLanguageIndex] + DataMgr.Instance.main.Dolls.CurrentRate + CanUpgradeTexts.TotalSecBuffTexts[Localization.CurrentLanguageIndex] + DataMgr.Instance.main.Dolls.TargetRate + "%";
 
         for (int i = 0; i < canPowerArr.Length; i++)
         {
@@ -220,6 +220,6 @@ public class SceneMain_CanPower : BaseUI
         // Main Info Text
         txt_mana.text = ManaLabels.ManaPrefixLabels[Localization.CurrentLanguageIndex] + " <color=yellow>" + DataMgr.Instance.mana + "</color>";
         txt_goldMana.text = ManaLabels.GoldenManaPrefixLabels[Localization.CurrentLanguageIndex] + " <color=yellow>" + DataMgr.Instance.goldmana + "</color>";
-        txt_stat.text = CanUpgradeTexts.BossBeggarCapacityTexts[Localization.CurrentLanguageIndex] + NumberTextFormatter.SetUnitForCash((double)DataMgr.Instance.main.ECPFAJFMFKE.JJHNPFEKIML.currentCashPerTab) + " > " + NumberTextFormatter.SetUnitForCash(DataMgr.Instance.GetTotalCashPerTab()) + CanUpgradeTexts.GoldPerSecondTexts[Localization.CurrentLanguageIndex] + NumberTextFormatter.SetUnitForCash((double)DataMgr.Instance.cashPerSeconds) + " > " + NumberTextFormatter.SetUnitForCash(DataMgr.Instance.GetTotalCashPerSeconds()) + CanUpgradeTexts.ClickBuffTexts[Localization.CurrentLanguageIndex] + DataMgr.Instance.GetTabBuff() + "%" + CanUpgradeTexts.SecondBuffTexts[Localization.CurrentLanguageIndex] + DataMgr.Instance.GetSecondsBuff() + "%</color>";
+        txt_stat.text = CanUpgradeTexts.BossBeggarCapacityTexts[Localization.CurrentLanguageIndex] + NumberTextFormatter.SetUnitForCash((double)DataMgr.Instance.main.Progress.Character.currentCashPerTab) + " > " + NumberTextFormatter.SetUnitForCash(DataMgr.Instance.GetTotalCashPerTab()) + CanUpgradeTexts.GoldPerSecondTexts[Localization.CurrentLanguageIndex] + NumberTextFormatter.SetUnitForCash((double)DataMgr.Instance.cashPerSeconds) + " > " + NumberTextFormatter.SetUnitForCash(DataMgr.Instance.GetTotalCashPerSeconds()) + CanUpgradeTexts.ClickBuffTexts[Localization.CurrentLanguageIndex] + DataMgr.Instance.GetTabBuff() + "%" + CanUpgradeTexts.SecondBuffTexts[Localization.CurrentLanguageIndex] + DataMgr.Instance.GetSecondsBuff() + "%</color>";
     }
 }

@@ -191,7 +191,7 @@ public partial class SceneMain_Item : BaseUI
                 // fever is doubled and x1.2 if not.
                 if (isActive == false)
                 {
-                    if (DataMgr.Instance.main.feverData.isDoubled)
+                    if (DataMgr.Instance.main.Lottery.IsBuyGroupDance)
                     {
                         UIManager.Instance.sceneMain.fever.txt_feverEffect.text = "X 2.0";
                     }
@@ -202,7 +202,7 @@ public partial class SceneMain_Item : BaseUI
                 }
                 else if (UIManager.Instance.sceneMain.onBigBoostCashPerTab)
                 {
-                    if (DataMgr.Instance.main.feverData.isDoubled)
+                    if (DataMgr.Instance.main.Lottery.IsBuyGroupDance)
                     {
                         UIManager.Instance.sceneMain.fever.txt_feverEffect.text = "<size=50>X 200</size>";
                     }
@@ -211,7 +211,7 @@ public partial class SceneMain_Item : BaseUI
                         UIManager.Instance.sceneMain.fever.txt_feverEffect.text = "<size=50>X 120</size>";
                     }
                 }
-                else if (DataMgr.Instance.main.feverData.isDoubled)
+                else if (DataMgr.Instance.main.Lottery.IsBuyGroupDance)
                 {
                     UIManager.Instance.sceneMain.fever.txt_feverEffect.text = "<size=50>X 20</size>";
                 }
@@ -265,7 +265,7 @@ public partial class SceneMain_Item : BaseUI
         UIManager.Instance.popup.CloseAllPopup();
         // The reward flag is set before the cash popup is confirmed, so the item reads as claimed
         // even if the player never presses Yes on it.
-        DataMgr.Instance.main.rewardData.invitedFriends = true;
+        DataMgr.Instance.main.Boosters.IsInviteFriends = true;
         btn_manaItemArr[2].transform.Find("buyAfter").gameObject.SetActive(true);
 
         // For language indexes 0 and 1 the amount comes before the obtained text, and for the
@@ -291,8 +291,8 @@ public partial class SceneMain_Item : BaseUI
         txt_goldmana.text = "" + DataMgr.Instance.goldmana;
         // The description starts with 10 plus the upgrade level, e.g. a level of 5 gives "15"
         // followed by the localized text.
-        btn_manaItemArr[0].transform.Find("txt_disc").GetComponent<Text>().text = (10 + DataMgr.Instance.main.upgradeData.levels[3]) + BoosterCatalog.BoosterDescriptions[Localization.CurrentLanguageIndex, 0];
-        btn_manaItemArr[1].transform.Find("txt_disc").GetComponent<Text>().text = (10 + DataMgr.Instance.main.upgradeData.levels[4]) + BoosterCatalog.BoosterDescriptions[Localization.CurrentLanguageIndex, 1];
+        btn_manaItemArr[0].transform.Find("txt_disc").GetComponent<Text>().text = (10 + DataMgr.Instance.main.Wealth.Values[3]) + BoosterCatalog.BoosterDescriptions[Localization.CurrentLanguageIndex, 0];
+        btn_manaItemArr[1].transform.Find("txt_disc").GetComponent<Text>().text = (10 + DataMgr.Instance.main.Wealth.Values[4]) + BoosterCatalog.BoosterDescriptions[Localization.CurrentLanguageIndex, 1];
     }
 
     public override void SetButton()
@@ -309,7 +309,7 @@ public partial class SceneMain_Item : BaseUI
         btn_goldmanaItemArr[1].GetComponentInChildren<Button>().onClick.AddListener(() => BuyItemBigBoostCashPerSeconds());
         btn_manaItemArr[2].GetComponentInChildren<Button>().onClick.AddListener(() =>
         {
-            if (DataMgr.Instance.main.rewardData.invitedFriends == false)
+            if (DataMgr.Instance.main.Boosters.IsInviteFriends == false)
             {
                 UIManager.Instance.popup.ShowUsePopup(MainMessages.HypnosisConfirmMessages[Localization.CurrentLanguageIndex]);
                 // InviteFriends is subscribed only while the reward is still unclaimed.
@@ -426,11 +426,11 @@ public partial class SceneMain_Item : BaseUI
     void CheckItemState()
     {
         // This only ever turns the "buyAfter" marks on, so rewards already claimed show as done.
-        if (DataMgr.Instance.main.rewardData.visitedFacebook)
+        if (DataMgr.Instance.main.Boosters.IsGoFacebook)
         {
             btn_manaItemArr[3].transform.Find("buyAfter").gameObject.SetActive(true);
         }
-        if (DataMgr.Instance.main.rewardData.invitedFriends)
+        if (DataMgr.Instance.main.Boosters.IsInviteFriends)
         {
             btn_manaItemArr[2].transform.Find("buyAfter").gameObject.SetActive(true);
         }
