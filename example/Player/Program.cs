@@ -17,6 +17,7 @@ public static class Program
     {
         CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
         Scenes.Register();
+        GameServer.Start();
         Engine.Start();
         Engine.Frame();
         Console.WriteLine("scene " + Engine.LoadedScene + " loaded: " + string.Join(", ", Engine.Roots.Select(r => r.name)));
