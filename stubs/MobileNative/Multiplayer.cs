@@ -43,13 +43,7 @@ public class GP_RTM_Room
 
 public class GP_RTM_Network_Package
 {
-    internal GP_RTM_Network_Package(string participantId, byte[] buffer)
-    {
-        this.participantId = participantId;
-        this.buffer = buffer;
-    }
-
-    internal string participantId { get; }
+    internal GP_RTM_Network_Package(byte[] buffer) { this.buffer = buffer; }
 
     public byte[] buffer { get; }
 }
@@ -148,7 +142,7 @@ public class GooglePlayRTM : Singleton<GooglePlayRTM>
     public bool ReceiveBytes(byte[] data)
     {
         if (!InRoom) return false;
-        ActionDataRecieved?.Invoke(new GP_RTM_Network_Package(Remote.id, data));
+        ActionDataRecieved?.Invoke(new GP_RTM_Network_Package(data));
         return true;
     }
 
