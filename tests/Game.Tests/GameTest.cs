@@ -14,6 +14,8 @@ public abstract class GameTest : IDisposable
     protected GameTest()
     {
         Environment.SetEnvironmentVariable("GAME_SAVE_DIR", SaveDir);
+        Environment.SetEnvironmentVariable("GAME_CLOUD_DIR", Path.Combine(SaveDir, "cloud"));
+        Billing.Reset();
         Scenes.Register();
         Engine.Errors.Clear();
         Engine.Start();
