@@ -5,7 +5,7 @@ using System;
 /// Applies a cloud backup to the live game singletons. The backup wins over current local progress,
 /// which is then saved and the game reloaded.
 /// </summary>
-public class CloudSaveSerializer {
+public partial class CloudSaveSerializer {
 
     /// <summary>
     /// 

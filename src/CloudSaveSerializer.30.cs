@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class CloudSaveSerializer
+public partial class CloudSaveSerializer
 {
 	/// <summary>
 	/// Builds a CloudParserData snapshot from DataMgr, CartoonMgr and Localization, and returns it
