@@ -56,59 +56,6 @@ public partial class SceneTown_House : BaseUI
         ShowStatList();
     }
 
-    public override void SetButton()
-    {
-        if (btn_tabBuffPointArray != null)
-        {
-            for (int i = 0; i < btn_tabBuffPointArray.Length; i++)
-            {
-                // Copy the loop index so each listener keeps its own button index; a lambda
-                // capturing i would share one variable and see i equal to Length after the loop.
-                int j = i;
-                // The tab index is set before AddBuffPoint so that the call knows which of the
-                // three stats the button belongs to.
-                btn_tabBuffPointArray[j].onClick.AddListener(() => { PendingBuffTabIndex = 0; AddBuffPoint(j); });
-            }
-
-            for (int i = 0; i < btn_secondsBuffPointArray.Length; i++)
-            {
-                int j = i;
-                btn_secondsBuffPointArray[j].onClick.AddListener(() => { PendingBuffTabIndex = 1; AddBuffPoint(j); });
-            }
-
-            for (int i = 0; i < btn_rewardBuffPointArray.Length; i++)
-            {
-                int j = i;
-                btn_rewardBuffPointArray[j].onClick.AddListener(() => { PendingBuffTabIndex = 2; AddBuffPoint(j); });
-            }
-        }
-        ActionButton.onClick.AddListener(OnResetPointClicked);
-        BuffTabButton.onClick.AddListener(HandleShowStat);
-        ItemTabButton.onClick.AddListener(OnItemListClicked);
-        WallTabButton.onClick.AddListener(OnWallTabClicked);
-        BonusTabButton.onClick.AddListener(OpenClothList);
-
-        for (int i = 0; i < DataMgr.Instance.town.houseData.totalWall; i++)
-        {
-            // Each wall button gets its own handler object that holds its index, instead of a
-            // closure over i.
-            WallButtonHandler handler = new WallButtonHandler();
-            handler.Owner = this;
-            handler.WallIndex = i;
-            WallListPanel.transform.GetChild(i).GetComponent<Button>().onClick.AddListener(handler.SelectWallFinal);
-        }
-
-        // This runs totalOfflineCount + 1 times and cloth i sits on child i + 1, e.g. a count of 3
-        // wires cloths 0..3 on children 1..4.
-        for (int i = 0; i < DataMgr.Instance.town.OfflineArray.totalOfflineCount + 1; i++)
-        {
-            ClothButtonHandler handler = new ClothButtonHandler();
-            handler.Owner = this;
-            handler.ClothIndex = i;
-            ChoicePanel.transform.GetChild(handler.ClothIndex + 1).GetComponent<Button>().onClick.AddListener(handler.SelectClothFinal);
-        }
-    }
-
     private void ShowWallList()
     {
         CardPanel.SetActive(true);
@@ -162,19 +109,6 @@ public partial class SceneTown_House : BaseUI
         }
     }
 
-    public void AddRewardBuffPoint()
-    {
-        // One point moves from the remaining pool to the reward stat, and only while the pool is
-        // above zero.
-        if ((int)DataMgr.Instance.town.houseData.remainingPoint > 0)
-        {
-            DataMgr.Instance.town.houseData.remainingPoint -= 1;
-            DataMgr.Instance.town.houseData.rewardBuffPoint += 1;
-            SetText();
-            DataMgr.Instance.SetTotalBuff();
-        }
-    }
-
     private void ShowTownList()
     {
         CheckItemList();
@@ -196,32 +130,5 @@ public partial class SceneTown_House : BaseUI
         DataMgr.Instance.town.houseData.GetOwnedItemCount() + CollectionStatusTexts.ItemCountLimitSuffix[Localization.CurrentLanguageIndex] + DataMgr.Instance.town.houseData.GetItemCountLimit() + CollectionStatusTexts.PointsSuffix[Localization.CurrentLanguageIndex];
 
         base.CheckStatList();
-    }
-
-    /// <summary>
-    /// Counts the walls whose state is non-zero and shows them, and selects the wall whose state is
-    /// 2. Walls with state 0 are not hidden here.
-    /// </summary>
-    void CheckWallList()
-    {
-        activeWallCount = 0;
-        for (int i = 0; i < DataMgr.Instance.town.houseData.totalWall; i++)
-        {
-            if (DataMgr.Instance.town.houseData.wallStates[i] != 0)
-            {
-                activeWallCount++;
-                WallListPanel.transform.GetChild(i).gameObject.SetActive(true);
-
-                if (DataMgr.Instance.town.houseData.wallStates[i] == 2)
-                {
-                    SelectWall(i);
-                }
-            }
-        }
-    }
-
-    void OpenClothList()
-    {
-        ShowClothList();
     }
 }
