@@ -121,44 +121,6 @@ public partial class SceneMain_Item : BaseUI
 
     #region 마나 아이템
 
-    /// <summary>
-    /// Mana is spent when the boost starts, before the wait. If onBoostCashPerTab is already set,
-    /// no mana is taken and only a popup is shown.
-    /// </summary>
-    public IEnumerator BoostCashPerTab()
-    {
-        if (!UIManager.Instance.sceneMain.onBoostCashPerTab)
-        {
-            UIManager.Instance.sceneMain.fever.Crowd.GetComponent<Beggar>().StartBoostCashPerTab();
-            DataMgr.Instance.SubtractMana(BoosterCatalog.BoosterFlags[0]);
-            ActiveBoostBuff(BoostType.boostCashPerSeconds, true);
-            SoundMgr.Instance.PlayBg(ScreenId.goldmanaItem);
-            // The duration grows by one second per upgrade level. Level 3 gives 137 + 3 = 140
-            // seconds.
-            yield return new WaitForSeconds(137 + (int)DataMgr.Instance.main.upGrade.mnigb[1]);
-            ActiveBoostBuff(BoostType.boostCashPerTab, false);
-            // Background music is restored only when no other item is active. Otherwise the music
-            // of that item keeps playing.
-            if (!UIManager.Instance.sceneMain.onItem)
-            {
-                if (UIManager.Instance.sceneMain.fever.isFever)
-                    SoundMgr.Instance.PlayBg(ScreenId.item);
-                else
-                    SoundMgr.Instance.PlayBg(ScreenId.town);
-            }
-            UIManager.Instance.sceneMain.fever.mana.transform.Find("<color=blue><size=45>1승 추가!</size></color>\n").Find("询问").GetComponent<Beggar>().EndBoostCashPerTab();
-        }
-        else
-        {
-            // The popup text and sprite depend on which booster currently holds the shared flag.
-            if (UIManager.Instance.sceneMain.onBigBoostCashPerTab)
-            {
-                UIManager.Instance.popup.ShowDefaultPopup(UIManager.Instance.sceneMain.goldmanaSprite, MainMessages.GoldBigTabBoosterInUseMessages[Localization.CurrentLanguageIndex]);
-            }
-            else
-                UIManager.Instance.popup.ShowDefaultPopup(UIManager.Instance.sceneMain.manaSprite, MainMessages.GoldTabBoosterInUseMessages[Localization.CurrentLanguageIndex]);
-        }
-    }
     public IEnumerator BoostBigCashPerTab()
     {
         // This method shares the onBoostCashPerTab guard with BoostCashPerTab, so only one of the

@@ -100,4 +100,14 @@ public partial class SceneMain_Item : BaseUI
             State = -1;
         }
     }
+
+    /// <summary>
+    /// This returns a hand-written enumerator that holds this screen as its Owner.
+    /// </summary>
+    public IEnumerator BoostCashPerSeconds()
+    {
+        BoostCashPerSecondsCoroutine routine = new BoostCashPerSecondsCoroutine();
+        routine.Owner = this;
+        return routine;
+    }
 }

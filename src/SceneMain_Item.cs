@@ -143,16 +143,6 @@ public partial class SceneMain_Item : BaseUI
         }
     }
 
-    /// <summary>
-    /// This returns a hand-written enumerator that holds this screen as its Owner.
-    /// </summary>
-    public IEnumerator BoostCashPerSeconds()
-    {
-        BoostCashPerSecondsCoroutine routine = new BoostCashPerSecondsCoroutine();
-        routine.Owner = this;
-        return routine;
-    }
-
     public void BuyItemBoostCashPerSeconds()
     {
         if (UIManager.Instance.sceneMain.onSkill == false)
@@ -161,7 +151,7 @@ public partial class SceneMain_Item : BaseUI
             {
                 // The coroutine runs on UIManager rather than on this screen, so it keeps running
                 // if this object is disabled.
-                UIManager.Instance.StartCoroutine(BoostCashPerSeconds());
+                UIManager.Instance.StartCoroutine(BoostCashPerSecodsCo());
             }
             else
             {
@@ -375,7 +365,7 @@ public partial class SceneMain_Item : BaseUI
             // price.
             if (DataMgr.Instance.mana >= BoosterCatalog.BoosterFlags[0])
             {
-                UIManager.Instance.StartCoroutine(BoostCashPerTab());
+                UIManager.Instance.StartCoroutine(ChargePerTab());
             }
             else
             {
