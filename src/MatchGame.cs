@@ -37,42 +37,6 @@ public partial class MatchGame : MonoBehaviour {
     [SerializeField] private Text txt_timerstr;
 
     /// <summary>
-    /// Both indexes are int copies taken when the coroutine starts, so later changes to recordTime
-    /// or firstPickIndex do not affect the early exit.
-    /// </summary>
-    private IEnumerator SecondsTimer(int firstIndex, int secondIndex)
-    {
-        SoundManager.Instance.OnEffectSound((int)SoundEffectkind.MinigameTimer1, "SoundEffects/minigameEffects", SEType.MinigameTimer1);
-        while (true)
-        {
-            if (firstIndex > secondIndex)
-            {
-                yield break;
-            }
-
-            // From 30 on, each tick is half a second but still adds 1, so 10 more real seconds
-            // after 30 gives recordTime 50.
-            if(recordTime >= 30)
-            {
-                // isRunning makes the second timer sound start only once per run, and only when
-                // the volume is above zero.
-                if (isRunning == false && AudioListener.volume > 0)
-                {
-                    SoundManager.Instance.OnEffectSound((int)SoundEffectkind.MinigameTimer2, "SoundEffects/minigameEffects", SEType.MinigameTimer2);
-                    isRunning = true;
-                }
-                yield return halfSecondWait;
-            }
-            else
-            {
-                yield return oneSecondWait;
-            }
-            ++recordTime;
-            countText.text = ChangeTimerUnit(recordTime);
-        }        
-    }
-
-    /// <summary>
     /// Cached waits are reused on every tick instead of allocating a new one each second.
     /// </summary>
     WaitForSeconds oneSecondWait = new WaitForSeconds(1f);
@@ -82,7 +46,7 @@ public partial class MatchGame : MonoBehaviour {
     {
         // The counter starts 0.3 seconds after StartGame begins, since both are started together.
         yield return new WaitForSeconds(0.3f);
-        StartCoroutine(SecondsTimer(recordTime, firstPickIndex));
+        StartCoroutine(TimerRoutine());
 
     }
 
