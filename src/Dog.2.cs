@@ -5,7 +5,6 @@ public partial class Dog : MonoBehaviour {
 	
 	float WaitTime; //待機時間
 	int rnd;
-	public Animator m_ChildAnimator = null;
 
 
 	// Use this for initialization
@@ -90,13 +89,6 @@ public partial class Dog : MonoBehaviour {
 		}
 	}
 	
-	IEnumerator Course1() {
-		m_ChildAnimator.enabled = true;
-		yield return new WaitForSeconds (2.2f);
-		m_ChildAnimator.enabled = false;
-		yield return null;
-		
-	}
 	IEnumerator Course3() {
 		m_ChildAnimator.enabled = true;
 		yield return new WaitForSeconds (1.2f);
