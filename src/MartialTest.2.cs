@@ -90,10 +90,6 @@ public partial class MartialTest : MonoBehaviour {
         Restart();
     }
 
-    public void finishedAds() {
-        CreateGame();
-    }
-
     void SetAttacking() {
         isAttacking = true;
     }
@@ -233,27 +229,4 @@ public partial class MartialTest : MonoBehaviour {
         InputMgr.Instance.isMiniGame = true;
         InputMgr.Instance.blockInput = true;
     }
-
-    void HandleRestart() {
-        RestartWithMana();
-    }
-
-    /// <summary>
-    /// Same search with a wider start distance, but canMove is cleared when a target is found.
-    /// </summary>
-    void FindNextTarget() {
-        nearestDistance = 15000f;
-        canMove = true;
-        for (int i = 0; i < targets.Length; i++) {
-            if (targets[i].transform.gameObject.activeSelf && !targets[i].Equals(currentTarget) && !targets[i].isBroken) {
-                if (Mathf.Abs(hitZoneX - targets[i].transform.position.x) < nearestDistance) {
-                    nearestDistance = Mathf.Abs(hitZoneX - targets[i].transform.position.x);
-                    currentTarget = null;
-                    currentTarget = targets[i];
-                    canMove = false;
-                }
-            }
-        }
-    }
-
 }
