@@ -163,24 +163,4 @@ public partial class FishPool : MonoBehaviour
         m_InGameFish[index].GetComponent<Fish>().ListIndex = index;
         m_InGameFish[index].SetActive(true);
     }
-    /// <summary>
-    /// Puts the fish in slots 1 and up back into their lists by name, hides them and empties those
-    /// slots.
-    /// </summary>
-    public void DisableAllFish()
-    {
-        // If slot 0 is empty, nothing is returned.
-        if (m_InGameFish[0] == null)
-        {
-            return;
-        }
-        for (int i = 1; i < m_InGameFish.Length; i++)
-        {
-            m_FishesPool[m_InGameFish[i].name].Add(m_InGameFish[i]);
-            m_InGameFish[i].GetComponent<Fish>().DisableFish();
-            m_InGameFish[i].SetActive(false);
-            // After this, the fish is held only by its storage list.
-            m_InGameFish[i] = null;
-        }
-    }
 }

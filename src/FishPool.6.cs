@@ -2,11 +2,6 @@ using UnityEngine;
 
 public partial class FishPool : MonoBehaviour {
 
-	public static FishPool Instance
-	{
-		get { return instance; }
-	}
-
 	/// <summary>
 	/// Fills slots 0 to 9, so m_InGameFish must hold at least ten entries and both arrays at least
 	/// ten.

@@ -37,4 +37,37 @@ public partial class FishPool : MonoBehaviour {
         m_InGameFish[index] = null;
         AddFish(index);
     }
+
+    void Awake()
+    {
+        // Only the first FishPool becomes the instance; a duplicate destroys its own GameObject
+        // and returns before touching shared state.
+        if (instance != null)
+        {
+            Destroy(gameObject);
+            return;
+        }
+        instance = this;
+
+        // Ten on-field slots, indexed 0 to 9 by fishIndex.
+        m_InGameFish = new GameObject[10];
+
+        // Keys are matched against each fish GameObject's name, so every pooled fish must be named
+        // exactly one of these ten kinds.
+        m_FishesPool = new Dictionary<string, List<GameObject>>();
+
+        //初始化
+        m_FishesPool.Add("RedFish", new List<GameObject>());
+        m_FishesPool.Add("YellowFish", new List<GameObject>());
+        m_FishesPool.Add("CommonMola", new List<GameObject>());
+        m_FishesPool.Add("Crab", new List<GameObject>());
+        m_FishesPool.Add("JellyFish", new List<GameObject>());
+        m_FishesPool.Add("Hippocampus", new List<GameObject>());
+        m_FishesPool.Add("Octopus", new List<GameObject>());
+        m_FishesPool.Add("Bluemarlin", new List<GameObject>());
+        m_FishesPool.Add("Shark", new List<GameObject>());
+        m_FishesPool.Add("Whale", new List<GameObject>());
+
+        FishesParent = new GameObject[10];
+    }
 }
