@@ -5,15 +5,6 @@ using System.Collections.Generic;
 
 public partial class Fish : MonoBehaviour
 {
-    /// <summary>Moves the fish.</summary>
-    IEnumerator Move()
-    {
-        // Each call builds a fresh routine, so a restarted swim begins from its first step.
-        SwimRoutine routine = new SwimRoutine();
-        routine.Owner = this;
-        return routine;
-    }
-
     float SetMoveSpeedX()
     {
         // Kinds 7 and 8 get the fastest range, 9 a middle one, all others the slowest; both float
@@ -48,37 +39,5 @@ public partial class Fish : MonoBehaviour
         StopCoroutine(activeCoroutine);
         // Resets to the fixed starting spot so the fish reappears there when enabled again.
         m_RectTransform.anchoredPosition = new Vector2(570f, 0f);
-    }
-
-    sealed partial class SwimRoutine : IEnumerator, System.IDisposable, IEnumerator<object>
-    {
-        internal WaitForSeconds IdleWait;
-        internal WaitForSeconds RandomWait;
-        internal Vector2 StartPosition;
-        internal int Side;
-        internal float Bound;
-        internal float VerticalOffset;
-        internal int Step;
-        internal Fish Owner;
-        internal object Current;
-        internal bool IsDisposed;
-        internal int State;
-
-        object IEnumerator<object>.Current
-        {
-            get { return Current; }
-        }
-
-        object IEnumerator.Current
-        {
-            get { return Current; }
-        }
-
-        public void Dispose()
-        {
-            IsDisposed = true;
-            // State -1 marks the routine as finished, so it is not resumed after disposal.
-            State = -1;
-        }
     }
 }

@@ -377,4 +377,44 @@ public partial class Fish : MonoBehaviour {
 		yield return null;
 	}
 
+    /// <summary>Moves the fish.</summary>
+    IEnumerator Move()
+    {
+        // Each call builds a fresh routine, so a restarted swim begins from its first step.
+        SwimRoutine routine = new SwimRoutine();
+        routine.Owner = this;
+        return routine;
+    }
+
+    sealed partial class SwimRoutine : IEnumerator, System.IDisposable, IEnumerator<object>
+    {
+        internal WaitForSeconds IdleWait;
+        internal WaitForSeconds RandomWait;
+        internal Vector2 StartPosition;
+        internal int Side;
+        internal float Bound;
+        internal float VerticalOffset;
+        internal int Step;
+        internal Fish Owner;
+        internal object Current;
+        internal bool IsDisposed;
+        internal int State;
+
+        object IEnumerator<object>.Current
+        {
+            get { return Current; }
+        }
+
+        object IEnumerator.Current
+        {
+            get { return Current; }
+        }
+
+        public void Dispose()
+        {
+            IsDisposed = true;
+            // State -1 marks the routine as finished, so it is not resumed after disposal.
+            State = -1;
+        }
+    }
 }

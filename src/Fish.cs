@@ -54,8 +54,8 @@ public partial class Fish : MonoBehaviour
 	private void OnEnable()
 	{
 		
-		// Each enable stores a fresh Move run so Catched stops exactly that one.
-		activeCoroutine = Move();
+		// Each enable stores a fresh CoodMoveExamination run so Catched stops exactly that one.
+		activeCoroutine = CoodMoveExamination();
 		StartCoroutine(activeCoroutine);
 	}
 
