@@ -178,4 +178,15 @@ public partial class SceneTown : MonoBehaviour
         CartoonMgr.Instance.CloseCartoon();
     }
 
+    /// <summary>
+    /// 메뉴버튼 완료후 처리
+    /// </summary>
+    /// <param name="townMenu">타운설비씬 순서</param>
+    public void SetActiveMenuDone(int townMenu)
+    {
+        // Both offsets are +3 here, so townMenu 2 darkens btn_mainArr[5] and sets menuDoneArr[5].
+        // The handlers' done checks read this flag; the gray color alone does not block a tap.
+        btn_mainArr[townMenu + 3].GetComponent<Image>().color = GameConstants.DarkGray;
+        DataMgr.Instance.town.menuDoneArr[townMenu + 3] = true;
+    }
 }

@@ -63,18 +63,6 @@ public partial class SceneTown : MonoBehaviour
     }
 
     /// <summary>
-    /// 메뉴버튼 완료후 처리
-    /// </summary>
-    /// <param name="townMenu">타운설비씬 순서</param>
-    public void SetActiveMenuDone(int townMenu)
-    {
-        // Both offsets are +3 here, so townMenu 2 darkens btn_mainArr[5] and sets menuDoneArr[5].
-        // The handlers' done checks read this flag; the gray color alone does not block a tap.
-        btn_mainArr[townMenu + 3].GetComponent<Image>().color = GameConstants.DarkGray;
-        DataMgr.Instance.town.menuDoneArr[townMenu + 3] = true;
-    }
-
-    /// <summary>
     /// 메뉴 진입시 체크하는 함수
     /// </summary>
     /// <param name="currentMenu">현재 진입한 설비씬</param>
@@ -192,18 +180,6 @@ public partial class SceneTown : MonoBehaviour
 
     private sealed partial class TownMenuHandler
     {
-        /// <summary>
-        /// MenuIndex is both the TownLocation each handler enters and the base of every menuDoneArr
-        /// and btn_mainArr offset below. It must stay in range for both arrays after the largest
-        /// offset used, which is +8.
-        /// </summary>
-        internal int MenuIndex;
-        /// <summary>
-        /// Owner is dereferenced on every path, including the early return for a finished facility.
-        /// It must be assigned before any of these methods is bound to a button.
-        /// </summary>
-        internal SceneTown Owner;
-
         /// <summary>
         /// 점을 누르면 관련 해금 사항을 체크하고 해금 여부에 따라 메뉴 표시 설정
         /// </summary>

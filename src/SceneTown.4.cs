@@ -5,6 +5,18 @@ public partial class SceneTown : MonoBehaviour
 {
 	private sealed partial class TownMenuHandler
 	{
+        /// <summary>
+        /// MenuIndex is both the TownLocation each handler enters and the base of every menuDoneArr
+        /// and btn_mainArr offset below. It must stay in range for both arrays after the largest
+        /// offset used, which is +8.
+        /// </summary>
+        internal int MenuIndex;
+        /// <summary>
+        /// Owner is dereferenced on every path, including the early return for a finished facility.
+        /// It must be assigned before any of these methods is bound to a button.
+        /// </summary>
+        internal SceneTown Owner;
+
 		internal void OnAquariumSlot3Click()
 		{
 			// Set before any early return, so it keeps this slot even when the visited popup
