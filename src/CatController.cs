@@ -19,7 +19,7 @@ public partial class CatController : MonoBehaviour
     {
         m_RectTransform.anchoredPosition = new Vector2(1400, 108);
         currentState = CatState.Walk;
-        StartCoroutine(Move());
+        StartCoroutine(BehaviourRoutine());
     }
     private void OnDisable()
     {
@@ -31,7 +31,7 @@ public partial class CatController : MonoBehaviour
         }
 
 
-        StopCoroutine(Move());
+        StopCoroutine(BehaviourRoutine());
     }
     private void Start()
     {
