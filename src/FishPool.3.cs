@@ -26,7 +26,7 @@ public partial class FishPool : MonoBehaviour
             {
                 tempFish = Instantiate(FishesPrefab[0], transform);
                 // Unity adds "(Clone)" to instantiated names. Resetting the name to the prefab's
-                // name matters because DisableAllFish files each fish back under its name, so the
+                // name matters because AllStopFunc files each fish back under its name, so the
                 // pool keys must equal the prefab names.
                 tempFish.name = FishesPrefab[0].name;
                 m_InGameFish[index] = tempFish;

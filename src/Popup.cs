@@ -59,7 +59,7 @@ public partial class Popup : MonoBehaviour
 	private GameObject languagePopup;
 
 	/// <summary>
-	/// Replaced in ApplyButtonClickListener by the component found on a child of dancePreviewPopup.
+	/// Replaced in Init by the component found on a child of dancePreviewPopup.
 	/// </summary>
 	public Alba_dance_preview alba_dance_preview;
    

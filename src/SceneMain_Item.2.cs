@@ -123,7 +123,7 @@ public partial class SceneMain_Item : BaseUI
 
     public IEnumerator BoostBigCashPerTab()
     {
-        // This method shares the onBoostCashPerTab guard with BoostCashPerTab, so only one of the
+        // This method shares the onBoostCashPerTab guard with ChargePerTab, so only one of the
         // two boosts can start at a time.
         if (!UIManager.Instance.sceneMain.onBoostCashPerTab)
         {

@@ -69,12 +69,11 @@ public partial class SceneMain_Wealth : BaseUI
     //사장님에게 팔지 다시 한 번 묻는 팝업에서 '예'를 선택하면 SellAllWaelth를 호출해 모든 자산 판매
     private  void SellAllWaelth()
     {
-        // Unsubscribe first so one confirmation runs the sale once; each SellAllButton press adds
+        // Unsubscribe first so one confirmation runs the sale once; each sell-all press adds
         // one subscription.
         Popup.TouchYes -= SellAllWaelth;
 
-        // Sells every item in every category, including row 0 and item 0, unlike the loops in Init
-        // and CheckWealthList.
+        // Sells every item in every category, including row 0 and item 0.
         for (int i = 0; i < categoryCount; i++)
         {
             for (int j = 0; j < DataMgr.Instance.main.saveData.wealthList; j++)
