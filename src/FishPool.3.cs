@@ -26,7 +26,7 @@ public partial class FishPool : MonoBehaviour
             {
                 tempFish = Instantiate(FishesPrefab[0], transform);
                 // Unity adds "(Clone)" to instantiated names. Resetting the name to the prefab's
-                // name matters because DisableAllFish files each fish back under its name, so the
+                // name matters because AllStopFunc files each fish back under its name, so the
                 // pool keys must equal the prefab names.
                 tempFish.name = FishesPrefab[0].name;
                 m_InGameFish[index] = tempFish;
@@ -162,25 +162,5 @@ public partial class FishPool : MonoBehaviour
         // The fish is told which slot holds it.
         m_InGameFish[index].GetComponent<Fish>().ListIndex = index;
         m_InGameFish[index].SetActive(true);
-    }
-    /// <summary>
-    /// Puts the fish in slots 1 and up back into their lists by name, hides them and empties those
-    /// slots.
-    /// </summary>
-    public void DisableAllFish()
-    {
-        // If slot 0 is empty, nothing is returned.
-        if (m_InGameFish[0] == null)
-        {
-            return;
-        }
-        for (int i = 1; i < m_InGameFish.Length; i++)
-        {
-            m_FishesPool[m_InGameFish[i].name].Add(m_InGameFish[i]);
-            m_InGameFish[i].GetComponent<Fish>().DisableFish();
-            m_InGameFish[i].SetActive(false);
-            // After this, the fish is held only by its storage list.
-            m_InGameFish[i] = null;
-        }
     }
 }
