@@ -82,7 +82,7 @@ public class Collection : MonoBehaviour
 			m_RiverFishing.m_DataFish.MakingFood ();
 			// This is rewritten after MakingFood so the label includes the dish just made. The
 			// SetCountText call above ran before the count changed.
-			m_MadeFoodUntilCurrent_txt.text = FishCookingTexts.CookCountLabel [Localization.CurrentLanguageIndex] + m_RiverFishing.m_DataFish.madeFoodCountToday.ToString () + GymTrainingTexts.AttendanceCountUnit [Localization.CurrentLanguageIndex];
+			m_MadeFoodUntilCurrent_txt.text = FishCookingTexts.CookCountLabel [Localization.CurrentLanguageIndex] + m_RiverFishing.m_DataFish.MadeFoodCount.ToString () + GymTrainingTexts.AttendanceCountUnit [Localization.CurrentLanguageIndex];
 
 			m_CookingSuccess.SetActive (true);
 			m_MakingWindow.SetActive (false);
@@ -122,34 +122,34 @@ public class Collection : MonoBehaviour
 		//--------------------------------------------------------
 		// 정보창
 
-		m_FishCountTxt [0].text = FishCookingTexts.RedFishLabels [Localization.CurrentLanguageIndex] + m_RiverFishing.m_DataFish.redFishCount.ToString ();
-		m_FishCountTxt [1].text = FishCookingTexts.YellowFishLabels [Localization.CurrentLanguageIndex] + m_RiverFishing.m_DataFish.yellowFishCount.ToString ();
-		m_FishCountTxt [2].text = FishCookingTexts.MolaLabels [Localization.CurrentLanguageIndex] + m_RiverFishing.m_DataFish.molaCount.ToString ();
-		m_FishCountTxt [3].text = FishCookingTexts.CrabLabels [Localization.CurrentLanguageIndex] + m_RiverFishing.m_DataFish.crabCount.ToString ();
-		m_FishCountTxt [4].text = FishCookingTexts.JellyfishLabels [Localization.CurrentLanguageIndex] + m_RiverFishing.m_DataFish.jellyfishCount.ToString ();
-		m_FishCountTxt [5].text = FishCookingTexts.SeahorseLabels [Localization.CurrentLanguageIndex] + m_RiverFishing.m_DataFish.seahorseCount.ToString ();
-		m_FishCountTxt [6].text = FishCookingTexts.OctopusLabels [Localization.CurrentLanguageIndex] + m_RiverFishing.m_DataFish.octopusCount.ToString ();
-		m_FishCountTxt [7].text = FishCookingTexts.MarlinLabels [Localization.CurrentLanguageIndex] + m_RiverFishing.m_DataFish.marlinCount.ToString ();
-		m_FishCountTxt [8].text = FishCookingTexts.SharkLabels [Localization.CurrentLanguageIndex] + m_RiverFishing.m_DataFish.sharkCount.ToString ();
-		m_FishCountTxt [9].text = FishCookingTexts.WhaleLabels [Localization.CurrentLanguageIndex] + m_RiverFishing.m_DataFish.whaleCount.ToString ();
+		m_FishCountTxt [0].text = FishCookingTexts.RedFishLabels [Localization.CurrentLanguageIndex] + m_RiverFishing.m_DataFish.RedFishCount.ToString ();
+		m_FishCountTxt [1].text = FishCookingTexts.YellowFishLabels [Localization.CurrentLanguageIndex] + m_RiverFishing.m_DataFish.YellowFishCount.ToString ();
+		m_FishCountTxt [2].text = FishCookingTexts.MolaLabels [Localization.CurrentLanguageIndex] + m_RiverFishing.m_DataFish.CommonMolaCount.ToString ();
+		m_FishCountTxt [3].text = FishCookingTexts.CrabLabels [Localization.CurrentLanguageIndex] + m_RiverFishing.m_DataFish.CrabCount.ToString ();
+		m_FishCountTxt [4].text = FishCookingTexts.JellyfishLabels [Localization.CurrentLanguageIndex] + m_RiverFishing.m_DataFish.JellyFishCount.ToString ();
+		m_FishCountTxt [5].text = FishCookingTexts.SeahorseLabels [Localization.CurrentLanguageIndex] + m_RiverFishing.m_DataFish.HippocampusCount.ToString ();
+		m_FishCountTxt [6].text = FishCookingTexts.OctopusLabels [Localization.CurrentLanguageIndex] + m_RiverFishing.m_DataFish.OctopusCount.ToString ();
+		m_FishCountTxt [7].text = FishCookingTexts.MarlinLabels [Localization.CurrentLanguageIndex] + m_RiverFishing.m_DataFish.BluemarlinCount.ToString ();
+		m_FishCountTxt [8].text = FishCookingTexts.SharkLabels [Localization.CurrentLanguageIndex] + m_RiverFishing.m_DataFish.SharkCount.ToString ();
+		m_FishCountTxt [9].text = FishCookingTexts.WhaleLabels [Localization.CurrentLanguageIndex] + m_RiverFishing.m_DataFish.WhaleCount.ToString ();
 
 		//--------------------------------------------------------
 		// 제조창
-		m_FishCountTxtofMakingWindow [0].text = ColorText (m_RiverFishing.m_DataFish.redFishCount.ToString (), m_RiverFishing.m_DataFish.redFishCount, 30) + " / 30";
+		m_FishCountTxtofMakingWindow [0].text = ColorText (m_RiverFishing.m_DataFish.RedFishCount.ToString (), m_RiverFishing.m_DataFish.RedFishCount, 30) + " / 30";
 		// The recipe needs are 30, 15, 10, 10, 5, 5, 5, 3, 3 and 3, in the same fish order as the
 		// info panel. The number passed to ColorText must match the one after the slash. Both text
 		// arrays need ten entries.
-		m_FishCountTxtofMakingWindow [1].text = ColorText (m_RiverFishing.m_DataFish.yellowFishCount.ToString (), m_RiverFishing.m_DataFish.yellowFishCount, 15) + " / 15";
-		m_FishCountTxtofMakingWindow [2].text = ColorText (m_RiverFishing.m_DataFish.molaCount.ToString (), m_RiverFishing.m_DataFish.molaCount, 10) + " / 10";
-		m_FishCountTxtofMakingWindow [3].text = ColorText (m_RiverFishing.m_DataFish.crabCount.ToString (), m_RiverFishing.m_DataFish.crabCount, 10) + " / 10";
-		m_FishCountTxtofMakingWindow [4].text = ColorText (m_RiverFishing.m_DataFish.jellyfishCount.ToString (), m_RiverFishing.m_DataFish.jellyfishCount, 5) + " / 5";
-		m_FishCountTxtofMakingWindow [5].text = ColorText (m_RiverFishing.m_DataFish.seahorseCount.ToString (), m_RiverFishing.m_DataFish.seahorseCount, 5) + " / 5";
-		m_FishCountTxtofMakingWindow [6].text = ColorText (m_RiverFishing.m_DataFish.octopusCount.ToString (), m_RiverFishing.m_DataFish.octopusCount, 5) + " / 5";
-		m_FishCountTxtofMakingWindow [7].text = ColorText (m_RiverFishing.m_DataFish.marlinCount.ToString (), m_RiverFishing.m_DataFish.marlinCount, 3) + " / 3";
-		m_FishCountTxtofMakingWindow [8].text = ColorText (m_RiverFishing.m_DataFish.sharkCount.ToString (), m_RiverFishing.m_DataFish.sharkCount, 3) + " / 3";
-		m_FishCountTxtofMakingWindow [9].text = ColorText (m_RiverFishing.m_DataFish.whaleCount.ToString (), m_RiverFishing.m_DataFish.whaleCount, 3) + " / 3";
+		m_FishCountTxtofMakingWindow [1].text = ColorText (m_RiverFishing.m_DataFish.YellowFishCount.ToString (), m_RiverFishing.m_DataFish.YellowFishCount, 15) + " / 15";
+		m_FishCountTxtofMakingWindow [2].text = ColorText (m_RiverFishing.m_DataFish.CommonMolaCount.ToString (), m_RiverFishing.m_DataFish.CommonMolaCount, 10) + " / 10";
+		m_FishCountTxtofMakingWindow [3].text = ColorText (m_RiverFishing.m_DataFish.CrabCount.ToString (), m_RiverFishing.m_DataFish.CrabCount, 10) + " / 10";
+		m_FishCountTxtofMakingWindow [4].text = ColorText (m_RiverFishing.m_DataFish.JellyFishCount.ToString (), m_RiverFishing.m_DataFish.JellyFishCount, 5) + " / 5";
+		m_FishCountTxtofMakingWindow [5].text = ColorText (m_RiverFishing.m_DataFish.HippocampusCount.ToString (), m_RiverFishing.m_DataFish.HippocampusCount, 5) + " / 5";
+		m_FishCountTxtofMakingWindow [6].text = ColorText (m_RiverFishing.m_DataFish.OctopusCount.ToString (), m_RiverFishing.m_DataFish.OctopusCount, 5) + " / 5";
+		m_FishCountTxtofMakingWindow [7].text = ColorText (m_RiverFishing.m_DataFish.BluemarlinCount.ToString (), m_RiverFishing.m_DataFish.BluemarlinCount, 3) + " / 3";
+		m_FishCountTxtofMakingWindow [8].text = ColorText (m_RiverFishing.m_DataFish.SharkCount.ToString (), m_RiverFishing.m_DataFish.SharkCount, 3) + " / 3";
+		m_FishCountTxtofMakingWindow [9].text = ColorText (m_RiverFishing.m_DataFish.WhaleCount.ToString (), m_RiverFishing.m_DataFish.WhaleCount, 3) + " / 3";
 
-		m_MadeFoodUntilCurrent_txt.text = FishCookingTexts.CookCountLabel [Localization.CurrentLanguageIndex] + m_RiverFishing.m_DataFish.madeFoodCountToday.ToString () + GymTrainingTexts.AttendanceCountUnit [Localization.CurrentLanguageIndex];
+		m_MadeFoodUntilCurrent_txt.text = FishCookingTexts.CookCountLabel [Localization.CurrentLanguageIndex] + m_RiverFishing.m_DataFish.MadeFoodCount.ToString () + GymTrainingTexts.AttendanceCountUnit [Localization.CurrentLanguageIndex];
 
 		// Korean keeps the label and amount on one line. Other languages put the amount on a new
 		// line.

@@ -68,16 +68,16 @@ public class SceneTown_Aquarium : BaseUI
         DataMgr.Instance.m_DataFish.Load();
         // CurrentHaveFishesText needs at least ten entries, and each slot is tied to one data
         // field, so reordering the array moves counts between labels.
-        CurrentHaveFishesText[0].text = "X " + DataMgr.Instance.m_DataFish.BGOGDOBEMNP.ToString();
-        CurrentHaveFishesText[1].text = "X " + DataMgr.Instance.m_DataFish.FBOCDGLLFAN.ToString();
-        CurrentHaveFishesText[2].text = "X " + DataMgr.Instance.m_DataFish.IHEKCJNKCDF.ToString();
-        CurrentHaveFishesText[3].text = "X " + DataMgr.Instance.m_DataFish.MPDMBDIHDKN.ToString();
-        CurrentHaveFishesText[4].text = "X " + DataMgr.Instance.m_DataFish.IABNPKBMCNL.ToString();
-        CurrentHaveFishesText[5].text = "X " + DataMgr.Instance.m_DataFish.LKJBLJPBHEM.ToString();
-        CurrentHaveFishesText[6].text = "X " + DataMgr.Instance.m_DataFish.CEGOJFPIKNK.ToString();
-        CurrentHaveFishesText[7].text = "X " + DataMgr.Instance.m_DataFish.MMJBNAALMLH.ToString();
-        CurrentHaveFishesText[8].text = "X " + DataMgr.Instance.m_DataFish.JFGDLLCJOFF.ToString();
-        CurrentHaveFishesText[9].text = "X " + DataMgr.Instance.m_DataFish.JKDLFFMIDKN.ToString();
+        CurrentHaveFishesText[0].text = "X " + DataMgr.Instance.m_DataFish.RedFishCount.ToString();
+        CurrentHaveFishesText[1].text = "X " + DataMgr.Instance.m_DataFish.YellowFishCount.ToString();
+        CurrentHaveFishesText[2].text = "X " + DataMgr.Instance.m_DataFish.CommonMolaCount.ToString();
+        CurrentHaveFishesText[3].text = "X " + DataMgr.Instance.m_DataFish.CrabCount.ToString();
+        CurrentHaveFishesText[4].text = "X " + DataMgr.Instance.m_DataFish.JellyFishCount.ToString();
+        CurrentHaveFishesText[5].text = "X " + DataMgr.Instance.m_DataFish.HippocampusCount.ToString();
+        CurrentHaveFishesText[6].text = "X " + DataMgr.Instance.m_DataFish.OctopusCount.ToString();
+        CurrentHaveFishesText[7].text = "X " + DataMgr.Instance.m_DataFish.BluemarlinCount.ToString();
+        CurrentHaveFishesText[8].text = "X " + DataMgr.Instance.m_DataFish.SharkCount.ToString();
+        CurrentHaveFishesText[9].text = "X " + DataMgr.Instance.m_DataFish.WhaleCount.ToString();
     }
 
     public void ShowMenu()
