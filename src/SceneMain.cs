@@ -160,7 +160,7 @@ public class SceneMain : MonoBehaviour
 	private void CheckSsahSingleRetryTime()
 	{
 		// The single cooldown is restored only when Ssah is in use.
-		if ((bool)DataMgr.Instance.Ssah.useSsah)
+		if ((bool)DataMgr.Instance.Ssah.PlayLock)
 		{
 			m_scenemain_ssah.SetSsahSingleCooldownTime();
 		}

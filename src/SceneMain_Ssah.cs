@@ -7,9 +7,9 @@ using UnityEngine.Advertisements;
 using CodeStage.AntiCheat.ObscuredTypes;
 
 /// <summary>
-/// Lobby for the Ssah mini-game. While DataMgr.Instance.Ssah.CEAAFKEMDOD is true, single play stays
+/// Lobby for the Ssah mini-game. While DataMgr.Instance.Ssah.PlayLock is true, single play stays
 /// hidden behind the lock panel. The lock ends when LOCK_TIME_SECONDS have passed since
-/// Ssah.EGKHLFFAMBM, or when mana or a finished ad clears it.
+/// Ssah.LockTime, or when mana or a finished ad clears it.
 /// </summary>
 public class SceneMain_Ssah : MonoBehaviour
 {
@@ -178,7 +178,7 @@ public class SceneMain_Ssah : MonoBehaviour
     }
     void SetSingleLock()
     {
-        if (DataMgr.Instance.Ssah.CEAAFKEMDOD)
+        if (DataMgr.Instance.Ssah.PlayLock)
         {
             btn_playsingle.gameObject.SetActive(false);
             obj_SingleLock.SetActive(true);
@@ -204,7 +204,7 @@ public class SceneMain_Ssah : MonoBehaviour
     {
         Cancel = true;
         // Saved right away, so the lock is already on record while the game is played.
-        DataMgr.Instance.Ssah.CEAAFKEMDOD = true;
+        DataMgr.Instance.Ssah.PlayLock = true;
         DataMgr.Instance.Ssah.Save();
     }
     public void RetryWithAds()
@@ -217,7 +217,7 @@ public class SceneMain_Ssah : MonoBehaviour
     /// </summary>
     void FinishedAdsOfSinglePlay()
     {
-        DataMgr.Instance.Ssah.CEAAFKEMDOD = false;
+        DataMgr.Instance.Ssah.PlayLock = false;
         // Stopped through DataMgr with the stored enumerator, because that is where it was
         // started.
         DataMgr.Instance.StopCoroutine(timer);
@@ -291,11 +291,11 @@ public class SceneMain_Ssah : MonoBehaviour
             // The remaining time is recomputed from UnbiasedTime on every tick instead of being
             // counted down, so a late tick cannot drift. For example, 45 seconds after EGKHLFFAMBM
             // gives 120 - 45 = 75 seconds, shown as "01:15".
-            RetryWaitTime = TimeSpan.FromSeconds(LOCK_TIME_SECONDS - (UnbiasedTime.CKJHEMLFKJJ.Now() - DataMgr.Instance.Ssah.EGKHLFFAMBM).TotalSeconds);
+            RetryWaitTime = TimeSpan.FromSeconds(LOCK_TIME_SECONDS - (UnbiasedTime.CKJHEMLFKJJ.Now() - DataMgr.Instance.Ssah.LockTime).TotalSeconds);
             // Zero or below ends the lock, and the cleared flag is saved at once.
             if (RetryWaitTime.TotalSeconds <= 0)
             {
-                DataMgr.Instance.Ssah.CEAAFKEMDOD = false;
+                DataMgr.Instance.Ssah.PlayLock = false;
                 Cancel = false;
                 DataMgr.Instance.Save();
                 btn_playsingle.gameObject.SetActive(true);
@@ -313,13 +313,13 @@ public class SceneMain_Ssah : MonoBehaviour
     #region TempLeaderBoard
     void SetTextRecord()
     {
-        txt_bestscore.text = StackGameTexts.BestRecordLabels[Localization.CurrentLanguageIndex] + DataMgr.Instance.Ssah.DMNEIMLOFND.ToString() + StackGameTexts.CountSuffixes[Localization.CurrentLanguageIndex];
+        txt_bestscore.text = StackGameTexts.BestRecordLabels[Localization.CurrentLanguageIndex] + DataMgr.Instance.Ssah.SingleBestScore.ToString() + StackGameTexts.CountSuffixes[Localization.CurrentLanguageIndex];
         txt_mana.text = ManaLabels.ManaPrefixLabels[Localization.CurrentLanguageIndex] + DataMgr.Instance.mana;
 
         // With no games counted, the division is skipped and fixed zeros are shown instead.
-        if (DataMgr.Instance.Ssah.EAKNGKLDEGD > 0)
+        if (DataMgr.Instance.Ssah.MultiTotalRecord > 0)
         {
-            txt_Record.text = "<color=orange>" + InvitationTexts.PileUpChants[Localization.CurrentLanguageIndex] + ": </color><color=yellow>" + DataMgr.Instance.Ssah.AAMFGCACGME + StackGameTexts.WinLabels[Localization.CurrentLanguageIndex] + DataMgr.Instance.Ssah.HNNGLPLOENJ + StackGameTexts.LoseWinRateLabels[Localization.CurrentLanguageIndex] + (DataMgr.Instance.Ssah.AAMFGCACGME * 100 / DataMgr.Instance.Ssah.EAKNGKLDEGD) + "%)</color>";
+            txt_Record.text = "<color=orange>" + InvitationTexts.PileUpChants[Localization.CurrentLanguageIndex] + ": </color><color=yellow>" + DataMgr.Instance.Ssah.MultiWin + StackGameTexts.WinLabels[Localization.CurrentLanguageIndex] + DataMgr.Instance.Ssah.MultiLose + StackGameTexts.LoseWinRateLabels[Localization.CurrentLanguageIndex] + (DataMgr.Instance.Ssah.MultiWin * 100 / DataMgr.Instance.Ssah.MultiTotalRecord) + "%)</color>";
         }
         else
         {
@@ -335,7 +335,7 @@ public class SceneMain_Ssah : MonoBehaviour
         if ((int)DataMgr.Instance.mana > 0)
         {
             DataMgr.Instance.SubtractMana(1);
-            DataMgr.Instance.Ssah.CEAAFKEMDOD = false;
+            DataMgr.Instance.Ssah.PlayLock = false;
             DataMgr.Instance.StopCoroutine(timer);
             Cancel = false;
             btn_playsingle.gameObject.SetActive(true);

@@ -545,7 +545,7 @@ public class SsahUI : MonoBehaviour
             SingleUI.SetActive(true);
             m_SsahGame.SingleStart();
             txt_help.gameObject.SetActive(false);
-            txt_bestscore.text = StackGameTexts.BestScoreLabels[Localization.CurrentLanguageIndex] + DataMgr.Instance.Ssah.DMNEIMLOFND.ToString();
+            txt_bestscore.text = StackGameTexts.BestScoreLabels[Localization.CurrentLanguageIndex] + DataMgr.Instance.Ssah.SingleBestScore.ToString();
         }
     }
 
@@ -555,9 +555,9 @@ public class SsahUI : MonoBehaviour
     /// </summary>
     public void SetMyData()
     {
-        myPlayerInfo.FirstValue = (int)DataMgr.Instance.Ssah.EAKNGKLDEGD;
-        myPlayerInfo.SecondValue = (int)DataMgr.Instance.Ssah.AAMFGCACGME;
-        myPlayerInfo.ThirdValue = (int)DataMgr.Instance.Ssah.HNNGLPLOENJ;
+        myPlayerInfo.FirstValue = (int)DataMgr.Instance.Ssah.MultiTotalRecord;
+        myPlayerInfo.SecondValue = (int)DataMgr.Instance.Ssah.MultiWin;
+        myPlayerInfo.ThirdValue = (int)DataMgr.Instance.Ssah.MultiLose;
     }
 
     public void OpenSceneMainAndSsahMulti()
@@ -735,21 +735,21 @@ public class SsahUI : MonoBehaviour
             {
                 ResultWin.SetActive(true);
                 // The record line shows the stored win and loss counts as they are at call time.
-                txt_record.text = StackGameTexts.WinAddedMessages[Localization.CurrentLanguageIndex] + DataMgr.Instance.Ssah.AAMFGCACGME.ToString()
-                    + StackGameTexts.WinLabels[Localization.CurrentLanguageIndex] + DataMgr.Instance.Ssah.HNNGLPLOENJ + StackGameTexts.LoseLabels[Localization.CurrentLanguageIndex];
+                txt_record.text = StackGameTexts.WinAddedMessages[Localization.CurrentLanguageIndex] + DataMgr.Instance.Ssah.MultiWin.ToString()
+                    + StackGameTexts.WinLabels[Localization.CurrentLanguageIndex] + DataMgr.Instance.Ssah.MultiLose + StackGameTexts.LoseLabels[Localization.CurrentLanguageIndex];
             }
             else
             {
                 ResultLose.SetActive(true);
-                txt_record.text = StackGameTexts.LoseAddedMessages[Localization.CurrentLanguageIndex] + DataMgr.Instance.Ssah.AAMFGCACGME.ToString()
-                    + StackGameTexts.WinLabels[Localization.CurrentLanguageIndex] + DataMgr.Instance.Ssah.HNNGLPLOENJ + StackGameTexts.LoseLabels[Localization.CurrentLanguageIndex];
+                txt_record.text = StackGameTexts.LoseAddedMessages[Localization.CurrentLanguageIndex] + DataMgr.Instance.Ssah.MultiWin.ToString()
+                    + StackGameTexts.WinLabels[Localization.CurrentLanguageIndex] + DataMgr.Instance.Ssah.MultiLose + StackGameTexts.LoseLabels[Localization.CurrentLanguageIndex];
             }
         }
         else
         {
-            txt_bestscore.text = StackGameTexts.BestScoreLabels[Localization.CurrentLanguageIndex] + DataMgr.Instance.Ssah.DMNEIMLOFND.ToString();
+            txt_bestscore.text = StackGameTexts.BestScoreLabels[Localization.CurrentLanguageIndex] + DataMgr.Instance.Ssah.SingleBestScore.ToString();
             // Stamps EGKHLFFAMBM with UnbiasedTime at the end of every single-player round.
-            DataMgr.Instance.Ssah.EGKHLFFAMBM = UnbiasedTime.CKJHEMLFKJJ.Now();
+            DataMgr.Instance.Ssah.LockTime = UnbiasedTime.CKJHEMLFKJJ.Now();
             if (isBestScore == true)
             {
                 Img_BestScore.SetActive(true);
@@ -762,7 +762,7 @@ public class SsahUI : MonoBehaviour
             Ingame.SetActive(false);
             ResultSingle.SetActive(true);
             txt_resultscore.text = StackGameTexts.StackCountLabels[Localization.CurrentLanguageIndex] + score.ToString();
-            txt_resultbestscore.text = StackGameTexts.BestScoreLabels[Localization.CurrentLanguageIndex] + DataMgr.Instance.Ssah.DMNEIMLOFND.ToString();
+            txt_resultbestscore.text = StackGameTexts.BestScoreLabels[Localization.CurrentLanguageIndex] + DataMgr.Instance.Ssah.SingleBestScore.ToString();
             // The current mana is shown so the player can see whether a mana retry is possible.
             txt_resultsinglemana.text = ManaLabels.ManaPrefixLabels[Localization.CurrentLanguageIndex] + DataMgr.Instance.mana.ToString();
         }
@@ -818,13 +818,13 @@ public class SsahUI : MonoBehaviour
         if (SA.Common.Pattern.Singleton<GooglePlayManager>.Instance.player.playerId == SA.Common.Pattern.Singleton<GooglePlayRTM>.Instance.currentRoom.participants[0].playerId)
         {
             txt_MyInfo.text = StackGameTexts.MeMarkers[Localization.CurrentLanguageIndex] + SA.Common.Pattern.Singleton<GooglePlayManager>.Instance.player.name + "\n"
-                + DataMgr.Instance.Ssah.AAMFGCACGME + StackGameTexts.WinLabels[Localization.CurrentLanguageIndex] + DataMgr.Instance.Ssah.HNNGLPLOENJ
+                + DataMgr.Instance.Ssah.MultiWin + StackGameTexts.WinLabels[Localization.CurrentLanguageIndex] + DataMgr.Instance.Ssah.MultiLose
                 + StackGameTexts.LoseLabels[Localization.CurrentLanguageIndex];
         }
         else
         {
             txt_MyInfo.text = StackGameTexts.MeMarkers[Localization.CurrentLanguageIndex] + SA.Common.Pattern.Singleton<GooglePlayManager>.Instance.player.name + "\n"
-                + DataMgr.Instance.Ssah.AAMFGCACGME + StackGameTexts.WinLabels[Localization.CurrentLanguageIndex] + DataMgr.Instance.Ssah.HNNGLPLOENJ
+                + DataMgr.Instance.Ssah.MultiWin + StackGameTexts.WinLabels[Localization.CurrentLanguageIndex] + DataMgr.Instance.Ssah.MultiLose
                 + StackGameTexts.LoseLabels[Localization.CurrentLanguageIndex];
         }
     }

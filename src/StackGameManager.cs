@@ -127,8 +127,8 @@ public class StackGameManager : MonoBehaviour
         // The match is counted as a loss up front. GameOver turns it into a win (numWin++,
         // numLose--). DisconnectedNetwork and a version mismatch remove both counts. Leaving
         // mid-match therefore keeps the loss.
-        DataMgr.Instance.Ssah.numMulti++;
-        DataMgr.Instance.Ssah.numLose++;
+        DataMgr.Instance.Ssah.MultiTotalRecord++;
+        DataMgr.Instance.Ssah.MultiLose++;
         DataMgr.Instance.Ssah.Save();
         ssahNetworkError = NetworkError();
         StartCoroutine(ssahNetworkError);
@@ -143,8 +143,8 @@ public class StackGameManager : MonoBehaviour
         StopNetworkCoroutine();
         if (!CheckVersion)
         {
-            DataMgr.Instance.Ssah.numMulti--;
-            DataMgr.Instance.Ssah.numLose--;
+            DataMgr.Instance.Ssah.MultiTotalRecord--;
+            DataMgr.Instance.Ssah.MultiLose--;
             DataMgr.Instance.Ssah.Save();
             DifferentVersion();
         }
@@ -558,8 +558,8 @@ public class StackGameManager : MonoBehaviour
             }
             else
             {
-                DataMgr.Instance.Ssah.numWin++;
-                DataMgr.Instance.Ssah.numLose--;
+                DataMgr.Instance.Ssah.MultiWin++;
+                DataMgr.Instance.Ssah.MultiLose--;
 
                 m_UI.GameOver(false, score, true);
 
@@ -581,7 +581,7 @@ public class StackGameManager : MonoBehaviour
     //베스트 스코어 체크 후 액션은 넘김
     private bool CheckBest()
     {
-        if (score > DataMgr.Instance.Ssah.bestScore)
+        if (score > DataMgr.Instance.Ssah.SingleBestScore)
         {
             DataMgr.Instance.Ssah.SetBestScore(score);
 
@@ -810,8 +810,8 @@ public class StackGameManager : MonoBehaviour
         isMulti = false;
         isMaster = false;
         isTurn = false;
-        DataMgr.Instance.Ssah.numLose--;
-        DataMgr.Instance.Ssah.numMulti--;
+        DataMgr.Instance.Ssah.MultiLose--;
+        DataMgr.Instance.Ssah.MultiTotalRecord--;
         DataMgr.Instance.Ssah.Save();
         GooglePlayRTM.Instance.LeaveRoom();
 
@@ -906,8 +906,8 @@ public class StackGameManager : MonoBehaviour
         StopNetworkCoroutine();
         if (!CheckVersion)
         {
-            DataMgr.Instance.Ssah.numMulti--;
-            DataMgr.Instance.Ssah.numLose--;
+            DataMgr.Instance.Ssah.MultiTotalRecord--;
+            DataMgr.Instance.Ssah.MultiLose--;
             DataMgr.Instance.Ssah.Save();
             DifferentVersion();
         }
@@ -937,7 +937,7 @@ public class StackGameManager : MonoBehaviour
     }
     public void SendInfo()
     {
-        string str = "name," + GooglePlayManager.Instance.player.name + "," + DataMgr.Instance.Ssah.numWin + "," + DataMgr.Instance.Ssah.numLose;
+        string str = "name," + GooglePlayManager.Instance.player.name + "," + DataMgr.Instance.Ssah.MultiWin + "," + DataMgr.Instance.Ssah.MultiLose;
 
         SendData(str, true);
     }
