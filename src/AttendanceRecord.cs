@@ -134,7 +134,7 @@ public class AttendanceRecord : MonoBehaviour
 
         // Claimed slots get a per-language stamp. spriteArr holds the seven day icons at 0..6,
         // followed by one stamp per language index.
-        for (int i = 0; i < (int)DataMgr.Instance.option.attendance.attendanceCount; i++)
+        for (int i = 0; i < (int)DataMgr.Instance.option.ExtraQuests.AttendanceDay; i++)
         {
             _buttons[i].transform.Find("image_icon").GetComponent<Image>().sprite = spriteArr[7 + Localization.CurrentLanguageIndex];
         }
@@ -142,9 +142,9 @@ public class AttendanceRecord : MonoBehaviour
 
     private void CheckTime()
     {
-        if(DataMgr.Instance.option.attendance.attendanceTime.Year == ServerTimer.Instance.currentTime.Year)
+        if(DataMgr.Instance.option.ExtraQuests.SaveTime.Year == ServerTimer.Instance.currentTime.Year)
         {
-            if(DataMgr.Instance.option.attendance.attendanceTime.Month == ServerTimer.Instance.currentTime.Month)
+            if(DataMgr.Instance.option.ExtraQuests.SaveTime.Month == ServerTimer.Instance.currentTime.Month)
             {
                 CheckDays();
             }
@@ -155,7 +155,7 @@ public class AttendanceRecord : MonoBehaviour
         }
         else
         {
-            if(DataMgr.Instance.option.attendance.attendanceTime.Month == ServerTimer.Instance.currentTime.Month)
+            if(DataMgr.Instance.option.ExtraQuests.SaveTime.Month == ServerTimer.Instance.currentTime.Month)
             {
                 CheckDays();
             }
@@ -173,28 +173,28 @@ public class AttendanceRecord : MonoBehaviour
         if(ServerTimer.Instance.currentTime.Year != 1)
         {
             // A finished seven-day track starts over at 0 on the day after its last claim.
-            if((int)DataMgr.Instance.option.attendance.attendanceCount >= 7)
+            if((int)DataMgr.Instance.option.ExtraQuests.AttendanceDay >= 7)
             {
                 // Only day-of-month numbers are compared here and below; month and year are not.
-                if (DataMgr.Instance.option.attendance.attendanceTime.AddDays(1).Day == ServerTimer.Instance.currentTime.Day)
+                if (DataMgr.Instance.option.ExtraQuests.SaveTime.AddDays(1).Day == ServerTimer.Instance.currentTime.Day)
                 {
-                    DataMgr.Instance.option.attendance.attendanceCount = 0;
+                    DataMgr.Instance.option.ExtraQuests.AttendanceDay = 0;
                 }
             }
             
             // Any day other than the claim day or the day after it counts as a missed day and
             // resets the track; on the claim day itself the count is kept.
-            if (DataMgr.Instance.option.attendance.attendanceTime.AddDays(1).Day != ServerTimer.Instance.currentTime.Day)
+            if (DataMgr.Instance.option.ExtraQuests.SaveTime.AddDays(1).Day != ServerTimer.Instance.currentTime.Day)
             {       
-                if (DataMgr.Instance.option.attendance.attendanceTime.Day == ServerTimer.Instance.currentTime.Day)
+                if (DataMgr.Instance.option.ExtraQuests.SaveTime.Day == ServerTimer.Instance.currentTime.Day)
                 {
                     
                 }
                 else
                 {
-                    if (DataMgr.Instance.option.attendance.attendanceTime.AddDays(1).Day != ServerTimer.Instance.currentTime.Day)
+                    if (DataMgr.Instance.option.ExtraQuests.SaveTime.AddDays(1).Day != ServerTimer.Instance.currentTime.Day)
                     {
-                        DataMgr.Instance.option.attendance.attendanceCount = 0;
+                        DataMgr.Instance.option.ExtraQuests.AttendanceDay = 0;
                     }
                 }
             }
@@ -212,8 +212,8 @@ public class AttendanceRecord : MonoBehaviour
     {      
         // The time and count are saved before the reward is granted. An index outside 0..6 still
         // advances the count but grants nothing.
-        DataMgr.Instance.option.attendance.attendanceTime = ServerTimer.Instance.currentTime;
-        DataMgr.Instance.option.attendance.attendanceCount++; 
+        DataMgr.Instance.option.ExtraQuests.SaveTime = ServerTimer.Instance.currentTime;
+        DataMgr.Instance.option.ExtraQuests.AttendanceDay++; 
         SetButtonIcon();
 
         if(DataMgr.Instance.main.bundle.attendance == false)
@@ -309,7 +309,7 @@ public class AttendanceRecord : MonoBehaviour
                 // A slot is claimable only if it is the next one in order and the track is new
                 // (count 0) or the last claim was the previous day. Because index must equal
                 // count, count never goes above 7, which keeps the sprite loop in range.
-                if ((DataMgr.Instance.option.attendance.attendanceCount == 0 || DataMgr.Instance.option.attendance.attendanceTime.AddDays(1).Day == ServerTimer.Instance.currentTime.Day) && index == (int)DataMgr.Instance.option.attendance.attendanceCount)
+                if ((DataMgr.Instance.option.ExtraQuests.AttendanceDay == 0 || DataMgr.Instance.option.ExtraQuests.SaveTime.AddDays(1).Day == ServerTimer.Instance.currentTime.Day) && index == (int)DataMgr.Instance.option.ExtraQuests.AttendanceDay)
                 {
                     GetReward(index);
                 }

@@ -154,7 +154,7 @@ public class InputMgr : MonoBehaviour
 				UIManager.CKJHEMLFKJJ.popup.CloseAllPopup();
 				// The back key here also grants the cash, then sets the option value to 0.
 				DataMgr.Instance.AddCash(DataMgr.Instance.CashByRemainTime());
-				DataMgr.Instance.option.OMJKCKNMLOH = 0;
+				DataMgr.Instance.option.RemainingSeconds = 0;
 				UIManager.CKJHEMLFKJJ.ChangeMenuState(ScreenId2.main);
 				break;
 

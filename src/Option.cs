@@ -52,8 +52,8 @@ public class Option : MonoBehaviour
 		this.btnMoreGame = this.quitParent.Find("btn_moreGame").GetComponent<Button>();
 		// These calls must follow the lookups above, since they color and label btnBgSound and
 		// btnEffectSound.
-		this.SetBGSound(DataMgr.Instance.option.CFHGBLBCPHI);
-		this.SetEffectSound(DataMgr.Instance.option.ADPMPHPLHOE);
+		this.SetBGSound(DataMgr.Instance.option.BackgroundSoundOn);
+		this.SetEffectSound(DataMgr.Instance.option.EffectSoundOn);
 		// Init always leaves the panel hidden.
 		this.SetActiveOption(false);
 		this.LocalizationText();
@@ -174,11 +174,11 @@ public class Option : MonoBehaviour
 		// Each toggle passes the negated current setting, so one press flips it.
 		this.btnBgSound.onClick.AddListener(delegate()
 		{
-			this.SetBGSound(!DataMgr.Instance.option.CFHGBLBCPHI);
+			this.SetBGSound(!DataMgr.Instance.option.BackgroundSoundOn);
 		});
 		this.btnEffectSound.onClick.AddListener(delegate()
 		{
-			this.SetEffectSound(!DataMgr.Instance.option.ADPMPHPLHOE);
+			this.SetEffectSound(!DataMgr.Instance.option.EffectSoundOn);
 		});
 		this.btnEvaluation.onClick.AddListener(delegate()
 		{

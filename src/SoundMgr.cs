@@ -63,10 +63,10 @@ public class SoundMgr : MonoBehaviour
         instance = this;
 
         // BG 음악 사운 여부
-        SetBGSound(DataMgr.Instance.option.bBGSound);
+        SetBGSound(DataMgr.Instance.option.BackgroundSoundOn);
 
         // 효과음 사운드 여부
-        SetEffectSound(DataMgr.Instance.option.bEffectSound);
+        SetEffectSound(DataMgr.Instance.option.EffectSoundOn);
 
 
         //----------------------------------------
@@ -88,7 +88,7 @@ public class SoundMgr : MonoBehaviour
     {
         // The flag is stored before playing so that every later Play call checks the current
         // setting.
-        DataMgr.Instance.option.bBGSound = sound;
+        DataMgr.Instance.option.BackgroundSoundOn = sound;
         if (sound)
         {
             bgAudioPlayer.Play();
@@ -101,7 +101,7 @@ public class SoundMgr : MonoBehaviour
     // Set the effect sound(Touch and UI sound)
     public void SetEffectSound(bool sound)
     {
-        DataMgr.Instance.option.bEffectSound = sound;
+        DataMgr.Instance.option.EffectSoundOn = sound;
 
         if(sound)
         {
@@ -129,7 +129,7 @@ public class SoundMgr : MonoBehaviour
     //-------------------------------------------
     public void PlayBg(ScreenId nType)
     {
-        if (DataMgr.Instance.option.bBGSound)
+        if (DataMgr.Instance.option.BackgroundSoundOn)
         {
             // The enum value indexes bgSound, so the array order must match ScreenId.
             bgAudioPlayer.clip = bgSound[(int)nType];
@@ -148,7 +148,7 @@ public class SoundMgr : MonoBehaviour
     }
     public void PlayEvent(SkillSlot nType)
     {
-        if(DataMgr.Instance.option.bEffectSound)
+        if(DataMgr.Instance.option.EffectSoundOn)
         {
             // The SkillSlot value indexes eventSound, so the array order must match that enum.
             eventAudioPlayer.clip = eventSound[(int)nType];
@@ -165,7 +165,7 @@ public class SoundMgr : MonoBehaviour
 
     public void PlayEffect(AchievementKind nType)
     {
-        if(DataMgr.Instance.option.bEffectSound)
+        if(DataMgr.Instance.option.EffectSoundOn)
         {
             // The AchievementKind value indexes effectSound.
             effectAudioPlayer.clip = effectSound[(int)nType];
@@ -176,7 +176,7 @@ public class SoundMgr : MonoBehaviour
 
     public void PlaySkill(SkillSlot2 nType)
     {
-        if(DataMgr.Instance.option.bEffectSound)
+        if(DataMgr.Instance.option.EffectSoundOn)
         {
             // The SkillSlot2 value indexes skillSound.
             skillAudioPlayer.clip = skillSound[(int)nType];
@@ -208,7 +208,7 @@ public class SoundMgr : MonoBehaviour
     {
         // With effects off, the stop branch is skipped too. SetEffectSound(false) has already
         // stopped this source.
-        if (!DataMgr.Instance.option.bEffectSound) return;
+        if (!DataMgr.Instance.option.EffectSoundOn) return;
 
         if (play)
         {
@@ -222,7 +222,7 @@ public class SoundMgr : MonoBehaviour
 
     public void CatPlay(bool play)
     {
-        if (!DataMgr.Instance.option.bEffectSound) return;
+        if (!DataMgr.Instance.option.EffectSoundOn) return;
 
         if (play)
         {
@@ -236,7 +236,7 @@ public class SoundMgr : MonoBehaviour
 
     public void RabbitPlay(bool play)
     {
-        if (!DataMgr.Instance.option.bEffectSound) return;
+        if (!DataMgr.Instance.option.EffectSoundOn) return;
 
         if (play)
         {
@@ -250,14 +250,14 @@ public class SoundMgr : MonoBehaviour
 
     public void MolePlay()
     {
-        if (!DataMgr.Instance.option.bEffectSound) return;
+        if (!DataMgr.Instance.option.EffectSoundOn) return;
 
         MolePlayer.Play();
     }
 
     public void RocketPlay(int rocketType, bool play)
     {
-        if (!DataMgr.Instance.option.bEffectSound) return;
+        if (!DataMgr.Instance.option.EffectSoundOn) return;
 
         if (play)
         {
@@ -282,7 +282,7 @@ public class SoundMgr : MonoBehaviour
 
     public void FishingGetPlay()
     {
-        if (!DataMgr.Instance.option.bEffectSound) return;
+        if (!DataMgr.Instance.option.EffectSoundOn) return;
 
         FishingGetPlayer.Play();
     }
