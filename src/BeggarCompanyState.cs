@@ -42,7 +42,7 @@ public class BeggarCompanyState : ObscuredPrefsStorage
             total += this.GetBuffPoint((int)this.Items[index].count);
         }
 
-        total += (int)DataMgr.Instance.town.BossState.BuffPoint;
+        total += (int)DataMgr.Instance.town.Shop.DonatePoint;
         // The 10 matches the ExtraPoint default in Load, the points held before any item is
         // bought.
         if (((int)this.ExtraPoint + (int)this.TabBuffPoint + (int)this.SecondsBuffPoint + (int)this.RewardBuffPoint - 10) >
@@ -113,7 +113,7 @@ public class BeggarCompanyState : ObscuredPrefsStorage
             total += this.GetBuffPoint((int)this.Items[index].count);
         }
 
-        return total + (int)DataMgr.Instance.town.BossState.BuffPoint;
+        return total + (int)DataMgr.Instance.town.Shop.DonatePoint;
     }
 
     /// <summary>

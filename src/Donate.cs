@@ -90,9 +90,9 @@ public class Donate : MonoBehaviour {
         //구매 코드
         DataMgr.Instance.SubtractCash(currentCost);
         //도네이션 레벨 증가
-        BeggarCompanyState company = DataMgr.Instance.town.beggarCompany;
+        BeggarCompanyState company = DataMgr.Instance.town.Cafe;
         company.ExtraPoint += DonateTexts.level[id];
-        DonateManager donateManager = DataMgr.Instance.town.donateManager;
+        DonateManager donateManager = DataMgr.Instance.town.Shop;
         donateManager.DonatePoint += DonateTexts.level[id];
 
         // Raised before recalculating so the total includes this purchase.

@@ -103,6 +103,11 @@ public class DonateManager : ObscuredPrefsStorage
         return total + GetTotalFree();
     }
 
+    public bool IsDonateEmpty
+    {
+        get { return GetTotalDonate() == 0; }
+    }
+
     public override void Load()
     {
         BuyFood = LoadBool("buyFood", false);

@@ -97,7 +97,7 @@ public partial class Popup : MonoBehaviour
         UIManager.Instance.ChangeMenuState(ScreenId2.donatePopup);
         // Cleared on every open, not only the first.
         isFirstDonatePopup = false;
-        txt_donateCost.text = DonateTexts.CostLabels[Localization.CurrentLanguageIndex] + NumberTextFormatter.SetUnitForCash(DataMgr.Instance.town.performHall.GetTotalDonate());
+        txt_donateCost.text = DonateTexts.CostLabels[Localization.CurrentLanguageIndex] + NumberTextFormatter.SetUnitForCash(DataMgr.Instance.town.Shop.GetTotalDonate());
         donatePopup.SetActive(true);
     }
 

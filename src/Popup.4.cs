@@ -85,7 +85,7 @@ public partial class Popup : MonoBehaviour
 			remainTimePopup.SetActive (false);
 			UIManager.Instance.ChangeMenuState (UIManager.Instance.prevMenuState);
 			// After confirming, the remaining time is cleared to 0.
-			DataMgr.Instance.option.remainTime = 0;
+			DataMgr.Instance.option.RemainingSeconds = 0;
 		}));
 		((UnityEngine.Events.UnityEvent)btn_usePopupYes.onClick).AddListener (new UnityEngine.Events.UnityAction (delegate {
 			CallOnTouchYes ();
@@ -96,12 +96,12 @@ public partial class Popup : MonoBehaviour
 		((UnityEngine.Events.UnityEvent)btn_donatePopupYes.onClick).AddListener (new UnityEngine.Events.UnityAction (delegate {
 			donatePopup.SetActive (false);
 			UIManager.Instance.ChangeMenuState (ScreenId2.town);
-			if (DataMgr.Instance.town.donation.isDonateEmpty) {
+			if (DataMgr.Instance.town.Shop.IsDonateEmpty) {
 				ShowDefaultPopup (UIManager.Instance.sceneMain.cashSprite, "반환할 기부금이 없습니다");
 			} else {
 				// The total is read for the message before ResetDonate runs.
-				ShowDefaultPopup (UIManager.Instance.sceneMain.cashSprite, "기부금액이 반환 되었습니다.\n 반환금 :" + NumberTextFormatter.SetUnitForCash (DataMgr.Instance.town.donation.GetTotalDonate ()));
-				DataMgr.Instance.town.donation.ResetDonate ();
+				ShowDefaultPopup (UIManager.Instance.sceneMain.cashSprite, "기부금액이 반환 되었습니다.\n 반환금 :" + NumberTextFormatter.SetUnitForCash (DataMgr.Instance.town.Shop.GetTotalDonate ()));
+				DataMgr.Instance.town.Shop.ResetDonate ();
 			}
 		}));
 		((UnityEngine.Events.UnityEvent)btn_donatePopupNo.onClick).AddListener (new UnityEngine.Events.UnityAction (delegate {

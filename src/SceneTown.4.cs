@@ -12,7 +12,7 @@ public partial class SceneTown : MonoBehaviour
 			this.Owner.currentEnterMenu = ((TownLocation)this.MenuIndex);
 			// Uses the same +3 offset as btn_mainArr, and runs before the location branches, so a
 			// visited slot never reaches them.
-			if (DataMgr.Instance.town.visitedMenus[this.MenuIndex + 3])
+			if (DataMgr.Instance.town.IsMenuDone[this.MenuIndex + 3])
 			{
 				UIManager.Instance.popup.ShowDefaultPopup(this.Owner.menuDoneSprite, MainMessages.NoVisitNeededMessages[Localization.CurrentLanguageIndex]);
 				return;
@@ -24,14 +24,14 @@ public partial class SceneTown : MonoBehaviour
 			}
 			if (this.Owner.currentEnterMenu == TownLocation.donate)
 			{
-				if (!DataMgr.Instance.town.donation.isDonated)
+				if (!DataMgr.Instance.town.Shop.BuyFood)
 				{
 					// Strictly greater, so exactly 1,000,000 cash is refused; the same 1,000,000
 					// is then deducted.
 					if (DataMgr.Instance.cash > 1000000.0)
 					{
 						// Once set, later taps skip payment and open the entry popup.
-						DataMgr.Instance.town.donation.isDonated = true;
+						DataMgr.Instance.town.Shop.BuyFood = true;
 						DataMgr dataMgr = DataMgr.Instance;
 						dataMgr.cash -= 1000000.0;
 						CartoonMgr.Instance.popupCartoon.ShowCartoon(TownEventType.intro, 1);

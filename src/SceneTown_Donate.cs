@@ -44,8 +44,8 @@ public class SceneTown_Donate : BaseUI
 
     public override void Init()
     {
-        donateSlots = new Transform[DataMgr.Instance.town.donateManager.DonateCount];
-        for (int i = 0; i < DataMgr.Instance.town.donateManager.DonateCount; i++)
+        donateSlots = new Transform[DataMgr.Instance.town.Shop.DonateCount];
+        for (int i = 0; i < DataMgr.Instance.town.Shop.DonateCount; i++)
         {
             // Donation slots start at child index 3 of this panel, so the first three children
             // must stay ahead of them and slot order must match spriteArr and the donation data
@@ -58,8 +58,8 @@ public class SceneTown_Donate : BaseUI
 
         // 일반기부
         freeDonate = transform.Find("freeDonate");
-        freeDonate.Find("txt_level").GetComponent<Text>().text = "Lv." + DataMgr.Instance.town.donateManager.FreeLevel;
-        freeDonate.Find("txt_cost").GetComponent<Text>().text = NumberTextFormatter.SetUnitForCash(DataMgr.Instance.town.donateManager.NextCost);
+        freeDonate.Find("txt_level").GetComponent<Text>().text = "Lv." + DataMgr.Instance.town.Shop.FreeLevel;
+        freeDonate.Find("txt_cost").GetComponent<Text>().text = NumberTextFormatter.SetUnitForCash(DataMgr.Instance.town.Shop.NextCost);
 
         // 총 기부금
         totalDonateText = transform.Find("txt_totalDonate").GetComponent<Text>();
@@ -69,7 +69,7 @@ public class SceneTown_Donate : BaseUI
 
     public override void SetText()
     {
-        totalDonateText.text = DonateTexts.TotalDonateLabel[Localization.CurrentLanguageIndex] + NumberTextFormatter.SetUnitForCash(DataMgr.Instance.town.donateManager.GetTotalDonate()) + DonateTexts.DonatePointLabel[Localization.CurrentLanguageIndex] + DataMgr.Instance.town.donateManager.DonatePoint + "</color>                   ";
+        totalDonateText.text = DonateTexts.TotalDonateLabel[Localization.CurrentLanguageIndex] + NumberTextFormatter.SetUnitForCash(DataMgr.Instance.town.Shop.GetTotalDonate()) + DonateTexts.DonatePointLabel[Localization.CurrentLanguageIndex] + DataMgr.Instance.town.Shop.DonatePoint + "</color>                   ";
     }
 
     private void OnEnable()
@@ -96,7 +96,7 @@ public class SceneTown_Donate : BaseUI
     public void CheckDonateBuy(int index)
     {
         // A fixed donation counts as bought once its level is above zero.
-        bool isBought = (int)DataMgr.Instance.town.donateManager.Donates[index].level > 0;
+        bool isBought = (int)DataMgr.Instance.town.Shop.Donates[index].level > 0;
         donateSlots[index].transform.Find("txt_name").gameObject.SetActive(!isBought);
         donateSlots[index].transform.Find("txt_done").gameObject.SetActive(isBought);
         donateSlots[index].transform.Find("btn_buy").gameObject.SetActive(!isBought);
@@ -127,7 +127,7 @@ public class SceneTown_Donate : BaseUI
 
     public void BuyFreeDonate()
     {
-        if (DataMgr.Instance.cash >= DataMgr.Instance.town.donateManager.NextCost)
+        if (DataMgr.Instance.cash >= DataMgr.Instance.town.Shop.NextCost)
         {
             // Cash, level and cost change right away; only the bonus roll waits for the popup's
             // Yes. GetDonatePoint unsubscribes itself, so each free donation adds exactly one
@@ -137,17 +137,17 @@ public class SceneTown_Donate : BaseUI
             // paid now.
             UIManager.Instance.popup.ShowDefaultPopup(freeDonate.Find("image_icon").GetComponent<Image>().sprite,
                 DonateTexts.FreeDonateMessages[Localization.CurrentLanguageIndex, UnityEngine.Random.Range(0, DonateTexts.FreeDonateMessageCount)] +
-                "\n\n<color=yellow>" + NumberTextFormatter.SetUnitForCash(DataMgr.Instance.town.donateManager.NextCost) +
+                "\n\n<color=yellow>" + NumberTextFormatter.SetUnitForCash(DataMgr.Instance.town.Shop.NextCost) +
                 DonateTexts.DonateCostSuffix[Localization.CurrentLanguageIndex]);
 
             // Subtract first: the level bump and CalculateFree replace NextCost with the next
             // price.
-            DataMgr.Instance.SubtractCash(DataMgr.Instance.town.donateManager.NextCost);
-            DataMgr.Instance.town.donateManager.FreeLevel++;
-            DataMgr.Instance.town.donateManager.CalculateFree();
+            DataMgr.Instance.SubtractCash(DataMgr.Instance.town.Shop.NextCost);
+            DataMgr.Instance.town.Shop.FreeLevel++;
+            DataMgr.Instance.town.Shop.CalculateFree();
 
-            freeDonate.Find("txt_level").GetComponent<Text>().text = "Lv." + DataMgr.Instance.town.donateManager.FreeLevel;
-            freeDonate.Find("txt_cost").GetComponent<Text>().text = NumberTextFormatter.SetUnitForCash(DataMgr.Instance.town.donateManager.NextCost);
+            freeDonate.Find("txt_level").GetComponent<Text>().text = "Lv." + DataMgr.Instance.town.Shop.FreeLevel;
+            freeDonate.Find("txt_cost").GetComponent<Text>().text = NumberTextFormatter.SetUnitForCash(DataMgr.Instance.town.Shop.NextCost);
 
             CheckButton();
         }
@@ -162,10 +162,10 @@ public class SceneTown_Donate : BaseUI
         {
             // FreeLevel was already raised by BuyFreeDonate, and the division is integer: at level
             // 7 the bonus is 30 + 3 = 33.
-            DataMgr.Instance.town.beggarCompanyState.ExtraPoint += (int)(30 + (int)DataMgr.Instance.town.donateManager.FreeLevel / 2);
-            DataMgr.Instance.town.donateManager.DonatePoint += (int)(30 + (int)DataMgr.Instance.town.donateManager.FreeLevel / 2);
+            DataMgr.Instance.town.Cafe.ExtraPoint += (int)(30 + (int)DataMgr.Instance.town.Shop.FreeLevel / 2);
+            DataMgr.Instance.town.Shop.DonatePoint += (int)(30 + (int)DataMgr.Instance.town.Shop.FreeLevel / 2);
             UIManager.Instance.popup.ShowDefaultPopup(UIManager.Instance.sceneTown.angelSprite,
-                DonateTexts.DonatePointGainPrefix[Localization.CurrentLanguageIndex] + (30 + (int)DataMgr.Instance.town.donateManager.FreeLevel / 2) + DonateTexts.DonatePointGainSuffix[Localization.CurrentLanguageIndex]);
+                DonateTexts.DonatePointGainPrefix[Localization.CurrentLanguageIndex] + (30 + (int)DataMgr.Instance.town.Shop.FreeLevel / 2) + DonateTexts.DonatePointGainSuffix[Localization.CurrentLanguageIndex]);
             DataMgr.Instance.Save();
         }
     }
