@@ -104,22 +104,22 @@ public class CloudSaveSerializer {
         DataMgr.Instance.main.countryList.currentCountryTax = cpd.countryTotalTax;
         DataMgr.Instance.main.cheatWall.isGoFacebook = cpd.isGoFacebook;
         DataMgr.Instance.main.cheatWall.isInviteFriends = cpd.isInviteFriends;
-        DataMgr.Instance.town.totalDay = cpd.townTotalDay;
-        DataMgr.Instance.town.currentDay = cpd.townCurrentDay;
-        DataMgr.Instance.town.currentTime = cpd.townCurrentTime;
-        DataMgr.Instance.town.cafeRepetitiveNum = cpd.cafeRepeatNum;
-        DataMgr.Instance.town.martialGymAttendNum = cpd.martialGymAttendNum;
-        DataMgr.Instance.town.martialBelt = cpd.martialBelt;
+        DataMgr.Instance.town.TownTotalDay = cpd.townTotalDay;
+        DataMgr.Instance.town.TownCurrentDay = cpd.townCurrentDay;
+        DataMgr.Instance.town.TownCurrentTime = cpd.townCurrentTime;
+        DataMgr.Instance.town.CafeRepeatNum = cpd.cafeRepeatNum;
+        DataMgr.Instance.town.MartialGymAttendNum = cpd.martialGymAttendNum;
+        DataMgr.Instance.town.MartialBelt = cpd.martialBelt;
 
         for (int i = 0; i < cpd.isMenuLockArr.Count; i++)
         {
             if (cpd.isMenuLockArr[i] == 1)
             {
-                DataMgr.Instance.town.isBankLockArr[i] = true;
+                DataMgr.Instance.town.IsMenuLocked[i] = true;
             }
             else
             {
-                DataMgr.Instance.town.isBankLockArr[i] = false;
+                DataMgr.Instance.town.IsMenuLocked[i] = false;
             }
         }
 
@@ -127,66 +127,66 @@ public class CloudSaveSerializer {
         {
             if (cpd.isMenuDoneArr[i] == 1)
             {
-                DataMgr.Instance.town.isBankDoneArr[i] = true;
+                DataMgr.Instance.town.IsMenuDone[i] = true;
             }
             else
             {
-                DataMgr.Instance.town.isBankDoneArr[i] = false;
+                DataMgr.Instance.town.IsMenuDone[i] = false;
             }
         }
 
-        DataMgr.Instance.town.beggerKing.extraPoint = cpd.extraPoint;
-        DataMgr.Instance.town.beggerKing.cashPerTabBuffPoint = cpd.tabBuffPoint;
-        DataMgr.Instance.town.beggerKing.cashPerSecondsBuffPoint = cpd.secondsBuffPoint;
-        DataMgr.Instance.town.beggerKing.cashPerRewardBuffPoint = cpd.rewardBuffPoint;
+        DataMgr.Instance.town.Cafe.ExtraPoint = cpd.extraPoint;
+        DataMgr.Instance.town.Cafe.TabBuffPoint = cpd.tabBuffPoint;
+        DataMgr.Instance.town.Cafe.SecondsBuffPoint = cpd.secondsBuffPoint;
+        DataMgr.Instance.town.Cafe.RewardBuffPoint = cpd.rewardBuffPoint;
 
         for (int i = 0; i < cpd.beggarItemArr.Count; i++)
         {
-            DataMgr.Instance.town.beggerKing.itemDataArr[i].count = cpd.beggarItemArr[i];
+            DataMgr.Instance.town.Cafe.Items[i].count = cpd.beggarItemArr[i];
         }
 
         for (int i = 0; i < cpd.isWallArr.Count; i++)
         {
-            DataMgr.Instance.town.beggerKing.isWall[i] = cpd.isWallArr[i];
+            DataMgr.Instance.town.Cafe.WallFlags[i] = cpd.isWallArr[i];
         }
 
-        DataMgr.Instance.town.soldier.isSoldOut = cpd.isSoldOut;
+        DataMgr.Instance.town.Farm.IsEnabled = cpd.isSoldOut;
 
         for (int i = 0; i < cpd.donateArr.Count; i++)
         {
-            DataMgr.Instance.town.donate.donateFoodDataArr[i].level = cpd.donateArr[i];
+            DataMgr.Instance.town.Shop.Donates[i].level = cpd.donateArr[i];
         }
 
-        DataMgr.Instance.town.donate.isBuyFood = cpd.buyFood;
-        DataMgr.Instance.town.donate.donateFreeLevel = cpd.donateFreeLevel;
-        DataMgr.Instance.town.donate.donatePoint = cpd.donatePoint;
-        DataMgr.Instance.town.softBank.totalDeposit = cpd.totalDeposit;
-        DataMgr.Instance.town.softBank.interestRate = cpd.interestRate;
-        DataMgr.Instance.town.softBank.enterBankCount = cpd.enterBankCount;
+        DataMgr.Instance.town.Shop.BuyFood = cpd.buyFood;
+        DataMgr.Instance.town.Shop.FreeLevel = cpd.donateFreeLevel;
+        DataMgr.Instance.town.Shop.DonatePoint = cpd.donatePoint;
+        DataMgr.Instance.town.Gym.TotalDeposit = cpd.totalDeposit;
+        DataMgr.Instance.town.Gym.InterestRate = cpd.interestRate;
+        DataMgr.Instance.town.Gym.EnterBankCount = cpd.enterBankCount;
        
         for (int i = 0; i < cpd.bankArr.Count; i++)
         {
             if (cpd.bankArr[i] == 1)
             {
-                DataMgr.Instance.town.softBank.bankManArr[i].trueCheck = true;
+                DataMgr.Instance.town.Gym.BankButtons[i].trueCheck = true;
             }
             else
             {
-                DataMgr.Instance.town.softBank.bankManArr[i].trueCheck = false;
+                DataMgr.Instance.town.Gym.BankButtons[i].trueCheck = false;
             }
         }
 
-        DataMgr.Instance.town.gameCenter.leagueOverwatch_Legend_bestScore = cpd.leagueOverwatchLegendBestScore;
-        DataMgr.Instance.town.gameCenter.findCoin_BestScore = cpd.findCoinBestScore;
-        DataMgr.Instance.town.gameCenter.findCost_BestTime = cpd.findCostBestTime;
-        DataMgr.Instance.town.gameCenter.matchGame_BestTime = cpd.matchGameBestTime;
+        DataMgr.Instance.town.Belt.LeagueBestScore = cpd.leagueOverwatchLegendBestScore;
+        DataMgr.Instance.town.Belt.FindCoinBestScore = cpd.findCoinBestScore;
+        DataMgr.Instance.town.Belt.FindCostBestTime = cpd.findCostBestTime;
+        DataMgr.Instance.town.Belt.MatchGameBestTime = cpd.matchGameBestTime;
 
 
 
 
         // Dates must be in ko-KR format or Parse throws. Unlike saveTime, startTime and eventTime,
         // this one has no fallback for an empty string.
-        DataMgr.Instance.town.moonJeon.startSleepTime = System.DateTime.Parse(cpd.startSleepTime, System.Globalization.CultureInfo.CreateSpecificCulture("ko-KR")); 
+        DataMgr.Instance.town.TownMenu.SleepStartTime = System.DateTime.Parse(cpd.startSleepTime, System.Globalization.CultureInfo.CreateSpecificCulture("ko-KR")); 
         for (int i = 0; i < cpd.skillLevel.Count; i++)
         {
             DataMgr.Instance.main.beggarBox.skillLevelArr[i] = cpd.skillLevel[i];
@@ -196,20 +196,20 @@ public class CloudSaveSerializer {
 
         for (int i = 0; i < cpd.questLevel.Count; i++)
         {
-            DataMgr.Instance.option.questList.questArr[i].currentLevel = cpd.questLevel[i];
+            DataMgr.Instance.option.Quests.QuestItems[i].currentLevel = cpd.questLevel[i];
         }
 
-        DataMgr.Instance.town.townParkBestScore = cpd.parkGameBestScore;
-        DataMgr.Instance.option.attendance.attendanceRecordImpossible = cpd.attendanceRecordImpossible;
-        DataMgr.Instance.option.attendance.attendanceDay = cpd.attendanceDay;
+        DataMgr.Instance.town.ParkGameBestScore = cpd.parkGameBestScore;
+        DataMgr.Instance.option.ExtraQuests.AttendanceRecordImpossible = cpd.attendanceRecordImpossible;
+        DataMgr.Instance.option.ExtraQuests.AttendanceDay = cpd.attendanceDay;
         // An empty saved time falls back to the current server time instead of failing to parse.
         if (cpd.saveTime != string.Empty)
         {
-            DataMgr.Instance.option.attendance.saveTime = System.DateTime.Parse(cpd.saveTime, System.Globalization.CultureInfo.CreateSpecificCulture("ko-KR"));
+            DataMgr.Instance.option.ExtraQuests.SaveTime = System.DateTime.Parse(cpd.saveTime, System.Globalization.CultureInfo.CreateSpecificCulture("ko-KR"));
         }
         else
         {
-            DataMgr.Instance.option.attendance.saveTime = ServerTimer.Instance.currentTime;
+            DataMgr.Instance.option.ExtraQuests.SaveTime = ServerTimer.Instance.currentTime;
         }
 
 
@@ -222,15 +222,15 @@ public class CloudSaveSerializer {
         {
             for (int i = 0; i < cpd.stateArr.Count; i++)
             {
-                DataMgr.Instance.town.customizing.cloth[i].state = cpd.stateArr[i];
+                DataMgr.Instance.town.MiniGame.Cloths[i].state = cpd.stateArr[i];
             }
         } else {
             for (int i = 0; i < 10; i++) {
-                DataMgr.Instance.town.customizing.cloth[i].state = 0;
+                DataMgr.Instance.town.MiniGame.Cloths[i].state = 0;
             }
         }
 
-        DataMgr.Instance.town.customizing.currentClothCaseIndex = cpd.selectClothID;
+        DataMgr.Instance.town.MiniGame.SelectedClothIndex = cpd.selectClothID;
 
         // An empty list closes and zeroes the first 4 planting slots. plantCurrentTimeArr must
         // match plantOpenArr in length.
@@ -238,13 +238,13 @@ public class CloudSaveSerializer {
         {
             for (int i = 0; i < cpd.plantOpenArr.Count; i++)
             {
-                DataMgr.Instance.town.plantingAnimal.plantingArr[i].openState = cpd.plantOpenArr[i];
-                DataMgr.Instance.town.plantingAnimal.plantingArr[i].currentTime = cpd.plantCurrentTimeArr[i];
+                DataMgr.Instance.town.Preference.Slots[i].openState = cpd.plantOpenArr[i];
+                DataMgr.Instance.town.Preference.Slots[i].currentTime = cpd.plantCurrentTimeArr[i];
             }
         } else {
             for (int i = 0; i < 4; i++) {
-                DataMgr.Instance.town.plantingAnimal.plantingArr[i].openState = 0;
-                DataMgr.Instance.town.plantingAnimal.plantingArr[i].currentTime = 0;
+                DataMgr.Instance.town.Preference.Slots[i].openState = 0;
+                DataMgr.Instance.town.Preference.Slots[i].currentTime = 0;
             }
         }
 
@@ -276,7 +276,7 @@ public class CloudSaveSerializer {
         }
 
         DataMgr.Instance.main.eventNum = cpd.eventNum;
-        DataMgr.Instance.town.isFirstInFarm = cpd.firstInFarm;      
+        DataMgr.Instance.town.FirstInFarm = cpd.firstInFarm;      
 
         for (int i = 0; i < cpd.dollArr.Count; i++) {
             DataMgr.Instance.main.hairCutDollBox.hairCutDoll[i] = cpd.dollArr[i];
@@ -287,7 +287,7 @@ public class CloudSaveSerializer {
             DataMgr.Instance.m_DataFish.SetFishCount(i, cpd.FishesCount[i]);
         }
 
-        DataMgr.Instance.m_DataFish.myFoodCount = cpd.MadeFoodCount;
+        DataMgr.Instance.m_DataFish.MadeFoodCount = cpd.MadeFoodCount;
 
         // Both other dance lists are indexed by the first list's count, so they must be at least
         // as long.
@@ -303,10 +303,10 @@ public class CloudSaveSerializer {
         // restored values.
         DataMgr.Instance.main.buyDanceBox.CloudLoad();
 
-        DataMgr.Instance.Ssah.totalPlay = cpd.d_TotalPlay;
-        DataMgr.Instance.Ssah.multiWin = cpd.d_MultiWin;
-		DataMgr.Instance.Ssah.multiLose = cpd.d_MultiLose;
-		DataMgr.Instance.Ssah.singleBestScore = cpd.d_SingleBestScore;
+        DataMgr.Instance.Ssah.MultiTotalRecord = cpd.d_TotalPlay;
+        DataMgr.Instance.Ssah.MultiWin = cpd.d_MultiWin;
+		DataMgr.Instance.Ssah.MultiLose = cpd.d_MultiLose;
+		DataMgr.Instance.Ssah.SingleBestScore = cpd.d_SingleBestScore;
 
         DataMgr.Instance.main.buyDanceBox.d_CheckAlbaGroupDanceBought = cpd.d_CheckAlbaGroupDanceBought;
         DataMgr.Instance.main.buyDanceBox.d_CheckAlbaGroupDanceApply = cpd.d_CheckAlbaGroupDanceApply;

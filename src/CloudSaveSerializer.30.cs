@@ -66,55 +66,55 @@ public class CloudSaveSerializer
 		cloudParserData.countryTotalTax = (double)DataMgr.Instance.main.FIPICKIPGEJ.PEGCGPHPFNN;
 		cloudParserData.isGoFacebook = DataMgr.Instance.main.GJAFIFOPALJ.CIGDPLFMNKB;
 		cloudParserData.isInviteFriends = DataMgr.Instance.main.GJAFIFOPALJ.IHNLAEIBFJB;
-		cloudParserData.townTotalDay = (int)DataMgr.Instance.town.DIIEDIPLBHE;
-		cloudParserData.townCurrentDay = (int)DataMgr.Instance.town.POANHPMMACP;
-		cloudParserData.townCurrentTime = (int)DataMgr.Instance.town.LPGNFLIAECD;
-		cloudParserData.cafeRepeatNum = (int)DataMgr.Instance.town.AAIDJONNLKP;
-		cloudParserData.martialGymAttendNum = (int)DataMgr.Instance.town.IDLECLLNJGO;
-		cloudParserData.martialBelt = (int)DataMgr.Instance.town.HMBJGJMFPAA;
-        for (int num = 0; num < DataMgr.Instance.town.ACPIGFBJIDN.Length; num++)
+		cloudParserData.townTotalDay = (int)DataMgr.Instance.town.TownTotalDay;
+		cloudParserData.townCurrentDay = (int)DataMgr.Instance.town.TownCurrentDay;
+		cloudParserData.townCurrentTime = (int)DataMgr.Instance.town.TownCurrentTime;
+		cloudParserData.cafeRepeatNum = (int)DataMgr.Instance.town.CafeRepeatNum;
+		cloudParserData.martialGymAttendNum = (int)DataMgr.Instance.town.MartialGymAttendNum;
+		cloudParserData.martialBelt = (int)DataMgr.Instance.town.MartialBelt;
+        for (int num = 0; num < DataMgr.Instance.town.IsMenuLocked.Length; num++)
         {
-            cloudParserData.isMenuLockArr.Add((!DataMgr.Instance.town.ACPIGFBJIDN[num]) ? 0 : 1);
+            cloudParserData.isMenuLockArr.Add((!DataMgr.Instance.town.IsMenuLocked[num]) ? 0 : 1);
         }
-        for (int num = 0; num < DataMgr.Instance.town.ECOFPMINDBF.Length; num++)
+        for (int num = 0; num < DataMgr.Instance.town.IsMenuDone.Length; num++)
         {
-            cloudParserData.isMenuDoneArr.Add((!DataMgr.Instance.town.ECOFPMINDBF[num]) ? 0 : 1);
+            cloudParserData.isMenuDoneArr.Add((!DataMgr.Instance.town.IsMenuDone[num]) ? 0 : 1);
         }
-        cloudParserData.extraPoint = (int)DataMgr.Instance.town.JNPLHINPAHL.FOJOKCCKKBB;
-		cloudParserData.tabBuffPoint = (int)DataMgr.Instance.town.JNPLHINPAHL.FIEDHHPBCEL;
-		cloudParserData.secondsBuffPoint = (int)DataMgr.Instance.town.JNPLHINPAHL.JJKMMJJNMNJ;
-		cloudParserData.rewardBuffPoint = (int)DataMgr.Instance.town.JNPLHINPAHL.FKFGAAJEDLP;
-		for (int num2 = 0; num2 < DataMgr.Instance.town.JNPLHINPAHL.DLFCICDPBGP.Length; num2++)
+        cloudParserData.extraPoint = (int)DataMgr.Instance.town.Cafe.ExtraPoint;
+		cloudParserData.tabBuffPoint = (int)DataMgr.Instance.town.Cafe.TabBuffPoint;
+		cloudParserData.secondsBuffPoint = (int)DataMgr.Instance.town.Cafe.SecondsBuffPoint;
+		cloudParserData.rewardBuffPoint = (int)DataMgr.Instance.town.Cafe.RewardBuffPoint;
+		for (int num2 = 0; num2 < DataMgr.Instance.town.Cafe.Items.Length; num2++)
 		{
-			cloudParserData.beggarItemArr.Add((int)DataMgr.Instance.town.JNPLHINPAHL.DLFCICDPBGP[num2].count);
+			cloudParserData.beggarItemArr.Add((int)DataMgr.Instance.town.Cafe.Items[num2].count);
 		}
-        for (int num = 0; num < DataMgr.Instance.town.JNPLHINPAHL.MILKAKELBHE.Length; num++)
+        for (int num = 0; num < DataMgr.Instance.town.Cafe.WallFlags.Length; num++)
         {
-            cloudParserData.isWallArr.Add(DataMgr.Instance.town.JNPLHINPAHL.MILKAKELBHE[num]);
+            cloudParserData.isWallArr.Add(DataMgr.Instance.town.Cafe.WallFlags[num]);
         }
-        cloudParserData.isSoldOut = DataMgr.Instance.town.KFFELMDPBOG.OHNJGLPOLCH;
-		for (int num3 = 0; num3 < DataMgr.Instance.town.PHOKGJDEMPP.CIIJIEEPAKC.Length; num3++)
+        cloudParserData.isSoldOut = DataMgr.Instance.town.Farm.IsEnabled;
+		for (int num3 = 0; num3 < DataMgr.Instance.town.Shop.Donates.Length; num3++)
 		{
-			cloudParserData.donateArr.Add((int)DataMgr.Instance.town.PHOKGJDEMPP.CIIJIEEPAKC[num3].level);
+			cloudParserData.donateArr.Add((int)DataMgr.Instance.town.Shop.Donates[num3].level);
 		}
-		cloudParserData.buyFood = DataMgr.Instance.town.PHOKGJDEMPP.JHONMELHIHJ;
-		cloudParserData.donateFreeLevel = (int)DataMgr.Instance.town.PHOKGJDEMPP.AFIENMPJEIC;
-		cloudParserData.donatePoint = (int)DataMgr.Instance.town.PHOKGJDEMPP.GFIMHMPLCGI;
-		cloudParserData.totalDeposit = (double)DataMgr.Instance.town.ANCCPDFDJPL.NIFEIPMIOBH;
-		cloudParserData.interestRate = (double)DataMgr.Instance.town.ANCCPDFDJPL.JHABMOPHDPF;
-		cloudParserData.enterBankCount = (int)DataMgr.Instance.town.ANCCPDFDJPL.IMJOOKKLIAN;
-		for (int num4 = 0; num4 < DataMgr.Instance.town.ANCCPDFDJPL.FMFHCLNGLFE.Length; num4++)
+		cloudParserData.buyFood = DataMgr.Instance.town.Shop.BuyFood;
+		cloudParserData.donateFreeLevel = (int)DataMgr.Instance.town.Shop.FreeLevel;
+		cloudParserData.donatePoint = (int)DataMgr.Instance.town.Shop.DonatePoint;
+		cloudParserData.totalDeposit = (double)DataMgr.Instance.town.Gym.TotalDeposit;
+		cloudParserData.interestRate = (double)DataMgr.Instance.town.Gym.InterestRate;
+		cloudParserData.enterBankCount = (int)DataMgr.Instance.town.Gym.EnterBankCount;
+		for (int num4 = 0; num4 < DataMgr.Instance.town.Gym.BankButtons.Length; num4++)
 		{
-			cloudParserData.bankArr.Add((!DataMgr.Instance.town.ANCCPDFDJPL.FMFHCLNGLFE[num4].trueCheck) ? 0 : 1);
+			cloudParserData.bankArr.Add((!DataMgr.Instance.town.Gym.BankButtons[num4].trueCheck) ? 0 : 1);
 		}
-		cloudParserData.leagueOverwatchLegendBestScore = (int)DataMgr.Instance.town.CLGJCKPADBO.IFIGGCPMHPE;
-		cloudParserData.findCoinBestScore = (int)DataMgr.Instance.town.CLGJCKPADBO.DOCCCJNEGAP;
-		cloudParserData.findCostBestTime = (int)DataMgr.Instance.town.CLGJCKPADBO.CACDLGEADAP;
-		cloudParserData.matchGameBestTime = (int)DataMgr.Instance.town.CLGJCKPADBO.EMEGEFMJBNO;
+		cloudParserData.leagueOverwatchLegendBestScore = (int)DataMgr.Instance.town.Belt.LeagueBestScore;
+		cloudParserData.findCoinBestScore = (int)DataMgr.Instance.town.Belt.FindCoinBestScore;
+		cloudParserData.findCostBestTime = (int)DataMgr.Instance.town.Belt.FindCostBestTime;
+		cloudParserData.matchGameBestTime = (int)DataMgr.Instance.town.Belt.MatchGameBestTime;
 		// All timestamps in the record share this pattern. In .NET, '/' and ':' in a custom format
 		// stand for the current culture's separators, so whatever reads these strings must parse
 		// them with the same pattern and culture.
-		cloudParserData.startSleepTime = DataMgr.Instance.town.MGBGKCKHIOK.LLMNCMEIOIP.ToString("yyyy/MM/dd HH:mm:ss");
+		cloudParserData.startSleepTime = DataMgr.Instance.town.TownMenu.SleepStartTime.ToString("yyyy/MM/dd HH:mm:ss");
 		for (int num5 = 0; num5 < DataMgr.Instance.main.ECPFAJFMFKE.HKFKAOAJKML.Length; num5++)
 		{
 			// skillLevel and skillStartCoolTime stay index-aligned. NOLBPLBIHIC needs at least as
@@ -122,32 +122,32 @@ public class CloudSaveSerializer
 			cloudParserData.skillLevel.Add((int)DataMgr.Instance.main.ECPFAJFMFKE.HKFKAOAJKML[num5]);
 			cloudParserData.skillStartCoolTime.Add(DataMgr.Instance.main.ECPFAJFMFKE.NOLBPLBIHIC[num5].ToString("yyyy/MM/dd HH:mm:ss"));
 		}
-		for (int num6 = 0; num6 < DataMgr.Instance.option.JJOMPANJCOB.BCHECPGCJLO.Length; num6++)
+		for (int num6 = 0; num6 < DataMgr.Instance.option.Quests.QuestItems.Length; num6++)
 		{
-			cloudParserData.questLevel.Add((int)DataMgr.Instance.option.JJOMPANJCOB.BCHECPGCJLO[num6].currentLevel);
+			cloudParserData.questLevel.Add((int)DataMgr.Instance.option.Quests.QuestItems[num6].currentLevel);
 		}
-		cloudParserData.parkGameBestScore = (float)DataMgr.Instance.town.GALPFOPHAGA;
-		cloudParserData.attendanceRecordImpossible = DataMgr.Instance.option.JGDJPBPIGGL.NLAFKEEHGCL;
-		cloudParserData.attendanceDay = (int)DataMgr.Instance.option.JGDJPBPIGGL.BBMLMAJOHBI;
-		if (DataMgr.Instance.option.JGDJPBPIGGL.DHEOCKCMNIH.ToString() != string.Empty)
+		cloudParserData.parkGameBestScore = (float)DataMgr.Instance.town.ParkGameBestScore;
+		cloudParserData.attendanceRecordImpossible = DataMgr.Instance.option.ExtraQuests.AttendanceRecordImpossible;
+		cloudParserData.attendanceDay = (int)DataMgr.Instance.option.ExtraQuests.AttendanceDay;
+		if (DataMgr.Instance.option.ExtraQuests.SaveTime.ToString() != string.Empty)
 		{
-			cloudParserData.saveTime = DataMgr.Instance.option.JGDJPBPIGGL.DHEOCKCMNIH.ToString("yyyy/MM/dd HH:mm:ss");
+			cloudParserData.saveTime = DataMgr.Instance.option.ExtraQuests.SaveTime.ToString("yyyy/MM/dd HH:mm:ss");
 		}
 		cloudParserData.cashPerTabLevel = (int)DataMgr.Instance.main.AOJGKNELNKP.JHEMINJAGNF;
 		cloudParserData.cashPerSecondsLevel = (int)DataMgr.Instance.main.AOJGKNELNKP.FNCJPJNPBJM;
-		for (int num7 = 0; num7 < DataMgr.Instance.town.OHGOMKEOAPF.LIEJJHOCALP; num7++)
+		for (int num7 = 0; num7 < DataMgr.Instance.town.MiniGame.ClothCount; num7++)
 		{
-			cloudParserData.stateArr.Add(DataMgr.Instance.town.OHGOMKEOAPF.NNADHGLDFKJ[num7].state);
+			cloudParserData.stateArr.Add(DataMgr.Instance.town.MiniGame.Cloths[num7].state);
 		}
-		cloudParserData.selectClothID = DataMgr.Instance.town.OHGOMKEOAPF.OLBDDGNCJAN;
-		for (int num8 = 0; num8 < DataMgr.Instance.town.EKDFEGIPCOL.AOJFBMBGDFF; num8++)
+		cloudParserData.selectClothID = DataMgr.Instance.town.MiniGame.SelectedClothIndex;
+		for (int num8 = 0; num8 < DataMgr.Instance.town.Preference.SlotCount; num8++)
 		{
 			// Open state and current time are paired by index in plantOpenArr and
 			// plantCurrentTimeArr.
-			cloudParserData.plantOpenArr.Add((int)DataMgr.Instance.town.EKDFEGIPCOL.MEPOANJGOAN[num8].openState);
-			cloudParserData.plantCurrentTimeArr.Add((int)DataMgr.Instance.town.EKDFEGIPCOL.MEPOANJGOAN[num8].currentTime);
+			cloudParserData.plantOpenArr.Add((int)DataMgr.Instance.town.Preference.Slots[num8].openState);
+			cloudParserData.plantCurrentTimeArr.Add((int)DataMgr.Instance.town.Preference.Slots[num8].currentTime);
 		}
-		cloudParserData.firstInFarm = DataMgr.Instance.town.MPMEJKEFAOJ;
+		cloudParserData.firstInFarm = DataMgr.Instance.town.FirstInFarm;
 		if (DataMgr.Instance.main.HFEIGMLKABO.ToString() != string.Empty)
 		{
 			cloudParserData.startTime = DataMgr.Instance.main.HFEIGMLKABO.ToString("yyyy/MM/dd HH:mm:ss");
@@ -166,11 +166,11 @@ public class CloudSaveSerializer
 		{
 			cloudParserData.dollArr.Add((int)DataMgr.Instance.main.LAOGMEIBFLL.GMNGHHLOEDL[num10]);
 		}
-		for (int num11 = 0; num11 < DataMgr.Instance.m_DataFish.NEFLJFJLOPB; num11++)
+		for (int num11 = 0; num11 < DataMgr.Instance.m_DataFish.FishKindTotal; num11++)
 		{
 			cloudParserData.FishesCount.Add(DataMgr.Instance.m_DataFish.GetFishCount(num11));
 		}
-		cloudParserData.MadeFoodCount = DataMgr.Instance.m_DataFish.IGGIOOPHKHE;
+		cloudParserData.MadeFoodCount = DataMgr.Instance.m_DataFish.MadeFoodCount;
 		Debug.Log("Before");
 		for (int num12 = 0; num12 < DataMgr.Instance.main.LJDDEPPHAAD.JEMOOEGGINE; num12++)
 		{
@@ -185,10 +185,10 @@ public class CloudSaveSerializer
 		// language and group-dance reads, so producing the JSON always writes local data as a side
 		// effect. Moving this call changes which reads happen after the save.
 		DataMgr.Instance.Save();
-		cloudParserData.d_TotalPlay = (int)DataMgr.Instance.Ssah.EAKNGKLDEGD;
-		cloudParserData.d_MultiWin = (int)DataMgr.Instance.Ssah.AAMFGCACGME;
-		cloudParserData.d_MultiLose = (int)DataMgr.Instance.Ssah.HNNGLPLOENJ;
-		cloudParserData.d_SingleBestScore = (int)DataMgr.Instance.Ssah.DMNEIMLOFND;
+		cloudParserData.d_TotalPlay = (int)DataMgr.Instance.Ssah.MultiTotalRecord;
+		cloudParserData.d_MultiWin = (int)DataMgr.Instance.Ssah.MultiWin;
+		cloudParserData.d_MultiLose = (int)DataMgr.Instance.Ssah.MultiLose;
+		cloudParserData.d_SingleBestScore = (int)DataMgr.Instance.Ssah.SingleBestScore;
 		cloudParserData.d_DeviceLanguage = Localization.CurrentLanguageIndex;
 		cloudParserData.d_DeviceLanguageisDefault = Localization.Instance.DeviceLanguageisDefault;
 		cloudParserData.d_CheckAlbaGroupDanceBought = DataMgr.Instance.main.LJDDEPPHAAD.ACDGMHHJJAO;
