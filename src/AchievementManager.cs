@@ -63,23 +63,23 @@ public class AchievementManager
                 }
             case UnlockThreshold.town_10:
                 {
-                    return DataMgr.Instance.town.coin >= 10;
+                    return DataMgr.Instance.town.TownTotalDay >= 10;
                 }
             case UnlockThreshold.town_50:
                 {
-                    return DataMgr.Instance.town.coin >= 50;
+                    return DataMgr.Instance.town.TownTotalDay >= 50;
                 }
             case UnlockThreshold.town_100:
                 {
-                    return DataMgr.Instance.town.coin >= 100;
+                    return DataMgr.Instance.town.TownTotalDay >= 100;
                 }
             case UnlockThreshold.town_300:
                 {
-                    return DataMgr.Instance.town.coin >= 300;
+                    return DataMgr.Instance.town.TownTotalDay >= 300;
                 }
             case UnlockThreshold.town_500:
                 {
-                    return DataMgr.Instance.town.coin >= 500;
+                    return DataMgr.Instance.town.TownTotalDay >= 500;
                 }
         }
         // An enum value with no case here is never unlocked.

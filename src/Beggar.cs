@@ -164,7 +164,7 @@ public class Beggar : MonoBehaviour, IDragHandler {
 			currentCashPerTab += System.Math.Ceiling(GetCashPerTab(i));
 		}
 
-		currentCotumeID = DataMgr.Instance.town.currentTown.id+1;
+		currentCotumeID = DataMgr.Instance.town.MiniGame.SelectedClothIndex+1;
 		ChangeAnim(currentCotumeID);
 	}
 		
@@ -186,7 +186,7 @@ public class Beggar : MonoBehaviour, IDragHandler {
 		if (UIManager.Instance.sceneMain.onBigBoostCashPerTab) {
 			// The costume is read again from the town, so the big-boost size matches the current
 			// town.
-			currentCotumeID = DataMgr.Instance.town.currentTown.id+1;
+			currentCotumeID = DataMgr.Instance.town.MiniGame.SelectedClothIndex+1;
 			SetSizeDeltaBigBoost(currentCotumeID);
 
 			myAnimator.SetBool("bigBoost", true);
@@ -268,7 +268,7 @@ public class Beggar : MonoBehaviour, IDragHandler {
 	void SetSizeDeltaBasic() {
 		// This overwrites currentCotumeID with the town-based value every time the base size is
 		// applied.
-		currentCotumeID = DataMgr.Instance.town.currentTown.id+1;
+		currentCotumeID = DataMgr.Instance.town.MiniGame.SelectedClothIndex+1;
 		switch(currentCotumeID) {
 		case 0: initialSizeDelta.x = 0.88f; initialSizeDelta.y = 0.88f; break;
 		case 1:

@@ -22,7 +22,7 @@ public class BeggarItem : MonoBehaviour
 		{
 			count += cnt;
 
-			DataMgr.Instance.town.bContent.ExtraPoint += count;
+			DataMgr.Instance.town.Cafe.ExtraPoint += count;
 
 			if(count != 0)
 			{
@@ -37,7 +37,7 @@ public class BeggarItem : MonoBehaviour
 	{
 		txt_name.text = beggarItemName;
 		txt_count.text = count.ToString();
-		txt_point.text = "+" + DataMgr.Instance.town.bContent.GetBuffPoint(count) + "P";
+		txt_point.text = "+" + DataMgr.Instance.town.Cafe.GetBuffPoint(count) + "P";
 	}
 
 	public void Init(int idx)

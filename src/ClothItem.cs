@@ -41,7 +41,7 @@ public class ClothItem : MonoBehaviour
 		UIManager.Instance.popup.CloseAllPopup();
 		// Funds were only checked when the button was clicked, not at confirmation.
 		DataMgr.Instance.SubtractCash(goldPrice);
-		DataMgr.Instance.town.closet.purchasedClothIds.Add(id);
+		DataMgr.Instance.town.MiniGame.UnlockedClothIds.Add(id);
 		// State 1 is the purchased overlay; the id is added to the saved list first so Save stores
 		// it.
 		state = 1;
@@ -74,7 +74,7 @@ public class ClothItem : MonoBehaviour
 		Popup.TouchYes -= BuyMana;
 		UIManager.Instance.popup.CloseAllPopup();
 		DataMgr.Instance.SubtractMana(manaPrice);
-		DataMgr.Instance.town.closet.purchasedClothIds.Add(id);
+		DataMgr.Instance.town.MiniGame.UnlockedClothIds.Add(id);
 		state = 1;
 		StateCheck(state);
 		DataMgr.Instance.town.Save();

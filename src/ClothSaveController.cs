@@ -21,9 +21,9 @@ public class ClothSaveController : ObscuredPrefsStorage
     }
 
     public override void Init() {
-        // The bound comes from the mall data, not ClothCount; it must not exceed ClothCount or
-        // Cloths[i] runs past the array.
-        for (int i = 0; i < DataMgr.Instance.town.mall.ClothCount; i++)
+        // The bound is read through DataMgr.Instance.town.MiniGame, which is this same store, so
+        // it is this ClothCount.
+        for (int i = 0; i < DataMgr.Instance.town.MiniGame.ClothCount; i++)
         {
             Cloths[i].Init(i);
             if (Cloths[i].state == 1)

@@ -44,7 +44,7 @@ public partial class DataMgr : MonoBehaviour
                 tabBuff = tabBuff + main.Items.FJPGECKBJBP[i].currentTabBuff;
 
         // Each unit adds 0.01, so a value of 3 adds 0.03.
-        tabBuff = tabBuff + 0.01 * (int)town.Cafe.FIEDHHPBCEL;
+        tabBuff = tabBuff + 0.01 * (int)town.Cafe.TabBuffPoint;
         for (int i = 0; i < main.Skills.BHDOCADBOID.Length; i++)
             if (main.Skills.BHDOCADBOID[i].state.Equals(1))
                 tabBuff = tabBuff + main.Skills.BHDOCADBOID[i].tabBuff;

@@ -29,7 +29,7 @@ public partial class DataMgr : MonoBehaviour
         }
 
         // Count mana upgrade
-        secondsBuff = secondsBuff + town.Cafe.allManaLevel * 0.01;
+        secondsBuff = secondsBuff + town.Cafe.SecondsBuffPoint * 0.01;
 
         for (int i = 0; i < main.Skills.aItems.Length; i++)
 

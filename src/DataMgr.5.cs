@@ -31,7 +31,7 @@ public partial class DataMgr : MonoBehaviour
             {
                 // Adds one millionth of deposits per second, rounded: 1,000,000 deposited adds 1;
                 // under 500,000 adds nothing.
-                town.bankState.InterestRate += Mathf.Round((float)(double)town.bankState.TotalDeposit * 1.0E-06f);
+                town.Gym.InterestRate += Mathf.Round((float)(double)town.Gym.TotalDeposit * 1.0E-06f);
                 UIManager.Instance.sceneTown.SetText();
             }
 

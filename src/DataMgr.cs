@@ -229,7 +229,7 @@ public partial class DataMgr : MonoBehaviour
     {
         // For Wealth level L this adds ((L-1)*25 + 50)*L: L=1 gives 50, L=2 gives 150, L=3 gives
         // 300.
-        double rtn = town.Cafe.bonusRate + (((main.Wealth.levels[1] - 1) * 25d) + 50d) * main.Wealth.levels[1];
+        double rtn = town.Cafe.RewardBuffPoint + (((main.Wealth.levels[1] - 1) * 25d) + 50d) * main.Wealth.levels[1];
         return rtn;
     }
 
@@ -249,12 +249,12 @@ public partial class DataMgr : MonoBehaviour
             // The offline reward is capped at 86400 seconds, one day, in the other branch. It uses
             // cashPerSeconds without secondsBuff or a boost. For example, 10 per second for 3600
             // seconds with bonusRate 0 and Wealth level 1 gives 10*3600*0.05*1.5 = 2700.
-            cachedCashByRemainTime = (cashPerSeconds * rtn) * 0.05 * (((Instance.town.Cafe.bonusRate + 100 + (instance.main.Wealth.levels[1] * 50)) * 0.01));
+            cachedCashByRemainTime = (cashPerSeconds * rtn) * 0.05 * (((Instance.town.Cafe.RewardBuffPoint + 100 + (instance.main.Wealth.levels[1] * 50)) * 0.01));
             return cachedCashByRemainTime;
         }
         else
         {
-            cachedCashByRemainTime = (cashPerSeconds * 86400) * 0.05 * (((Instance.town.Cafe.bonusRate + 100 + (instance.main.Wealth.levels[1] * 50)) * 0.01));
+            cachedCashByRemainTime = (cashPerSeconds * 86400) * 0.05 * (((Instance.town.Cafe.RewardBuffPoint + 100 + (instance.main.Wealth.levels[1] * 50)) * 0.01));
             return cachedCashByRemainTime;
         }
     }

@@ -134,16 +134,16 @@ public class FindCoins : MonoBehaviour
         InputMgr.Instance.blockInput = true;
         RewardCheck();
         // The best is updated before the popup is built, so the popup shows the new best.
-        if (foundCount > DataMgr.Instance.town.CLGJCKPADBO.DOCCCJNEGAP)
+        if (foundCount > DataMgr.Instance.town.Belt.FindCoinBestScore)
         {
-            DataMgr.Instance.town.CLGJCKPADBO.DOCCCJNEGAP = foundCount;
+            DataMgr.Instance.town.Belt.FindCoinBestScore = foundCount;
             // The tier is chosen in RewardCheck first and then doubled, e.g. 12 found with 1000
             // cash per tab gives 30000, or 60000 on a new best.
             reward *= 2;
         }
         UIManager.Instance.popup.ShowTextPopup(CoinGames.FoundCoinCountLabels[Localization.CurrentLanguageIndex] +
                                        foundCount + CoinGames.PreviousBestLabels[Localization.CurrentLanguageIndex]+
-                                       DataMgr.Instance.town.CLGJCKPADBO.DOCCCJNEGAP + "\n" +
+                                       DataMgr.Instance.town.Belt.FindCoinBestScore + "\n" +
                                        NumberTextFormatter.SetUnitForCash(reward) + CoinGames.RewardObtainedTexts[Localization.CurrentLanguageIndex]);
         Popup.TouchYes += GiveReward;
 

@@ -126,15 +126,15 @@ public class FindCosts : MonoBehaviour
 		
 		// A stored Clear_second of 0 means no record yet, so any finish counts as a new best.
 		// Doubling here relies on RewardCheck having already set the base cash.
-		if (currentCount < (int)DataMgr.Instance.town.miniGame.Clear_second || (int)DataMgr.Instance.town.miniGame.Clear_second == 0)
+		if (currentCount < (int)DataMgr.Instance.town.Belt.FindCostBestTime || (int)DataMgr.Instance.town.Belt.FindCostBestTime == 0)
 		{
-			DataMgr.Instance.town.miniGame.Clear_second = currentCount;
+			DataMgr.Instance.town.Belt.FindCostBestTime = currentCount;
 			cash = cash * 2;
 			UIManager.Instance.popup.ShowTextPopup(CoinGames.ClearTimeLabels[Localization.CurrentLanguageIndex] +ChangeTimerUnit(currentCount)+ CoinGames.NewRecordAchievedTexts[Localization.CurrentLanguageIndex] + NumberTextFormatter.SetUnitForCash( (double)cash ) + "</color></size>");
 		}
         else
         {
-			UIManager.Instance.popup.ShowTextPopup(CoinGames.ClearTimeLabels[Localization.CurrentLanguageIndex] + ChangeTimerUnit(currentCount) + CoinGames.PreviousBestRecordTexts[Localization.CurrentLanguageIndex] + ChangeTimerUnit((int)DataMgr.Instance.town.miniGame.Clear_second) + CoinGames.RewardAmountLabels[Localization.CurrentLanguageIndex] + NumberTextFormatter.SetUnitForCash((double)cash) + "</color></size>");
+			UIManager.Instance.popup.ShowTextPopup(CoinGames.ClearTimeLabels[Localization.CurrentLanguageIndex] + ChangeTimerUnit(currentCount) + CoinGames.PreviousBestRecordTexts[Localization.CurrentLanguageIndex] + ChangeTimerUnit((int)DataMgr.Instance.town.Belt.FindCostBestTime) + CoinGames.RewardAmountLabels[Localization.CurrentLanguageIndex] + NumberTextFormatter.SetUnitForCash((double)cash) + "</color></size>");
 		}
 		
 		// The cash is paid only when the popup's confirm is tapped. GiveReward unsubscribes

@@ -75,7 +75,7 @@ public class InputMgr : MonoBehaviour
 				else
 				{
 					UIManager.CKJHEMLFKJJ.sceneMain.ChangeMenu(UnlockCategory.main);
-					DataMgr.Instance.main.ECPFAJFMFKE.JJHNPFEKIML.ChangeAnim(DataMgr.Instance.town.OHGOMKEOAPF.OLBDDGNCJAN + 1);
+					DataMgr.Instance.main.ECPFAJFMFKE.JJHNPFEKIML.ChangeAnim(DataMgr.Instance.town.MiniGame.SelectedClothIndex + 1);
 				}
 				break;
 

@@ -90,68 +90,68 @@ public class LeaderboardController
 		case GameStat.cashPerSeconds:
 			return ConvertCashPerSecond(DataMgr.Instance.GetCashPerSecondsNotItem());
 		case GameStat.totalTownTime:
-			return (int)DataMgr.Instance.town.totalTownTime;
+			return (int)DataMgr.Instance.town.TownTotalDay;
 		case GameStat.totalItems:
-			return DataMgr.Instance.town.inventory.GetTotalItemCount();
+			return DataMgr.Instance.town.Cafe.GetTotalItemCount();
 		case GameStat.martialTest:
 			// Stages up to 6 score 0. Stage 7 scores 1 and stage 9 scores 3.
-			if ((int)DataMgr.Instance.town.martialTestStage >= 7)
+			if ((int)DataMgr.Instance.town.MartialBelt >= 7)
 			{
-				return (int)DataMgr.Instance.town.martialTestStage - 6L;
+				return (int)DataMgr.Instance.town.MartialBelt - 6L;
 			}
 			return 0L;
 		case GameStat.parkRunning:
-			if ((float)DataMgr.Instance.town.parkRunningRecord > 0f)
+			if ((float)DataMgr.Instance.town.ParkGameBestScore > 0f)
 			{
 				// Keeps two decimals as an integer by truncating. For example, 12.345 becomes
 				// 1234.
-				return (long)((float)DataMgr.Instance.town.parkRunningRecord * 100f);
+				return (long)((float)DataMgr.Instance.town.ParkGameBestScore * 100f);
 			}
 			return 0L;
 		case GameStat.leagueOverWatchLegend:
-			if ((int)DataMgr.Instance.town.miniGame.leagueScore > 0)
+			if ((int)DataMgr.Instance.town.Belt.LeagueBestScore > 0)
 			{
-				return (int)DataMgr.Instance.town.miniGame.leagueScore;
+				return (int)DataMgr.Instance.town.Belt.LeagueBestScore;
 			}
 			return 0L;
 		case GameStat.findCost:
-			if ((int)DataMgr.Instance.town.miniGame.findCost > 0)
+			if ((int)DataMgr.Instance.town.Belt.FindCostBestTime > 0)
 			{
-				return (int)DataMgr.Instance.town.miniGame.findCost;
+				return (int)DataMgr.Instance.town.Belt.FindCostBestTime;
 			}
 			// With no record, 99999 is submitted instead of 0.
 			return 99999L;
 		case GameStat.findCoin:
-			if ((int)DataMgr.Instance.town.miniGame.findCoin > 0)
+			if ((int)DataMgr.Instance.town.Belt.FindCoinBestScore > 0)
 			{
-				return (int)DataMgr.Instance.town.miniGame.findCoin;
+				return (int)DataMgr.Instance.town.Belt.FindCoinBestScore;
 			}
 			return 0L;
 		case GameStat.cardMatch:
-			if ((int)DataMgr.Instance.town.miniGame.cardMatch > 0)
+			if ((int)DataMgr.Instance.town.Belt.MatchGameBestTime > 0)
 			{
-				return (int)DataMgr.Instance.town.miniGame.cardMatch;
+				return (int)DataMgr.Instance.town.Belt.MatchGameBestTime;
 			}
 			// With no record, 99999 is submitted instead of 0.
 			return 99999L;
 		case GameStat.donateKing:
-			return ConvertTotalDonate(DataMgr.Instance.town.donation.GetTotalDonate());
+			return ConvertTotalDonate(DataMgr.Instance.town.Shop.GetTotalDonate());
 		case GameStat.KingOfChefs:
-			if (DataMgr.Instance.m_DataFish.bestScore > 0)
+			if (DataMgr.Instance.m_DataFish.MadeFoodCount > 0)
 			{
-				return DataMgr.Instance.m_DataFish.bestScore;
+				return DataMgr.Instance.m_DataFish.MadeFoodCount;
 			}
 			return 0L;
 		case GameStat.SsahWinRank:
-			if ((int)DataMgr.Instance.Ssah.winCount > 0)
+			if ((int)DataMgr.Instance.Ssah.MultiWin > 0)
 			{
-				return (int)DataMgr.Instance.Ssah.winCount;
+				return (int)DataMgr.Instance.Ssah.MultiWin;
 			}
 			return 0L;
 		case GameStat.SsahSingleRank:
-			if ((int)DataMgr.Instance.Ssah.singleBest > 0)
+			if ((int)DataMgr.Instance.Ssah.SingleBestScore > 0)
 			{
-				return (int)DataMgr.Instance.Ssah.singleBest;
+				return (int)DataMgr.Instance.Ssah.SingleBestScore;
 			}
 			// Falls through to the shared return 0.
 			break;

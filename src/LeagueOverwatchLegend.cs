@@ -132,7 +132,7 @@ public class LeagueOverwatchLegend : MonoBehaviour
 
     private void SetText()
     {
-        bestScoreText.text = RunningTrainingTexts.BestRecordLabel[Localization.CurrentLanguageIndex] + DataMgr.Instance.town.MiniGameRecord.CoinGameBestScore.ToString() + UnitSuffixes.SpacedUnitCounterSuffixes[Localization.CurrentLanguageIndex];
+        bestScoreText.text = RunningTrainingTexts.BestRecordLabel[Localization.CurrentLanguageIndex] + DataMgr.Instance.town.Belt.LeagueBestScore.ToString() + UnitSuffixes.SpacedUnitCounterSuffixes[Localization.CurrentLanguageIndex];
         scoreText.text = score.ToString() + UnitSuffixes.SpacedUnitCounterSuffixes[Localization.CurrentLanguageIndex];
         timeText.text = (gameTime - playTime).ToString("F1") + UnitLabels.SecondLabels[Localization.CurrentLanguageIndex];
     }
@@ -145,18 +145,18 @@ public class LeagueOverwatchLegend : MonoBehaviour
         InputMgr.Instance.blockInput = true;
 
         // Both sides are cast so the decrypted values are compared.
-        if ((int)score > (int)DataMgr.Instance.town.MiniGameRecord.CoinGameBestScore)
+        if ((int)score > (int)DataMgr.Instance.town.Belt.LeagueBestScore)
         {
             // Saved before the popup text is built, so the popup and SetText already show the new
             // best.
-            DataMgr.Instance.town.MiniGameRecord.CoinGameBestScore = score;
+            DataMgr.Instance.town.Belt.LeagueBestScore = score;
             isNewRecord = true;
             UIManager.Instance.popup.ShowTextPopup(string.Concat(new object[]
             {
                 CoinGames.CoinsObtainedPrefix[Localization.CurrentLanguageIndex],
                 score,
                 CoinGames.BestRecordSuffix[Localization.CurrentLanguageIndex],
-                DataMgr.Instance.town.MiniGameRecord.CoinGameBestScore,
+                DataMgr.Instance.town.Belt.LeagueBestScore,
                 CoinGames.RewardSuffix[Localization.CurrentLanguageIndex],
                 NumberTextFormatter.SetUnitForCash((int)score * DataMgr.Instance.GetTotalCashPerTab()),
                 CoinGames.RenewalBonusTexts[Localization.CurrentLanguageIndex],
@@ -171,7 +171,7 @@ public class LeagueOverwatchLegend : MonoBehaviour
                 CoinGames.CoinsObtainedPrefix[Localization.CurrentLanguageIndex],
                 score,
                 CoinGames.BestRecordSuffix[Localization.CurrentLanguageIndex],
-                DataMgr.Instance.town.MiniGameRecord.CoinGameBestScore,
+                DataMgr.Instance.town.Belt.LeagueBestScore,
                 CoinGames.RewardLabels[Localization.CurrentLanguageIndex],
                 NumberTextFormatter.SetUnitForCash((int)score * DataMgr.Instance.GetTotalCashPerTab()),
                 " </size></color>"

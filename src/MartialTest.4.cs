@@ -71,20 +71,20 @@ public partial class MartialTest : MonoBehaviour {
             if(currentScore >= goalCount) {
                 // The rank is raised before the popup is built, so every index below reads the new
                 // rank.
-                DataMgr.Instance.town.HMBJGJMFPAA++;
-                DataMgr.Instance.town.IDLECLLNJGO++;
+                DataMgr.Instance.town.MartialBelt++;
+                DataMgr.Instance.town.MartialGymAttendNum++;
                 
                 // Only indices 0 to 7 have their own belt sprite and name. Higher ranks reuse
                 // index 7 and add a number, HMBJGJMFPAA - 6, so rank 8 shows 2 and rank 9 shows 3.
-                if(DataMgr.Instance.town.HMBJGJMFPAA < 8) {
-                    UIManager.CKJHEMLFKJJ.popup.ShowDefaultPopup(beltSpriteArr[DataMgr.Instance.town.HMBJGJMFPAA],GymTrainingTexts.CongratulationsMessage[Localization.CurrentLanguageIndex] 
-                    + BeltData.BeltNames[Localization.CurrentLanguageIndex, DataMgr.Instance.town.HMBJGJMFPAA] + GymTrainingTexts.RankUpSuccessMessage[Localization.CurrentLanguageIndex]);
-                    characterTransform.transform.Find("image_belt").GetComponent<Image>().sprite = beltCharacterSpriteArr[DataMgr.Instance.town.HMBJGJMFPAA];
+                if(DataMgr.Instance.town.MartialBelt < 8) {
+                    UIManager.CKJHEMLFKJJ.popup.ShowDefaultPopup(beltSpriteArr[DataMgr.Instance.town.MartialBelt],GymTrainingTexts.CongratulationsMessage[Localization.CurrentLanguageIndex] 
+                    + BeltData.BeltNames[Localization.CurrentLanguageIndex, DataMgr.Instance.town.MartialBelt] + GymTrainingTexts.RankUpSuccessMessage[Localization.CurrentLanguageIndex]);
+                    characterTransform.transform.Find("image_belt").GetComponent<Image>().sprite = beltCharacterSpriteArr[DataMgr.Instance.town.MartialBelt];
                 }
                 else {
                     UIManager.CKJHEMLFKJJ.popup.ShowDefaultPopup(beltSpriteArr[7],
                      GymTrainingTexts.CongratulationsMessage[Localization.CurrentLanguageIndex] + BeltData.BeltNames[Localization.CurrentLanguageIndex, 7 ]
-                     + ((int)DataMgr.Instance.town.HMBJGJMFPAA - 6) + GymTrainingTexts.RankUnitLabel[Localization.CurrentLanguageIndex] + GymTrainingTexts.RankUpSuccessMessage[Localization.CurrentLanguageIndex]);
+                     + ((int)DataMgr.Instance.town.MartialBelt - 6) + GymTrainingTexts.RankUnitLabel[Localization.CurrentLanguageIndex] + GymTrainingTexts.RankUpSuccessMessage[Localization.CurrentLanguageIndex]);
                     characterTransform.transform.Find("image_belt").GetComponent<Image>().sprite = beltCharacterSpriteArr[7];
                 }
                 // The reward is handed out only when the popup is confirmed, not here.
@@ -97,16 +97,16 @@ public partial class MartialTest : MonoBehaviour {
                 adButton.gameObject.SetActive(true);
                 // On failure the popup names the rank that was attempted (HMBJGJMFPAA + 1), not
                 // the current one. Ranks 8 and up share belt name 7 with a numeric suffix.
-                if(DataMgr.Instance.town.HMBJGJMFPAA + 1 < 8) {
+                if(DataMgr.Instance.town.MartialBelt + 1 < 8) {
                     UIManager.CKJHEMLFKJJ.popup.ShowDefaultPopup(failSprite, GymTrainingTexts.TooBadPrefix[Localization.CurrentLanguageIndex] +
-                     BeltData.BeltNames[Localization.CurrentLanguageIndex, DataMgr.Instance.town.HMBJGJMFPAA + 1 ] + GymTrainingTexts.RankUpFailedTitle[Localization.CurrentLanguageIndex]);
+                     BeltData.BeltNames[Localization.CurrentLanguageIndex, DataMgr.Instance.town.MartialBelt + 1 ] + GymTrainingTexts.RankUpFailedTitle[Localization.CurrentLanguageIndex]);
                 }
                 else {
                     // The suffix HMBJGJMFPAA - 5 equals (HMBJGJMFPAA + 1) - 6, so it matches the
                     // success label. For example, at 7 a failure shows 2, and a later success
                     // shows 8 - 6 = 2.
                     UIManager.CKJHEMLFKJJ.popup.ShowDefaultPopup(failSprite, GymTrainingTexts.TooBadPrefix[Localization.CurrentLanguageIndex] + 
-                    BeltData.BeltNames[Localization.CurrentLanguageIndex, 7 ] + ((int)DataMgr.Instance.town.HMBJGJMFPAA - 5) +
+                    BeltData.BeltNames[Localization.CurrentLanguageIndex, 7 ] + ((int)DataMgr.Instance.town.MartialBelt - 5) +
                      GymTrainingTexts.RankLabelWithSpace[Localization.CurrentLanguageIndex] + GymTrainingTexts.RankUpFailedTitle[Localization.CurrentLanguageIndex]);
                 }
                 DataMgr.Instance.Save();
@@ -116,9 +116,9 @@ public partial class MartialTest : MonoBehaviour {
         else {
             //如果成功破坏了必要的数值
             if(currentScore >= goalCount) {
-                DataMgr.Instance.town.IDLECLLNJGO++;
-                if(DataMgr.Instance.town.HMBJGJMFPAA < 8) {
-                    UIManager.CKJHEMLFKJJ.popup.ShowDefaultPopup(beltSpriteArr[DataMgr.Instance.town.HMBJGJMFPAA], GymTrainingTexts.PracticeSuccessMessage[Localization.CurrentLanguageIndex]);
+                DataMgr.Instance.town.MartialGymAttendNum++;
+                if(DataMgr.Instance.town.MartialBelt < 8) {
+                    UIManager.CKJHEMLFKJJ.popup.ShowDefaultPopup(beltSpriteArr[DataMgr.Instance.town.MartialBelt], GymTrainingTexts.PracticeSuccessMessage[Localization.CurrentLanguageIndex]);
                 }
                 else
                     UIManager.CKJHEMLFKJJ.popup.ShowDefaultPopup(beltSpriteArr[7], GymTrainingTexts.PracticeSuccessMessage[Localization.CurrentLanguageIndex]);
@@ -127,7 +127,7 @@ public partial class MartialTest : MonoBehaviour {
             else {
                 animator.SetTrigger("GameOver");
                 UIManager.CKJHEMLFKJJ.popup.ShowDefaultPopup(failSprite, GymTrainingTexts.TooBadFailMessage[Localization.CurrentLanguageIndex]);
-                DataMgr.Instance.town.IDLECLLNJGO++;
+                DataMgr.Instance.town.MartialGymAttendNum++;
             }
         }
         

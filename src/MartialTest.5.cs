@@ -24,11 +24,11 @@ public partial class MartialTest : MonoBehaviour
 
         // Index 7 is the highest belt sprite, so states of 8 and up reuse it rather than index
         // past the arrays.
-        if ((int)DataMgr.Instance.town.townState < 8)
+        if ((int)DataMgr.Instance.town.MartialBelt < 8)
         {
             rewardText.text = GymTrainingTexts.PracticePromotionReviewButton[Localization.CurrentLanguageIndex];
-            beltImage.sprite = beltSpriteArr[(int)DataMgr.Instance.town.townState];
-            characterTransform.transform.Find("image_belt").GetComponent<Image>().sprite = beltCharacterSpriteArr[(int)DataMgr.Instance.town.townState];
+            beltImage.sprite = beltSpriteArr[(int)DataMgr.Instance.town.MartialBelt];
+            characterTransform.transform.Find("image_belt").GetComponent<Image>().sprite = beltCharacterSpriteArr[(int)DataMgr.Instance.town.MartialBelt];
         }
         else
         {
@@ -45,8 +45,8 @@ public partial class MartialTest : MonoBehaviour
 
         // Goal and distance grow with rank: townState 2 gives goalCount 3*10+10 = 40 and
         // distanceThreshold 100+3*50 = 250.
-        goalCount = ((int)DataMgr.Instance.town.townState + 1) * 10 + 10;
-        distanceThreshold = 100 + ((int)DataMgr.Instance.town.townState + 1) * 50;
+        goalCount = ((int)DataMgr.Instance.town.MartialBelt + 1) * 10 + 10;
+        distanceThreshold = 100 + ((int)DataMgr.Instance.town.MartialBelt + 1) * 50;
         continueButton.gameObject.SetActive(false);
         adsButton.gameObject.SetActive(false);
 
@@ -83,17 +83,17 @@ public partial class MartialTest : MonoBehaviour
 
         // The exam shows the next belt on the badge, while the character keeps the belt of the
         // current rank.
-        if ((int)DataMgr.Instance.town.townState + 1 < 8)
+        if ((int)DataMgr.Instance.town.MartialBelt + 1 < 8)
         {
-            rewardText.text = BeltData.BeltNames[Localization.CurrentLanguageIndex, (int)DataMgr.Instance.town.townState + 1] + GymTrainingTexts.PromotionReviewLabel[Localization.CurrentLanguageIndex];
-            beltImage.sprite = beltSpriteArr[(int)DataMgr.Instance.town.townState + 1];
-            characterTransform.transform.Find("image_belt").GetComponent<Image>().sprite = beltCharacterSpriteArr[(int)DataMgr.Instance.town.townState];
+            rewardText.text = BeltData.BeltNames[Localization.CurrentLanguageIndex, (int)DataMgr.Instance.town.MartialBelt + 1] + GymTrainingTexts.PromotionReviewLabel[Localization.CurrentLanguageIndex];
+            beltImage.sprite = beltSpriteArr[(int)DataMgr.Instance.town.MartialBelt + 1];
+            characterTransform.transform.Find("image_belt").GetComponent<Image>().sprite = beltCharacterSpriteArr[(int)DataMgr.Instance.town.MartialBelt];
         }
         else
         {
             // Past the last belt index, the label adds a rank number of townState - 5, so
             // townState 8 shows 3.
-            rewardText.text = BeltData.BeltNames[Localization.CurrentLanguageIndex, 7] + ((int)DataMgr.Instance.town.townState - 5) + GymTrainingTexts.RankPromotionReviewLabel[Localization.CurrentLanguageIndex];
+            rewardText.text = BeltData.BeltNames[Localization.CurrentLanguageIndex, 7] + ((int)DataMgr.Instance.town.MartialBelt - 5) + GymTrainingTexts.RankPromotionReviewLabel[Localization.CurrentLanguageIndex];
             beltImage.sprite = beltSpriteArr[7];
             characterTransform.transform.Find("image_belt").GetComponent<Image>().sprite = beltCharacterSpriteArr[7];
         }
@@ -103,8 +103,8 @@ public partial class MartialTest : MonoBehaviour
             targets[i].gameObject.SetActive(false);
         }
 
-        goalCount = ((int)DataMgr.Instance.town.townState + 1) * 10 + 10;
-        distanceThreshold = 100 + ((int)DataMgr.Instance.town.townState + 1) * 50;
+        goalCount = ((int)DataMgr.Instance.town.MartialBelt + 1) * 10 + 10;
+        distanceThreshold = 100 + ((int)DataMgr.Instance.town.MartialBelt + 1) * 50;
         continueButton.gameObject.SetActive(false);
         adsButton.gameObject.SetActive(false);
 

@@ -123,9 +123,9 @@ public partial class MatchGame : MonoBehaviour {
 
         // A stored 0 means no record yet, so the first clear always counts as a new best; a tie
         // does not.
-        if (recordTime < DataMgr.Instance.town.minigameRecord.martialGymAttendNum || DataMgr.Instance.town.minigameRecord.martialGymAttendNum == 0)
+        if (recordTime < DataMgr.Instance.town.Belt.MatchGameBestTime || DataMgr.Instance.town.Belt.MatchGameBestTime == 0)
         {
-            DataMgr.Instance.town.minigameRecord.martialGymAttendNum = recordTime;
+            DataMgr.Instance.town.Belt.MatchGameBestTime = recordTime;
 
             // Doubling comes after RewardCheck, so it acts on whatever rewardAmount holds then.
             rewardAmount *= 2;
@@ -134,7 +134,7 @@ public partial class MatchGame : MonoBehaviour {
         }
         else
         {
-            UIManager.Instance.popup.ShowTextPopup(CoinGames.ClearTimeLabels[Localization.CurrentLanguageIndex] + ChangeTimerUnit(recordTime) + CoinGames.PreviousBestRecordTexts[Localization.CurrentLanguageIndex] + ChangeTimerUnit((int)DataMgr.Instance.town.minigameRecord.martialGymAttendNum) + CoinGames.RewardAmountLabels[Localization.CurrentLanguageIndex] + NumberTextFormatter.SetUnitForCash((double)rewardAmount) + "</color></size>");
+            UIManager.Instance.popup.ShowTextPopup(CoinGames.ClearTimeLabels[Localization.CurrentLanguageIndex] + ChangeTimerUnit(recordTime) + CoinGames.PreviousBestRecordTexts[Localization.CurrentLanguageIndex] + ChangeTimerUnit((int)DataMgr.Instance.town.Belt.MatchGameBestTime) + CoinGames.RewardAmountLabels[Localization.CurrentLanguageIndex] + NumberTextFormatter.SetUnitForCash((double)rewardAmount) + "</color></size>");
         }
         // The reward is paid only when the player confirms the popup.
         Popup.TouchYes += GiveReward;

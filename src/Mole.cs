@@ -76,7 +76,7 @@ public class Mole : MonoBehaviour
         // 도착
         yield return arrivalTime;
 
-        if (DataMgr.Instance.town.isComplete[19])
+        if (DataMgr.Instance.town.IsMenuDone[19])
         {
             m_ChildAnimator.enabled = false;
             m_RectTransform.anchoredPosition = new Vector2(1600, 160);

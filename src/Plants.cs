@@ -122,13 +122,13 @@ public class Plants : MonoBehaviour
             switch (id)
             {
                 case 1:
-                    if (DataMgr.Instance.town.level >= 200) { openState = 1; }
+                    if (DataMgr.Instance.main.Progress.Character.level >= 200) { openState = 1; }
                     break;
                 case 2:
-                    if (DataMgr.Instance.town.level >= 400) { openState = 1; }
+                    if (DataMgr.Instance.main.Progress.Character.level >= 400) { openState = 1; }
                     break;
                 case 3:
-                    if (DataMgr.Instance.town.level >= 600) { openState = 1; }
+                    if (DataMgr.Instance.main.Progress.Character.level >= 600) { openState = 1; }
                     break;
             }
         }

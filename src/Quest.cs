@@ -145,14 +145,14 @@ public class Quest : BaseUI
                 CheckWealth();
                 break;
             case (int) EnterTheGame.QuestRewardState.CompleteCountDanceClear:
-                if (StatisticLabels.CollectionGoals[currentLevel] <= DataMgr.Instance.town.DIIEDIPLBHE)
+                if (StatisticLabels.CollectionGoals[currentLevel] <= DataMgr.Instance.town.TownTotalDay)
                 {
                     ConvertText(1, StatisticLabels.CollectionGoals[currentLevel] + TimeLabels.DayLabels[Localization.CurrentLanguageIndex]);
                 }
                 else
                 {
                     ConvertText(0, StatisticLabels.CollectionGoals[currentLevel] + TimeLabels.DayLabels[Localization.CurrentLanguageIndex]);
-                    _txt_reward.text = DataMgr.Instance.town.DIIEDIPLBHE + " " +
+                    _txt_reward.text = DataMgr.Instance.town.TownTotalDay + " " +
                                        TimeLabels.DayLabels[Localization.CurrentLanguageIndex] +
                                        "/ \n " + StatisticLabels.CollectionGoals[currentLevel] + " " +
                                        TimeLabels.DayLabels[Localization.CurrentLanguageIndex];
@@ -162,7 +162,7 @@ public class Quest : BaseUI
             case (int) EnterTheGame.QuestRewardState.CountCaughtFish:
                 if (currentLevel < 4)
                 {
-                    if (StatisticLabels.RealEstateGoals[currentLevel] <= DataMgr.Instance.town.JNPLHINPAHL.GetTotalItemCount())
+                    if (StatisticLabels.RealEstateGoals[currentLevel] <= DataMgr.Instance.town.Cafe.GetTotalItemCount())
                     {
                         ConvertText(1, StatisticLabels.RealEstateGoals[currentLevel] + UnitSuffixes.UnitCounterSuffixes[Localization.CurrentLanguageIndex]);
                     }
@@ -170,7 +170,7 @@ public class Quest : BaseUI
                     {
                         ConvertText(0, StatisticLabels.RealEstateGoals[currentLevel] + UnitSuffixes.UnitCounterSuffixes[Localization.CurrentLanguageIndex]);
                         _txt_reward.text =
-                            DataMgr.Instance.town.JNPLHINPAHL.GetTotalItemCount() + " " +
+                            DataMgr.Instance.town.Cafe.GetTotalItemCount() + " " +
                             UnitSuffixes.UnitCounterSuffixes[Localization.CurrentLanguageIndex] + "/ \n " +
                             StatisticLabels.RealEstateGoals[currentLevel] + " " + UnitSuffixes.UnitCounterSuffixes[Localization.CurrentLanguageIndex];
                     }

@@ -56,7 +56,7 @@ public class Rabbit : MonoBehaviour
 
 	IEnumerator ComeOut()
 	{
-		if (DataMgr.Instance.town.m_levelup[19] == false)
+		if (DataMgr.Instance.town.IsMenuDone[19] == false)
 		{
 			GetComponent<Animator>().enabled = false;
 			yield break;

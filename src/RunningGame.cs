@@ -93,7 +93,7 @@ public class RunningGame : MonoBehaviour
         gameState = true;
         gameSpeed = 350f;
         score = 0f;
-        txtBestScore.text = RunningTrainingTexts.BestRecordLabel[Localization.CurrentLanguageIndex] + DataMgr.Instance.town.runningBestScore.ToString("F1") + " M";
+        txtBestScore.text = RunningTrainingTexts.BestRecordLabel[Localization.CurrentLanguageIndex] + DataMgr.Instance.town.ParkGameBestScore.ToString("F1") + " M";
         MicInputMgr.Instance.StartMicrophone();
     }
 
@@ -238,10 +238,10 @@ public class RunningGame : MonoBehaviour
         StopAllCoroutines();
         // A score equal to the best also counts as a record and pays double. isBonus keeps that
         // result so GiveReward pays the amount shown.
-        if ((float)score >= (float)DataMgr.Instance.town.runningBestScore)
+        if ((float)score >= (float)DataMgr.Instance.town.ParkGameBestScore)
         {
             isBonus = true;
-            DataMgr.Instance.town.runningBestScore = score;
+            DataMgr.Instance.town.ParkGameBestScore = score;
             txtNewScore.gameObject.SetActive(true);
             UIManager.Instance.popup.ShowDefaultPopup(UIManager.Instance.sceneMain.cashSprite,
                 "<color=yellow>" + RunningTrainingTexts.RewardLabel[Localization.CurrentLanguageIndex]
@@ -249,7 +249,7 @@ public class RunningGame : MonoBehaviour
                 + "\n<size=50>X2" + RunningTrainingTexts.RecordBonusText[Localization.CurrentLanguageIndex]
                 + "\n= <color=orange>" + NumberTextFormatter.SetUnitForCash((float)score * 2d * DataMgr.Instance.GetTotalCashPerTab())
                 + RunningTrainingTexts.AcquiredLabel[Localization.CurrentLanguageIndex] + "</color></size></color>");
-            txtBestScore.text = RunningTrainingTexts.BestRecordLabel[Localization.CurrentLanguageIndex] + DataMgr.Instance.town.runningBestScore.ToString("F1") + " M";
+            txtBestScore.text = RunningTrainingTexts.BestRecordLabel[Localization.CurrentLanguageIndex] + DataMgr.Instance.town.ParkGameBestScore.ToString("F1") + " M";
         }
         else
         {

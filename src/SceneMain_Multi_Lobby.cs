@@ -176,7 +176,7 @@ public class SceneMain_Multi_Lobby : BaseUI
                 SsahGame.SetActive(false);
                 SsahUI.SetActive(false);
                 UIManager.Instance.sceneMain.ChangeMenu(UnlockCategory.main);
-                DataMgr.Instance.main.sceneMainAnimation.uIAnimationContolelr_Scene_Main.ChangeAnim((DataMgr.Instance.town.townSceneAnimController.main + 1));
+                DataMgr.Instance.main.sceneMainAnimation.uIAnimationContolelr_Scene_Main.ChangeAnim((DataMgr.Instance.town.MiniGame.SelectedClothIndex + 1));
                 break;
 
             case 1: // 멀티 (팀 만들기,갈 수 있는팀 목록 가기..)

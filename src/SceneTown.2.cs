@@ -98,7 +98,7 @@ public partial class SceneTown : MonoBehaviour
 
         // While sleep is set, any menu other than main opens the sleep screen instead. The early
         // return skips the time advance, the text refresh and the save.
-        if (DataMgr.Instance.town.TownMenu.isSleep == true && state != TownLocation.main)
+        if (DataMgr.Instance.town.TownMenu.IsSleeping == true && state != TownLocation.main)
         {
             menuSleep.SetActive(true);
             btn_goSceneMain.gameObject.SetActive(true);

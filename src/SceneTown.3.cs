@@ -57,9 +57,9 @@ public partial class SceneTown : MonoBehaviour
     public void SetActiveSubMenuDone(int townMenu)
     {
         // The button and the flag use different offsets here. For example, townMenu 1 darkens
-        // btn_mainArr[7] but sets menuDoneArr[3].
+        // btn_mainArr[7] but sets IsMenuDone[3].
         btn_mainArr[townMenu + 6].GetComponent<Image>().color = GameConstants.DarkGray;
-        DataMgr.Instance.town.menuDoneArr[townMenu + 2] = true;
+        DataMgr.Instance.town.IsMenuDone[townMenu + 2] = true;
     }
 
     /// <summary>
@@ -68,10 +68,10 @@ public partial class SceneTown : MonoBehaviour
     /// <param name="townMenu">타운설비씬 순서</param>
     public void SetActiveMenuDone(int townMenu)
     {
-        // Both offsets are +3 here, so townMenu 2 darkens btn_mainArr[5] and sets menuDoneArr[5].
+        // Both offsets are +3 here, so townMenu 2 darkens btn_mainArr[5] and sets IsMenuDone[5].
         // The handlers' done checks read this flag; the gray color alone does not block a tap.
         btn_mainArr[townMenu + 3].GetComponent<Image>().color = GameConstants.DarkGray;
-        DataMgr.Instance.town.menuDoneArr[townMenu + 3] = true;
+        DataMgr.Instance.town.IsMenuDone[townMenu + 3] = true;
     }
 
     /// <summary>

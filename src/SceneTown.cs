@@ -84,7 +84,7 @@ public partial class SceneTown : MonoBehaviour
             // language.
             if (i == 4)
             {
-                if (DataMgr.Instance.town.Shop.IsDonateDefault)
+                if (DataMgr.Instance.town.Shop.BuyFood)
                 {
                     btn_mainArr[i].GetComponent<Image>().sprite = donateDefault[Localization.CurrentLanguageIndex];
                 }
@@ -197,7 +197,7 @@ public partial class SceneTown : MonoBehaviour
         UIManager.Instance.bottomBar.gameObject.SetActive(true);
         UIManager.Instance.sceneMain.gameObject.SetActive(true);
         // The main character's animation index is the mini-game level plus 1.
-        DataMgr.Instance.main.Character.CharacterAnim.ChangeAnim(DataMgr.Instance.town.MiniGame.Level + 1);
+        DataMgr.Instance.main.Character.CharacterAnim.ChangeAnim(DataMgr.Instance.town.MiniGame.SelectedClothIndex + 1);
     }
 
     void ResetDay()

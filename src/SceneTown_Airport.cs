@@ -155,8 +155,8 @@ public class SceneTown_Airport : BaseUI
     public bool GetNewWall()
     {
         // Integer Random.Range excludes its upper bound, so this picks from 1 up to one below
-        // LBNJNCODDEN, and index 0 is never chosen.
-        int random = Random.Range(1, DataMgr.Instance.town.JNPLHINPAHL.LBNJNCODDEN);
+        // WallCount, and index 0 is never chosen.
+        int random = Random.Range(1, DataMgr.Instance.town.Cafe.WallCount);
         image_travel.sprite = UIManager.Instance.sceneTown.menuArr[0].GetComponent<SceneTown_House>().wallSpriteArr[random];
         image_travel.color  = new Color(1, 1, 1);
 
@@ -164,12 +164,12 @@ public class SceneTown_Airport : BaseUI
         int per = Random.Range(0, 8);
 
         // しまわれている物 AND 未取得
-        if(per < 3 && DataMgr.Instance.town.JNPLHINPAHL.MILKAKELBHE[random] == 0)
+        if(per < 3 && DataMgr.Instance.town.Cafe.WallFlags[random] == 0)
         {
             UIManager.Instance.popup.ShowDefaultPopup(image_travel.sprite, "<color=yellow>" + SceneLocationData.LocationNames[Localization.CurrentLanguageIndex , random] + Travel.BackgroundObtainedTexts[Localization.CurrentLanguageIndex]);
             // Marked as obtained, so a later trip landing on the same index returns false and
             // shows no popup.
-            DataMgr.Instance.town.JNPLHINPAHL.MILKAKELBHE[random] = 1;
+            DataMgr.Instance.town.Cafe.WallFlags[random] = 1;
             return true;
         }
         else

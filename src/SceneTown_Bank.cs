@@ -65,11 +65,11 @@ public class SceneTown_Bank : BaseUI
     {
         // Counts every time the screen is enabled. ShowMenu plays the thief cartoon only while
         // this count equals exactly 5.
-        DataMgr.Instance.town.bankData.EnterBankCount++;
+        DataMgr.Instance.town.Gym.EnterBankCount++;
         // With nothing saved, any leftover interest is cleared on entry.
-        if ((double)DataMgr.Instance.town.bankData.TotalDeposit == 0.0)
+        if ((double)DataMgr.Instance.town.Gym.TotalDeposit == 0.0)
         {
-            DataMgr.Instance.town.bankData.InterestRate = 0.0;
+            DataMgr.Instance.town.Gym.InterestRate = 0.0;
         }
         if (depositIntroduceTrans != null)
         {
@@ -156,8 +156,8 @@ public class SceneTown_Bank : BaseUI
             bankSelectNum = -1;
             // Cash is credited before WithDrawCash zeroes the totals. In the reverse order the
             // player would get nothing.
-            DataMgr.Instance.AddCash( (double)DataMgr.Instance.town.bankData.TotalDeposit );
-            DataMgr.Instance.AddCash( (double)DataMgr.Instance.town.bankData.InterestRate );
+            DataMgr.Instance.AddCash( (double)DataMgr.Instance.town.Gym.TotalDeposit );
+            DataMgr.Instance.AddCash( (double)DataMgr.Instance.town.Gym.InterestRate );
             WithDrawCash();
         } );
         addTotalTheDayBtn.onClick.AddListener( () =>
@@ -214,7 +214,7 @@ public class SceneTown_Bank : BaseUI
     public void ShowMenu()
     {
         SetText();
-        if (DataMgr.Instance.town.bankData.EnterBankCount == 5)
+        if (DataMgr.Instance.town.Gym.EnterBankCount == 5)
         {
             CartoonMgr.Instance.popupCartoon.ShowCartoon( TownEventType.townEventBankThief, 0 );
         }
@@ -223,8 +223,8 @@ public class SceneTown_Bank : BaseUI
     //텍스트 표시
     public override void SetText()
     {
-        totalDepositText.text = SavingsUi.TotalSavingsLabels[Localization.CurrentLanguageIndex] + NumberTextFormatter.SetUnitForCash( (double)DataMgr.Instance.town.bankData.TotalDeposit );
-        totalInterestText.text = SavingsUi.InterestLabels[Localization.CurrentLanguageIndex] + NumberTextFormatter.SetUnitForCash( (double)DataMgr.Instance.town.bankData.InterestRate );
+        totalDepositText.text = SavingsUi.TotalSavingsLabels[Localization.CurrentLanguageIndex] + NumberTextFormatter.SetUnitForCash( (double)DataMgr.Instance.town.Gym.TotalDeposit );
+        totalInterestText.text = SavingsUi.InterestLabels[Localization.CurrentLanguageIndex] + NumberTextFormatter.SetUnitForCash( (double)DataMgr.Instance.town.Gym.InterestRate );
     }
 
     // 인출
@@ -233,11 +233,11 @@ public class SceneTown_Bank : BaseUI
         for (int i = 0; i < goldBtnArr.Length; ++i)
         {
             // Clearing the flag lets each slot be bought again after a withdrawal.
-            DataMgr.Instance.town.bankData.BankButtons[i].trueCheck = false;
+            DataMgr.Instance.town.Gym.BankButtons[i].trueCheck = false;
             goldBtnArr[i].GetComponent<Image>().color = GameConstants.PureWhite;
         }
-        DataMgr.Instance.town.bankData.TotalDeposit = 0.0;
-        DataMgr.Instance.town.bankData.InterestRate = 0.0;
+        DataMgr.Instance.town.Gym.TotalDeposit = 0.0;
+        DataMgr.Instance.town.Gym.InterestRate = 0.0;
         SetText();
     }
 
@@ -245,7 +245,7 @@ public class SceneTown_Bank : BaseUI
     public void AddTotalDepositToButton(int index)
     {
         // index must be 0 to 4, the same range as goldBtnArr.
-        bank = DataMgr.Instance.town.bankData.BankButtons[index];
+        bank = DataMgr.Instance.town.Gym.BankButtons[index];
         // 구입이 되지 않았을 경우
         if (bank.trueCheck == false)
         {
@@ -255,7 +255,7 @@ public class SceneTown_Bank : BaseUI
                 bank.trueCheck = true;                                      // 구입완료
                 // The slot's startCost moves from cash into the deposit. A slot that is already
                 // bought does nothing and only refreshes the text.
-                DataMgr.Instance.town.bankData.TotalDeposit += bank.startCost;     //임시저장에 저금
+                DataMgr.Instance.town.Gym.TotalDeposit += bank.startCost;     //임시저장에 저금
 
                 DataMgr.Instance.SubtractCash( bank.startCost );                // 금 차감
                 goldBtnArr[index].GetComponent<Image>().color = GameConstants.AmberColor;     // 구입 완료된 이미지로 변경
@@ -263,7 +263,7 @@ public class SceneTown_Bank : BaseUI
                 // bankSelectNum holds the slot index at this point, so the cartoon follows the
                 // clicked slot.
                 CartoonMgr.Instance.popupCartoon.ShowCartoon( TownEventType.townEventBankDeposit, bankSelectNum );     // 카툰 재생
-                DataMgr.Instance.town.bankData.Save();
+                DataMgr.Instance.town.Gym.Save();
             }
             else
             {
@@ -279,7 +279,7 @@ public class SceneTown_Bank : BaseUI
         // Cash is read once, so the amount added to the deposit is the same amount that is
         // subtracted. Zero cash moves nothing.
         ObscuredDouble cash = DataMgr.Instance.cash;
-        DataMgr.Instance.town.bankData.TotalDeposit += (double)cash;
+        DataMgr.Instance.town.Gym.TotalDeposit += (double)cash;
         DataMgr.Instance.SubtractCash( (double)cash );
         DataMgr.Instance.Save();
     }
@@ -291,11 +291,11 @@ public class SceneTown_Bank : BaseUI
         if ((double)DataMgr.Instance.cash >= value)
         {
             // 임시저장에 예금
-            DataMgr.Instance.town.bankData.TotalDeposit += value;
+            DataMgr.Instance.town.Gym.TotalDeposit += value;
             // 그만큼 금 차감
             DataMgr.Instance.SubtractCash( value );
             UIManager.Instance.popup.ShowTextPopup( SavingsUi.SavingSuccessMessages[Localization.CurrentLanguageIndex] );
-            DataMgr.Instance.town.bankData.Save();
+            DataMgr.Instance.town.Gym.Save();
         }
         else
         {

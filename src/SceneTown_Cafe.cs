@@ -118,7 +118,7 @@ public class SceneTown_Cafe : BaseUI
     public override void SetText()
     {
         // Starting from an empty string makes + build a string from the count.
-        txt_currentRepeatNum.text = string.Empty + DataMgr.Instance.town.beggarCouponRepeatNum + CoffeeShopTexts.StampCountUnit[Localization.CurrentLanguageIndex];
+        txt_currentRepeatNum.text = string.Empty + DataMgr.Instance.town.CafeRepeatNum + CoffeeShopTexts.StampCountUnit[Localization.CurrentLanguageIndex];
     }
 
     public void ShowMenu()
@@ -134,14 +134,14 @@ public class SceneTown_Cafe : BaseUI
         {
             // The count is capped at 10 so that SetActiveCoupon never indexes past the ten coupon
             // images.
-            if ((int)DataMgr.Instance.town.beggarCouponRepeatNum < 10)
+            if ((int)DataMgr.Instance.town.CafeRepeatNum < 10)
             {
-                DataMgr.Instance.town.beggarCouponRepeatNum++;
+                DataMgr.Instance.town.CafeRepeatNum++;
             }
             SetActiveCoupon(true);
             btnGoNextPage.gameObject.SetActive(false);
             SetText();
-            if ((int)DataMgr.Instance.town.beggarCouponRepeatNum == 10)
+            if ((int)DataMgr.Instance.town.CafeRepeatNum == 10)
             {
                 btnGetItem.gameObject.SetActive(true);
             }
@@ -182,7 +182,7 @@ public class SceneTown_Cafe : BaseUI
                 // reset.
                 CurrentPage = CartoonMgr.Instance.cartoonDataFileArr[16].cartoonList[10].pageList[currentIndex];
                 // The count is reset before SetActiveCoupon so that all ten stamps redraw dimmed.
-                DataMgr.Instance.town.beggarCouponRepeatNum = (ObscuredInt)0;
+                DataMgr.Instance.town.CafeRepeatNum = (ObscuredInt)0;
                 SetActiveCoupon(true);
                 CartoonMgr.Instance.townCartoon.SetCartoonToTown(CurrentPage);
                 currentIndex = 0;
@@ -212,7 +212,7 @@ public class SceneTown_Cafe : BaseUI
         // Random.Range with ints excludes its max, so for example FirstIndex 5 and Count 4 give 5
         // to 8.
         rIndex = ItemRange.FirstIndex + UnityEngine.Random.Range(0, ItemRange.Count);
-        BeggarItem item = DataMgr.Instance.town.beggarItemArr.dicBeggarItem[rIndex];
+        BeggarItem item = DataMgr.Instance.town.Cafe.Items[rIndex];
         item.AddCount(1);
         UIManager.Instance.popup.ShowDefaultPopup(item.image_icon.sprite, "<color=orange><size=50>" + item.beggarItemName + PointItemNoticeTexts.PointItemObtainedNotice[Localization.CurrentLanguageIndex]);
         btnGetItem.gameObject.SetActive(false);
@@ -240,7 +240,7 @@ public class SceneTown_Cafe : BaseUI
                 couponImage[index].gameObject.SetActive(isActive);
                 couponImage[index].GetComponent<Image>().color = couponOffColor;
             }
-            for (int index = 0; index < (int)DataMgr.Instance.town.beggarCouponRepeatNum; index++)
+            for (int index = 0; index < (int)DataMgr.Instance.town.CafeRepeatNum; index++)
             {
                 couponImage[index].GetComponent<Image>().color = couponOnColor;
             }

@@ -26,18 +26,18 @@ public class SceneTown_Farm : BaseUI
 
 	private void CheckUnLockToFarm()
 	{
-		for (int i = 0; i < DataMgr.Instance.town.infoUnlock.Count; i++)
+		for (int i = 0; i < DataMgr.Instance.town.Preference.SlotCount; i++)
 		{
-			DataMgr.Instance.town.infoUnlock[i].CheckOpen();
+			DataMgr.Instance.town.Preference.Slots[i].CheckOpen();
 		}
 	}
 
 	private void CheckLockToFarm()
 	{
-		for (int i = 0; i < DataMgr.Instance.town.infoUnlock.Count; i++)
+		for (int i = 0; i < DataMgr.Instance.town.Preference.SlotCount; i++)
 		{
 			// The growth time is cast to int to pick a sprite, so 3.9 shows sprite 3.
-			DataMgr.Instance.town.infoUnlock[i].CheckTree(UIManager.Instance.sceneTown.plantsSpriteArr[(int)DataMgr.Instance.town.infoUnlock[i].currentTime]);
+			DataMgr.Instance.town.Preference.Slots[i].CheckTree(UIManager.Instance.sceneTown.plantsSpriteArr[(int)DataMgr.Instance.town.Preference.Slots[i].currentTime]);
 		}
 	}
 
@@ -64,8 +64,8 @@ public class SceneTown_Farm : BaseUI
 	{
 		// Growth is set to 7, which also picks sprite 7, so plantsSpriteArr needs at least 8
 		// entries. pressButtonNumber must already hold a valid plot index.
-		DataMgr.Instance.town.infoUnlock[pressButtonNumber].currentTime = 7;
-		DataMgr.Instance.town.infoUnlock[pressButtonNumber].CheckTree(UIManager.Instance.sceneTown.plantsSpriteArr[(int)DataMgr.Instance.town.infoUnlock[pressButtonNumber].currentTime]);
+		DataMgr.Instance.town.Preference.Slots[pressButtonNumber].currentTime = 7;
+		DataMgr.Instance.town.Preference.Slots[pressButtonNumber].CheckTree(UIManager.Instance.sceneTown.plantsSpriteArr[(int)DataMgr.Instance.town.Preference.Slots[pressButtonNumber].currentTime]);
 		Debug.Log("Farm");
 	}
 
@@ -77,17 +77,17 @@ public class SceneTown_Farm : BaseUI
 	public override void SetButton()
 	{
 		btnFarm.onClick.AddListener(OnClickFarm);
-		for (int i = 0; i < DataMgr.Instance.town.infoUnlock.Count; i++)
+		for (int i = 0; i < DataMgr.Instance.town.Preference.SlotCount; i++)
 		{
-			DataMgr.Instance.town.infoUnlock[i].SetButton();
+			DataMgr.Instance.town.Preference.Slots[i].SetButton();
 		}
 	}
 
 	public override void SetText()
 	{
-		for (int i = 0; i < DataMgr.Instance.town.infoUnlock.Count; i++)
+		for (int i = 0; i < DataMgr.Instance.town.Preference.SlotCount; i++)
 		{
-			DataMgr.Instance.town.infoUnlock[i].SetText();
+			DataMgr.Instance.town.Preference.Slots[i].SetText();
 		}
 	}
 

@@ -40,7 +40,7 @@ public class SceneTown_Hospital : BaseUI
         // Random.Range with ints excludes the upper bound, so index runs from firstCoinItemIndex
         // to firstCoinItemIndex + coinItemsCount - 1.
         index = ItemRange.firstCoinItemIndex + Random.Range(0, ItemRange.coinItemsCount);
-        BeggarItem item = DataMgr.Instance.town.beggarItems.beggarItemList[index];
+        BeggarItem item = DataMgr.Instance.town.Cafe.Items[index];
 
         item.AddCount(1);
 

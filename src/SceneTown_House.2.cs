@@ -17,7 +17,7 @@ public partial class SceneTown_House : BaseUI
 				this.BonusTabButton.image.color = GameConstants.PaleYellow;
 				// Points the scroll view at the item list so it scrolls that panel.
 				this.ContentScroll.content = this.ItemListPanel.GetComponent<RectTransform>();
-				this.StatusText.text = CollectionStatusTexts.OwnedItemCountLabel [Localization.CurrentLanguageIndex] + DataMgr.Instance.town.beggarData.GetTotalItemCount() + CollectionStatusTexts.ItemCountLimitSuffix [Localization.CurrentLanguageIndex] + DataMgr.Instance.town.beggarData.GetTotalItemCount() + CollectionStatusTexts.PointsSuffix [Localization.CurrentLanguageIndex];
+				this.StatusText.text = CollectionStatusTexts.OwnedItemCountLabel [Localization.CurrentLanguageIndex] + DataMgr.Instance.town.Cafe.GetTotalItemCount() + CollectionStatusTexts.ItemCountLimitSuffix [Localization.CurrentLanguageIndex] + DataMgr.Instance.town.Cafe.GetTotalItemCount() + CollectionStatusTexts.PointsSuffix [Localization.CurrentLanguageIndex];
 				this.SetText();
 		}
 
@@ -28,9 +28,9 @@ public partial class SceneTown_House : BaseUI
 		public void AddSecondsBuffPoint100()
 		{
 				// Needs at least 100 points, so ExtraPoint cannot drop below zero here.
-				if ((int)DataMgr.Instance.town.beggarData.ExtraPoint > 99) {
-						DataMgr.Instance.town.beggarData.ExtraPoint -= 100;
-						DataMgr.Instance.town.beggarData.SecondsBuffPoint += 100;
+				if ((int)DataMgr.Instance.town.Cafe.ExtraPoint > 99) {
+						DataMgr.Instance.town.Cafe.ExtraPoint -= 100;
+						DataMgr.Instance.town.Cafe.SecondsBuffPoint += 100;
 						this.SetText();
 						DataMgr.Instance.SetTotalBuff();
 				}
@@ -49,21 +49,21 @@ public partial class SceneTown_House : BaseUI
 				case 2:
 						// Option 2 spends every remaining point. Any unknown _idx leaves point at
 						// 0, which passes the check and only refreshes the text and totals.
-						point = (int)DataMgr.Instance.town.beggarData.ExtraPoint;
+						point = (int)DataMgr.Instance.town.Cafe.ExtraPoint;
 						break;
 				}
-				if ((int)DataMgr.Instance.town.beggarData.ExtraPoint >= point) {
-						DataMgr.Instance.town.beggarData.ExtraPoint -= point;
+				if ((int)DataMgr.Instance.town.Cafe.ExtraPoint >= point) {
+						DataMgr.Instance.town.Cafe.ExtraPoint -= point;
 						// 0 feeds the tap buff, 1 the per-second buff and 2 the reward buff.
 						switch (this.PendingBuffTabIndex) {
 						case 0:
-								DataMgr.Instance.town.beggarData.TabBuffPoint += point;
+								DataMgr.Instance.town.Cafe.TabBuffPoint += point;
 								break;
 						case 1:
-								DataMgr.Instance.town.beggarData.SecondsBuffPoint += point;
+								DataMgr.Instance.town.Cafe.SecondsBuffPoint += point;
 								break;
 						case 2:
-								DataMgr.Instance.town.beggarData.RewardBuffPoint += point;
+								DataMgr.Instance.town.Cafe.RewardBuffPoint += point;
 								break;
 						}
 						this.SetText();
@@ -76,24 +76,24 @@ public partial class SceneTown_House : BaseUI
 				// Each outfit row sits at child i + 1, so child 0 of ChoicePanel is never touched.
 				// All partCount + 1 rows are cleared before the chosen one is marked, which leaves
 				// only one marker visible.
-				for (int i = 0; i < DataMgr.Instance.town.partData.partCount + 1; i++) {
+				for (int i = 0; i < DataMgr.Instance.town.MiniGame.ClothCount + 1; i++) {
 						this.ChoicePanel.transform.GetChild(i + 1).Find("image_select").gameObject.SetActive(false);
 				}
 				this.ChoicePanel.transform.GetChild(_idx + 1).Find("image_select").gameObject.SetActive(true);
 				// Row 0 is the basic entry and is stored as -1. Any other row maps to partArr[_idx
 				// - 1]; for example, row 2 selects partArr[1].
 				if (_idx == 0) {
-						DataMgr.Instance.town.partData.selectPart = -1;
+						DataMgr.Instance.town.MiniGame.SelectedClothIndex = -1;
 				} else {
-						DataMgr.Instance.town.partData.selectPart = DataMgr.Instance.town.partData.partArr [_idx - 1];
+						DataMgr.Instance.town.MiniGame.SelectedClothIndex = DataMgr.Instance.town.MiniGame.UnlockedClothIds [_idx - 1];
 				}
 		}
 
 		public void AddTabBuffPoint100()
 		{
-				if ((int)DataMgr.Instance.town.beggarData.ExtraPoint > 99) {
-						DataMgr.Instance.town.beggarData.ExtraPoint -= 100;
-						DataMgr.Instance.town.beggarData.TabBuffPoint += 100;
+				if ((int)DataMgr.Instance.town.Cafe.ExtraPoint > 99) {
+						DataMgr.Instance.town.Cafe.ExtraPoint -= 100;
+						DataMgr.Instance.town.Cafe.TabBuffPoint += 100;
 						this.SetText();
 						DataMgr.Instance.SetTotalBuff();
 				}
@@ -104,11 +104,11 @@ public partial class SceneTown_House : BaseUI
 				this.ChoicePanel.transform.Find("cloth" + 0).Find("txt_name").GetComponent<Text>().text = CollectionStatusTexts.BasicCategoryLabel [Localization.CurrentLanguageIndex];
 				this.ChoicePanel.transform.Find("cloth" + 0).Find("image_icon").GetComponent<Image>().sprite = UIManager.Instance.sceneTown.menuArr [15].GetComponent<SceneTown_Mall>().spriteIconArr [0];
 				this.ChoicePanel.transform.Find("cloth" + 0).gameObject.SetActive(true);
-				for (int i = 1; i < DataMgr.Instance.town.partData.partArr.Count + 1; i++) {
-						this.ChoicePanel.transform.Find("cloth" + i).Find("txt_name").GetComponent<Text>().text = ClothingItems.ClothingNames [Localization.CurrentLanguageIndex, DataMgr.Instance.town.partData.partArr [i - 1]];
+				for (int i = 1; i < DataMgr.Instance.town.MiniGame.UnlockedClothIds.Count + 1; i++) {
+						this.ChoicePanel.transform.Find("cloth" + i).Find("txt_name").GetComponent<Text>().text = ClothingItems.ClothingNames [Localization.CurrentLanguageIndex, DataMgr.Instance.town.MiniGame.UnlockedClothIds [i - 1]];
 						// Sprite indices are the part id plus one because slot 0 is the basic
 						// icon. For example, part 3 uses sprite 4.
-						this.ChoicePanel.transform.Find("cloth" + i).Find("image_icon").GetComponent<Image>().sprite = UIManager.Instance.sceneTown.menuArr [15].GetComponent<SceneTown_Mall>().spriteIconArr [DataMgr.Instance.town.partData.partArr [i - 1] + 1];
+						this.ChoicePanel.transform.Find("cloth" + i).Find("image_icon").GetComponent<Image>().sprite = UIManager.Instance.sceneTown.menuArr [15].GetComponent<SceneTown_Mall>().spriteIconArr [DataMgr.Instance.town.MiniGame.UnlockedClothIds [i - 1] + 1];
 						this.ChoicePanel.transform.Find("cloth" + i).gameObject.SetActive(true);
 				}
 		}

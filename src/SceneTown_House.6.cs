@@ -39,7 +39,7 @@ public partial class SceneTown_House : BaseUI
 		this.BackgroundImage.sprite = CartoonMgr.Instance.townSpriteArr[0];
 
 		// 걸인 아이템 
-		for (int i = 0; i < DataMgr.Instance.town.beggarStat.ItemCount; i++)
+		for (int i = 0; i < DataMgr.Instance.town.Cafe.ItemCount; i++)
 		{
 			// Item entries start at child 1 because child 0 of this list is not a BeggarItem, so
 			// item i sits at child i + 1.
@@ -47,7 +47,7 @@ public partial class SceneTown_House : BaseUI
 		}
 
 		// 벽지	
-		for (int i = 0; i < DataMgr.Instance.town.beggarStat.WallCount; i++)
+		for (int i = 0; i < DataMgr.Instance.town.Cafe.WallCount; i++)
 		{
 			// Unlike the item list, wall entries use child i directly, and their names come from
 			// the location table.
@@ -77,10 +77,10 @@ public partial class SceneTown_House : BaseUI
 			this.WallListPanel.transform.GetChild(this.selectedWallIndex).Find("image_select").gameObject.SetActive(false);
 			// WallFlags uses 2 for the selected wall. The previously selected wall drops back to
 			// 1, so only one wall ever holds 2.
-			DataMgr.Instance.town.beggarStat.WallFlags[this.selectedWallIndex] = 1;
+			DataMgr.Instance.town.Cafe.WallFlags[this.selectedWallIndex] = 1;
 		}
 		this.WallListPanel.transform.GetChild(wallIndex).Find("image_select").gameObject.SetActive(true);
-		DataMgr.Instance.town.beggarStat.WallFlags[wallIndex] = 2;
+		DataMgr.Instance.town.Cafe.WallFlags[wallIndex] = 2;
 		this.selectedWallIndex = wallIndex;
 		// Selecting a wall also swaps the main scene's background, not just this list's marker.
 		UIManager.Instance.sceneMain.transform.Find("gameScreenParent").Find("bg").GetComponent<Image>().sprite = this.wallSpriteArr[wallIndex];
@@ -106,7 +106,7 @@ public partial class SceneTown_House : BaseUI
 		this.BonusTabButton.image.color = GameConstants.AmberColor;
 
 		// Info
-		this.StatusText.text = CollectionStatusTexts.OwnedClothesCountLabel[Localization.CurrentLanguageIndex] + DataMgr.Instance.town.clothing.ownClothArr.Count + CollectionStatusTexts.ClothesCountLimitSuffix[Localization.CurrentLanguageIndex];
+		this.StatusText.text = CollectionStatusTexts.OwnedClothesCountLabel[Localization.CurrentLanguageIndex] + DataMgr.Instance.town.MiniGame.UnlockedClothIds.Count + CollectionStatusTexts.ClothesCountLimitSuffix[Localization.CurrentLanguageIndex];
 
 		// ScrollRect
 		this.ContentScroll.content = this.ChoicePanel.GetComponent<RectTransform>();
@@ -131,10 +131,10 @@ public partial class SceneTown_House : BaseUI
 	{
 		// A point is moved only while extra points remain. For example, 3 extra and 5 tab points
 		// become 2 and 6, then the total buff is recomputed.
-		if (DataMgr.Instance.town.beggarStat.ExtraPoint > 0)
+		if (DataMgr.Instance.town.Cafe.ExtraPoint > 0)
 		{
-			DataMgr.Instance.town.beggarStat.ExtraPoint -= 1;
-			DataMgr.Instance.town.beggarStat.TabBuffPoint += 1;
+			DataMgr.Instance.town.Cafe.ExtraPoint -= 1;
+			DataMgr.Instance.town.Cafe.TabBuffPoint += 1;
 
 			this.SetText();
 			DataMgr.Instance.SetTotalBuff();

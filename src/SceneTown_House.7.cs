@@ -88,7 +88,7 @@ public partial class SceneTown_House : BaseUI
         WallTabButton.onClick.AddListener(OnWallTabClicked);
         BonusTabButton.onClick.AddListener(OpenClothList);
 
-        for (int i = 0; i < DataMgr.Instance.town.houseData.totalWall; i++)
+        for (int i = 0; i < DataMgr.Instance.town.Cafe.WallCount; i++)
         {
             // Each wall button gets its own handler object that holds its index, instead of a
             // closure over i.
@@ -98,9 +98,9 @@ public partial class SceneTown_House : BaseUI
             WallListPanel.transform.GetChild(i).GetComponent<Button>().onClick.AddListener(handler.SelectWallFinal);
         }
 
-        // This runs totalOfflineCount + 1 times and cloth i sits on child i + 1, e.g. a count of 3
+        // This runs ClothCount + 1 times and cloth i sits on child i + 1, e.g. a count of 3
         // wires cloths 0..3 on children 1..4.
-        for (int i = 0; i < DataMgr.Instance.town.OfflineArray.totalOfflineCount + 1; i++)
+        for (int i = 0; i < DataMgr.Instance.town.MiniGame.ClothCount + 1; i++)
         {
             ClothButtonHandler handler = new ClothButtonHandler();
             handler.Owner = this;
@@ -166,10 +166,10 @@ public partial class SceneTown_House : BaseUI
     {
         // One point moves from the remaining pool to the reward stat, and only while the pool is
         // above zero.
-        if ((int)DataMgr.Instance.town.houseData.remainingPoint > 0)
+        if ((int)DataMgr.Instance.town.Cafe.ExtraPoint > 0)
         {
-            DataMgr.Instance.town.houseData.remainingPoint -= 1;
-            DataMgr.Instance.town.houseData.rewardBuffPoint += 1;
+            DataMgr.Instance.town.Cafe.ExtraPoint -= 1;
+            DataMgr.Instance.town.Cafe.RewardBuffPoint += 1;
             SetText();
             DataMgr.Instance.SetTotalBuff();
         }
@@ -205,14 +205,14 @@ public partial class SceneTown_House : BaseUI
     void CheckWallList()
     {
         activeWallCount = 0;
-        for (int i = 0; i < DataMgr.Instance.town.houseData.totalWall; i++)
+        for (int i = 0; i < DataMgr.Instance.town.Cafe.WallCount; i++)
         {
-            if (DataMgr.Instance.town.houseData.wallStates[i] != 0)
+            if (DataMgr.Instance.town.Cafe.WallFlags[i] != 0)
             {
                 activeWallCount++;
                 WallListPanel.transform.GetChild(i).gameObject.SetActive(true);
 
-                if (DataMgr.Instance.town.houseData.wallStates[i] == 2)
+                if (DataMgr.Instance.town.Cafe.WallFlags[i] == 2)
                 {
                     SelectWall(i);
                 }

@@ -79,7 +79,7 @@ public partial class SceneTown_House : BaseUI {
 	public void ResetPoint()
 	{
 		// 포인트 초기화 할 수 있음
-		if((int)DataMgr.Instance.town.buff.TabBuffPoint != 0 || (int)DataMgr.Instance.town.buff.SecondsBuffPoint != 0 || (int)DataMgr.Instance.town.buff.RewardBuffPoint != 0)
+		if((int)DataMgr.Instance.town.Cafe.TabBuffPoint != 0 || (int)DataMgr.Instance.town.Cafe.SecondsBuffPoint != 0 || (int)DataMgr.Instance.town.Cafe.RewardBuffPoint != 0)
 		{
 			// 마나가 있음
 			if(DataMgr.Instance.mana > 0)
@@ -89,10 +89,10 @@ public partial class SceneTown_House : BaseUI {
 				// This overwrites any unspent ExtraPoint rather than adding to it: 10 plus the
 				// total, so a total of 25 gives 35. It is taken before the counters below are
 				// zeroed.
-				DataMgr.Instance.town.buff.ExtraPoint= 10 + DataMgr.Instance.town.buff.GetTotalBuffPoint();
-				DataMgr.Instance.town.buff.TabBuffPoint = 0;
-				DataMgr.Instance.town.buff.SecondsBuffPoint = 0;
-				DataMgr.Instance.town.buff.RewardBuffPoint = 0;
+				DataMgr.Instance.town.Cafe.ExtraPoint= 10 + DataMgr.Instance.town.Cafe.GetTotalBuffPoint();
+				DataMgr.Instance.town.Cafe.TabBuffPoint = 0;
+				DataMgr.Instance.town.Cafe.SecondsBuffPoint = 0;
+				DataMgr.Instance.town.Cafe.RewardBuffPoint = 0;
 				SetText();
 				DataMgr.Instance.SetTotalBuff();
 			}
@@ -116,10 +116,10 @@ public partial class SceneTown_House : BaseUI {
 	{
 		// Needs at least 100, so the spend never drives ExtraPoint negative, e.g. 150 becomes 50.
 		// With 99, nothing happens and no message is shown.
-		if((int)DataMgr.Instance.town.buff.ExtraPoint > 99)
+		if((int)DataMgr.Instance.town.Cafe.ExtraPoint > 99)
 		{
-			DataMgr.Instance.town.buff.ExtraPoint-= 100;
-			DataMgr.Instance.town.buff.RewardBuffPoint+= 100;
+			DataMgr.Instance.town.Cafe.ExtraPoint-= 100;
+			DataMgr.Instance.town.Cafe.RewardBuffPoint+= 100;
 			SetText();
 			DataMgr.Instance.SetTotalBuff();
 		}

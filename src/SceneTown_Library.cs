@@ -157,7 +157,7 @@ public class SceneTown_Library : BaseUI
 		// Index runs from minValue to minValue + count - 1; with minValue 4 and count 3 it is 4, 5
 		// or 6.
 		rnd = ItemRange.minValue + UnityEngine.Random.Range(0, ItemRange.count);
-		BeggarItem beggarItems = DataMgr.Instance.town.beggarUpgrade.beggarItems[rnd];
+		BeggarItem beggarItems = DataMgr.Instance.town.Cafe.Items[rnd];
 		beggarItems.AddCount(1);
 		UIManager.Instance.popup.ShowDefaultPopup(beggarItems.image_icon.sprite, "<color=orange><size=50>" + beggarItems.beggarItemName + PointItemNoticeTexts.PointItemObtainedNotice[Localization.CurrentLanguage]);
 	}

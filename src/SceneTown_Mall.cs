@@ -21,14 +21,14 @@ public class SceneTown_Mall : BaseUI
         OpenCheck();
         clothMain.gameObject.SetActive(true);
         btn_Cloth.gameObject.SetActive(true);
-        DataMgr.Instance.town.gate.clothShop.gameObject.SetActive(false);
+        DataMgr.Instance.town.MiniGame.ClothParent.gameObject.SetActive(false);
     }
 
     public override void SetText()
     {
-        for (int i = 0; i < DataMgr.Instance.town.gate.shopCount; i++)
+        for (int i = 0; i < DataMgr.Instance.town.MiniGame.ClothCount; i++)
         {
-            DataMgr.Instance.town.gate.shops[i].SetText();
+            DataMgr.Instance.town.MiniGame.Cloths[i].SetText();
         }
     }
 
@@ -38,14 +38,14 @@ public class SceneTown_Mall : BaseUI
         // this button.
         btn_Cloth.onClick.AddListener(() =>
         {
-            DataMgr.Instance.town.gate.clothShop.gameObject.SetActive(true);
+            DataMgr.Instance.town.MiniGame.ClothParent.gameObject.SetActive(true);
             clothMain.gameObject.SetActive(false);
             btn_Cloth.gameObject.SetActive(false);
         });
 
-        for (int i = 0; i < DataMgr.Instance.town.gate.shopCount; i++)
+        for (int i = 0; i < DataMgr.Instance.town.MiniGame.ClothCount; i++)
         {
-            DataMgr.Instance.town.gate.shops[i].SetButton();
+            DataMgr.Instance.town.MiniGame.Cloths[i].SetButton();
         }
 
     }
@@ -61,7 +61,7 @@ public class SceneTown_Mall : BaseUI
 
     void OpenCheck()
     {   
-        for (int i = 0; i < DataMgr.Instance.town.gate.shopCount; i++)
+        for (int i = 0; i < DataMgr.Instance.town.MiniGame.ClothCount; i++)
         {
             // Only shops at index 6 and above are gated by player level; the first six keep
             // whatever state they already hold.
@@ -69,16 +69,16 @@ public class SceneTown_Mall : BaseUI
             {
                 // State 1 is never overwritten here. Otherwise state becomes 0 once the level
                 // reaches unlockLevel and 2 while it is below.
-                if (DataMgr.Instance.main.player.status.level >= DataMgr.Instance.town.gate.shops[i].unlockLevel && DataMgr.Instance.town.gate.shops[i].state != 1)
+                if (DataMgr.Instance.main.player.status.level >= DataMgr.Instance.town.MiniGame.Cloths[i].unlockLevel && DataMgr.Instance.town.MiniGame.Cloths[i].state != 1)
                 {
-                    DataMgr.Instance.town.gate.shops[i].state = 0;
+                    DataMgr.Instance.town.MiniGame.Cloths[i].state = 0;
                 }
-                else if (DataMgr.Instance.main.player.status.level < DataMgr.Instance.town.gate.shops[i].unlockLevel && DataMgr.Instance.town.gate.shops[i].state != 1)
+                else if (DataMgr.Instance.main.player.status.level < DataMgr.Instance.town.MiniGame.Cloths[i].unlockLevel && DataMgr.Instance.town.MiniGame.Cloths[i].state != 1)
                 {
-                    DataMgr.Instance.town.gate.shops[i].state = 2;
+                    DataMgr.Instance.town.MiniGame.Cloths[i].state = 2;
                 }
             }
-            DataMgr.Instance.town.gate.shops[i].StateCheck(DataMgr.Instance.town.gate.shops[i].state);
+            DataMgr.Instance.town.MiniGame.Cloths[i].StateCheck(DataMgr.Instance.town.MiniGame.Cloths[i].state);
         }
     }
 
@@ -87,14 +87,14 @@ public class SceneTown_Mall : BaseUI
         // btn_Cloth is assigned only in Init, so nothing is reset until Init has run.
         if (btn_Cloth != null)
         {
-            for (int i = 0; i < DataMgr.Instance.town.gate.shopCount; i++)
+            for (int i = 0; i < DataMgr.Instance.town.MiniGame.ClothCount; i++)
             {
                 // Shop i takes sprite i + 1, so spriteIconArr needs at least shopCount + 1
                 // entries.
-                DataMgr.Instance.town.gate.shops[i].image_icon.sprite = spriteIconArr[i + 1];
+                DataMgr.Instance.town.MiniGame.Cloths[i].image_icon.sprite = spriteIconArr[i + 1];
                 clothMain.gameObject.SetActive(true);
                 btn_Cloth.gameObject.SetActive(true);
-                DataMgr.Instance.town.gate.clothShop.gameObject.SetActive(false);
+                DataMgr.Instance.town.MiniGame.ClothParent.gameObject.SetActive(false);
                 OpenCheck();
             }
         }

@@ -174,15 +174,15 @@ public class SceneTown_MartialGym : BaseUI
     {
         beltParentTr.gameObject.SetActive(true);
         txtAttendence.gameObject.SetActive(true);
-        txtAttendence.text = GymTrainingTexts.AttendanceLabel[Localization.CurrentLanguageIndex] + DataMgr.Instance.town.IDLECLLNJGO + GymTrainingTexts.AttendanceCountUnit[Localization.CurrentLanguageIndex]; //참여횟수 : 횟수 를 진행했습니다.
+        txtAttendence.text = GymTrainingTexts.AttendanceLabel[Localization.CurrentLanguageIndex] + DataMgr.Instance.town.MartialGymAttendNum + GymTrainingTexts.AttendanceCountUnit[Localization.CurrentLanguageIndex]; //참여횟수 : 횟수 를 진행했습니다.
 
         // Below 8, HMBJGJMFPAA picks the belt sprite and reveals markers 0 through its value; for
         // example, 3 shows four markers.
-        if (DataMgr.Instance.town.HMBJGJMFPAA < 8)
+        if (DataMgr.Instance.town.MartialBelt < 8)
         {
-            imgBelt.sprite = martialTest.beltCharacterSpriteArr[(int)DataMgr.Instance.town.HMBJGJMFPAA];
+            imgBelt.sprite = martialTest.beltCharacterSpriteArr[(int)DataMgr.Instance.town.MartialBelt];
 
-            for (int i = 0; i < (int)DataMgr.Instance.town.HMBJGJMFPAA + 1; i++)
+            for (int i = 0; i < (int)DataMgr.Instance.town.MartialBelt + 1; i++)
             {
                 beltParentTr.GetChild(i).gameObject.SetActive(true);
             }
@@ -197,7 +197,7 @@ public class SceneTown_MartialGym : BaseUI
                 beltParentTr.GetChild(i).gameObject.SetActive(true);
             }
             beltParentTr.GetChild(8).gameObject.SetActive(true);
-            beltParentTr.GetChild(8).GetComponent<Text>().text = ((int)DataMgr.Instance.town.HMBJGJMFPAA - 6) + GymTrainingTexts.RankUnitLabel[Localization.CurrentLanguageIndex];
+            beltParentTr.GetChild(8).GetComponent<Text>().text = ((int)DataMgr.Instance.town.MartialBelt - 6) + GymTrainingTexts.RankUnitLabel[Localization.CurrentLanguageIndex];
             imgBelt.sprite = martialTest.beltCharacterSpriteArr[7];
         }
     }
@@ -247,7 +247,7 @@ public class SceneTown_MartialGym : BaseUI
         SetActiveAnim(pose);
 
         // The count goes up before SetText, so the labels already include this visit.
-        DataMgr.Instance.town.IDLECLLNJGO++;
+        DataMgr.Instance.town.MartialGymAttendNum++;
         SetText();
 
         // Integer Random.Range excludes the upper bound, so 0 comes up about one time in three and
@@ -261,22 +261,22 @@ public class SceneTown_MartialGym : BaseUI
 
     public override void SetText()
     {
-        txtAttendNum.text = GymTrainingTexts.GymAttendanceLabel[Localization.CurrentLanguageIndex] + DataMgr.Instance.town.IDLECLLNJGO + GymTrainingTexts.AttendanceCountUnit[Localization.CurrentLanguageIndex];
+        txtAttendNum.text = GymTrainingTexts.GymAttendanceLabel[Localization.CurrentLanguageIndex] + DataMgr.Instance.town.MartialGymAttendNum + GymTrainingTexts.AttendanceCountUnit[Localization.CurrentLanguageIndex];
 
         // On every tenth count the label reports readiness. Otherwise it shows what remains to the
         // next multiple of ten; for example, 23 gives 7.
-        if (DataMgr.Instance.town.IDLECLLNJGO % 10 == 0)
+        if (DataMgr.Instance.town.MartialGymAttendNum % 10 == 0)
         {
             txtRemainNum.text = GymTrainingTexts.ReadyForPromotionText[Localization.CurrentLanguageIndex];
         }
         else if (Localization.CurrentLanguageIndex != 2)
         {
-            txtRemainNum.text = "(" + (10 - DataMgr.Instance.town.IDLECLLNJGO % 10) + GymTrainingTexts.AttendanceUntilPromotionText[Localization.CurrentLanguageIndex];
+            txtRemainNum.text = "(" + (10 - DataMgr.Instance.town.MartialGymAttendNum % 10) + GymTrainingTexts.AttendanceUntilPromotionText[Localization.CurrentLanguageIndex];
         }
         else
         {
             // Language index 2 puts OnlyIfAttendingPrefix before the number.
-            txtRemainNum.text = "(" + GymTrainingTexts.OnlyIfAttendingPrefix + (10 - DataMgr.Instance.town.IDLECLLNJGO % 10) + GymTrainingTexts.AttendanceUntilPromotionText[Localization.CurrentLanguageIndex];
+            txtRemainNum.text = "(" + GymTrainingTexts.OnlyIfAttendingPrefix + (10 - DataMgr.Instance.town.MartialGymAttendNum % 10) + GymTrainingTexts.AttendanceUntilPromotionText[Localization.CurrentLanguageIndex];
         }
     }
 
@@ -287,7 +287,7 @@ public class SceneTown_MartialGym : BaseUI
         // The upper bound is exclusive, so the index runs from NKJFKIMDGBP to NKJFKIMDGBP +
         // FIEHAJNLMPM - 1.
         getItemRate = ItemRange.NKJFKIMDGBP + Random.Range(0, ItemRange.FIEHAJNLMPM);
-        BeggarItem item = DataMgr.Instance.town.JNPLHINPAHL.DLFCICDPBGP[getItemRate];
+        BeggarItem item = DataMgr.Instance.town.Cafe.Items[getItemRate];
         item.AddCount(1);
         UIManager.Instance.popup.ShowDefaultPopup(item.image_icon.sprite, "<color=orange><size=50>" + item.beggarItemName + PointItemNoticeTexts.PointItemObtainedNotice[Localization.CurrentLanguageIndex]);
     }
@@ -297,7 +297,7 @@ public class SceneTown_MartialGym : BaseUI
         
         // The test is offered only when the count is a nonzero multiple of ten and HMBJGJMFPAA is
         // under 24. In that case the practice and training buttons stay hidden.
-        if (DataMgr.Instance.town.IDLECLLNJGO != 0 && DataMgr.Instance.town.IDLECLLNJGO % 10 == 0 && DataMgr.Instance.town.HMBJGJMFPAA < 24)
+        if (DataMgr.Instance.town.MartialGymAttendNum != 0 && DataMgr.Instance.town.MartialGymAttendNum % 10 == 0 && DataMgr.Instance.town.MartialBelt < 24)
         {
             btnTest.gameObject.SetActive(true);
             btnGiveUp.gameObject.SetActive(true);

@@ -16,7 +16,7 @@ public class SceneTown_Park : BaseUI
         // The int overload excludes the upper bound, so with min 10 and count 5 the index falls in
         // 10..14.
         randNum = ItemRange.town_beggarItemNum_min + Random.Range(0, ItemRange.town_beggarItemNum_count);
-        BeggarItem beggarItem = DataMgr.Instance.town.beggarItemFile.beggarItemList[randNum];
+        BeggarItem beggarItem = DataMgr.Instance.town.Cafe.Items[randNum];
         beggarItem.AddCount(1);
         UIManager.Instance.popup.ShowDefaultPopup(beggarItem.image_icon.sprite, "<color=orange><size=50>" + beggarItem.beggarItemName + PointItemNoticeTexts.PointItemObtainedNotice[Localization.CurrentLanguageIndex]);
     }

@@ -110,7 +110,7 @@ public class SceneTown_Sky : MonoBehaviour {
 
     public void RainOnTime()
     {
-        int day = DataMgr.Instance.town.LPGNFLIAECD;
+        int day = DataMgr.Instance.town.TownCurrentTime;
 
         if (m_rainDay == day)
         {

@@ -109,7 +109,7 @@ public class SceneTown_SuperMarket : BaseUI {
 		// Picks one of ItemCount items starting at BaseItemIndex; the upper bound is excluded.
 		_randIndex = ItemRange.BaseItemIndex + UnityEngine.Random.Range(0, ItemRange.ItemCount);
 
-		BeggarItem item = DataMgr.Instance.town.byitem.beggarItemList[_randIndex];
+		BeggarItem item = DataMgr.Instance.town.Cafe.Items[_randIndex];
 		item.AddCount(1);
 		UIManager.Instance.popup.ShowDefaultPopup(item.image_icon.sprite, "<color=orange><size=50>" + item.beggarItemName + PointItemNoticeTexts.PointItemObtainedNotice[Localization.CurrentLanguageIndex]);
 	}

@@ -124,7 +124,7 @@ public class SceneTown_Theater : BaseUI
     {
         // The index falls from CFIKPHOKKKL to CFIKPHOKKKL + PPBMKKLDNME - 1.
         randomNumber = ItemRange.CFIKPHOKKKL + Random.Range(0, ItemRange.PPBMKKLDNME);
-        BeggarItem cardItem = DataMgr.Instance.town.JNPLHINPAHL.DLFCICDPBGP[randomNumber];
+        BeggarItem cardItem = DataMgr.Instance.town.Cafe.Items[randomNumber];
         cardItem.AddCount(1);
         UIManager.CKJHEMLFKJJ.popup.ShowDefaultPopup(cardItem.image_icon.sprite, "<color=orange><size=50>" + cardItem.beggarItemName + PointItemNoticeTexts.PointItemObtainedNotice[Localization.CurrentLanguageIndex]);
     }

@@ -44,12 +44,12 @@ public class SceneTown_TodayLottery : BaseUI
         image_rank.gameObject.SetActive(true);
 
         // A day value of 0 clears last week's ticket before the buttons are chosen.
-        if ((int)DataMgr.Instance.town.dayOfWeek == 0)
-            DataMgr.Instance.town.lottery.buyLottery = false;
+        if ((int)DataMgr.Instance.town.TownCurrentDay == 0)
+            DataMgr.Instance.town.Farm.IsEnabled = false;
         // On day value 6, a held ticket shows the check button instead of the sold-out button.
-        if ((int)DataMgr.Instance.town.dayOfWeek != 6)
+        if ((int)DataMgr.Instance.town.TownCurrentDay != 6)
         {
-            if (DataMgr.Instance.town.lottery.buyLottery == true)
+            if (DataMgr.Instance.town.Farm.IsEnabled == true)
             {
                 btn_soldOut.gameObject.SetActive(true);
                 btn_buyLotteryWithMana.gameObject.SetActive(true);
@@ -62,7 +62,7 @@ public class SceneTown_TodayLottery : BaseUI
         }
         else
         {
-            if (DataMgr.Instance.town.lottery.buyLottery == true)
+            if (DataMgr.Instance.town.Farm.IsEnabled == true)
             {
                 btn_checkLottery.gameObject.SetActive(true);
                 btn_manaLotterySunday.gameObject.SetActive(true);
@@ -274,7 +274,7 @@ public class SceneTown_TodayLottery : BaseUI
         if (DataMgr.Instance.cash >= price)
         {
             DataMgr.Instance.SubtractCash(price);
-            DataMgr.Instance.town.lottery.buyLottery = true;
+            DataMgr.Instance.town.Farm.IsEnabled = true;
             UIManager.Instance.popup.ShowDefaultPopup(UIManager.Instance.sceneTown.spriteArr[3], LuckyCanTexts.LuckyCanPurchasedNotice[Localization.CurrentLanguageIndex]);
             SetCartoon();
         }

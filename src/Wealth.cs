@@ -244,10 +244,10 @@ public class Wealth : MonoBehaviour
     {
         // A flag of 0 means this background has not been granted yet. Setting it to 1 makes the
         // popup and grant happen once per index.
-        if (DataMgr.Instance.town.boss.wealthIsUsed[_sn] == 0)
+        if (DataMgr.Instance.town.Cafe.WallFlags[_sn] == 0)
         {
             UIManager.Instance.popup.ShowDefaultPopup(UIManager.Instance.sceneMain.wealthIcon, "<color=yellow>" + SceneLocationData.LocationNames[Localization.CurrentLanguageIndex, _sn] + AssetTexts.BackgroundObtainedMessage[Localization.CurrentLanguageIndex]);
-            DataMgr.Instance.town.boss.wealthIsUsed[_sn] = 1;
+            DataMgr.Instance.town.Cafe.WallFlags[_sn] = 1;
         }
     }
     #endregion
