@@ -24,7 +24,7 @@ public class BeggarCompanyState : ObscuredPrefsStorage
     /// <summary>
     /// Reloads item counts from storage, caps each at 300 and rebuilds the expected point total.
     /// The four points together must equal 10 plus that total. Any mismatch either way clears the
-    /// spent points and puts everything into ExtraPoint. Example: counts 3 and 2 with boss buff 0
+    /// spent points and puts everything into ExtraPoint. Example: counts 3 and 2 with donate points 0
     /// give 6+3=9, so ExtraPoint becomes 19.
     /// </summary>
     public void CheckBug()
