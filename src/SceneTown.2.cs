@@ -98,7 +98,7 @@ public partial class SceneTown : MonoBehaviour
 
         // While sleep is set, any menu other than main opens the sleep screen instead. The early
         // return skips the time advance, the text refresh and the save.
-        if (DataMgr.Instance.town.TownMenu.isSleep == true && state != TownLocation.main)
+        if (DataMgr.Instance.town.TownMenu.IsSleeping == true && state != TownLocation.main)
         {
             menuSleep.SetActive(true);
             btn_goSceneMain.gameObject.SetActive(true);
@@ -184,9 +184,9 @@ public partial class SceneTown : MonoBehaviour
     /// <param name="townMenu">타운설비씬 순서</param>
     public void SetActiveMenuDone(int townMenu)
     {
-        // Both offsets are +3 here, so townMenu 2 darkens btn_mainArr[5] and sets menuDoneArr[5].
+        // Both offsets are +3 here, so townMenu 2 darkens btn_mainArr[5] and sets IsMenuDone[5].
         // The handlers' done checks read this flag; the gray color alone does not block a tap.
         btn_mainArr[townMenu + 3].GetComponent<Image>().color = GameConstants.DarkGray;
-        DataMgr.Instance.town.menuDoneArr[townMenu + 3] = true;
+        DataMgr.Instance.town.IsMenuDone[townMenu + 3] = true;
     }
 }

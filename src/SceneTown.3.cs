@@ -57,9 +57,9 @@ public partial class SceneTown : MonoBehaviour
     public void SetActiveSubMenuDone(int townMenu)
     {
         // The button and the flag use different offsets here. For example, townMenu 1 darkens
-        // btn_mainArr[7] but sets menuDoneArr[3].
+        // btn_mainArr[7] but sets IsMenuDone[3].
         btn_mainArr[townMenu + 6].GetComponent<Image>().color = GameConstants.DarkGray;
-        DataMgr.Instance.town.menuDoneArr[townMenu + 2] = true;
+        DataMgr.Instance.town.IsMenuDone[townMenu + 2] = true;
     }
 
     /// <summary>

@@ -39,7 +39,7 @@ public partial class SceneTown_House : BaseUI
 		this.BackgroundImage.sprite = CartoonMgr.Instance.townSpriteArr[0];
 
 		// 걸인 아이템 
-		for (int i = 0; i < DataMgr.Instance.town.beggarStat.ItemCount; i++)
+		for (int i = 0; i < DataMgr.Instance.town.Cafe.ItemCount; i++)
 		{
 			// Item entries start at child 1 because child 0 of this list is not a BeggarItem, so
 			// item i sits at child i + 1.
@@ -47,7 +47,7 @@ public partial class SceneTown_House : BaseUI
 		}
 
 		// 벽지	
-		for (int i = 0; i < DataMgr.Instance.town.beggarStat.WallCount; i++)
+		for (int i = 0; i < DataMgr.Instance.town.Cafe.WallCount; i++)
 		{
 			// Unlike the item list, wall entries use child i directly, and their names come from
 			// the location table.
@@ -77,10 +77,10 @@ public partial class SceneTown_House : BaseUI
 			this.WallListPanel.transform.GetChild(this.selectedWallIndex).Find("image_select").gameObject.SetActive(false);
 			// WallFlags uses 2 for the selected wall. The previously selected wall drops back to
 			// 1, so only one wall ever holds 2.
-			DataMgr.Instance.town.beggarStat.WallFlags[this.selectedWallIndex] = 1;
+			DataMgr.Instance.town.Cafe.WallFlags[this.selectedWallIndex] = 1;
 		}
 		this.WallListPanel.transform.GetChild(wallIndex).Find("image_select").gameObject.SetActive(true);
-		DataMgr.Instance.town.beggarStat.WallFlags[wallIndex] = 2;
+		DataMgr.Instance.town.Cafe.WallFlags[wallIndex] = 2;
 		this.selectedWallIndex = wallIndex;
 		// Selecting a wall also swaps the main scene's background, not just this list's marker.
 		UIManager.Instance.sceneMain.transform.Find("gameScreenParent").Find("bg").GetComponent<Image>().sprite = this.wallSpriteArr[wallIndex];
@@ -106,7 +106,7 @@ public partial class SceneTown_House : BaseUI
 		this.BonusTabButton.image.color = GameConstants.AmberColor;
 
 		// Info
-		this.StatusText.text = CollectionStatusTexts.OwnedClothesCountLabel[Localization.CurrentLanguageIndex] + DataMgr.Instance.town.clothing.ownClothArr.Count + CollectionStatusTexts.ClothesCountLimitSuffix[Localization.CurrentLanguageIndex];
+		this.StatusText.text = CollectionStatusTexts.OwnedClothesCountLabel[Localization.CurrentLanguageIndex] + DataMgr.Instance.town.MiniGame.UnlockedClothIds.Count + CollectionStatusTexts.ClothesCountLimitSuffix[Localization.CurrentLanguageIndex];
 
 		// ScrollRect
 		this.ContentScroll.content = this.ChoicePanel.GetComponent<RectTransform>();
@@ -131,10 +131,10 @@ public partial class SceneTown_House : BaseUI
 	{
 		// A point is moved only while extra points remain. For example, 3 extra and 5 tab points
 		// become 2 and 6, then the total buff is recomputed.
-		if (DataMgr.Instance.town.beggarStat.ExtraPoint > 0)
+		if (DataMgr.Instance.town.Cafe.ExtraPoint > 0)
 		{
-			DataMgr.Instance.town.beggarStat.ExtraPoint -= 1;
-			DataMgr.Instance.town.beggarStat.TabBuffPoint += 1;
+			DataMgr.Instance.town.Cafe.ExtraPoint -= 1;
+			DataMgr.Instance.town.Cafe.TabBuffPoint += 1;
 
 			this.SetText();
 			DataMgr.Instance.SetTotalBuff();
@@ -195,7 +195,7 @@ public partial class SceneTown_House : BaseUI
         WallTabButton.onClick.AddListener(OnWallTabClicked);
         BonusTabButton.onClick.AddListener(OpenClothList);
 
-        for (int i = 0; i < DataMgr.Instance.town.houseData.totalWall; i++)
+        for (int i = 0; i < DataMgr.Instance.town.Cafe.WallCount; i++)
         {
             // Each wall button gets its own handler object that holds its index, instead of a
             // closure over i.
@@ -205,9 +205,9 @@ public partial class SceneTown_House : BaseUI
             WallListPanel.transform.GetChild(i).GetComponent<Button>().onClick.AddListener(handler.SelectWallFinal);
         }
 
-        // This runs totalOfflineCount + 1 times and cloth i sits on child i + 1, e.g. a count of 3
+        // This runs ClothCount + 1 times and cloth i sits on child i + 1, e.g. a count of 3
         // wires cloths 0..3 on children 1..4.
-        for (int i = 0; i < DataMgr.Instance.town.OfflineArray.totalOfflineCount + 1; i++)
+        for (int i = 0; i < DataMgr.Instance.town.MiniGame.ClothCount + 1; i++)
         {
             ClothButtonHandler handler = new ClothButtonHandler();
             handler.Owner = this;
@@ -220,10 +220,10 @@ public partial class SceneTown_House : BaseUI
     {
         // One point moves from the remaining pool to the reward stat, and only while the pool is
         // above zero.
-        if ((int)DataMgr.Instance.town.houseData.remainingPoint > 0)
+        if ((int)DataMgr.Instance.town.Cafe.ExtraPoint > 0)
         {
-            DataMgr.Instance.town.houseData.remainingPoint -= 1;
-            DataMgr.Instance.town.houseData.rewardBuffPoint += 1;
+            DataMgr.Instance.town.Cafe.ExtraPoint -= 1;
+            DataMgr.Instance.town.Cafe.RewardBuffPoint += 1;
             SetText();
             DataMgr.Instance.SetTotalBuff();
         }
@@ -236,14 +236,14 @@ public partial class SceneTown_House : BaseUI
     void CheckWallList()
     {
         activeWallCount = 0;
-        for (int i = 0; i < DataMgr.Instance.town.houseData.totalWall; i++)
+        for (int i = 0; i < DataMgr.Instance.town.Cafe.WallCount; i++)
         {
-            if (DataMgr.Instance.town.houseData.wallStates[i] != 0)
+            if (DataMgr.Instance.town.Cafe.WallFlags[i] != 0)
             {
                 activeWallCount++;
                 WallListPanel.transform.GetChild(i).gameObject.SetActive(true);
 
-                if (DataMgr.Instance.town.houseData.wallStates[i] == 2)
+                if (DataMgr.Instance.town.Cafe.WallFlags[i] == 2)
                 {
                     SelectWall(i);
                 }
