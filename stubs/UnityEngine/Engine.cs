@@ -44,8 +44,8 @@ namespace StandIn
             if (Echo || always) Console.WriteLine(line);
         }
 
-        /// <summary>Places an object at a root of the scene being built, with these components.</summary>
-        public static GameObject Place(string name, params Type[] components) => Scene.Place(name, components);
+        /// <summary>Places an object of the scene being built (a root, or a path below one), with these components.</summary>
+        public static GameObject Place(string path, params Type[] components) => Scene.Place(path, components);
 
         internal static AsyncOperation RequestLoad(int index)
         {

@@ -206,10 +206,15 @@ namespace StandIn
             return typeof(Transform).IsAssignableFrom(ft) ? child.transform : child.GetComponent(ft);
         }
 
-        /// <summary>Places an object at a root of the scene being built, with these components, as the scene file would hold it.</summary>
-        internal static GameObject Place(string name, Type[] types)
+        /// <summary>
+        /// Places an object of the scene being built, with these components, as the scene file would hold it:
+        /// a path places it below a root (the objects on the way are made up where they are not placed yet).
+        /// </summary>
+        internal static GameObject Place(string path, Type[] types)
         {
-            var go = new GameObject(name, true);
+            string[] parts = path.Split('/');
+            GameObject go = roots.FirstOrDefault(r => r.name == parts[0] && !r.destroyed) ?? new GameObject(parts[0], true);
+            foreach (string part in parts.Skip(1)) go = ChildOf(go, part);
             foreach (Type t in types) AddComponent(go, t, true);
             return go;
         }
