@@ -95,7 +95,7 @@ public partial class Popup : MonoBehaviour
 	{
 		// Every localized array here is indexed by CurrentLanguageIndex and needs an entry for
 		// each language.
-		txt_countryPopup.text = CountryTexts.IACGDBKHHIN[Localization.CurrentLanguageIndex] + "\n<size=40><color=yellow>" + NumberTextFormatter.SetUnitForCash((double)DataMgr.Instance.main.Donations.PendingCash) + CountryTexts.HIOPHFEMJCC[Localization.CurrentLanguageIndex];
+		txt_countryPopup.text = CountryTexts.CollectPromptTexts[Localization.CurrentLanguageIndex] + "\n<size=40><color=yellow>" + NumberTextFormatter.SetUnitForCash((double)DataMgr.Instance.main.Donations.PendingCash) + CountryTexts.CollectSuffixTexts[Localization.CurrentLanguageIndex];
 	}
 
 	private void CancelDanceBuy()
