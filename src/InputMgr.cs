@@ -60,61 +60,61 @@ public class InputMgr : MonoBehaviour
 
 	void OnPressBackButton()
 	{
-		switch (UIManager.CKJHEMLFKJJ.currentMenuState)
+		switch (UIManager.Instance.currentMenuState)
 		{
 			case ScreenId2.main:
-				UIManager.CKJHEMLFKJJ.bottomBar.option.SetActiveQuit();
-				UIManager.CKJHEMLFKJJ.ChangeMenuState(ScreenId2.option);
+				UIManager.Instance.bottomBar.option.SetActiveQuit();
+				UIManager.Instance.ChangeMenuState(ScreenId2.option);
 				break;
 
 			case ScreenId2.main_menu:
-                if(UIManager.CKJHEMLFKJJ.sceneMain.currentMenu == UnlockCategory.multi)
+                if(UIManager.Instance.sceneMain.currentMenu == UnlockCategory.multi)
                 {
 					MultiLobby.PressBackButton();
 				}
 				else
 				{
-					UIManager.CKJHEMLFKJJ.sceneMain.ChangeMenu(UnlockCategory.main);
+					UIManager.Instance.sceneMain.ChangeMenu(UnlockCategory.main);
 					DataMgr.Instance.main.Progress.Character.ChangeAnim(DataMgr.Instance.town.OHGOMKEOAPF.OLBDDGNCJAN + 1);
 				}
 				break;
 
 			case ScreenId2.main_menu_wealth:
-				UIManager.CKJHEMLFKJJ.sceneMain.menuArr[2].GetComponent<SceneMain_Wealth>().ChangeMenu(BusinessCategory.main);
+				UIManager.Instance.sceneMain.menuArr[2].GetComponent<SceneMain_Wealth>().ChangeMenu(BusinessCategory.main);
 				break;
 
 			case ScreenId2.card:
-				UIManager.CKJHEMLFKJJ.bottomBar.card.SetActiveCard(false);
+				UIManager.Instance.bottomBar.card.SetActiveCard(false);
 				// Card, quest, popups and option go back to prevMenuState. The main screen opens
 				// options in quit mode instead.
-				UIManager.CKJHEMLFKJJ.ChangeMenuState(UIManager.CKJHEMLFKJJ.prevMenuState);
+				UIManager.Instance.ChangeMenuState(UIManager.Instance.prevMenuState);
 				break;
 
 			case ScreenId2.quest:
-				UIManager.CKJHEMLFKJJ.bottomBar.quest.SetActiveQuest(false);
-				UIManager.CKJHEMLFKJJ.ChangeMenuState(UIManager.CKJHEMLFKJJ.prevMenuState);
-				UIManager.CKJHEMLFKJJ.bottomBar.SetActiveQuestText();
+				UIManager.Instance.bottomBar.quest.SetActiveQuest(false);
+				UIManager.Instance.ChangeMenuState(UIManager.Instance.prevMenuState);
+				UIManager.Instance.bottomBar.SetActiveQuestText();
 				break;
 
 			case ScreenId2.town:
-				UIManager.CKJHEMLFKJJ.sceneTown.GoSceneMain();
-				UIManager.CKJHEMLFKJJ.ChangeMenuState(ScreenId2.main);
+				UIManager.Instance.sceneTown.GoSceneMain();
+				UIManager.Instance.ChangeMenuState(ScreenId2.main);
 				break;
 
 			case ScreenId2.town_menu:
 				// 낚시 종료
-				if (UIManager.CKJHEMLFKJJ.sceneTown.currentEnterMenu == TownLocation.River)
+				if (UIManager.Instance.sceneTown.currentEnterMenu == TownLocation.River)
 				{
 					RiverFishing.Instance.OnPressBackButton();
 				}
                 else
                 {
-					UIManager.CKJHEMLFKJJ.sceneTown.SetAtiveFalseAllMenu();
-					UIManager.CKJHEMLFKJJ.sceneTown.CheckSleep();
-					UIManager.CKJHEMLFKJJ.sceneTown.ChangeMenu(TownLocation.main);
+					UIManager.Instance.sceneTown.SetAtiveFalseAllMenu();
+					UIManager.Instance.sceneTown.CheckSleep();
+					UIManager.Instance.sceneTown.ChangeMenu(TownLocation.main);
 					CartoonMgr.Instance.CloseCartoon();
 
-					if (UIManager.CKJHEMLFKJJ.sceneTown.currentEnterMenu == TownLocation.Aquarium)
+					if (UIManager.Instance.sceneTown.currentEnterMenu == TownLocation.Aquarium)
 					{
 						SceneTown_Sky.Instance.ChangeSound();
 					}
@@ -122,85 +122,85 @@ public class InputMgr : MonoBehaviour
 				break;
 
 			case ScreenId2.sleep:
-				UIManager.CKJHEMLFKJJ.sceneTown.CheckSleep();
-				UIManager.CKJHEMLFKJJ.sceneTown.GoSceneMain();
-				UIManager.CKJHEMLFKJJ.ChangeMenuState(ScreenId2.main);
+				UIManager.Instance.sceneTown.CheckSleep();
+				UIManager.Instance.sceneTown.GoSceneMain();
+				UIManager.Instance.ChangeMenuState(ScreenId2.main);
 				CartoonMgr.Instance.CloseCartoon();
 				break;
 
 			case ScreenId2.popup:
 				// The back key counts as answering yes. The callback runs before the popups close.
-				UIManager.CKJHEMLFKJJ.popup.CallOnTouchYes();
-				UIManager.CKJHEMLFKJJ.popup.CloseAllPopup();
-				UIManager.CKJHEMLFKJJ.ChangeMenuState(UIManager.CKJHEMLFKJJ.prevMenuState);
+				UIManager.Instance.popup.CallOnTouchYes();
+				UIManager.Instance.popup.CloseAllPopup();
+				UIManager.Instance.ChangeMenuState(UIManager.Instance.prevMenuState);
 				break;
 
 			case ScreenId2.usePopup:
-				UIManager.CKJHEMLFKJJ.popup.CloseAllPopup();
-				UIManager.CKJHEMLFKJJ.ChangeMenuState(UIManager.CKJHEMLFKJJ.prevMenuState);
+				UIManager.Instance.popup.CloseAllPopup();
+				UIManager.Instance.ChangeMenuState(UIManager.Instance.prevMenuState);
 				break;
 
 			case ScreenId2.donatePopup:
-				UIManager.CKJHEMLFKJJ.popup.CloseDonatePopup();
+				UIManager.Instance.popup.CloseDonatePopup();
 				break;
 
 			case ScreenId2.bankPopup:
-				UIManager.CKJHEMLFKJJ.popup.CloseAllPopup();
-				UIManager.CKJHEMLFKJJ.sceneTown.menuArr[5].GetComponent<SceneTown_Bank>().CloseBankPopup();
-				UIManager.CKJHEMLFKJJ.ChangeMenuState(ScreenId2.town_menu);
+				UIManager.Instance.popup.CloseAllPopup();
+				UIManager.Instance.sceneTown.menuArr[5].GetComponent<SceneTown_Bank>().CloseBankPopup();
+				UIManager.Instance.ChangeMenuState(ScreenId2.town_menu);
 				break;
 
 			case ScreenId2.remainTimePopup:
-				UIManager.CKJHEMLFKJJ.popup.CloseAllPopup();
+				UIManager.Instance.popup.CloseAllPopup();
 				// The back key here also grants the cash, then sets the option value to 0.
 				DataMgr.Instance.AddCash(DataMgr.Instance.CashByRemainTime());
 				DataMgr.Instance.option.OMJKCKNMLOH = 0;
-				UIManager.CKJHEMLFKJJ.ChangeMenuState(ScreenId2.main);
+				UIManager.Instance.ChangeMenuState(ScreenId2.main);
 				break;
 
 			case ScreenId2.costumePopup:
-				UIManager.CKJHEMLFKJJ.popup.CloseAllPopup();
-				UIManager.CKJHEMLFKJJ.ChangeMenuState(UIManager.CKJHEMLFKJJ.prevMenuState);
+				UIManager.Instance.popup.CloseAllPopup();
+				UIManager.Instance.ChangeMenuState(UIManager.Instance.prevMenuState);
 				break;
 
 			case ScreenId2.farmPopup:
-				UIManager.CKJHEMLFKJJ.popup.CloseAllPopup();
-				UIManager.CKJHEMLFKJJ.ChangeMenuState(ScreenId2.town);
+				UIManager.Instance.popup.CloseAllPopup();
+				UIManager.Instance.ChangeMenuState(ScreenId2.town);
 				break;
 
 			case ScreenId2.purchasePopup:
-				UIManager.CKJHEMLFKJJ.popup.CloseAllPopup();
-				UIManager.CKJHEMLFKJJ.ChangeMenuState(UIManager.CKJHEMLFKJJ.prevMenuState);
+				UIManager.Instance.popup.CloseAllPopup();
+				UIManager.Instance.ChangeMenuState(UIManager.Instance.prevMenuState);
 				break;
 
 			case ScreenId2.saleEventPopup:
-				UIManager.CKJHEMLFKJJ.popup.CloseAllPopup();
-				UIManager.CKJHEMLFKJJ.ChangeMenuState(UIManager.CKJHEMLFKJJ.prevMenuState);
+				UIManager.Instance.popup.CloseAllPopup();
+				UIManager.Instance.ChangeMenuState(UIManager.Instance.prevMenuState);
 				break;
 
 			case ScreenId2.saleEvent2Popup:
-				UIManager.CKJHEMLFKJJ.popup.CloseAllPopup();
-				UIManager.CKJHEMLFKJJ.ChangeMenuState(UIManager.CKJHEMLFKJJ.prevMenuState);
+				UIManager.Instance.popup.CloseAllPopup();
+				UIManager.Instance.ChangeMenuState(UIManager.Instance.prevMenuState);
 				break;
 
 			case ScreenId2.popupCartoon:
 				CartoonMgr.Instance.popupCartoon.SetActivePopUpCartoon(false);
-				UIManager.CKJHEMLFKJJ.ChangeMenuState(UIManager.CKJHEMLFKJJ.prevMenuState);
+				UIManager.Instance.ChangeMenuState(UIManager.Instance.prevMenuState);
 				break;
 
 			case ScreenId2.option:
-				UIManager.CKJHEMLFKJJ.bottomBar.option.SetActiveOption(false);
-				UIManager.CKJHEMLFKJJ.ChangeMenuState(UIManager.CKJHEMLFKJJ.prevMenuState);
+				UIManager.Instance.bottomBar.option.SetActiveOption(false);
+				UIManager.Instance.ChangeMenuState(UIManager.Instance.prevMenuState);
 				break;
 
 			case ScreenId2.attendanceRecord:
-				UIManager.CKJHEMLFKJJ.bottomBar.attendanceRecord.SetActiveAttendance(false);
-				UIManager.CKJHEMLFKJJ.ChangeMenuState(ScreenId2.main);
+				UIManager.Instance.bottomBar.attendanceRecord.SetActiveAttendance(false);
+				UIManager.Instance.ChangeMenuState(ScreenId2.main);
 				break;
 
 			case ScreenId2.changePos:
-				UIManager.CKJHEMLFKJJ.bottomBar.changePos.SetActiveFalse();
-				UIManager.CKJHEMLFKJJ.ChangeMenuState(UIManager.CKJHEMLFKJJ.prevMenuState);
+				UIManager.Instance.bottomBar.changePos.SetActiveFalse();
+				UIManager.Instance.ChangeMenuState(UIManager.Instance.prevMenuState);
 				break;
 
 			// In the system state the back key does nothing.

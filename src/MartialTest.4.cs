@@ -77,12 +77,12 @@ public partial class MartialTest : MonoBehaviour {
                 // Only indices 0 to 7 have their own belt sprite and name. Higher ranks reuse
                 // index 7 and add a number, HMBJGJMFPAA - 6, so rank 8 shows 2 and rank 9 shows 3.
                 if(DataMgr.Instance.town.HMBJGJMFPAA < 8) {
-                    UIManager.CKJHEMLFKJJ.popup.ShowDefaultPopup(beltSpriteArr[DataMgr.Instance.town.HMBJGJMFPAA],GymTrainingTexts.CongratulationsMessage[Localization.CurrentLanguageIndex] 
+                    UIManager.Instance.popup.ShowDefaultPopup(beltSpriteArr[DataMgr.Instance.town.HMBJGJMFPAA],GymTrainingTexts.CongratulationsMessage[Localization.CurrentLanguageIndex] 
                     + BeltData.BeltNames[Localization.CurrentLanguageIndex, DataMgr.Instance.town.HMBJGJMFPAA] + GymTrainingTexts.RankUpSuccessMessage[Localization.CurrentLanguageIndex]);
                     characterTransform.transform.Find("image_belt").GetComponent<Image>().sprite = beltCharacterSpriteArr[DataMgr.Instance.town.HMBJGJMFPAA];
                 }
                 else {
-                    UIManager.CKJHEMLFKJJ.popup.ShowDefaultPopup(beltSpriteArr[7],
+                    UIManager.Instance.popup.ShowDefaultPopup(beltSpriteArr[7],
                      GymTrainingTexts.CongratulationsMessage[Localization.CurrentLanguageIndex] + BeltData.BeltNames[Localization.CurrentLanguageIndex, 7 ]
                      + ((int)DataMgr.Instance.town.HMBJGJMFPAA - 6) + GymTrainingTexts.RankUnitLabel[Localization.CurrentLanguageIndex] + GymTrainingTexts.RankUpSuccessMessage[Localization.CurrentLanguageIndex]);
                     characterTransform.transform.Find("image_belt").GetComponent<Image>().sprite = beltCharacterSpriteArr[7];
@@ -98,14 +98,14 @@ public partial class MartialTest : MonoBehaviour {
                 // On failure the popup names the rank that was attempted (HMBJGJMFPAA + 1), not
                 // the current one. Ranks 8 and up share belt name 7 with a numeric suffix.
                 if(DataMgr.Instance.town.HMBJGJMFPAA + 1 < 8) {
-                    UIManager.CKJHEMLFKJJ.popup.ShowDefaultPopup(failSprite, GymTrainingTexts.TooBadPrefix[Localization.CurrentLanguageIndex] +
+                    UIManager.Instance.popup.ShowDefaultPopup(failSprite, GymTrainingTexts.TooBadPrefix[Localization.CurrentLanguageIndex] +
                      BeltData.BeltNames[Localization.CurrentLanguageIndex, DataMgr.Instance.town.HMBJGJMFPAA + 1 ] + GymTrainingTexts.RankUpFailedTitle[Localization.CurrentLanguageIndex]);
                 }
                 else {
                     // The suffix HMBJGJMFPAA - 5 equals (HMBJGJMFPAA + 1) - 6, so it matches the
                     // success label. For example, at 7 a failure shows 2, and a later success
                     // shows 8 - 6 = 2.
-                    UIManager.CKJHEMLFKJJ.popup.ShowDefaultPopup(failSprite, GymTrainingTexts.TooBadPrefix[Localization.CurrentLanguageIndex] + 
+                    UIManager.Instance.popup.ShowDefaultPopup(failSprite, GymTrainingTexts.TooBadPrefix[Localization.CurrentLanguageIndex] + 
                     BeltData.BeltNames[Localization.CurrentLanguageIndex, 7 ] + ((int)DataMgr.Instance.town.HMBJGJMFPAA - 5) +
                      GymTrainingTexts.RankLabelWithSpace[Localization.CurrentLanguageIndex] + GymTrainingTexts.RankUpFailedTitle[Localization.CurrentLanguageIndex]);
                 }
@@ -118,15 +118,15 @@ public partial class MartialTest : MonoBehaviour {
             if(currentScore >= goalCount) {
                 DataMgr.Instance.town.IDLECLLNJGO++;
                 if(DataMgr.Instance.town.HMBJGJMFPAA < 8) {
-                    UIManager.CKJHEMLFKJJ.popup.ShowDefaultPopup(beltSpriteArr[DataMgr.Instance.town.HMBJGJMFPAA], GymTrainingTexts.PracticeSuccessMessage[Localization.CurrentLanguageIndex]);
+                    UIManager.Instance.popup.ShowDefaultPopup(beltSpriteArr[DataMgr.Instance.town.HMBJGJMFPAA], GymTrainingTexts.PracticeSuccessMessage[Localization.CurrentLanguageIndex]);
                 }
                 else
-                    UIManager.CKJHEMLFKJJ.popup.ShowDefaultPopup(beltSpriteArr[7], GymTrainingTexts.PracticeSuccessMessage[Localization.CurrentLanguageIndex]);
+                    UIManager.Instance.popup.ShowDefaultPopup(beltSpriteArr[7], GymTrainingTexts.PracticeSuccessMessage[Localization.CurrentLanguageIndex]);
             }
             //如果没有达到必要的数值
             else {
                 animator.SetTrigger("GameOver");
-                UIManager.CKJHEMLFKJJ.popup.ShowDefaultPopup(failSprite, GymTrainingTexts.TooBadFailMessage[Localization.CurrentLanguageIndex]);
+                UIManager.Instance.popup.ShowDefaultPopup(failSprite, GymTrainingTexts.TooBadFailMessage[Localization.CurrentLanguageIndex]);
                 DataMgr.Instance.town.IDLECLLNJGO++;
             }
         }
@@ -182,7 +182,7 @@ public partial class MartialTest : MonoBehaviour {
             CreateGame();
         }
         else {
-            UIManager.CKJHEMLFKJJ.popup.ShowDefaultPopup(UIManager.CKJHEMLFKJJ.sceneMain.manaSprite
+            UIManager.Instance.popup.ShowDefaultPopup(UIManager.Instance.sceneMain.manaSprite
             , MainMessages.NotEnoughManaMessages[Localization.CurrentLanguageIndex]);
         }
     }

@@ -10,7 +10,7 @@ public class PreferenceState : ObscuredPrefsStorage
     public override void Assign()
 	{
 		SlotCount = 4;
-		SlotRoot = UIManager.RootCanvas.transform.Find("sceneTown").Find("menuParent").Find("16_farm").Find("farmParent").GetComponent<Transform>();
+		SlotRoot = UIManager.Instance.transform.Find("sceneTown").Find("menuParent").Find("16_farm").Find("farmParent").GetComponent<Transform>();
 		// Load, Init and Save read Slots, so Assign must run first.
 		Slots = new Plants[SlotCount];
 		for (int i = 0; i < SlotCount; i++)

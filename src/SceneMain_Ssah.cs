@@ -104,13 +104,13 @@ public class SceneMain_Ssah : MonoBehaviour
             }
             else
             {
-                UIManager.CKJHEMLFKJJ.popup.ShowDefaultPopup(UIManager.CKJHEMLFKJJ.sceneTown.spriteArr[8], MainMessages.NetworkDisconnectedMessages[Localization.CurrentLanguageIndex]);
+                UIManager.Instance.popup.ShowDefaultPopup(UIManager.Instance.sceneTown.spriteArr[8], MainMessages.NetworkDisconnectedMessages[Localization.CurrentLanguageIndex]);
             }
         });
         btn_singlelobby.onClick.AddListener(() =>
         {
             GooglePlayRTM.Instance.LeaveRoom();
-            UIManager.CKJHEMLFKJJ.sceneMain.menuArr[9].GetComponent<SceneMain_Multi_Lobby>().CurLobbyState = 2;
+            UIManager.Instance.sceneMain.menuArr[9].GetComponent<SceneMain_Multi_Lobby>().CurLobbyState = 2;
             SceneMainMultiLobby.SsahSingleLobby.SetActive(true);
             SceneMainMultiLobby.Lobby.SetActive(false);
         });
@@ -144,7 +144,7 @@ public class SceneMain_Ssah : MonoBehaviour
                     AccountMgr.Instance.LoginWithAction(AccountMgr.Instance.Session.CallSsahWinRankLeaderboardWithLogin);
                     break;
                 case NetworkReachability.NotReachable:
-                    UIManager.CKJHEMLFKJJ.popup.ShowDefaultPopup(UIManager.CKJHEMLFKJJ.sceneTown.spriteArr[8], MainMessages.NetworkDisconnectedMessages[Localization.CurrentLanguageIndex]);
+                    UIManager.Instance.popup.ShowDefaultPopup(UIManager.Instance.sceneTown.spriteArr[8], MainMessages.NetworkDisconnectedMessages[Localization.CurrentLanguageIndex]);
                     break;
                 // Any other reachability value does nothing.
                 default:
@@ -160,7 +160,7 @@ public class SceneMain_Ssah : MonoBehaviour
                     AccountMgr.Instance.LoginWithAction(AccountMgr.Instance.Session.CallSsahSingleRankLeaderboardWithLogin);
                     break;
                 case NetworkReachability.NotReachable:
-                    UIManager.CKJHEMLFKJJ.popup.ShowDefaultPopup(UIManager.CKJHEMLFKJJ.sceneTown.spriteArr[8], MainMessages.NetworkDisconnectedMessages[Localization.CurrentLanguageIndex]);
+                    UIManager.Instance.popup.ShowDefaultPopup(UIManager.Instance.sceneTown.spriteArr[8], MainMessages.NetworkDisconnectedMessages[Localization.CurrentLanguageIndex]);
                     break;
                 default:
                     break;
@@ -231,7 +231,7 @@ public class SceneMain_Ssah : MonoBehaviour
     }
     void FailedAds()
     {
-        UIManager.CKJHEMLFKJJ.popup.ShowDefaultPopup(UIManager.CKJHEMLFKJJ.sceneMain.manaSprite, MainMessages.AdViewFailedMessages[Localization.CurrentLanguageIndex]);
+        UIManager.Instance.popup.ShowDefaultPopup(UIManager.Instance.sceneMain.manaSprite, MainMessages.AdViewFailedMessages[Localization.CurrentLanguageIndex]);
     }
     #endregion
 
@@ -291,7 +291,7 @@ public class SceneMain_Ssah : MonoBehaviour
             // The remaining time is recomputed from UnbiasedTime on every tick instead of being
             // counted down, so a late tick cannot drift. For example, 45 seconds after EGKHLFFAMBM
             // gives 120 - 45 = 75 seconds, shown as "01:15".
-            RetryWaitTime = TimeSpan.FromSeconds(LOCK_TIME_SECONDS - (UnbiasedTime.CKJHEMLFKJJ.Now() - DataMgr.Instance.Ssah.EGKHLFFAMBM).TotalSeconds);
+            RetryWaitTime = TimeSpan.FromSeconds(LOCK_TIME_SECONDS - (UnbiasedTime.Instance.Now() - DataMgr.Instance.Ssah.EGKHLFFAMBM).TotalSeconds);
             // Zero or below ends the lock, and the cleared flag is saved at once.
             if (RetryWaitTime.TotalSeconds <= 0)
             {
@@ -348,7 +348,7 @@ public class SceneMain_Ssah : MonoBehaviour
         }
         else
         {
-            UIManager.CKJHEMLFKJJ.popup.ShowDefaultPopup(UIManager.CKJHEMLFKJJ.sceneMain.manaSprite, MainMessages.NotEnoughManaMessages[Localization.CurrentLanguageIndex]);
+            UIManager.Instance.popup.ShowDefaultPopup(UIManager.Instance.sceneMain.manaSprite, MainMessages.NotEnoughManaMessages[Localization.CurrentLanguageIndex]);
         }
     }
     #endregion

@@ -36,7 +36,7 @@ public class SceneTown_Theater : BaseUI
         taskStatus = TaskStatus.done;
         SetCartoon();
 
-        UIManager.CKJHEMLFKJJ.popup.ShowDefaultPopup(UIManager.CKJHEMLFKJJ.sceneMain.manaSprite, MainMessages.ManaObtainedOneMessages[Localization.CurrentLanguageIndex]);
+        UIManager.Instance.popup.ShowDefaultPopup(UIManager.Instance.sceneMain.manaSprite, MainMessages.ManaObtainedOneMessages[Localization.CurrentLanguageIndex]);
         // GiveReward removes itself when it runs, so each finished ad grants one mana, and only
         // when the player confirms the popup.
         Popup.TouchYes += GiveReward;
@@ -54,7 +54,7 @@ public class SceneTown_Theater : BaseUI
             SetCartoon();
         }
         else
-            UIManager.CKJHEMLFKJJ.popup.ShowDefaultPopup(UIManager.CKJHEMLFKJJ.sceneTown.spriteArr[11], MainMessages.NotEnoughMoneyMessages[Localization.CurrentLanguageIndex]);
+            UIManager.Instance.popup.ShowDefaultPopup(UIManager.Instance.sceneTown.spriteArr[11], MainMessages.NotEnoughMoneyMessages[Localization.CurrentLanguageIndex]);
     }
 
     public void ShowMenu()
@@ -95,7 +95,7 @@ public class SceneTown_Theater : BaseUI
     public void failedAds()
     {
         taskStatus = TaskStatus.done;
-        UIManager.CKJHEMLFKJJ.popup.ShowDefaultPopup(UIManager.CKJHEMLFKJJ.sceneMain.manaSprite, MainMessages.AdViewFailedMessages[Localization.CurrentLanguageIndex]);
+        UIManager.Instance.popup.ShowDefaultPopup(UIManager.Instance.sceneMain.manaSprite, MainMessages.AdViewFailedMessages[Localization.CurrentLanguageIndex]);
         SetCartoon();
     }
 
@@ -126,7 +126,7 @@ public class SceneTown_Theater : BaseUI
         randomNumber = ItemRange.CFIKPHOKKKL + Random.Range(0, ItemRange.PPBMKKLDNME);
         BeggarItem cardItem = DataMgr.Instance.town.JNPLHINPAHL.DLFCICDPBGP[randomNumber];
         cardItem.AddCount(1);
-        UIManager.CKJHEMLFKJJ.popup.ShowDefaultPopup(cardItem.image_icon.sprite, "<color=orange><size=50>" + cardItem.beggarItemName + PointItemNoticeTexts.PointItemObtainedNotice[Localization.CurrentLanguageIndex]);
+        UIManager.Instance.popup.ShowDefaultPopup(cardItem.image_icon.sprite, "<color=orange><size=50>" + cardItem.beggarItemName + PointItemNoticeTexts.PointItemObtainedNotice[Localization.CurrentLanguageIndex]);
     }
 
     void OnEnable()

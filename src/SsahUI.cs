@@ -400,7 +400,7 @@ public class SsahUI : MonoBehaviour
         GameUI.SetActive(false);
         scenemain.SetActive(true);
         bottombar.SetActive(true);
-        UIManager.CKJHEMLFKJJ.sceneMain.ChangeMenu(UnlockCategory.multi);
+        UIManager.Instance.sceneMain.ChangeMenu(UnlockCategory.multi);
         SceneMainMultiLobby.ShowSsahSingle();
 
         SoundMgr.Instance.PauseEffect();
@@ -456,7 +456,7 @@ public class SsahUI : MonoBehaviour
             UnityAnalyticsIntegration.Instance.SendCustomEvent("SsahSinglePlay", "Mana", "Mana");
         }
         else
-            UIManager.CKJHEMLFKJJ.popup.ShowDefaultPopup(UIManager.CKJHEMLFKJJ.sceneMain.manaSprite, MainMessages.NotEnoughManaMessages[Localization.CurrentLanguageIndex]);
+            UIManager.Instance.popup.ShowDefaultPopup(UIManager.Instance.sceneMain.manaSprite, MainMessages.NotEnoughManaMessages[Localization.CurrentLanguageIndex]);
     }
 
     void OnEnable()
@@ -567,7 +567,7 @@ public class SsahUI : MonoBehaviour
         GameUI.SetActive(false);
         scenemain.SetActive(true);
         bottombar.SetActive(true);
-        UIManager.CKJHEMLFKJJ.sceneMain.ChangeMenu(UnlockCategory.multi);
+        UIManager.Instance.sceneMain.ChangeMenu(UnlockCategory.multi);
         SceneMainMultiLobby.ShowSsahMulti();
 
         SoundMgr.Instance.PauseEffect();
@@ -673,7 +673,7 @@ public class SsahUI : MonoBehaviour
         else
         {
             WaitEnemy.SetActive(false);
-            UIManager.CKJHEMLFKJJ.popup.ShowDefaultPopup(UIManager.CKJHEMLFKJJ.sceneTown.spriteArr[8], MainMessages.NetworkDisconnectedMessages[Localization.CurrentLanguageIndex]);
+            UIManager.Instance.popup.ShowDefaultPopup(UIManager.Instance.sceneTown.spriteArr[8], MainMessages.NetworkDisconnectedMessages[Localization.CurrentLanguageIndex]);
         }
     }
 
@@ -698,7 +698,7 @@ public class SsahUI : MonoBehaviour
 
     void FailedAds()
     {
-        UIManager.CKJHEMLFKJJ.popup.ShowDefaultPopup(UIManager.CKJHEMLFKJJ.sceneMain.manaSprite, MainMessages.AdViewFailedMessages[Localization.CurrentLanguageIndex]);
+        UIManager.Instance.popup.ShowDefaultPopup(UIManager.Instance.sceneMain.manaSprite, MainMessages.AdViewFailedMessages[Localization.CurrentLanguageIndex]);
     }
 
     public void RoomCreate(GP_GamesStatusCodes code)
@@ -749,7 +749,7 @@ public class SsahUI : MonoBehaviour
         {
             txt_bestscore.text = StackGameTexts.BestScoreLabels[Localization.CurrentLanguageIndex] + DataMgr.Instance.Ssah.DMNEIMLOFND.ToString();
             // Stamps EGKHLFFAMBM with UnbiasedTime at the end of every single-player round.
-            DataMgr.Instance.Ssah.EGKHLFFAMBM = UnbiasedTime.CKJHEMLFKJJ.Now();
+            DataMgr.Instance.Ssah.EGKHLFFAMBM = UnbiasedTime.Instance.Now();
             if (isBestScore == true)
             {
                 Img_BestScore.SetActive(true);

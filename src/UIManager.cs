@@ -89,6 +89,10 @@ public class UIManager : MonoBehaviour
         CheckPurchase();
     }
 
+    public void Execute()
+    {
+    }
+
     static void ShowPopup()
     {
         string title = NumberTextFormatter.SetUnitForCash(PriceTierData.HighTierPrices[DataMgr.Instance.main.EventNum]) + SaleEventTexts.AchievementSaleTitles[Localization.CurrentLanguageIndex];
