@@ -236,7 +236,7 @@ public class Option : MonoBehaviour
 			// The local save and the end of the IGAWorks session both run before Application.Quit
 			// closes the app.
 			DataMgr.Instance.Save();
-			IgaworksUnityAOS.IgaworksUnityPluginAOS.IFGFMCHBHNK.endSession();
+			IgaworksUnityAOS.IgaworksUnityPluginAOS.Common.endSession();
 			Application.Quit();
 		});
 		this.btnQuitCancel.onClick.AddListener(delegate()
