@@ -5,7 +5,11 @@ using UnityEngine.Events;
 public partial class Popup : MonoBehaviour
 {
     #region My Variable
-    public static event TouchYesHandler TouchYes;
+    public static event TouchYesHandler TouchYes
+    {
+        add { OnTouchYes += value; }
+        remove { OnTouchYes -= value; }
+    }
     #endregion
 
     #region  Button Functions
