@@ -21,7 +21,7 @@ public partial class AccountMgr : MonoBehaviour
 
     private LeaderboardController leaderboardController;
     private AchievementManager achievementManager;
-    private Iap2 iap;
+    private IAP iap;
     private CloudSaveController2 cloudSaveController;
     private AttendanceRecord attendanceRecord;
 
@@ -64,7 +64,7 @@ public partial class AccountMgr : MonoBehaviour
         m_instance = this;
         leaderboardController = new LeaderboardController(this);
         achievementManager = new AchievementManager(this);
-        iap = GetComponent<Iap2>();
+        iap = GetComponent<IAP>();
         cloudSaveController = new CloudSaveController2();
         attendanceRecord = UIManager.Instance.bottomBar.attendanceRecord;
     }
@@ -127,7 +127,7 @@ public partial class AccountMgr : MonoBehaviour
         }
     }
 
-    public Iap2 Iap
+    public IAP Iap
     {
         get
         {

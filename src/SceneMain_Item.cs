@@ -343,6 +343,18 @@ public partial class SceneMain_Item : BaseUI
 
     }
 
+    private sealed class IapClickHandler
+    {
+        internal int rewardIndex;
+
+        internal SceneMain_Item owner;
+
+        internal void ClaimRewardFinal()
+        {
+            owner.GetRewardIAP(rewardIndex);
+        }
+    }
+
     public void GetRewardIAP(int index)
     {
         // Indexes 0 to 3 map to "mana1" to "mana4", and later indexes restart at 1 as gold mana
