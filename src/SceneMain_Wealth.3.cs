@@ -43,7 +43,7 @@ public partial class SceneMain_Wealth : BaseUI
 				buyHandler.Scene = this;
 				buyHandler.Row = j;
 				buyHandler.Column = k;
-				wealthArr[j, k].transform.Find("image_buy").GetComponent<Button>().onClick.AddListener(buyHandler.OnClickBuy);
+				wealthArr[j, k].transform.Find("image_buy").GetComponent<Button>().onClick.AddListener(buyHandler.OnClick);
 			}
 		}
 	}

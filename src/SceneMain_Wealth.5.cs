@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.Events;
 using UnityEngine.UI;
 
 public partial class SceneMain_Wealth : BaseUI {
@@ -6,6 +7,16 @@ public partial class SceneMain_Wealth : BaseUI {
     private void GoToMainMenu() {
 
         ChangeMenu(BusinessCategory.main);
+    }
+
+    /// <summary>
+    /// Made by the first SetButton and reused by later ones.
+    /// </summary>
+    private static UnityAction goMainAction;
+
+    private static void GoMainScene() {
+
+        UIManager.Instance.sceneMain.ChangeMenu(UnlockCategory.main);
     }
 
     private sealed partial class MenuButtonHandler
