@@ -38,6 +38,32 @@ public class Quest : BaseUI
     private int _current;
     public bool check;
 
+    /// <summary>
+    /// The values of myState that callers name: 1 when the goal is met and can be claimed.
+    /// </summary>
+    public enum QUEST_STATE
+    {
+        REWARD = 1,
+    }
+
+    /// <summary>
+    /// The reward type is the quest's index, in the order of StatisticLabels.StatLabels.
+    /// </summary>
+    public static class EnterTheGame
+    {
+        public enum QuestRewardState
+        {
+            Level,
+            CashPossession,
+            GoldenMana,
+            AverageMoneyPerHour,
+            AverageMoneyPerSecond,
+            CartoonCollectionCount,
+            CompleteCountDanceClear,
+            CountCaughtFish,
+        }
+    }
+
     public void QuestComplete()
     {
         // State 2 falls into SetState's non-claimable branch, which leaves the completed text

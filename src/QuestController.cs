@@ -51,7 +51,7 @@ public class QuestController : MonoBehaviour
             {
                 // Presses outside the REWARD state do nothing. A claim refreshes both currency
                 // texts.
-                if (questArray[index].myState == Quest.QUEST_STATE.REWARD)
+                if (questArray[index].myState == (int)Quest.QUEST_STATE.REWARD)
                 {
                     questArray[index].GetReward(index);
                     goldText.text = DataMgr.Instance.mana + UnitSuffixes.UnitCounterSuffixes[Localization.CurrentLanguageIndex];
