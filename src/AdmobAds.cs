@@ -55,15 +55,15 @@ public class AdmobAds : MonoBehaviour
 	{
 		// The reward depends on adMobState, which must be set before ShowAd. Other states grant
 		// nothing but still clear adsCheck.
-		if (DataMgr.adMobState == DataMgr.AdMobState.Mana)
+		if (DataMgr.adMobState == (int)DataMgr.AdMobState.Mana)
 		{
 			this.OnRewardedMana();
 		}
-		else if (DataMgr.adMobState == DataMgr.AdMobState.CanPower)
+		else if (DataMgr.adMobState == (int)DataMgr.AdMobState.CanPower)
 		{
 			this.OnRewardedCanPower();
 		}
-		else if (DataMgr.adMobState == DataMgr.AdMobState.Farm)
+		else if (DataMgr.adMobState == (int)DataMgr.AdMobState.Farm)
 		{
 			this.OnRewardedFarm();
 		}

@@ -25,16 +25,16 @@ public class BeggarKing_Fishing : MonoBehaviour
     {
         switch (Localization.CurrentLanguageIndex)
         {
-            case Localization.CurrentLanguage.Kor:
+            case (int)Language.Korean:
                 m_SpeechList = m_SpeechList_kor;
                 break;
-            case Localization.CurrentLanguage.Jpn:
+            case (int)Language.Japanese:
                 m_SpeechList = m_SpeechList_jp;
                 break;
-            case Localization.CurrentLanguage.Chn:
+            case (int)Language.Chinese:
                 m_SpeechList = m_SpeechList_cn;
                 break;
-            case Localization.CurrentLanguage.Eng:
+            case (int)Language.English:
                 m_SpeechList = m_SpeechList_eng;
                 break;
             default:

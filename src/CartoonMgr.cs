@@ -187,6 +187,16 @@ public class CartoonMgr : MonoBehaviour
     void OnDisable()
     { }
 
+    // The sprite codes whose picture has one version per language. Each number follows the
+    // pictures of its own kind: after the 18 part-timers (AlbaSlotManager.SlotCount), after the 21
+    // town places (TownLocation); subBG 1 as subBG_01_DL names it; donate 9 as Card's CardIcon_do_09
+    // names it.
+    enum AlbaCartoonType { text = 18 }
+    enum TownType { text = 21 }
+    enum SubBGType { dilo = 1 }
+    enum DonationType { ddong = 9 }
+    enum FoodType { orange }
+
     /// <summary>
     /// Codes look like "prefix_index" or "wealth_group_index". Null, a code with no underscore, or
     /// an unknown prefix gives noneSprite. A non-numeric index makes int.Parse throw.
@@ -230,13 +240,13 @@ public class CartoonMgr : MonoBehaviour
                         // For group 3, only ko and any unlisted language use the shared array at 3
                         // * columnCount + N. jp, cn and eng index their own text arrays by N
                         // alone.
-                        if (Localization.CurrentLanguageIndex == (int)Language.ko)
+                        if (Localization.CurrentLanguageIndex == (int)Language.Korean)
                             return wealthSpriteArr[DataMgr.Instance.main.Shop.columnCount * 3 + int.Parse(strArr[2])];
-                        else if (Localization.CurrentLanguageIndex == (int)Language.jp)
+                        else if (Localization.CurrentLanguageIndex == (int)Language.Japanese)
                             return wealthTextSpriteArr_jp[int.Parse(strArr[2])];
-                        else if (Localization.CurrentLanguageIndex == (int)Language.cn)
+                        else if (Localization.CurrentLanguageIndex == (int)Language.Chinese)
                             return wealthTextSpriteArr_cn[int.Parse(strArr[2])];
-                        else if (Localization.CurrentLanguageIndex == (int)Language.eng)
+                        else if (Localization.CurrentLanguageIndex == (int)Language.English)
                             return wealthTextSpriteArr_eng[int.Parse(strArr[2])];
                         else
                             return wealthSpriteArr[DataMgr.Instance.main.Shop.columnCount * 3 + int.Parse(strArr[2])];

@@ -153,7 +153,7 @@ public class Collection : MonoBehaviour
 
 		// Korean keeps the label and amount on one line. Other languages put the amount on a new
 		// line.
-		if (Localization.CurrentLanguageIndex == Localization.CurrentLanguage.Kor) {
+		if (Localization.CurrentLanguageIndex == (int)Language.Korean) {
 			m_MyGoldMana.text = ManaLabels.GoldenManaPrefixLabels [Localization.CurrentLanguageIndex] + DataMgr.Instance.goldmana.ToString ();
 		} else 
 		{

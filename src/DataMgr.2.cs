@@ -27,6 +27,16 @@ public partial class DataMgr : MonoBehaviour
 
     public static int adMobState = 0;
 
+    /// <summary>
+    /// The values of adMobState: which reward the AdMob video gives.
+    /// </summary>
+    public enum AdMobState
+    {
+        Mana,
+        CanPower,
+        Farm,
+    }
+
     public delegate void CheckButtonHandler();
 
     /// <summary>

@@ -74,7 +74,7 @@ public class SceneMain_Company : BaseUI {
 		// showIndex is a field, so when the screen is disabled mid-pass the next OnEnable resumes
 		// from the same company rather than the first.
 		while (showIndex < companyArr.Length) {
-			if (companyArr[showIndex].state == WealthCompany.State.OPEN) {
+			if (companyArr[showIndex].state == (int)WealthCompany.State.OPEN) {
 				StartCoroutine(ChangeCompanyInfo(showIndex));
 				showIndex++;
 				yield return new WaitForSeconds(5);

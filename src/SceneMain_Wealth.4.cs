@@ -16,7 +16,7 @@ public partial class SceneMain_Wealth : BaseUI
             for (int j = 0; j < DataMgr.Instance.main.Shop.columnCount; j++)
             {
                 // Any state other than Enable shows as greyed out.
-                if (wealthArr[i, j].GetComponent<Wealth>().state == WealthState.Enable)
+                if (wealthArr[i, j].GetComponent<Wealth>().state == (int)Wealth.State.Enable)
                 {
                     btn_wealthMenuArr[i].transform.Find("image_wealthList").GetChild(j).GetComponent<Image>().color = GameConstants.PureWhite;
                 }

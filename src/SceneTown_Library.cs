@@ -80,7 +80,7 @@ public class SceneTown_Library : BaseUI
 	{
 		if (txt_readbook != null)
 		{
-			txt_readbook.text = BookChoice.ReadAnythingChoices[Localization.CurrentLanguage];
+			txt_readbook.text = BookChoice.ReadAnythingChoices[Localization.CurrentLanguageIndex];
 		}
 	}
 
@@ -91,8 +91,8 @@ public class SceneTown_Library : BaseUI
 		SetCartoon();
 
 		rnd = UnityEngine.Random.Range(0, StoryBookData.StoryCount);
-		txt_title.text = StoryBookData.StoryTitles[Localization.CurrentLanguage, rnd];
-		txt_page1.text = StoryBookData.StoryDialogues[Localization.CurrentLanguage, rnd];
+		txt_title.text = StoryBookData.StoryTitles[Localization.CurrentLanguageIndex, rnd];
+		txt_page1.text = StoryBookData.StoryDialogues[Localization.CurrentLanguageIndex, rnd];
 		txt_page2.text = StoryBookData.StoryTexts[rnd];
 	}
 	
@@ -109,7 +109,7 @@ public class SceneTown_Library : BaseUI
 			case TaskStatus.enter:
 				readbook.gameObject.SetActive(true);
 				page.spriteCharacter = "beggar_0";
-				page.dialog = BookChoice.ChooseBookPrompts[Localization.CurrentLanguage];
+				page.dialog = BookChoice.ChooseBookPrompts[Localization.CurrentLanguageIndex];
 				eventStep = TaskStatus.doing;
 				break;
 
@@ -117,7 +117,7 @@ public class SceneTown_Library : BaseUI
 				image_library.gameObject.SetActive(true);
 				btn_goNextPage.gameObject.SetActive(true);
 				page.spriteCharacter = string.Empty;
-				page.dialog = BookChoice.NodReplies[Localization.CurrentLanguage];
+				page.dialog = BookChoice.NodReplies[Localization.CurrentLanguageIndex];
 				eventStep = TaskStatus.done;
 				// Must follow the assignment to done, because CheckGetItem may overwrite it with
 				// getItem.
@@ -128,14 +128,14 @@ public class SceneTown_Library : BaseUI
 				page.spriteCharacter = "beggar_1";
 				btn_goNextPage.gameObject.SetActive(true);
 				GetNewItem();
-				page.dialog = PointItemNoticeTexts.CheerExclamation[Localization.CurrentLanguage];
+				page.dialog = PointItemNoticeTexts.CheerExclamation[Localization.CurrentLanguageIndex];
 				eventStep = TaskStatus.done;
 
 				break;
 
 			case TaskStatus.done:
 				page.spriteCharacter = "beggar_0";
-				page.dialog = MainMessages.NothingToDoMessages[Localization.CurrentLanguage];
+				page.dialog = MainMessages.NothingToDoMessages[Localization.CurrentLanguageIndex];
 				break;
 		}
 
@@ -159,7 +159,7 @@ public class SceneTown_Library : BaseUI
 		rnd = ItemRange.minValue + UnityEngine.Random.Range(0, ItemRange.count);
 		BeggarItem beggarItems = DataMgr.Instance.town.beggarUpgrade.beggarItems[rnd];
 		beggarItems.AddCount(1);
-		UIManager.Instance.popup.ShowDefaultPopup(beggarItems.image_icon.sprite, "<color=orange><size=50>" + beggarItems.beggarItemName + PointItemNoticeTexts.PointItemObtainedNotice[Localization.CurrentLanguage]);
+		UIManager.Instance.popup.ShowDefaultPopup(beggarItems.image_icon.sprite, "<color=orange><size=50>" + beggarItems.beggarItemName + PointItemNoticeTexts.PointItemObtainedNotice[Localization.CurrentLanguageIndex]);
 	}
 	#endregion
 }

@@ -10,6 +10,15 @@ public class Wealth : MonoBehaviour
     public double startCost;
     public ObscuredDouble currentCost;
     public ObscuredInt state;
+
+    /// <summary>
+    /// The values of state, as saved under wealthState: 0 until bought, 1 while owned.
+    /// </summary>
+    public enum State
+    {
+        NotBuy,
+        Enable,
+    }
     public Image image_btn;
     public Image image_buy;
     public Text txt_name;

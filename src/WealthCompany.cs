@@ -22,6 +22,13 @@ public class WealthCompany : MonoBehaviour {
 
 	public ObscuredInt state;
 
+	/// <summary>
+	/// The values of state that callers name: 1 while the company is owned.
+	/// </summary>
+	public enum State {
+		OPEN = 1,
+	}
+
 	public Image image_btn;
 	public Image image_buy;
 
