@@ -297,7 +297,7 @@ public class SceneMain : MonoBehaviour
 		btn_mainArr = new Button[menuLength - 1];
 		for (int j = 0; j < btn_mainArr.Length; j++)
 		{
-			btn_mainArr[j] = ((Component)((Component)menuArr[11].transform).GetChild(j)).GetComponent<Button>();
+			btn_mainArr[j] = ((Component)menuArr[11].transform.GetChild(j)).GetComponent<Button>();
 		}
 		quickItem = ((Component)base.transform.Find("quickItem")).GetComponent<SceneMain_QuickItem>();
 		quickItem.Init();

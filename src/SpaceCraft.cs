@@ -67,7 +67,7 @@ public class SpaceCraft : MonoBehaviour
         m_Doctor.SetActive(false);
         if (SoundMgr.Instance != null)
         {
-            SoundMgr.Instance.RocketPlay(0, isLoop: false);
+            SoundMgr.Instance.RocketPlay(0, play: false);
         }
         m_RectTransform.anchoredPosition = m_OriginalPosition;
         m_RectTransform.localRotation = m_OriginalRotation;
@@ -77,11 +77,11 @@ public class SpaceCraft : MonoBehaviour
     {
         if (soundType == 0)
         {
-            SoundMgr.Instance.RocketPlay(0, isLoop: true);
+            SoundMgr.Instance.RocketPlay(0, play: true);
         }
         else
         {
-            SoundMgr.Instance.RocketPlay(1, isLoop: true);
+            SoundMgr.Instance.RocketPlay(1, play: true);
         }
     }
 }
