@@ -13,113 +13,46 @@ public partial class Card : MonoBehaviour
         foodButton.onClick.AddListener(PlayIntroCartoon);//음식
         for (int c = 0; c < albaButtons.Length; c++)
         {
-            // Copy the index into a per-iteration local. A C# for loop shares one variable across
-            // iterations, so capturing c directly would make every button see c ==
-            // albaButtons.Length.
-            int d = c;
-            albaButtons[d].onClick.AddListener(delegate ()
-            {
-                // Part-time cards use the same unlock flag as the intro cartoon. Button d opens
-                // intro cartoon d + 1, so button 0 shows cartoon 1.
-                if (!CartoonMgr.Instance.isUnlockCartoonArr[20][1])
-                {
-                    return;
-                }
-                CartoonMgr.Instance.popupCartoon.ShowCartoon(TownEventType.intro, d + 1);
-            });
+            // Each button gets its own handler holding its own index, so clicks don't all share
+            // the final loop index.
+            AlbaButtonHandler albaHandler = new AlbaButtonHandler();
+            albaHandler.index = c;
+            albaButtons[c].onClick.AddListener(albaHandler.ShowAlbaCartoon);
         }
 
         for (int f = 0; f < wealthButtons.Length; f++)
         {
             for (int e = 0; e < wealthButtons[f].Length; e++)
             {
-                int iz = f;
-                int ia = e;
-                wealthButtons[iz][ia].onClick.AddListener(delegate ()
-                {
-                    // Flat index is row * NMNABMAJKND + column. For example, with a stride of 4,
-                    // row 2 column 1 reads slot 9. Rows longer than the stride would share slots
-                    // with the next row.
-                    if (!CartoonMgr.Instance.isUnlockCartoonArr[0][DataMgr.Instance.main.Shop.columnCount * iz + ia])
-                    {
-                        return;
-                    }
-                    CartoonMgr.Instance.popupCartoon.ShowCartoon(TownEventType.wealth, iz, ia);
-                });
+                WealthButtonHandler wealthHandler = new WealthButtonHandler();
+                wealthHandler.Row = f;
+                wealthHandler.Column = e;
+                wealthButtons[f][e].onClick.AddListener(wealthHandler.CheckTrack1ShowWealth2);
             }
         }
 
         for (int g = 0; g < countryButtons.Length; g++)
         {
-            int ic = g;
-            countryButtons[ic].onClick.AddListener(delegate ()
-            {
-                if (!CartoonMgr.Instance.isUnlockCartoonArr[9][ic])
-                {
-                    return;
-                }
-                CartoonMgr.Instance.popupCartoon.ShowCartoon(TownEventType.country, ic);
-            });
+            CountryButtonHandler countryHandler = new CountryButtonHandler();
+            countryHandler.Index = g;
+            countryButtons[g].onClick.AddListener(countryHandler.ShowCountryFromArray21);
         }
 
         for (int h = 0; h < donateButtons.Length; h++)
         {
-            int id = h;
-            donateButtons[id].onClick.AddListener(delegate ()
-            {
-                // The donation row is the enum value itself, so it follows TownEventType if that
-                // value changes.
-                if (!CartoonMgr.Instance.isUnlockCartoonArr[(int)TownEventType.donate][id])
-                {
-                    return;
-                }
-                CartoonMgr.Instance.popupCartoon.ShowCartoon(TownEventType.donate, id);
-            });
+            DonateButtonHandler donateHandler = new DonateButtonHandler();
+            donateHandler.Index = h;
+            donateButtons[h].onClick.AddListener(donateHandler.ShowDonateFromArray15);
         }
 
         for (int j = 0; j < townButtons.Length; j++)
         {
             for (int i = 0; i < townButtons[j].Length; i++)
             {
-                int ie = j;
-                int @if = i;
-                townButtons[ie][@if].onClick.AddListener(delegate ()
-                {
-                    // Town group j maps to unlock row 4 + j and TownEventType 4 + j, so
-                    // townButtons must stay in enum order starting at 4. For example, j = 2 gives
-                    // row 6 and type 6.
-                    if (!CartoonMgr.Instance.isUnlockCartoonArr[4 + ie][@if])
-                    {
-                        return;
-                    }
-                    CartoonMgr.Instance.popupCartoon.ShowCartoon((TownEventType)(4 + ie), @if);
-                    // After the popup, only event types 6, 8, 9, 12, 13, 14 and 17 trigger a
-                    // further call. Every other town group shows the popup alone.
-                    switch (4 + ie)
-                    {
-                        case 6:
-                            OSIAJHIGNCP.__BB_OBFUSCATOR_73();
-                            break;
-
-                        case 8:
-                            OSIAJHIGNCP.__BB_OBFUSCATOR_34();
-                            break;
-
-                        case 9:
-                            OSIAJHIGNCP.__BB_OBFUSCATOR_86();
-                            break;
-
-                        case 12:
-                            OSIAJHIGNCP.__BB_OBFUSCATOR_44();
-                            break;
-
-                        case 13:
-                        case 14:
-                        case 17:
-                            OSIAJHIGNCP.__BB_OBFUSCATOR_6();
-                            break;
-                    }
-                });
+                TownButtonHandler townHandler = new TownButtonHandler();
+                townHandler.Row = j;
+                townHandler.Column = i;
+                townButtons[j][i].onClick.AddListener(townHandler.ShowOffsetTwoSecond);
             }
         }
 

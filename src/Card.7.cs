@@ -55,10 +55,10 @@ public partial class Card : MonoBehaviour
         {
 
             // Row picks both the unlock list (offset by 2) and the event type (offset from
-            // townEventStart), so the two orderings must stay aligned.
+            // townEventTodayAcademy, which is 2), so the two orderings must stay aligned.
             if (CartoonMgr.Instance.isUnlockCartoonArr[2 + Row][Column])
             {
-                CartoonMgr.Instance.popupCartoon.ShowCartoon(TownEventType.townEventStart + Row, Column);
+                CartoonMgr.Instance.popupCartoon.ShowCartoon(TownEventType.townEventTodayAcademy + Row, Column);
             }
         }
     }
