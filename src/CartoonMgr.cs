@@ -187,10 +187,10 @@ public class CartoonMgr : MonoBehaviour
     void OnDisable()
     { }
 
-    // The sprite codes whose picture has one version per language. Each number follows the
-    // pictures of its own kind: after the 18 part-timers (AlbaSlotManager.SlotCount), after the 21
-    // town places (TownLocation); subBG 1 as subBG_01_DL names it; donate 9 as Card's CardIcon_do_09
-    // names it.
+    // The sprite codes whose picture has one version per language: after the 18 part-timers
+    // (AlbaSlotManager.SlotCount) and after the 21 town places (TownLocation); subBG 1 as
+    // subBG_01_DL names it; donate 9 as Card's CardIcon_do_09 names it; nothing counts the foods,
+    // so orange is the first.
     enum AlbaCartoonType { text = 18 }
     enum TownType { text = 21 }
     enum SubBGType { dilo = 1 }
