@@ -209,8 +209,8 @@ public class SceneTown_Cafe : BaseUI
 
     private void GetNewItem()
     {
-        // Random.Range with ints excludes its max, so for example FirstIndex 5 and Count 4 give 5
-        // to 8.
+        // Random.Range with ints excludes its max, so this gives FirstIndex to
+        // FirstIndex + Count - 1.
         rIndex = ItemRange.FirstIndex + UnityEngine.Random.Range(0, ItemRange.Count);
         BeggarItem item = DataMgr.Instance.town.Cafe.Items[rIndex];
         item.AddCount(1);

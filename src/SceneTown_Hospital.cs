@@ -37,9 +37,9 @@ public class SceneTown_Hospital : BaseUI
 
     void GetNewItem()
     {
-        // Random.Range with ints excludes the upper bound, so index runs from firstCoinItemIndex
-        // to firstCoinItemIndex + coinItemsCount - 1.
-        index = ItemRange.firstCoinItemIndex + Random.Range(0, ItemRange.coinItemsCount);
+        // Random.Range with ints excludes the upper bound, so index runs from FirstIndex
+        // to FirstIndex + Count - 1.
+        index = ItemRange.FirstIndex + Random.Range(0, ItemRange.Count);
         BeggarItem item = DataMgr.Instance.town.Cafe.Items[index];
 
         item.AddCount(1);

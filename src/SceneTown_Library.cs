@@ -154,9 +154,8 @@ public class SceneTown_Library : BaseUI
 
 	private void GetNewItem()
 	{
-		// Index runs from minValue to minValue + count - 1; with minValue 4 and count 3 it is 4, 5
-		// or 6.
-		rnd = ItemRange.minValue + UnityEngine.Random.Range(0, ItemRange.count);
+		// Index runs from FirstIndex to FirstIndex + Count - 1.
+		rnd = ItemRange.FirstIndex + UnityEngine.Random.Range(0, ItemRange.Count);
 		BeggarItem beggarItems = DataMgr.Instance.town.Cafe.Items[rnd];
 		beggarItems.AddCount(1);
 		UIManager.Instance.popup.ShowDefaultPopup(beggarItems.image_icon.sprite, "<color=orange><size=50>" + beggarItems.beggarItemName + PointItemNoticeTexts.PointItemObtainedNotice[Localization.CurrentLanguage]);

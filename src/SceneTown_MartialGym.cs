@@ -284,9 +284,9 @@ public class SceneTown_MartialGym : BaseUI
     {
         // Hiding the button first allows only one draw per offer.
         btnGetItem.gameObject.SetActive(false);
-        // The upper bound is exclusive, so the index runs from NKJFKIMDGBP to NKJFKIMDGBP +
-        // FIEHAJNLMPM - 1.
-        getItemRate = ItemRange.NKJFKIMDGBP + Random.Range(0, ItemRange.FIEHAJNLMPM);
+        // The upper bound is exclusive, so the index runs from FirstIndex to FirstIndex +
+        // Count - 1.
+        getItemRate = ItemRange.FirstIndex + Random.Range(0, ItemRange.Count);
         BeggarItem item = DataMgr.Instance.town.Cafe.Items[getItemRate];
         item.AddCount(1);
         UIManager.Instance.popup.ShowDefaultPopup(item.image_icon.sprite, "<color=orange><size=50>" + item.beggarItemName + PointItemNoticeTexts.PointItemObtainedNotice[Localization.CurrentLanguageIndex]);

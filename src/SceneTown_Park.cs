@@ -13,9 +13,9 @@ public class SceneTown_Park : BaseUI
 
     void GetNewItem()
     {
-        // The int overload excludes the upper bound, so with min 10 and count 5 the index falls in
-        // 10..14.
-        randNum = ItemRange.town_beggarItemNum_min + Random.Range(0, ItemRange.town_beggarItemNum_count);
+        // The int overload excludes the upper bound, so the index falls in FirstIndex to
+        // FirstIndex + Count - 1.
+        randNum = ItemRange.FirstIndex + Random.Range(0, ItemRange.Count);
         BeggarItem beggarItem = DataMgr.Instance.town.Cafe.Items[randNum];
         beggarItem.AddCount(1);
         UIManager.Instance.popup.ShowDefaultPopup(beggarItem.image_icon.sprite, "<color=orange><size=50>" + beggarItem.beggarItemName + PointItemNoticeTexts.PointItemObtainedNotice[Localization.CurrentLanguageIndex]);

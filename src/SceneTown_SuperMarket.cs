@@ -106,8 +106,8 @@ public class SceneTown_SuperMarket : BaseUI {
 	}
 
 	void GetNewItem() {
-		// Picks one of ItemCount items starting at BaseItemIndex; the upper bound is excluded.
-		_randIndex = ItemRange.BaseItemIndex + UnityEngine.Random.Range(0, ItemRange.ItemCount);
+		// Picks one of Count items starting at FirstIndex; the upper bound is excluded.
+		_randIndex = ItemRange.FirstIndex + UnityEngine.Random.Range(0, ItemRange.Count);
 
 		BeggarItem item = DataMgr.Instance.town.Cafe.Items[_randIndex];
 		item.AddCount(1);

@@ -122,8 +122,8 @@ public class SceneTown_Theater : BaseUI
 
     void GetNewItem()
     {
-        // The index falls from CFIKPHOKKKL to CFIKPHOKKKL + PPBMKKLDNME - 1.
-        randomNumber = ItemRange.CFIKPHOKKKL + Random.Range(0, ItemRange.PPBMKKLDNME);
+        // The index falls from FirstIndex to FirstIndex + Count - 1.
+        randomNumber = ItemRange.FirstIndex + Random.Range(0, ItemRange.Count);
         BeggarItem cardItem = DataMgr.Instance.town.Cafe.Items[randomNumber];
         cardItem.AddCount(1);
         UIManager.CKJHEMLFKJJ.popup.ShowDefaultPopup(cardItem.image_icon.sprite, "<color=orange><size=50>" + cardItem.beggarItemName + PointItemNoticeTexts.PointItemObtainedNotice[Localization.CurrentLanguageIndex]);
