@@ -29,7 +29,7 @@ public partial class SceneTown : MonoBehaviour
 				UIManager.Instance.popup.ShowDefaultPopup(this.Owner.menuDoneSprite, MainMessages.NoVisitNeededMessages[Localization.CurrentLanguageIndex]);
 				return;
 			}
-			if (this.Owner.currentEnterMenu == TownLocation.none)
+			if (this.Owner.currentEnterMenu == TownLocation.house)
 			{
 				this.Owner.ChangeMenu(this.Owner.currentEnterMenu);
 				return;
