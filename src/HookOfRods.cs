@@ -21,7 +21,7 @@ public class HookOfRods : MonoBehaviour
 		if (m_TargetFish != null)
 			return;
 
-		if (m_Rods.m_State == Rods.RodsState.Idle)
+		if (m_Rods.m_State == (int)Rods.FishingState.Idle)
 			return;
 
 		m_TargetFish = col.GetComponent<Fish>();
