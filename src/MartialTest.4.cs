@@ -146,6 +146,13 @@ public partial class MartialTest : MonoBehaviour {
         isAttacking = false;
     }
 
+    void Update() {
+        // The boards move only while a round runs, from StartGame until isFinished is set.
+        if(!isFinished) {
+            moveTarget();
+        }
+    }
+
     /// <summary>
     /// Speed is scaled by Time.deltaTime, so targets move at the same rate whatever the frame rate.
     /// </summary>

@@ -135,7 +135,7 @@ public partial class MartialTest : MonoBehaviour
         bonusText.gameObject.SetActive(false);
         isFinished = false;
         comboCount = 0;
-        StartCoroutine(CoroutineTrainingWait());
+        StartCoroutine(SpawnTargets());
 
         // Blocks until something else sets isFinished again.
         yield return new WaitUntil(() => isFinished);
@@ -147,8 +147,8 @@ public partial class MartialTest : MonoBehaviour
             birthdayText.gameObject.SetActive(false);
         }
 
-        // Invoke finds Reward by name, so renaming that method stops the result without a compile
+        // Invoke finds GameOver by name, so renaming that method stops the result without a compile
         // error.
-        Invoke("Reward", 1762.00f / 1000);   //1.762s
+        Invoke("GameOver", 1762.00f / 1000);   //1.762s
     }
 }
