@@ -11,10 +11,10 @@ public partial class MatchGame : MonoBehaviour
 	private IEnumerator HideCardsRoutine()
 	{
 		yield return this.oneSecondWait;
-		for (int i = 1; i < this.shuffledIds.Count; i++)
+		for (int i = 0; i < this.shuffledIds.Count; i++)
 		{
-			this.cardButtons[i].gameObject.SetActive(false);
-			this.cardButtons[i].GetComponent<Image>().sprite = this.spriteArr[1];
+			this.cardButtons[i].gameObject.SetActive(true);
+			this.cardButtons[i].GetComponent<Image>().sprite = this.spriteArr[0];
 		}
 		for (int j = 0; j < this.cardCount; j++)
 		{
@@ -26,7 +26,7 @@ public partial class MatchGame : MonoBehaviour
 				// Clicks are ignored while a wrong pair waits on SecondsTimer.
 				if (!this.isRunning)
 				{
-					this.cardButtons[k].gameObject.SetActive(true);
+					this.cardButtons[k].gameObject.SetActive(false);
 					if (this.cards[k].state == CardState.Matched)
 					{
 						return;

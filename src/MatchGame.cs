@@ -44,7 +44,7 @@ public partial class MatchGame : MonoBehaviour {
 
     IEnumerator Timer()
     {
-        // The counter starts 0.3 seconds after StartGame begins, since both are started together.
+        // The counter starts 0.3 seconds after HideCardsRoutine, since both are started together.
         yield return new WaitForSeconds(0.3f);
         StartCoroutine(TimerRoutine());
 
@@ -134,7 +134,7 @@ public partial class MatchGame : MonoBehaviour {
         gamePanel.gameObject.SetActive(true);
         startButton.gameObject.SetActive(false);
 
-        StartCoroutine(StartGame());
+        StartCoroutine(HideCardsRoutine());
         StartCoroutine(Timer());
     }
 

@@ -6,7 +6,7 @@ using UnityEngine.UI;
 /// Holds data only; it has no methods, just public fields.
 /// </summary>
 public class MatchGameCard : MonoBehaviour {
-  public int state;
+  public Common.CardState state;
   public int id;
   public Image myImage;
   public Button myButton;
