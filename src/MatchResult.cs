@@ -6,4 +6,5 @@ using UnityEngine;
 public enum MatchResult
 {
 	NONE = -1, WIN, LOSE, DRAW,	
+	DISCONNECTED,
 }

@@ -101,6 +101,15 @@ public partial class MultiTestLogic : MonoBehaviour {
         Decision();
     }
 
+    /// <summary>
+    /// Ends the match with the result already shown: the Timer's next check of MatchStatus closes
+    /// it through Decision, which keeps that result.
+    /// </summary>
+    void End()
+    {
+        MatchStatus = MatchEndReason.END;
+    }
+
     void Decision()
     {
         UIManager.Instance.StopCoroutine(Timer());

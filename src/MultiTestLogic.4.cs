@@ -7,8 +7,34 @@ using UnityEngine.UI;
 
 public partial class MultiTestLogic : MonoBehaviour 
 {
+    /// <summary>
+    /// The 3-2-1 countdown that GameStart runs: each run counts one down, waits a second and
+    /// starts the next, and the last one starts the match Timer.
+    /// </summary>
+    private IEnumerator GameReadyCount()
+    {
+        CountdownIterator routine = new CountdownIterator();
+        routine.owner = this;
+        return routine;
+    }
+
     private sealed partial class CountdownIterator : IEnumerator, IDisposable, IEnumerator<object>
     {
+        internal MultiTestLogic owner;
+        internal int state;
+        internal object current;
+        internal bool StopRequested;
+
+        object IEnumerator<object>.Current
+        {
+            get { return this.current; }
+        }
+
+        public void Reset()
+        {
+            throw new NotSupportedException();
+        }
+
         object IEnumerator.Current
         {
             [System.Diagnostics.DebuggerHiddenAttribute]
