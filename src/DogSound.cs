@@ -1,39 +1,10 @@
 using UnityEngine;
 /// <summary>
-/// Each public method takes no arguments and makes one call through SoundMgr. The number suffix
-/// picks GetPlayer1 to GetPlayer3, while suffix 4 and unnumbered methods go to SoundMgr.Instance.
+/// Each public method takes no arguments and makes one call through SoundMgr.Instance.
 /// </summary>
 public class DogSound : MonoBehaviour {
 	public void DogPlay(){
 		SoundMgr.Instance.DogPlay (true);
-	}
-
-	public void SoundOff(){
-		SoundMgr.Instance.AudioOn (false);
-	}
-
-	public void AudioStart1(){
-		SoundMgr.GetPlayer1().AudioOn(true);
-	}
-
-	public void AudioStart2(){
-		SoundMgr.GetPlayer2().SetAudio(true);
-	}
-
-	public void AudioStart3(){
-		SoundMgr.GetPlayer3().SetAudio(true);
-	}
-
-	public void AudioEnd1(){
-		SoundMgr.GetPlayer1().SetAudio(false);
-	}
-
-	public void AudioEnd2(){
-		SoundMgr.GetPlayer2().SetAudio(false);
-	}
-
-	public void AudioEnd3(){
-		SoundMgr.GetPlayer3().SetAudio(false);
 	}
 
 	/// <summary>
@@ -43,62 +14,10 @@ public class DogSound : MonoBehaviour {
 		SoundMgr.Instance.DogPlay (true);
 	}
 
-	public void SoundEnd1(){
-		SoundMgr.GetPlayer1().SetSound(false);
-	}
-
-	public void SoundEnd3(){
-		SoundMgr.GetPlayer3().SetSound(false);
-	}
-
-	public void SoundEnd4(){
-		SoundMgr.Instance.SetSound(false);
-	}
-
-	public void SoundStart1(){
-		SoundMgr.GetPlayer1().SetSound (true);
-	}
-
-	public void SoundStart2(){
-		SoundMgr.GetPlayer2().SetSound (true);
-	}
-
-	public void SoundStart4(){
-		SoundMgr.Instance.SetSound (true);
-	}
-
-	public void SoundPlay3(){
-		SoundMgr.GetPlayer3().DogPlay (true);
-	}
-	public void SoundPlay1(){
-		SoundMgr.GetPlayer1().DogPlay (true);
-	}
-	public void SoundOff3(){
-		SoundMgr.GetPlayer3().DogPlay (false);
-	}
-	public void SoundOff2(){
-		SoundMgr.GetPlayer2().DogPlay (false);
-	}
-	public void SoundOff1(){
-		SoundMgr.GetPlayer1().DogPlay (false);
-	}
-
 	/// <summary>
 	/// This is the counterpart to DogPlay and SoundPlay, passing false where they pass true.
 	/// </summary>
 	public void DogStop(){
 		SoundMgr.Instance.DogPlay (false);
-	}
-
-	public void AudioEnd4(){
-		SoundMgr.Instance.SetAudio(false);
-	}
-
-	public void AudioOn2(){
-		SoundMgr.GetPlayer2().AudioOn(true);
-	}
-
-	public void AudioOff2(){
-		SoundMgr.GetPlayer2().AudioOn(false);
 	}
 }
