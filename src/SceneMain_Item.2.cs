@@ -127,21 +127,22 @@ public partial class SceneMain_Item : BaseUI
         // two boosts can start at a time.
         if (!UIManager.Instance.sceneMain.onBoostCashPerTab)
         {
-            UIManager.Instance.sceneMain.fever.Crowd.GetComponent<Beggar>().StartBoostBigCashPerTab();
-            DataMgr.Instance.SubtractMana(BoosterCatalog.BoosterFlags[0]);
-            ActiveBoostBuff(BoostType.boostCashPerTab, false);
-            SoundMgr.Instance.PlayBg(ScreenId.goldmanaItem);
-            // Level 7 gives 1403 + 7 = 1410 seconds.
-            yield return new WaitForSeconds(1403 + (int)DataMgr.Instance.main.Wealth.Values[3]);
+            UIManager.Instance.sceneMain.onBigBoostCashPerTab = true;
+            UIManager.Instance.sceneMain.transform.Find("gameScreenParent").Find("beggar").GetComponent<Beggar>().StartBoostCashPerTab();
+            DataMgr.Instance.SubtractGoldmana(BigBoosterCatalog.BigBoosterFlags[0]);
             ActiveBoostBuff(BoostType.boostCashPerTab, true);
+            SoundMgr.Instance.PlayBg(ScreenId.goldmanaItem);
+            yield return new WaitForSeconds(10f);
+            ActiveBoostBuff(BoostType.boostCashPerTab, false);
+            UIManager.Instance.sceneMain.onBigBoostCashPerTab = false;
             if (!UIManager.Instance.sceneMain.onItem)
             {
                 if (UIManager.Instance.sceneMain.fever.isFever)
                     SoundMgr.Instance.PlayBg(ScreenId.fever);
                 else
-                    SoundMgr.Instance.PlayBg(ScreenId.town);
+                    SoundMgr.Instance.PlayBg(ScreenId.main);
             }
-            UIManager.Instance.sceneMain.fever.mana.transform.Find("(Immediately / Cooltime 10min / Max Lv 20)").Find("startTurn,").GetComponent<Beggar>().EndBoostCashPerTab();
+            UIManager.Instance.sceneMain.transform.Find("gameScreenParent").Find("beggar").GetComponent<Beggar>().EndBoostCashPerTab();
         }
         else
         {

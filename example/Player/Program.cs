@@ -17,6 +17,7 @@ public static class Program
     {
         CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
         Scenes.Register();
+        Engine.Echo = Environment.GetEnvironmentVariable("GAME_ECHO") == "1";
         GameServer.Start();
         Engine.Start();
         Engine.Frame();

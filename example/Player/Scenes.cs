@@ -1,9 +1,26 @@
-// What the game's two scenes hold at their roots, by build index, as the Unity player would load
-// them; what the game looks up below these roots is made up by the engine stand-in.
+// What the game's two scenes hold, by build index, as the Unity player would load them: the roots
+// by their components, and the menu panels whose component the game reaches only through its base
+// class BaseUI, so that the engine stand-in cannot make it up. The rest is made up as it is asked for.
+using System;
 using StandIn;
 
 public static class Scenes
 {
+    private static readonly Type[] MainMenus =
+    {
+        typeof(SceneMain_Beggar), typeof(SceneMain_Alba), typeof(SceneMain_Wealth), typeof(SceneMain_Item), typeof(SceneMain_Company),
+        typeof(SceneMain_Country), typeof(BaseUI), typeof(SceneMain_CanPower), typeof(SceneMain_Doll), typeof(SceneMain_Multi_Lobby),
+        typeof(SceneMain_DanceSkin), typeof(SceneMain_Main),
+    };
+
+    private static readonly Type[] TownMenus =
+    {
+        typeof(SceneTown_House), typeof(SceneTown_Donate), typeof(SceneTown_TodayAcademy), typeof(SceneTown_TodayLottery), typeof(SceneTown_Fortune),
+        typeof(SceneTown_Bank), typeof(SceneTown_PcCafe), typeof(SceneTown_Park), typeof(SceneTown_Airport), typeof(SceneTown_SuperMarket),
+        typeof(SceneTown_Cafe), typeof(SceneTown_Theater), typeof(SceneTown_Hospital), typeof(SceneTown_MartialGym), typeof(SceneTown_Library),
+        typeof(SceneTown_Mall), typeof(SceneTown_Farm), typeof(RiverFishing), typeof(SceneTown_School), typeof(SceneTown_Aquarium), typeof(BaseUI),
+    };
+
     public static void Register()
     {
         // Scene 0: the language picker and the loading screen.
@@ -12,7 +29,31 @@ public static class Scenes
             Engine.Place("Localization", typeof(Localization));
             Engine.Place("LoadScene", typeof(LoadScene));
         };
-        // Scene 1: the game.
-        Engine.Scenes[1] = () => { };
+        // Scene 1: the game. GameFrameWork comes first: its Awake starts every manager's Init.
+        Engine.Scenes[1] = () =>
+        {
+            Engine.Place("GameFrameWork", typeof(GameFrameWork));
+            Engine.Place("GameMgr", typeof(GameMgr));
+            Engine.Place("CartoonMgr", typeof(CartoonMgr));
+            Engine.Place("DataMgr", typeof(DataMgr), typeof(AdManager));
+            Engine.Place("UIManager", typeof(UIManager));
+            // The menu panels, in the order of UnlockCategory and TownLocation, under the names the game looks them up by.
+            string[] mainNames = Enum.GetNames(typeof(UnlockCategory));
+            for (int i = 0; i < MainMenus.Length; i++) Engine.Place("UIManager/sceneMain/menuParent/" + mainNames[i], MainMenus[i]);
+            for (int i = 0; i < TownMenus.Length; i++)
+                Engine.Place("UIManager/sceneTown/menuParent/" + (i < MenuTitles.MenuNames.Length ? MenuTitles.MenuNames[i] : TownLocation.main.ToString()), TownMenus[i]);
+            Engine.Place("UIManager/sceneTown/menuSleep", typeof(SceneTown_Sleep));
+            Engine.Place("AccountMgr", typeof(AccountMgr), typeof(IAP));
+            Engine.Place("SoundMgr", typeof(SoundMgr));
+            Engine.Place("InputMgr", typeof(InputMgr));
+            Engine.Place("admob", typeof(AdmobAds));
+            Engine.Place("serverTimer", typeof(ServerTimer));
+            Engine.Place("SpriteMgr", typeof(SpriteMgr));
+            Engine.Place("UnityAnalyticsIntegration", typeof(UnityAnalyticsIntegration));
+            Engine.Place("SceneTown_Sky", typeof(SceneTown_Sky));
+            Engine.Place("MicInputMgr", typeof(MicInputMgr));
+            Engine.Place("StackGameManager", typeof(StackGameManager));
+            Engine.Place("IgaworksHandler", typeof(IgaworksHandler));
+        };
     }
 }

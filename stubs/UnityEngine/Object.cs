@@ -129,7 +129,11 @@ namespace UnityEngine
         public Component GetComponent(Type type)
         {
             foreach (Component c in components)
-                if (type.IsInstanceOfType(c) && !c.destroyed) return c;
+                if (type.IsInstanceOfType(c) && !c.destroyed)
+                {
+                    Scene.Wake(c);
+                    return c;
+                }
             return madeUp ? Scene.MakeUpComponent(this, type) : null;
         }
 
@@ -215,6 +219,8 @@ namespace UnityEngine
         internal bool isEnabled = true;
         internal bool awoken;
         internal bool started;
+        /// <summary>Made up for a serialized field and not looked up yet: it gets no messages (see Scene.FieldComponent).</summary>
+        internal bool dormant;
 
         public bool enabled
         {

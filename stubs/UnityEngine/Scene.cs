@@ -55,6 +55,32 @@ namespace StandIn
         }
 
         /// <summary>
+        /// The component that a serialized field refers to: the scene file would have pointed the field at an
+        /// object that the game may also look up by another path, so a made-up one sleeps (no messages) until
+        /// the game looks it up on its object or shows that object.
+        /// </summary>
+        private static Component FieldComponent(GameObject go, Type type)
+        {
+            Component c = go.FindComponent(type);
+            if (c != null || type.IsAbstract || IsStub(type)) return c ?? go.GetComponent(type);
+            c = (Component)Activator.CreateInstance(type, true);
+            c.owner = go;
+            go.components.Add(c);
+            Fill(c);
+            if (c is Behaviour b) b.dormant = true;
+            return c;
+        }
+
+        /// <summary>A sleeping made-up component that the game has now looked up is awoken as the scene would have.</summary>
+        internal static void Wake(Component c)
+        {
+            if (!(c is Behaviour b) || !b.dormant) return;
+            b.dormant = false;
+            if (loading) toAwake.Add(c);
+            else if (c.gameObject.activeInHierarchy) Awaken(b);
+        }
+
+        /// <summary>
         /// Adds a component. A component of the scene's content (placed by the Player, or made up) gets its
         /// serialized fields filled, and during a scene load it is awoken with the scene.
         /// </summary>
@@ -77,6 +103,7 @@ namespace StandIn
         {
             if (b.awoken || b.destroyed) return;
             b.awoken = true;
+            b.dormant = false;
             if (b is MonoBehaviour mb)
             {
                 Frames.toStart.Add(mb);
@@ -126,7 +153,8 @@ namespace StandIn
             for (Type t = type; t != null && t != typeof(object) && !IsStub(t); t = t.BaseType)
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     if ((f.IsPublic || f.IsDefined(typeof(SerializeField), true)) && !f.IsInitOnly && !f.IsNotSerialized
-                        && !typeof(Delegate).IsAssignableFrom(f.FieldType))
+                        && !typeof(Delegate).IsAssignableFrom(f.FieldType)
+                        && !(f.FieldType.IsArray && (f.FieldType.GetArrayRank() > 1 || f.FieldType.GetElementType().IsArray)))
                         list.Add(f);
             serialized[type] = list;
             return list;
@@ -168,7 +196,7 @@ namespace StandIn
                 for (int i = 0; i < MadeUpLength; i++)
                 {
                     object v = et == typeof(string) ? "" :
-                        box != null ? (et == typeof(GameObject) ? box.transform.GetChild(i).gameObject : (object)box.transform.GetChild(i).gameObject.GetComponent(et)) :
+                        box != null ? (et == typeof(GameObject) ? box.transform.GetChild(i).gameObject : (object)FieldComponent(box.transform.GetChild(i).gameObject, et)) :
                         MakeUpValue(et, field + i, host, owner, depth + 1);
                     arr.SetValue(v, i);
                 }
@@ -191,6 +219,7 @@ namespace StandIn
         {
             if (ft.IsAbstract || ft.IsInterface) return null;
             // A reference to a manager that the scene holds at its root is that object.
+            if (!typeof(Transform).IsAssignableFrom(ft))
             foreach (GameObject r in roots)
             {
                 Component c = r.FindComponent(ft);
@@ -203,7 +232,7 @@ namespace StandIn
                 if (c != null && ft != typeof(Transform) && ft != typeof(RectTransform)) return c;
             }
             GameObject child = ChildOf(host, field);
-            return typeof(Transform).IsAssignableFrom(ft) ? child.transform : child.GetComponent(ft);
+            return typeof(Transform).IsAssignableFrom(ft) ? child.transform : FieldComponent(child, ft);
         }
 
         /// <summary>
@@ -246,7 +275,7 @@ namespace StandIn
                 for (int i = 0; i < toAwake.Count; i++)
                 {
                     Component c = toAwake[i];
-                    if (c is Behaviour b && !c.destroyed && c.gameObject.activeInHierarchy) Awaken(b);
+                    if (c is Behaviour b && !b.dormant && !c.destroyed && c.gameObject.activeInHierarchy) Awaken(b);
                 }
             }
             finally
@@ -268,6 +297,7 @@ namespace StandIn
         internal static Object FindObjectOfType(Type type)
         {
             Object found = FindObjectsOfType(type).FirstOrDefault();
+            if (found is Component c) Wake(c);
             if (found != null || !typeof(Component).IsAssignableFrom(type) || type.IsAbstract) return found;
             var go = new GameObject(type.Name, true);
             return go.GetComponent(type);

@@ -147,7 +147,11 @@ namespace UnityEngine
             foreach (Transform t in SelfAndDescendants(includeInactive))
             {
                 Component c = t.owner.FindComponent(typeof(T));
-                if (c != null) return (T)(object)c;
+                if (c != null)
+                {
+                    Scene.Wake(c);
+                    return (T)(object)c;
+                }
             }
             return owner.madeUp ? owner.GetComponent<T>() : default;
         }
@@ -156,14 +160,17 @@ namespace UnityEngine
 
         public new T[] GetComponentsInChildren<T>(bool includeInactive)
         {
-            var found = SelfAndDescendants(includeInactive).SelectMany(t => t.owner.components)
-                .Where(c => c is T && !c.destroyed).Cast<T>().ToArray();
-            if (found.Length == 0 && owner.madeUp)
-            {
-                for (int i = 0; i < childCount; i++) GetChild(i).GetComponent<T>();
-                return GetComponentsInChildren<T>(includeInactive);
-            }
-            return found;
+            T[] found = Found<T>(includeInactive);
+            if (found.Length > 0 || !owner.madeUp || !(includeInactive || owner.activeInHierarchy)) return found;
+            for (int i = 0; i < childCount; i++) GetChild(i).GetComponent<T>();
+            return Found<T>(includeInactive);
+        }
+
+        private T[] Found<T>(bool includeInactive)
+        {
+            Component[] found = SelfAndDescendants(includeInactive).SelectMany(t => t.owner.components).Where(c => c is T && !c.destroyed).ToArray();
+            foreach (Component c in found) Scene.Wake(c);
+            return found.Cast<T>().ToArray();
         }
 
         public new T GetComponentInParent<T>()
@@ -171,7 +178,11 @@ namespace UnityEngine
             for (Transform t = this; t != null; t = t.parentTransform)
             {
                 Component c = t.owner.FindComponent(typeof(T));
-                if (c != null) return (T)(object)c;
+                if (c != null)
+                {
+                    Scene.Wake(c);
+                    return (T)(object)c;
+                }
             }
             return default;
         }

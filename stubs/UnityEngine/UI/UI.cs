@@ -83,7 +83,10 @@ namespace UnityEngine.UI
     {
         public bool interactable { get; set; } = true;
 
-        public Graphic targetGraphic { get; set; }
+        private Graphic graphic;
+
+        /// <summary>The Image beside it unless another is set, as a Button added with its Image is wired.</summary>
+        public Graphic targetGraphic { get => graphic ??= GetComponent<Image>(); set => graphic = value; }
 
         public Image image { get => targetGraphic as Image; set => targetGraphic = value; }
     }
