@@ -1,7 +1,9 @@
 using System;
 using System.IO;
+using System.Linq;
 using StandIn;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -22,6 +24,13 @@ public abstract class GameTest : IDisposable
         Engine.Frame();
     }
 
+    /// <summary>Picks English on the first start's language picker and runs the game's first frames.</summary>
+    protected void EnterGame()
+    {
+        Engine.Frame(Engine.Find("LoadScene").GetComponent<LoadScene>().English);
+        Engine.RunFrames(5);
+    }
+
     /// <summary>Closes the app and starts it again from what it saved.</summary>
     protected void Restart()
     {
@@ -29,6 +38,18 @@ public abstract class GameTest : IDisposable
         Engine.Start();
         Engine.Frame();
     }
+
+    /// <summary>Presses the Button at this path, as the Player's click command does.</summary>
+    protected void Click(string path)
+    {
+        GameObject go = Engine.Find(path) ?? throw new ArgumentException("nothing at " + path);
+        Button button = go.GetComponents<Button>().Single();
+        Assert.True(go.activeInHierarchy && button.interactable, path + " cannot be pressed");
+        Engine.Frame(button.onClick.Invoke);
+    }
+
+    /// <summary>The text shown at this path.</summary>
+    protected static string TextAt(string path) => (Engine.Find(path) ?? throw new ArgumentException("nothing at " + path)).GetComponents<Text>().Single().text;
 
     public void Dispose()
     {

@@ -6,8 +6,7 @@ public class StartTests : GameTest
     [Fact]
     public void SceneOneRunsEveryManagersInitAndTheFrameLoop()
     {
-        Engine.Frame(Engine.Find("LoadScene").GetComponent<LoadScene>().English);
-        Engine.RunFrames(5);
+        EnterGame();
 
         Assert.Equal(1, Engine.LoadedScene);
         Assert.Empty(Engine.Errors);
