@@ -187,9 +187,24 @@ namespace StandIn
 
         // ---- the frame ----
 
-        private static List<MonoBehaviour> Live() =>
-            Scene.AllObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.components)
-                .OfType<MonoBehaviour>().Where(b => b.isEnabled && b.awoken && !b.destroyed).ToList();
+        /// <summary>Every awoken behaviour that has a per-frame message, in the order it woke.</summary>
+        internal static readonly List<MonoBehaviour> awake = new List<MonoBehaviour>();
+
+        private static readonly string[] perFrame = { "FixedUpdate", "Update", "LateUpdate" };
+
+        internal static void Woke(MonoBehaviour b)
+        {
+            if (Messages.Find(b.GetType(), "Start", 0) != null) toStart.Add(b);
+            else b.started = true;
+            if (perFrame.Any(m => Messages.Find(b.GetType(), m, 0) != null)) awake.Add(b);
+        }
+
+        /// <summary>The behaviours that take this message now: enabled, on an active object, and declaring it.</summary>
+        private static List<MonoBehaviour> Live(string message)
+        {
+            awake.RemoveAll(b => b.destroyed);
+            return awake.Where(b => b.isEnabled && b.started && Messages.Find(b.GetType(), message, 0) != null && b.gameObject.activeInHierarchy).ToList();
+        }
 
         internal static void RunStarts()
         {
@@ -213,11 +228,11 @@ namespace StandIn
             Input.BeginFrame();
             RunStarts();
             uiEvent?.Invoke();
-            foreach (MonoBehaviour b in Live()) if (b.started && !b.destroyed) Messages.Call(b, "FixedUpdate");
-            foreach (MonoBehaviour b in Live()) if (b.started && !b.destroyed) Messages.Call(b, "Update");
+            foreach (MonoBehaviour b in Live("FixedUpdate")) if (!b.destroyed) Messages.Call(b, "FixedUpdate");
+            foreach (MonoBehaviour b in Live("Update")) if (!b.destroyed) Messages.Call(b, "Update");
             RunCoroutines(false);
             RunInvokes();
-            foreach (MonoBehaviour b in Live()) if (b.started && !b.destroyed) Messages.Call(b, "LateUpdate");
+            foreach (MonoBehaviour b in Live("LateUpdate")) if (!b.destroyed) Messages.Call(b, "LateUpdate");
             RunCoroutines(true);
             Scene.DestroyDue();
             Input.EndFrame();
@@ -225,6 +240,7 @@ namespace StandIn
 
         internal static void Clear()
         {
+            awake.Clear();
             toStart.Clear();
             running.Clear();
             invokes.Clear();
