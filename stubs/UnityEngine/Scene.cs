@@ -14,8 +14,11 @@ namespace StandIn
 {
     internal static class Scene
     {
-        /// <summary>The length of a made-up array, and the number of children a made-up object holds when first counted.</summary>
+        /// <summary>The length of a made-up array.</summary>
         internal const int MadeUpLength = 100;
+
+        /// <summary>The number of children a made-up object holds when it is first counted.</summary>
+        internal const int MadeUpChildren = 30;
 
         internal static readonly List<GameObject> roots = new List<GameObject>();
         private static readonly List<Component> toAwake = new List<Component>();
@@ -42,7 +45,7 @@ namespace StandIn
 
         internal static void MakeUpChildren(Transform parent)
         {
-            for (int i = 0; i < MadeUpLength; i++) MakeUpChild(parent, i.ToString());
+            for (int i = 0; i < MadeUpChildren; i++) MakeUpChild(parent, i.ToString());
         }
 
         private static bool IsStub(Type t) => t.Assembly == typeof(Scene).Assembly;
@@ -114,10 +117,11 @@ namespace StandIn
 
         internal static void ActiveChanged(GameObject go, bool active)
         {
-            foreach (Transform t in go.transform.SelfAndDescendants(true).ToList())
+            // The objects whose own flags let the change through: go and all below it that are active themselves.
+            var changed = new List<Transform>();
+            CollectActive(go.transform, changed);
+            foreach (Transform t in changed)
             {
-                if (t != go.transform && !t.gameObject.active) continue;
-                if (!IsActiveUpTo(t, go)) continue;
                 foreach (Component c in t.gameObject.components.ToList())
                 {
                     if (!(c is Behaviour b) || c.destroyed) continue;
@@ -135,11 +139,11 @@ namespace StandIn
             }
         }
 
-        private static bool IsActiveUpTo(Transform t, GameObject top)
+        private static void CollectActive(Transform t, List<Transform> into)
         {
-            for (; t != null && t.gameObject != top; t = t.parentTransform)
-                if (!t.gameObject.active) return false;
-            return true;
+            into.Add(t);
+            foreach (Transform c in t.children.ToArray())
+                if (c.gameObject.active) CollectActive(c, into);
         }
 
         // ---- serialized fields of scene content ----
@@ -296,7 +300,10 @@ namespace StandIn
 
         internal static Object FindObjectOfType(Type type)
         {
-            Object found = FindObjectsOfType(type).FirstOrDefault();
+            // Unity names no order among the objects found: the roots are looked at first.
+            Object found = roots.Where(r => r.activeInHierarchy).SelectMany(r => r.components)
+                               .FirstOrDefault(c => type.IsInstanceOfType(c) && !c.destroyed)
+                           ?? FindObjectsOfType(type).FirstOrDefault();
             if (found is Component c) Wake(c);
             if (found != null || !typeof(Component).IsAssignableFrom(type) || type.IsAbstract) return found;
             var go = new GameObject(type.Name, true);
@@ -318,7 +325,8 @@ namespace StandIn
                 GameObject root = roots.FirstOrDefault(r => r.name == parts[0] && r.activeInHierarchy) ?? new GameObject(parts[0], true);
                 return root.transform.Find(parts[1])?.gameObject;
             }
-            return AllObjects().FirstOrDefault(g => g.name == name && g.activeInHierarchy) ?? new GameObject(name, true);
+            return roots.FirstOrDefault(g => g.name == name && g.activeInHierarchy)
+                   ?? AllObjects().FirstOrDefault(g => g.name == name && g.activeInHierarchy) ?? new GameObject(name, true);
         }
 
         // ---- destroying ----
@@ -343,7 +351,7 @@ namespace StandIn
             if (obj is null || obj.destroyed) return;
             if (obj is GameObject go)
             {
-                foreach (Transform t in go.transform.SelfAndDescendants(true).Reverse().ToList())
+                foreach (Transform t in Enumerable.Reverse(go.transform.SelfAndDescendants(true)))
                     foreach (Component c in t.gameObject.components.ToList()) DestroyComponent(c);
                 foreach (Transform t in go.transform.SelfAndDescendants(true).ToList()) t.gameObject.destroyed = true;
                 if (go.transform.parentTransform != null) go.transform.parentTransform.children.Remove(go.transform);

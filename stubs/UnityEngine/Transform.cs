@@ -132,12 +132,19 @@ namespace UnityEngine
 
         public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z));
 
-        internal IEnumerable<Transform> SelfAndDescendants(bool includeInactive)
+        /// <summary>This transform and all below it, depth first; without the inactive ones (and what is below them) unless asked.</summary>
+        internal List<Transform> SelfAndDescendants(bool includeInactive)
         {
-            if (!includeInactive && !owner.activeInHierarchy) yield break;
-            yield return this;
-            foreach (Transform c in children.ToList())
-                foreach (Transform d in c.SelfAndDescendants(includeInactive)) yield return d;
+            var all = new List<Transform>();
+            if (includeInactive || owner.activeInHierarchy) Collect(all, includeInactive);
+            return all;
+        }
+
+        private void Collect(List<Transform> all, bool includeInactive)
+        {
+            all.Add(this);
+            foreach (Transform c in children.ToArray())
+                if (includeInactive || c.owner.active) c.Collect(all, includeInactive);
         }
 
         public new T GetComponentInChildren<T>() => GetComponentInChildren<T>(false);
