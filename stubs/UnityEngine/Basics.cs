@@ -75,7 +75,9 @@ namespace UnityEngine
 
         public static string persistentDataPath => PlayerPrefs.Folder;
 
-        public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
+        /// <summary>The device's network: the setting GAME_NETWORK (a NetworkReachability name), on a local network by default; a test may set it.</summary>
+        public static NetworkReachability internetReachability { get; set; } =
+            Enum.TryParse(Environment.GetEnvironmentVariable("GAME_NETWORK"), true, out NetworkReachability n) ? n : NetworkReachability.ReachableViaLocalAreaNetwork;
 
         public static int targetFrameRate { get; set; } = 60;
 

@@ -1,6 +1,7 @@
 // Stand-in for UnityEngine.Analytics: nothing is sent; the custom events are kept in
-// StandIn.Engine.AnalyticsEvents.
+// StandIn.Engine.AnalyticsEvents and written to the log.
 using System.Collections.Generic;
+using System.Linq;
 using StandIn;
 
 namespace UnityEngine.Analytics
@@ -12,6 +13,7 @@ namespace UnityEngine.Analytics
         public static AnalyticsResult CustomEvent(string customEventName, IDictionary<string, object> eventData)
         {
             Engine.AnalyticsEvents.Add((customEventName, new Dictionary<string, object>(eventData ?? new Dictionary<string, object>())));
+            Engine.Write("analytics: " + customEventName + " " + string.Join(", ", (eventData ?? new Dictionary<string, object>()).Select(d => d.Key + " = " + d.Value)));
             return AnalyticsResult.Ok;
         }
     }
