@@ -2,6 +2,7 @@
 // by their components, and the menu panels whose component the game reaches only through its base
 // class BaseUI, so that the engine stand-in cannot make it up. The rest is made up as it is asked for.
 using System;
+using System.Reflection;
 using StandIn;
 
 public static class Scenes
@@ -43,6 +44,13 @@ public static class Scenes
             for (int i = 0; i < TownMenus.Length; i++)
                 Engine.Place("UIManager/sceneTown/menuParent/" + (i < MenuTitles.MenuNames.Length ? MenuTitles.MenuNames[i] : TownLocation.main.ToString()), TownMenus[i]);
             Engine.Place("UIManager/sceneTown/menuSleep", typeof(SceneTown_Sleep));
+            // What town panels hold by index, ahead of their own fields: the bank's five deposit slots, and the
+            // house's wallpaper rows and outfit rows (child 0 is no row; cloth0 is the basic outfit), hidden until owned.
+            for (int i = 0; i < 5; i++) Engine.Place("UIManager/sceneTown/menuParent/5_bank/" + i);
+            for (int i = 0; i < SceneLocationData.LocationCount; i++) Engine.Place("UIManager/sceneTown/menuParent/0_house/scroll_house/wallParent/" + i).SetActive(false);
+            for (int i = 0; i < 12; i++) Engine.Place("UIManager/sceneTown/menuParent/0_house/scroll_house/clothParent/" + (i == 0 ? "0" : "cloth" + (i - 1))).SetActive(i == 0);
+            // The town screen waits hidden until the main menu's town button shows it.
+            Engine.Find("UIManager/sceneTown").SetActive(false);
             Engine.Place("AccountMgr", typeof(AccountMgr), typeof(IAP));
             Engine.Place("SoundMgr", typeof(SoundMgr));
             Engine.Place("InputMgr", typeof(InputMgr));
@@ -50,7 +58,9 @@ public static class Scenes
             Engine.Place("serverTimer", typeof(ServerTimer));
             Engine.Place("SpriteMgr", typeof(SpriteMgr));
             Engine.Place("UnityAnalyticsIntegration", typeof(UnityAnalyticsIntegration));
-            Engine.Place("SceneTown_Sky", typeof(SceneTown_Sky));
+            // The sky changes only while the town screen shows: its m_SceneTown is that screen.
+            typeof(SceneTown_Sky).GetField("m_SceneTown", BindingFlags.Instance | BindingFlags.NonPublic)
+                .SetValue(Engine.Place("SceneTown_Sky", typeof(SceneTown_Sky)).GetComponent<SceneTown_Sky>(), Engine.Find("UIManager/sceneTown"));
             Engine.Place("MicInputMgr", typeof(MicInputMgr));
             Engine.Place("StackGameManager", typeof(StackGameManager));
             Engine.Place("IgaworksHandler", typeof(IgaworksHandler));
