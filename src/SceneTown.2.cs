@@ -153,7 +153,7 @@ public partial class SceneTown : MonoBehaviour
 
     public void UnLock(int index)
     {
-        DataMgr.Instance.town.IsMenuLocked[index] = false;
+        DataMgr.Instance.town.IsMenuLocked[index + 3] = false;
         // Uses the same offset as SetButton: menu index maps to button index + 3.
         btn_mainArr[index + 3].transform.Find("image_icon").GetComponent<Image>().sprite = spriteArr[index];
         btn_mainArr[index + 3].GetComponent<Image>().color = GameConstants.PaleYellow;
