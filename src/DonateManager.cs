@@ -77,6 +77,10 @@ public class DonateManager : ObscuredPrefsStorage
         {
             Donates[index].Reset();
         }
+        // The free donations are refunded too, as the refund popup counts them.
+        DataMgr.Instance.AddCash(GetTotalFree());
+        FreeLevel = 0;
+        CalculateFree();
         NeedsSave = true;
         DataMgr.Instance.Save();
     }
