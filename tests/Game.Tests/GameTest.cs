@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using StandIn;
 using UnityEngine;
 using UnityEngine.UI;
@@ -18,6 +19,11 @@ public abstract class GameTest : IDisposable
         Environment.SetEnvironmentVariable("GAME_SAVE_DIR", SaveDir);
         Environment.SetEnvironmentVariable("GAME_CLOUD_DIR", Path.Combine(SaveDir, "cloud"));
         Billing.Reset();
+        // A test is a new start of the program: the game's static events, which only the end of the
+        // process would clear, start without the handlers of an earlier test's objects.
+        foreach (Type t in typeof(GameMgr).Assembly.GetTypes().Where(t => !t.ContainsGenericParameters))
+            foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+                if (typeof(Delegate).IsAssignableFrom(f.FieldType) && !f.IsInitOnly && !f.IsLiteral) f.SetValue(null, null);
         Scenes.Register();
         Engine.Errors.Clear();
         Engine.Start();
