@@ -43,6 +43,8 @@ public static class Scenes
             for (int i = 0; i < TownMenus.Length; i++)
                 Engine.Place("UIManager/sceneTown/menuParent/" + (i < MenuTitles.MenuNames.Length ? MenuTitles.MenuNames[i] : TownLocation.main.ToString()), TownMenus[i]);
             Engine.Place("UIManager/sceneTown/menuSleep", typeof(SceneTown_Sleep));
+            // The town screen starts hidden: the game shows it on entering the town (SceneMain.ChangeMenu) and hides it on leaving.
+            Engine.Find("UIManager/sceneTown").SetActive(false);
             Engine.Place("AccountMgr", typeof(AccountMgr), typeof(IAP));
             Engine.Place("SoundMgr", typeof(SoundMgr));
             Engine.Place("InputMgr", typeof(InputMgr));
@@ -54,6 +56,8 @@ public static class Scenes
             Engine.Place("MicInputMgr", typeof(MicInputMgr));
             Engine.Place("StackGameManager", typeof(StackGameManager));
             Engine.Place("IgaworksHandler", typeof(IgaworksHandler));
+            // The debug panel: its buttons add cash (buttonArr/0 to 6), onClickeReset wipes the save.
+            Engine.Place("DebugBtn", typeof(DebugBtn));
         };
     }
 }

@@ -187,16 +187,32 @@ namespace StandIn
 
         // ---- the frame ----
 
+        // The active objects, found by walking the active ones only: the made-up scene holds far more inactive ones.
+        private static List<GameObject> ActiveObjects()
+        {
+            var found = new List<GameObject>();
+            foreach (GameObject r in Scene.roots.ToList()) Walk(r.transform, found);
+            return found;
+        }
+
+        private static void Walk(Transform t, List<GameObject> found)
+        {
+            if (!t.gameObject.active) return;
+            found.Add(t.gameObject);
+            foreach (Transform c in t.children) Walk(c, found);
+        }
+
         private static List<MonoBehaviour> Live() =>
-            Scene.AllObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.components)
+            ActiveObjects().SelectMany(g => g.components)
                 .OfType<MonoBehaviour>().Where(b => b.isEnabled && b.awoken && !b.destroyed).ToList();
 
         internal static void RunStarts()
         {
             while (toStart.Count > 0)
             {
-                List<MonoBehaviour> now = toStart.Where(b => b.destroyed || (b.isEnabled && b.gameObject.activeInHierarchy)).ToList();
-                if (now.Count == 0) return;
+                var ready = new HashSet<MonoBehaviour>(Live().Where(b => !b.started));
+                if (ready.Count == 0) return;
+                List<MonoBehaviour> now = toStart.Where(b => b.destroyed || ready.Contains(b)).ToList();
                 foreach (MonoBehaviour b in now)
                 {
                     toStart.Remove(b);

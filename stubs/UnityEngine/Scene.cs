@@ -51,7 +51,10 @@ namespace StandIn
         {
             if (!typeof(Component).IsAssignableFrom(type) || type.IsAbstract || type.IsInterface) return null;
             if (typeof(Transform).IsAssignableFrom(type)) return go.transform;
-            return AddComponent(go, type, true);
+            Component c = AddComponent(go, type, true);
+            // A made-up Image shows a blank placeholder sprite, as the scene's images hold one ("none").
+            if (c is UnityEngine.UI.Image image) image.sprite = (Sprite)MakeAsset(typeof(Sprite), "none");
+            return c;
         }
 
         /// <summary>
@@ -123,7 +126,8 @@ namespace StandIn
                     if (!(c is Behaviour b) || c.destroyed) continue;
                     if (active)
                     {
-                        if (!b.awoken) Awaken(b);
+                        // A sleeping made-up component wakes when its own object is shown, not one above it.
+                        if (!b.awoken) { if (!b.dormant || t == go.transform) Awaken(b); }
                         else if (b.isEnabled && c is MonoBehaviour mb) Messages.Call(mb, "OnEnable");
                     }
                     else if (b.awoken && c is MonoBehaviour mb)
