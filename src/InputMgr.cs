@@ -152,8 +152,8 @@ public class InputMgr : MonoBehaviour
 
 			case ScreenId2.remainTimePopup:
 				UIManager.Instance.popup.CloseAllPopup();
-				// The back key here also grants the cash, then sets the option value to 0.
-				DataMgr.Instance.AddCash(DataMgr.Instance.CashByRemainTime());
+				// The cash was granted when the popup opened (SceneMain.OnEnable); as with its Yes
+				// button, the back key only sets the option value to 0.
 				DataMgr.Instance.option.RemainingSeconds = 0;
 				UIManager.Instance.ChangeMenuState(ScreenId2.main);
 				break;
