@@ -50,6 +50,7 @@ public class ChangePosition : MonoBehaviour
     {
         completeButton.onClick.AddListener(() => {
             SetActiveFalse();
+            UIManager.Instance.ChangeMenuState(UIManager.Instance.prevMenuState);
         });
 
         resetButton.onClick.AddListener(() => {
