@@ -114,8 +114,9 @@ public static class Program
             Console.WriteLine("click: " + Engine.PathOf(go) + " is " + (go.activeInHierarchy ? "not interactable" : "not shown"));
             return;
         }
+        string path = Engine.PathOf(go);
         Engine.Frame(() => button.onClick.Invoke());
-        Console.WriteLine("click: " + Engine.PathOf(go) + " (" + button.onClick.ListenerCount + " listeners)");
+        Console.WriteLine("click: " + path + " (" + button.onClick.ListenerCount + " listeners)");
     }
 
     private static void Call(GameObject go, string component, string method, string[] args)
@@ -157,6 +158,6 @@ public static class Program
         Button quit = Engine.Roots.SelectMany(Below).FirstOrDefault(g => g.name == "btn_quitSave")?.GetComponents<Button>().FirstOrDefault();
         if (quit != null) Engine.Frame(() => quit.onClick.Invoke());
         if (!Engine.QuitRequested) Application.Quit();
-        Console.WriteLine("quit");
+        Console.WriteLine(quit != null ? "quit: pressed " + Engine.PathOf(quit.gameObject) : "quit");
     }
 }
