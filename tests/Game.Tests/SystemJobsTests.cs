@@ -187,7 +187,7 @@ public class SystemJobsTests : GameTest
         Assert.Equal(GameConstants.PlayStoreDeveloperUrl, LastUrl);
         // The banner (Korean only) opens the link that the game's server gave for it; the stand-in
         // server has no such page and answers "Not Found".
-        Engine.RunFrames(5);
+        Engine.RunFrames(50);
         Click(OptionPanel + "quit/btn_banner");
         Assert.Equal("Not Found", LastUrl);
         Click(OptionPanel + "quit/btn_quitCancle");
@@ -222,6 +222,8 @@ public class SystemJobsTests : GameTest
             (() => Click("UIManager/bottomBar/btn_changePos"), UI.bottomBar.changePos.panel.gameObject, ScreenId2.main),
             (() => Click("UIManager/bottomBar/btn_option"), UI.bottomBar.option.gameObject, ScreenId2.main),
             (() => Engine.Frame(UI.popup.ShowLanguagePopup), Engine.Find(Popup + "languagePopup"), ScreenId2.main),
+            (() => Click("UIManager/btn_sales"), Engine.Find(Popup + "saleEventPopup"), ScreenId2.main),
+            (() => Engine.Frame(() => UI.popup.ShowPurchasePopup(null, "")), Engine.Find(Popup + "purchasePopup"), ScreenId2.main),
             (() => Click("UIManager/bottomBar/btn_house"), UI.sceneTown.menuArr[(int)TownLocation.house].gameObject, ScreenId2.town),
             (() => { }, UI.sceneTown.gameObject, ScreenId2.main),
         };
@@ -233,6 +235,12 @@ public class SystemJobsTests : GameTest
             Assert.False(shown.activeInHierarchy);
             Assert.Equal(after, State);
         }
+
+        // While a system message (such as a payment in progress) shows, the back key does nothing.
+        Engine.Frame(() => UI.popup.ShowSystemPopup(""));
+        Engine.Key(KeyCode.Escape);
+        Assert.Equal(ScreenId2.system, State);
+        Engine.Frame(UI.popup.CloseSystemPopup);
 
         Engine.Key(KeyCode.Escape);
         Assert.True(Engine.Find(OptionPanel + "quit").activeInHierarchy);
