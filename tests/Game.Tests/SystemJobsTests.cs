@@ -370,7 +370,7 @@ public class SystemJobsTests : GameTest
         HireFirstPartTimer(19, 1e9);
         Assert.Equal(0d, (double)Data.tabBuff);
         // Level 20 gives the part-timer's first buff tier, level 25 the second.
-        Engine.Frame(() => UI.sceneMain.ChangeMenu(UnlockCategory.alba));
+        Press(UI.sceneMain.btn_mainArr[(int)UnlockCategory.alba]);
         Click(Alba0Buy);
         Assert.Equal(0.05, (double)Data.tabBuff, 6);
         Assert.Equal(0.01, (double)Data.secondsBuff, 6);
