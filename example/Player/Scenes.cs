@@ -49,7 +49,7 @@ public static class Scenes
             for (int i = 0; i < 5; i++) Engine.Place("UIManager/sceneTown/menuParent/5_bank/" + i);
             for (int i = 0; i < SceneLocationData.LocationCount; i++) Engine.Place("UIManager/sceneTown/menuParent/0_house/scroll_house/wallParent/" + i).SetActive(false);
             for (int i = 0; i < 12; i++) Engine.Place("UIManager/sceneTown/menuParent/0_house/scroll_house/clothParent/" + (i == 0 ? "0" : "cloth" + (i - 1))).SetActive(i == 0);
-            // The town screen waits hidden until the main menu's town button shows it.
+            // The town screen starts hidden: the game shows it on entering the town (SceneMain.ChangeMenu) and hides it on leaving.
             Engine.Find("UIManager/sceneTown").SetActive(false);
             Engine.Place("AccountMgr", typeof(AccountMgr), typeof(IAP));
             Engine.Place("SoundMgr", typeof(SoundMgr));
@@ -64,6 +64,8 @@ public static class Scenes
             Engine.Place("MicInputMgr", typeof(MicInputMgr));
             Engine.Place("StackGameManager", typeof(StackGameManager));
             Engine.Place("IgaworksHandler", typeof(IgaworksHandler));
+            // The debug panel: its buttons add cash (buttonArr/0 to 6), onClickeReset wipes the save.
+            Engine.Place("DebugBtn", typeof(DebugBtn));
         };
     }
 }

@@ -12,6 +12,13 @@ using Xunit;
 /// <summary>Starts the game as the Player does, with a save folder of its own for each test.</summary>
 public abstract class GameTest : IDisposable
 {
+    /// <summary>The game's static delegate fields as the program starts them, read before any test ran the game.</summary>
+    private static readonly System.Collections.Generic.Dictionary<FieldInfo, object> StartingEvents =
+        typeof(GameMgr).Assembly.GetTypes().Where(t => !t.ContainsGenericParameters)
+            .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+            .Where(f => typeof(Delegate).IsAssignableFrom(f.FieldType) && !f.IsInitOnly && !f.IsLiteral)
+            .ToDictionary(f => f, f => f.GetValue(null));
+
     protected readonly string SaveDir = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
 
     protected GameTest()
@@ -20,10 +27,8 @@ public abstract class GameTest : IDisposable
         Environment.SetEnvironmentVariable("GAME_CLOUD_DIR", Path.Combine(SaveDir, "cloud"));
         Billing.Reset();
         // A test is a new start of the program: the game's static events, which only the end of the
-        // process would clear, start without the handlers of an earlier test's objects.
-        foreach (Type t in typeof(GameMgr).Assembly.GetTypes().Where(t => !t.ContainsGenericParameters))
-            foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
-                if (typeof(Delegate).IsAssignableFrom(f.FieldType) && !f.IsInitOnly && !f.IsLiteral) f.SetValue(null, null);
+        // process would clear, are as the program starts them, without an earlier test's handlers.
+        foreach (var e in StartingEvents) e.Key.SetValue(null, e.Value);
         Scenes.Register();
         Engine.Errors.Clear();
         Engine.Start();
