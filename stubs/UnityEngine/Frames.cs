@@ -187,15 +187,28 @@ namespace StandIn
 
         // ---- the frame ----
 
-        private static List<MonoBehaviour> Live() =>
-            Scene.AllObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.components)
-                .OfType<MonoBehaviour>().Where(b => b.isEnabled && b.awoken && !b.destroyed).ToList();
+        /// <summary>The enabled behaviours of the active objects, in hierarchy order; an inactive object's children are skipped whole.</summary>
+        private static List<MonoBehaviour> Live()
+        {
+            var live = new List<MonoBehaviour>();
+            foreach (GameObject r in Scene.roots.ToList()) AddLive(r, live);
+            return live;
+        }
+
+        private static void AddLive(GameObject go, List<MonoBehaviour> live)
+        {
+            if (!go.activeSelf) return;
+            foreach (Component c in go.components)
+                if (c is MonoBehaviour b && b.isEnabled && b.awoken && !b.destroyed) live.Add(b);
+            foreach (Transform t in go.transform.children) AddLive(t.gameObject, live);
+        }
 
         internal static void RunStarts()
         {
             while (toStart.Count > 0)
             {
-                List<MonoBehaviour> now = toStart.Where(b => b.destroyed || (b.isEnabled && b.gameObject.activeInHierarchy)).ToList();
+                var live = new HashSet<MonoBehaviour>(Live());
+                List<MonoBehaviour> now = toStart.Where(b => b.destroyed || live.Contains(b)).ToList();
                 if (now.Count == 0) return;
                 foreach (MonoBehaviour b in now)
                 {

@@ -82,7 +82,8 @@ namespace StandIn
 
         /// <summary>
         /// Adds a component. A component of the scene's content (placed by the Player, or made up) gets its
-        /// serialized fields filled, and during a scene load it is awoken with the scene.
+        /// serialized fields filled, and during a scene load it is awoken with the scene. An AudioSource of the
+        /// scene's content holds its sound, a blank clip.
         /// </summary>
         internal static Component AddComponent(GameObject go, Type type, bool sceneContent)
         {
@@ -90,6 +91,7 @@ namespace StandIn
             var c = (Component)Activator.CreateInstance(type, true);
             c.owner = go;
             go.components.Add(c);
+            if (sceneContent && c is AudioSource source) source.clip = (AudioClip)MakeAsset(typeof(AudioClip), go.name);
             if (sceneContent && !IsStub(type) && !building) Fill(c);
             if (c is Behaviour b)
             {
@@ -262,8 +264,7 @@ namespace StandIn
         {
             if (!Engine.Scenes.TryGetValue(index, out Action build))
                 throw new ArgumentException("Scene with build index " + index + " is not in the build");
-            foreach (GameObject r in roots.ToList())
-                if (!r.keepOnLoad) DestroyNow(r);
+            Unload(roots.Where(r => !r.keepOnLoad).ToList());
             loading = building = true;
             try
             {
@@ -358,6 +359,23 @@ namespace StandIn
             else obj.destroyed = true;
         }
 
+        /// <summary>
+        /// Unloads these roots as Unity unloads a scene: every enabled behaviour of an active object gets OnDisable while
+        /// all of them still stand, then they are destroyed.
+        /// </summary>
+        private static void Unload(List<GameObject> gone)
+        {
+            foreach (GameObject r in gone)
+                foreach (Transform t in r.transform.SelfAndDescendants(false).ToList())
+                    foreach (Component c in t.gameObject.components.ToList())
+                        if (c is MonoBehaviour mb && mb.awoken && mb.isEnabled && !mb.destroyed && mb.owner.activeInHierarchy) Messages.Call(mb, "OnDisable");
+            foreach (GameObject r in gone)
+            {
+                r.active = false;
+                DestroyNow(r);
+            }
+        }
+
         private static void DestroyComponent(Component c)
         {
             if (c.destroyed) return;
@@ -374,7 +392,7 @@ namespace StandIn
         /// <summary>Destroys everything, the kept objects too, as a new start of the program would find it.</summary>
         internal static void Clear()
         {
-            foreach (GameObject r in roots.ToList()) DestroyNow(r);
+            Unload(roots.ToList());
             roots.Clear();
             toDestroy.Clear();
             toAwake.Clear();
