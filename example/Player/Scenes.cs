@@ -3,6 +3,8 @@
 // class BaseUI, so that the engine stand-in cannot make it up. The rest is made up as it is asked for.
 using System;
 using StandIn;
+using UnityEngine;
+using UnityEngine.UI;
 
 public static class Scenes
 {
@@ -43,6 +45,17 @@ public static class Scenes
             for (int i = 0; i < TownMenus.Length; i++)
                 Engine.Place("UIManager/sceneTown/menuParent/" + (i < MenuTitles.MenuNames.Length ? MenuTitles.MenuNames[i] : TownLocation.main.ToString()), TownMenus[i]);
             Engine.Place("UIManager/sceneTown/menuSleep", typeof(SceneTown_Sleep));
+            // The cafe takes its three coffee buttons as its first children.
+            foreach (string coffee in new[] { "btn_americano", "btn_latte", "btn_mocha" }) Engine.Place("UIManager/sceneTown/menuParent/10_cafe/" + coffee, typeof(Button));
+            // The town's animals walk on the street (the main panel), after the building buttons that the game takes from it by index;
+            // an animation event of the dog's and the cat's animator plays their sound.
+            Engine.Place("UIManager/sceneTown/menuParent/main").transform.GetChild(22);
+            Engine.Place("UIManager/sceneTown/menuParent/main/dog/m_ChildAnimator", typeof(Animator), typeof(DogSound));
+            Engine.Place("UIManager/sceneTown/menuParent/main/dog", typeof(Dog));
+            Engine.Place("UIManager/sceneTown/menuParent/main/cat/m_ChildAnimator", typeof(Animator), typeof(CatSound));
+            Engine.Place("UIManager/sceneTown/menuParent/main/cat", typeof(CatController));
+            Engine.Place("UIManager/sceneTown/menuParent/main/rabbit", typeof(Rabbit));
+            Engine.Place("UIManager/sceneTown/menuParent/main/mole", typeof(Mole));
             Engine.Place("AccountMgr", typeof(AccountMgr), typeof(IAP));
             Engine.Place("SoundMgr", typeof(SoundMgr));
             Engine.Place("InputMgr", typeof(InputMgr));
