@@ -115,20 +115,20 @@ public class Plants : MonoBehaviour
     {
         if (id == 0) { openState = 1; }
 
-        // Reaching a level threshold only sets openState. The lock is hidden on a later call, when
+        // Reaching a town-day threshold only sets openState. The lock is hidden on a later call, when
         // openState is already 1.
         if (openState == 0)
         {
             switch (id)
             {
                 case 1:
-                    if (DataMgr.Instance.main.Progress.Character.level >= 200) { openState = 1; }
+                    if (DataMgr.Instance.town.TownTotalDay >= 200) { openState = 1; }
                     break;
                 case 2:
-                    if (DataMgr.Instance.main.Progress.Character.level >= 400) { openState = 1; }
+                    if (DataMgr.Instance.town.TownTotalDay >= 400) { openState = 1; }
                     break;
                 case 3:
-                    if (DataMgr.Instance.main.Progress.Character.level >= 600) { openState = 1; }
+                    if (DataMgr.Instance.town.TownTotalDay >= 600) { openState = 1; }
                     break;
             }
         }

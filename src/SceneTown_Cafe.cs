@@ -184,6 +184,7 @@ public class SceneTown_Cafe : BaseUI
                 // The count is reset before SetActiveCoupon so that all ten stamps redraw dimmed.
                 DataMgr.Instance.town.CafeRepeatNum = (ObscuredInt)0;
                 SetActiveCoupon(true);
+                SetText();
                 CartoonMgr.Instance.townCartoon.SetCartoonToTown(CurrentPage);
                 currentIndex = 0;
                 break;
