@@ -4,6 +4,8 @@
 using System;
 using System.Reflection;
 using StandIn;
+using UnityEngine;
+using UnityEngine.UI;
 
 public static class Scenes
 {
@@ -49,6 +51,17 @@ public static class Scenes
             for (int i = 0; i < 5; i++) Engine.Place("UIManager/sceneTown/menuParent/5_bank/" + i);
             for (int i = 0; i < SceneLocationData.LocationCount; i++) Engine.Place("UIManager/sceneTown/menuParent/0_house/scroll_house/wallParent/" + i).SetActive(false);
             for (int i = 0; i < 12; i++) Engine.Place("UIManager/sceneTown/menuParent/0_house/scroll_house/clothParent/" + (i == 0 ? "0" : "cloth" + (i - 1))).SetActive(i == 0);
+            // The cafe takes its three coffee buttons as its first children.
+            foreach (string coffee in new[] { "btn_americano", "btn_latte", "btn_mocha" }) Engine.Place("UIManager/sceneTown/menuParent/10_cafe/" + coffee, typeof(Button));
+            // The town's animals walk on the street (the main panel), after the building buttons that the game takes from it by index;
+            // an animation event of the dog's and the cat's animator plays their sound.
+            Engine.Place("UIManager/sceneTown/menuParent/main").transform.GetChild(22);
+            Engine.Place("UIManager/sceneTown/menuParent/main/dog/m_ChildAnimator", typeof(Animator), typeof(DogSound));
+            Engine.Place("UIManager/sceneTown/menuParent/main/dog", typeof(Dog));
+            Engine.Place("UIManager/sceneTown/menuParent/main/cat/m_ChildAnimator", typeof(Animator), typeof(CatSound));
+            Engine.Place("UIManager/sceneTown/menuParent/main/cat", typeof(CatController));
+            Engine.Place("UIManager/sceneTown/menuParent/main/rabbit", typeof(Rabbit));
+            Engine.Place("UIManager/sceneTown/menuParent/main/mole", typeof(Mole));
             // The town screen starts hidden: the game shows it on entering the town (SceneMain.ChangeMenu) and hides it on leaving.
             Engine.Find("UIManager/sceneTown").SetActive(false);
             Engine.Place("AccountMgr", typeof(AccountMgr), typeof(IAP));
