@@ -37,9 +37,9 @@ public partial class Popup : MonoBehaviour
 	}
 
 	public void ShowDollAnimPopup () {
-		// The menu is in the system state while the DollAnim coroutine runs.
+		// The menu is in the system state while the capsule shakes and opens.
 		UIManager.Instance.ChangeMenuState (ScreenId2.system);
-		StartCoroutine (DollAnim ());
+		StartCoroutine (AnimationRoutine ());
 	}
 
 	public void ShowDollPopup (Sprite sprite, string text) {

@@ -40,6 +40,23 @@ public static class Scenes
             // The menu panels, in the order of UnlockCategory and TownLocation, under the names the game looks them up by.
             string[] mainNames = Enum.GetNames(typeof(UnlockCategory));
             for (int i = 0; i < MainMenus.Length; i++) Engine.Place("UIManager/sceneMain/menuParent/" + mainNames[i], MainMenus[i]);
+            // What the game counts by index ahead of the parts made up for the menus' fields: the main menu's
+            // buttons in UnlockCategory order, and the asset panels in BusinessCategory order.
+            foreach (string b in new[] { "Beggar", "Alba", "Wealth", "Item", "Company", "Country", "Town", "CanPower", "Doll", "Multi", "Dance_Skin" })
+                Engine.Place("UIManager/sceneMain/menuParent/main/btn_main_" + b);
+            foreach (string c in Enum.GetNames(typeof(BusinessCategory))) Engine.Place("UIManager/sceneMain/menuParent/wealth/" + c);
+            // The can-power cards, which take their rate from their names.
+            foreach (string c in new[] { "cashPerTab", "cashPerSeconds" }) Engine.Place("UIManager/sceneMain/menuParent/canPower/buttonParent/" + c);
+            // The dance-skin panel's name labels: one a part-timer, and the kids last.
+            for (int i = 0; i <= DanceCharacters.CharacterJobs.GetLength(1); i++) Engine.Place("UIManager/sceneMain/menuParent/danceskin/txt_AlbaName/" + i);
+            // What the Inspector set: the boss beggar's card levels up the beggar of the game screen; the second skill card is skill 1.
+            Engine.Place("UIManager/sceneMain/menuParent/beggar/btn_beggar", typeof(BtnBeggar)).GetComponent<BtnBeggar>().beggar =
+                Engine.Place("UIManager/sceneMain/gameScreenParent/beggar", typeof(Beggar)).GetComponent<Beggar>();
+            Engine.Place("UIManager/sceneMain/menuParent/beggar/btn_skill1", typeof(Skill)).GetComponent<Skill>().skillType = SkillIndex.skill1;
+            // Each part-timer's card hires the part-timer of the game screen.
+            for (int i = 0; i < DanceCharacters.CharacterJobs.GetLength(1); i++)
+                Engine.Place("UIManager/sceneMain/menuParent/alba/" + i, typeof(BtnAlba)).GetComponent<BtnAlba>().alba =
+                    Engine.Place("UIManager/sceneMain/gameScreenParent/albaParent/" + i, typeof(Alba)).GetComponent<Alba>();
             for (int i = 0; i < TownMenus.Length; i++)
                 Engine.Place("UIManager/sceneTown/menuParent/" + (i < MenuTitles.MenuNames.Length ? MenuTitles.MenuNames[i] : TownLocation.main.ToString()), TownMenus[i]);
             Engine.Place("UIManager/sceneTown/menuSleep", typeof(SceneTown_Sleep));

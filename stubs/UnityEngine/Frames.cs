@@ -187,9 +187,21 @@ namespace StandIn
 
         // ---- the frame ----
 
-        private static List<MonoBehaviour> Live() =>
-            Scene.AllObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.components)
-                .OfType<MonoBehaviour>().Where(b => b.isEnabled && b.awoken && !b.destroyed).ToList();
+        /// <summary>The awoken behaviours that have a per-frame message, in the order they woke (Unity sets no order).</summary>
+        private static readonly List<MonoBehaviour> ticking = new List<MonoBehaviour>();
+
+        internal static void Woke(MonoBehaviour b)
+        {
+            Type t = b.GetType();
+            if (Messages.Find(t, "Update", 0) != null || Messages.Find(t, "FixedUpdate", 0) != null || Messages.Find(t, "LateUpdate", 0) != null)
+                ticking.Add(b);
+        }
+
+        private static List<MonoBehaviour> Live()
+        {
+            ticking.RemoveAll(b => b.destroyed);
+            return ticking.Where(b => b.isEnabled && b.gameObject.activeInHierarchy).ToList();
+        }
 
         internal static void RunStarts()
         {
@@ -226,6 +238,7 @@ namespace StandIn
         internal static void Clear()
         {
             toStart.Clear();
+            ticking.Clear();
             running.Clear();
             invokes.Clear();
         }

@@ -107,6 +107,7 @@ namespace StandIn
             if (b is MonoBehaviour mb)
             {
                 Frames.toStart.Add(mb);
+                Frames.Woke(mb);
                 Messages.Call(mb, "Awake");
                 if (b.isEnabled && b.owner.activeInHierarchy && !b.destroyed) Messages.Call(mb, "OnEnable");
             }
@@ -190,10 +191,12 @@ namespace StandIn
             {
                 Type et = ft.GetElementType();
                 if (et == typeof(TextAsset)) return DataFiles.All(owner.GetType(), field);
-                var arr = Array.CreateInstance(et, MadeUpLength);
-                if (et.IsValueType) return arr;
                 GameObject box = et == typeof(GameObject) || typeof(Component).IsAssignableFrom(et) ? ChildOf(host, field) : null;
-                for (int i = 0; i < MadeUpLength; i++)
+                // Where the Player placed the elements' container with children, they give the array its length.
+                int length = box != null && box.transform.children.Count > 0 ? box.transform.children.Count : MadeUpLength;
+                var arr = Array.CreateInstance(et, length);
+                if (et.IsValueType) return arr;
+                for (int i = 0; i < length; i++)
                 {
                     object v = et == typeof(string) ? "" :
                         box != null ? (et == typeof(GameObject) ? box.transform.GetChild(i).gameObject : (object)FieldComponent(box.transform.GetChild(i).gameObject, et)) :
