@@ -190,11 +190,13 @@ namespace StandIn
         /// <summary>The awoken behaviours that have a per-frame message, in the order they woke (Unity sets no order).</summary>
         private static readonly List<MonoBehaviour> ticking = new List<MonoBehaviour>();
 
+        /// <summary>A behaviour that has woken waits for its Start, where it has one or a per-frame message.</summary>
         internal static void Woke(MonoBehaviour b)
         {
             Type t = b.GetType();
-            if (Messages.Find(t, "Update", 0) != null || Messages.Find(t, "FixedUpdate", 0) != null || Messages.Find(t, "LateUpdate", 0) != null)
-                ticking.Add(b);
+            bool ticks = Messages.Find(t, "Update", 0) != null || Messages.Find(t, "FixedUpdate", 0) != null || Messages.Find(t, "LateUpdate", 0) != null;
+            if (ticks) ticking.Add(b);
+            if (ticks || Messages.Find(t, "Start", 0) != null) toStart.Add(b);
         }
 
         private static List<MonoBehaviour> Live()

@@ -106,7 +106,6 @@ namespace StandIn
             b.dormant = false;
             if (b is MonoBehaviour mb)
             {
-                Frames.toStart.Add(mb);
                 Frames.Woke(mb);
                 Messages.Call(mb, "Awake");
                 if (b.isEnabled && b.owner.activeInHierarchy && !b.destroyed) Messages.Call(mb, "OnEnable");

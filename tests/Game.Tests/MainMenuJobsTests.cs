@@ -1,0 +1,263 @@
+using System;
+using System.Linq;
+using StandIn;
+using UnityEngine;
+using Xunit;
+
+/// <summary>The jobs of the main menus (the panels under UIManager/sceneMain/menuParent), pressed as the Player presses them.</summary>
+public class MainMenuJobsTests : GameTest
+{
+    private const string Menus = "UIManager/sceneMain/menuParent/", Popups = "UIManager/popupParent/", Item = Menus + "item/";
+    private const int English = 3;
+
+    private static DataMgr Data => DataMgr.Instance;
+
+    private static double Cash => (double)Data.cash;
+
+    /// <summary>Enters the game and presses the main menu's button for this panel.</summary>
+    private void Open(string button)
+    {
+        EnterGame();
+        Click(Menus + "main/btn_main_" + button);
+    }
+
+    /// <summary>The text of a popup that is shown.</summary>
+    private static string Shown(string popup)
+    {
+        Assert.True(Engine.Find(Popups + popup).activeSelf, popup + " is not shown");
+        return TextAt(Popups + popup + "/txt");
+    }
+
+    private static bool Active(string path) => Engine.Find(path).activeSelf;
+
+    /// <summary>Runs frames until a service or the web server has answered.</summary>
+    private static void RunUntil(Func<bool> done)
+    {
+        for (int i = 0; i < 500 && !done(); i++) Engine.Frame();
+        Assert.True(done());
+    }
+
+    [Fact]
+    public void C1_TheBossBeggarLevelsUpForCashAndLearnsJackpotAtLevel200()
+    {
+        Open("Beggar");
+        string card = Menus + "beggar/btn_beggar";
+        Click(card);
+        Assert.Equal("Lv 1", TextAt(card + "/txt_level"));
+
+        Data.AddCash(1e12);
+        for (int i = 0; i < 199; i++) Click(card);
+        double paid = Enumerable.Range(1, 199).Sum(level => Math.Round(10 * Math.Pow(1.05, level)) + 990);
+        Assert.Equal(1e12 - paid, Cash);
+        Assert.Equal("Lv 200", TextAt(card + "/txt_level"));
+        Assert.Equal(SkillUnlocks.JackpotLearnedMessages[English], Shown("defaultPopup"));
+        double perTap = Data.GetTotalCashPerTab();
+
+        Restart();
+        Assert.Equal(200, (int)Data.main.Progress.Character.level);
+        Assert.Equal(1e12 - paid, Cash);
+        Assert.Equal(perTap, Data.GetTotalCashPerTab());
+    }
+
+    [Fact]
+    public void C2_TheSkillsLevelUpForManaAndRunWithATenMinuteCooldown()
+    {
+        Open("Beggar");
+        string menu = Menus + "beggar/", bar = menu + "skillBar/";
+        Data.AddCash(1e12);
+        for (int i = 0; i < 249; i++) Click(menu + "btn_beggar");
+        Click(Popups + "defaultPopup/btn_yes");
+        Click(menu + "btn_skill0");
+        Click(menu + "btn_skill0");
+        Assert.Equal("Lv 3", TextAt(menu + "btn_skill0/txt_level"));
+        Assert.Equal(2, (int)Data.mana);
+        Click(menu + "btn_skill0");
+        Assert.Equal(MainMessages.NotEnoughManaMessages[English], Shown("defaultPopup"));
+        Assert.Equal("Lv 3", TextAt(menu + "btn_skill0/txt_level"));
+        Click(Popups + "defaultPopup/btn_yes");
+
+        double cash = Cash, perTap = Data.GetTotalCashPerTab();
+        Click(bar + "btn_doSkill0");
+        Assert.Equal(cash + perTap * 200, Cash);
+        Assert.Contains(TextAt(bar + "btn_doSkill0/txt_coolTime"), new[] { "10:00", "09:59" });
+        Click(bar + "btn_doSkill0");
+        Assert.Equal(cash + perTap * 200, Cash);
+
+        cash = Cash;
+        Click(bar + "btn_doSkill1");
+        Assert.True(UIManager.Instance.sceneMain.onSkill);
+        Engine.RunSeconds(31);
+        Assert.False(UIManager.Instance.sceneMain.onSkill);
+        Assert.InRange((Cash - cash) / perTap, 149, 150);
+
+        Restart();
+        Assert.True(UIManager.Instance.sceneMain.menuArr[0].GetComponent<SceneMain_Beggar>().skillArr.All(s => (bool)s.onSkillCool));
+    }
+
+    [Fact]
+    public void C3_PartTimersAreHiredAndLevelledForCashAndTheTenthLevelUnlocksTheNext()
+    {
+        Open("Alba");
+        string buy = Menus + "alba/0/image_buy";
+        Alba first = Data.main.Items.Albas[0], second = Data.main.Items.Albas[1];
+        Click(buy);
+        Assert.Equal(0, (int)first.level);
+
+        Data.AddCash(1e6);
+        Click(buy);
+        Assert.Equal(1e6 - 10000, Cash, 2d);
+        Assert.Equal(10, Data.GetTotalCashPerSeconds());
+        Assert.Equal(-1, (int)second.level);
+        for (int i = 0; i < 9; i++) Click(buy);
+        Assert.Equal("Lv 10", TextAt(Menus + "alba/0/txt_level"));
+        Assert.Equal(0, (int)second.level);
+        double cash = Cash;
+        Engine.RunSeconds(1);
+        Assert.Equal(cash + Math.Ceiling(10 * 11 * 10 * 0.5), Cash, 6);
+
+        Restart();
+        Assert.Equal(10, (int)Data.main.Items.Albas[0].level);
+    }
+
+    [Fact]
+    public void C4_APartTimerIsHiddenAndShownAgain()
+    {
+        Open("Alba");
+        string hide = Menus + "alba/0/btn_hide", figure = "UIManager/sceneMain/gameScreenParent/albaParent/0";
+        Click(hide);
+        Assert.Equal(DanceCharacters.HideLabels[English], TextAt(hide));
+        Assert.False(Data.main.Items.Albas[0].isHide);
+
+        Data.AddCash(1e4);
+        Click(Menus + "alba/0/image_buy");
+        Assert.True(Active(figure));
+        Click(hide);
+        Assert.False(Active(figure));
+        Assert.Equal(DanceCharacters.ShowLabels[English], TextAt(hide));
+        Click(hide);
+        Assert.True(Active(figure));
+        Assert.Equal(DanceCharacters.HideLabels[English], TextAt(hide));
+    }
+
+    [Fact]
+    public void C5_AssetsAreBoughtAndSoldAtTheirDriftingPriceAndAllSoldAtOnce()
+    {
+        Open("Wealth");
+        string wealth = Menus + "wealth/";
+        Click(wealth + "main/btn_sellAllWealth");
+        Assert.Equal(AssetTexts.NoAssetsToSellMessage[English], Shown("textPopup"));
+        Click(Popups + "textPopup/btn_yes");
+        Click(wealth + "main/scrollMenu/0");
+        Click(wealth + "collection/2/image_buy");
+        Wealth stamp = Data.main.Shop.wealthGrid[0][0], second = Data.main.Shop.wealthGrid[0][1];
+        Assert.Equal(0, (int)stamp.state);
+
+        Data.AddCash(1e9);
+        Click(wealth + "collection/2/image_buy");
+        Click(wealth + "collection/3/image_buy");
+        Assert.Equal(1e9 - stamp.startCost - second.startCost, Cash);
+        Assert.Equal(1, (int)stamp.state);
+        Engine.RunSeconds(4);
+        double cash = Cash, price = (double)stamp.currentCost;
+        Assert.True(price >= stamp.startCost);
+        Click(wealth + "collection/2/image_buy");
+        Assert.Equal(cash + price, Cash);
+        Assert.Equal(0, (int)stamp.state);
+
+        cash = Cash;
+        price = (double)second.currentCost;
+        Click(wealth + "btn_back");
+        Click(wealth + "main/btn_sellAllWealth");
+        Assert.Equal(AssetTexts.SellAllConfirmMessage[English], Shown("usePopup"));
+        Click(Popups + "usePopup/btn_yes");
+        Assert.Equal(cash + price, Cash);
+        Assert.Equal(0, (int)second.state);
+    }
+
+    [Fact]
+    public void C6_CompaniesAreBoughtInvestedInAndSoldAndTheirPricesMoveEveryMinute()
+    {
+        Open("Company");
+        string company = Menus + "company/scroll/1/";
+        WealthCompany first = Data.main.Skills.companies[0];
+        Click(company + "image_buy");
+        Assert.Equal(0, (int)first.state);
+
+        Data.AddCash(1e14);
+        Click(company + "image_buy");
+        Assert.Equal(1e14 - 2e13, Cash);
+        Click(company + "invest");
+        Assert.Equal(1e14 - 2e13 - 2e12, Cash);
+        Assert.Equal(2, (int)Data.main.Skills.investLevels[0]);
+        Assert.Equal(11 * (1 + 1.2), Data.GetTotalCashPerTab(), 6);
+        Assert.Equal(2.2e13, (double)first.currentCost);
+        Engine.RunSeconds(60);
+        Assert.Equal(2.2e13 * 1.0001, (double)first.currentCost, 1d);
+
+        double cash = Cash;
+        Click(company + "image_buy");
+        Assert.Equal(cash + 2.2e13 * 1.0001, Cash, 1d);
+        Assert.Equal(2, (int)first.state);
+        Assert.True(Active(company + "image_cool"));
+        Click(company + "image_buy");
+        Assert.Equal(2, (int)first.state);
+    }
+
+    [Fact]
+    public void C7_CountriesAreBoughtAndTheirTaxCollected()
+    {
+        Open("Country");
+        string country = Menus + "country/";
+        Click(country + "scroll/1/image_buy");
+        Click(country + "btn_getTax");
+        Assert.False(Active(Popups + "countryPopup"));
+
+        Data.AddCash(1.5e15);
+        Click(country + "scroll/1/image_buy");
+        Assert.Equal(0.5e15, Cash);
+        Assert.Equal(2e9, (double)Data.main.Donations.TotalTax);
+        Engine.RunSeconds(10);
+        double tax = (double)Data.main.Donations.PendingCash;
+        Assert.InRange(tax, 9 * 2e9, 10 * 2e9);
+        Click(country + "btn_getTax");
+        Click(Popups + "countryPopup/btn_yes0");
+        Assert.Equal(0.5e15 + tax, Cash);
+        Assert.Equal(0, (double)Data.main.Donations.PendingCash);
+        Assert.StartsWith(CountryTexts.GetCashMessages[English], Shown("defaultPopup"));
+        Assert.Equal(CountryTexts.HappyCountryPrefix[English] + 1 + CountryTexts.HappyCountrySuffix[English], TextAt(country + "txt_happyCountry"));
+    }
+
+    [Fact]
+    public void C8_TheBoostersMultiplyTheCashPerTapAndPerSecondForTenSeconds()
+    {
+        Open("Alba");
+        Data.AddCash(1e4);
+        Click(Menus + "alba/0/image_buy");
+        Click("UIManager/sceneMain/btn_goMain");
+        Click(Menus + "main/btn_main_Item");
+        Click(Item + "manaItems/0");
+        Assert.Equal(4, (int)Data.mana);
+        Assert.Equal(11 * 10, Data.GetTotalCashPerTab());
+        Click(Item + "manaItems/0");
+        Assert.Equal(MainMessages.GoldTabBoosterInUseMessages[English], Shown("defaultPopup"));
+        Click(Popups + "defaultPopup/btn_yes");
+        Engine.RunSeconds(10.1f);
+        Assert.Equal(11, Data.GetTotalCashPerTab());
+        Click(Item + "goldmanaItems/0");
+        Assert.Equal(11 * 100, Data.GetTotalCashPerTab());
+        Engine.RunSeconds(10.1f);
+
+        Click("UIManager/sceneMain/btn_goMain");
+        string quick = "UIManager/sceneMain/quickItem/";
+        Click(quick + "btn_showQuickItem");
+        Click(quick + "content/btn_boostSeconds");
+        Assert.Equal(10 * 10, Data.GetTotalCashPerSeconds());
+        Engine.RunSeconds(10.1f);
+        Click(quick + "content/btn_boostBigSeconds");
+        Assert.Equal(10 * 100, Data.GetTotalCashPerSeconds());
+        Assert.Equal(0, (int)Data.goldmana);
+        Click(quick + "content/btn_boostBigTab");
+        Assert.Equal(MainMessages.NotEnoughGoldenManaMessages[English], Shown("defaultPopup"));
+        Assert.Equal("3", TextAt(quick + "content/txt_mana"));
+    }
+}
