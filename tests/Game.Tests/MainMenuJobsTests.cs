@@ -260,4 +260,302 @@ public class MainMenuJobsTests : GameTest
         Assert.Equal(MainMessages.NotEnoughGoldenManaMessages[English], Shown("defaultPopup"));
         Assert.Equal("3", TextAt(quick + "content/txt_mana"));
     }
+
+    [Fact]
+    public void C9_TheQuickBarIsShownAndHiddenAndKeepsItsState()
+    {
+        EnterGame();
+        string quick = "UIManager/sceneMain/quickItem/";
+        Assert.False(Active(quick + "content"));
+        Click(quick + "btn_showQuickItem");
+        Assert.True(Active(quick + "content"));
+        Assert.False(Active(quick + "btn_showQuickItem"));
+        Engine.RunSeconds(30);
+
+        Restart();
+        Assert.True(Active(quick + "content"));
+        Click(quick + "content/btn_hideQuickItem");
+        Assert.False(Active(quick + "content"));
+        Assert.True(Active(quick + "btn_showQuickItem"));
+    }
+
+    [Fact]
+    public void C10_AVideoGivesOneManaUnlessABoosterIsRunning()
+    {
+        Open("Item");
+        Click(Item + "btn_showAds");
+        Engine.Frame();
+        Assert.Equal(6, (int)Data.mana);
+        Assert.Equal(MainMessages.ManaObtainedOneMessages[English], Shown("defaultPopup"));
+        Click(Popups + "defaultPopup/btn_yes");
+        Click(Item + "btn_showAds2");
+        Engine.Frame();
+        Assert.Equal(7, (int)Data.mana);
+        Click(Popups + "defaultPopup/btn_yes");
+
+        Click(Item + "manaItems/0");
+        int ads = Engine.AdsShown;
+        Click(Item + "btn_showAds");
+        Click(Item + "btn_showAds2");
+        Engine.RunFrames(2);
+        Assert.Equal(6, (int)Data.mana);
+        Assert.Equal(ads, Engine.AdsShown);
+    }
+
+    [Fact]
+    public void C11_TheOfferwallsOpenAndNoRewardComes()
+    {
+        Engine.Frame(Engine.Find("LoadScene").GetComponent<LoadScene>().Korean);
+        Engine.RunFrames(5);
+        Click(Menus + "main/btn_main_Item");
+        int logged = Engine.Log.Count;
+        Click(Item + "btn_showOfferWall");
+        Click(Item + "btn_showOfferWall2");
+        Engine.RunFrames(5);
+        Assert.Contains(Engine.Log.Skip(logged), line => line.StartsWith("nas: open"));
+        Assert.Contains("igaworks: openOfferwall", Engine.Log.Skip(logged));
+        Assert.Equal(2, (int)Data.goldmana);
+    }
+
+    [Fact]
+    public void C12_TheFacebookPageGivesTenManaOnce()
+    {
+        Open("Item");
+        int logged = Engine.Log.Count;
+        Click(Item + "manaItems/3");
+        Assert.Contains("OpenURL " + GameConstants.FacebookPageUrl, Engine.Log.Skip(logged));
+        Assert.Equal(15, (int)Data.mana);
+        Assert.Equal(MainMessages.ManaObtainedTenMessages[English], Shown("defaultPopup"));
+        Assert.True(Active(Item + "manaItems/3/buyAfter"));
+        Click(Popups + "defaultPopup/btn_yes");
+        Click(Item + "manaItems/3");
+        Assert.Equal(15, (int)Data.mana);
+    }
+
+    [Fact]
+    public void C13_HypnosisGivesHalfTheCashOnce()
+    {
+        Open("Item");
+        Data.AddCash(1000);
+        Click(Item + "manaItems/2");
+        Assert.Equal(MainMessages.HypnosisConfirmMessages[English], Shown("usePopup"));
+        Click(Popups + "usePopup/btn_yes");
+        Assert.Equal(UiTextCatalog.ObtainedPrefixes[English] + "500 $", Shown("defaultPopup"));
+        Click(Popups + "defaultPopup/btn_yes");
+        Assert.Equal(1500, Cash);
+        Assert.True(Data.main.Boosters.IsInviteFriends);
+        Click(Item + "manaItems/2");
+        Assert.False(Active(Popups + "usePopup"));
+        Assert.Equal(1500, Cash);
+    }
+
+    [Fact]
+    public void C14_APurchaseFailsWhileTheStoreAnswersUnpaid()
+    {
+        GameServer.Start();
+        Open("Item");
+        Click(Item + "IAPItems/0");
+        Assert.Equal(MainMessages.PaymentInProgressMessages[English], Shown("systemPopup"));
+        RunUntil(() => Active(Popups + "defaultPopup"));
+        Assert.Equal(MainMessages.PaymentFailedMessages[English], Shown("defaultPopup"));
+        Assert.False(Active(Popups + "systemPopup"));
+        Assert.Equal(5, (int)Data.mana);
+    }
+
+    [Fact]
+    public void C14_EachPaidPackGivesItsRewardAndAPurchaseIsRestored()
+    {
+        GameServer.Start();
+        Billing.Paid = true;
+        Open("Item");
+        int[] mana = { 50, 120, 700, 1500, 50, 300, 1000 }, gold = { 0, 0, 0, 0, 60, 350, 1000 };
+        for (int i = 0; i < mana.Length; i++)
+        {
+            int before = Data.mana, goldBefore = Data.goldmana;
+            Click(Item + "IAPItems/" + i);
+            RunUntil(() => Data.mana != before);
+            Assert.Equal(before + mana[i], (int)Data.mana);
+            Assert.Equal(goldBefore + gold[i], (int)Data.goldmana);
+            Click(Popups + "defaultPopup/btn_yes");
+        }
+        Click(Item + "btn_autotouch");
+        RunUntil(() => Data.main.Boosters.IsAutoTouch);
+        Assert.False(Active(Item + "btn_autotouch"));
+
+        Data.ResetAll();
+        Engine.Frame();
+        Open("Item");
+        Assert.False(Data.main.Boosters.IsAutoTouch);
+        Click(Item + "btn_restore");
+        RunUntil(() => Data.main.Boosters.IsAutoTouch);
+        Assert.Equal(MainMessages.AutoClickItemMessages[English], Shown("defaultPopup"));
+    }
+
+    [Fact]
+    public void C15_TheSalePacksCountDownAndArePaidOnce()
+    {
+        GameServer.Start();
+        EnterGame();
+        Assert.Matches("^4[78] : [0-9]+ : [0-9]+$", TextAt("UIManager/btn_sales/Text"));
+        Click("UIManager/btn_sales");
+        Click(Popups + "saleEventPopup/button");
+        RunUntil(() => Active(Popups + "defaultPopup"));
+        Assert.Equal(MainMessages.PaymentFailedMessages[English], Shown("defaultPopup"));
+        Click(Popups + "defaultPopup/btn_yes");
+
+        Billing.Paid = true;
+        Click("UIManager/btn_sales");
+        Click(Popups + "saleEventPopup/button");
+        RunUntil(() => Data.goldmana == 22);
+        Assert.Equal(505, (int)Data.mana);
+        Assert.False(Active("UIManager/btn_sales"));
+        Click(Popups + "defaultPopup/btn_yes");
+
+        Data.AddCash(1e12);
+        RunUntil(() => Active("UIManager/btn_saleEvent"));
+        Engine.RunSeconds(1.1f);
+        Assert.Matches("^2[34] : [0-9]+ : [0-9]+$", TextAt("UIManager/btn_saleEvent/Text"));
+        Click("UIManager/btn_saleEvent");
+        Click(Popups + "saleEventByGoldPopup/button");
+        RunUntil(() => Data.goldmana == 52);
+        Assert.Equal(905, (int)Data.mana);
+        Assert.Equal((int)EventState.END, Data.main.EventPurchaseArray[0]);
+        Assert.False(Active("UIManager/btn_saleEvent"));
+    }
+
+    [Fact]
+    public void C16_TheCanPowerRisesForManaGoldenManaOrVideos()
+    {
+        Open("CanPower");
+        string cards = Menus + "canPower/buttonParent/";
+        SaveData can = Data.main.Dolls;
+        Click(cards + "cashPerTab/btn_mana");
+        Assert.Equal(CanUpgradeTexts.ReinforcementSuccessMessages[English], Shown("defaultPopup"));
+        Assert.Equal(50, (double)can.CurrentRate);
+        Assert.Equal(0, (int)Data.mana);
+        Assert.Equal(11 * 1.5, Data.GetTotalCashPerTab(), 6);
+        Click(Popups + "defaultPopup/btn_yes");
+        Click(cards + "cashPerTab/btn_mana");
+        Assert.Equal(1, (int)can.CashPerTabLevel);
+
+        Click(cards + "cashPerSeconds/btn_goldMana");
+        Assert.Equal(1, (int)can.CashPerSecondsLevel);
+        Assert.Equal(1, (int)Data.goldmana);
+        Click(Popups + "defaultPopup/btn_yes");
+        // A video succeeds on a roll of 33 or less out of 100, and after six misses at most: the seed gives a success.
+        int seed = Enumerable.Range(0, 100).First(n => { UnityEngine.Random.InitState(n); return UnityEngine.Random.Range(0, 100) <= 33; });
+        for (int i = 0; i < 7 && can.CashPerSecondsLevel == 1; i++)
+        {
+            UnityEngine.Random.InitState(seed);
+            Click(cards + "btn_adsForUpgrade2");
+            Engine.Frame();
+            Click(Popups + "defaultPopup/btn_yes");
+        }
+        Assert.Equal(2, (int)can.CashPerSecondsLevel);
+        Assert.Equal(10 + 20, (double)can.TargetRate);
+        Assert.Equal(1, (int)can.CashPerTabLevel);
+    }
+
+    [Fact]
+    public void C17_TheClawMachineDrawsADollForThirtyMana()
+    {
+        Open("Doll");
+        string buy = Menus + "doll/buyDoll/";
+        Click(buy + "btn_buyMana");
+        Click(Popups + "purchasePopup/btn_yes");
+        Assert.Equal(MainMessages.NotEnoughManaMessages[English], Shown("defaultPopup"));
+        Click(Popups + "defaultPopup/btn_yes");
+
+        Data.AddMana(25);
+        Click(buy + "btn_buyMana");
+        Click(Popups + "purchasePopup/btn_yes");
+        Assert.Equal(0, (int)Data.mana);
+        Assert.Equal(1, Data.main.Wealth.Values.Sum(v => (int)v));
+        Assert.Equal(30, Data.GetSecondsBuff());
+        Assert.True(Active(Popups + "dollAnimPopup"));
+        Engine.RunSeconds(2.1f);
+        Assert.False(Active(Popups + "dollAnimPopup"));
+        int doll = Array.FindIndex(Data.main.Wealth.Values, v => v == 1);
+        Assert.Contains(ClawMachineTexts.DollNames[English, doll], Shown("dollPopup"));
+
+        Restart();
+        Assert.Equal(1, (int)Data.main.Wealth.Values[doll]);
+    }
+
+    [Fact]
+    public void C18_ADanceIsBoughtForManaAndApplied()
+    {
+        Open("Dance_Skin");
+        string police = Menus + "danceskin/scroll/police/m_Dance2/";
+        AlbaDanceManager dances = Data.main.Lottery;
+        Click(police + "1");
+        Click(Popups + "dancePreviewPopup/btn_Buywithmana");
+        Click(Popups + "danceCheckBoughtPopup/btn_CheckBuyYes");
+        Assert.Equal(MainMessages.NotEnoughManaMessages[English], Shown("defaultPopup"));
+        Click(Popups + "defaultPopup/btn_yes");
+        Assert.False(dances.UnlockedFlags[7]);
+
+        Data.AddMana(45);
+        Click(police + "1");
+        Click(Popups + "dancePreviewPopup/btn_Buywithmana");
+        Click(Popups + "danceCheckBoughtPopup/btn_CheckBuyYes");
+        Assert.True(dances.UnlockedFlags[7]);
+        Assert.Equal(0, (int)Data.mana);
+        Assert.False(Active(police + "image_lock"));
+        Click(police + "2");
+        Assert.Equal(1, dances.UsedDanceIds[7]);
+        Assert.Equal(1, Engine.Find("UIManager/sceneMain/gameScreenParent/albaParent/7").GetComponent<Animator>().GetInteger("Dance"));
+
+        Restart();
+        Assert.True(Data.main.Lottery.UnlockedFlags[7]);
+        Assert.Equal(1, Data.main.Lottery.UsedDanceIds[7]);
+    }
+
+    [Fact]
+    public void C19_TheGroupDanceIsBoughtForManaAndApplied()
+    {
+        Open("Dance_Skin");
+        string group = Menus + "danceskin/scroll/20/";
+        Click(group + "btn_Buy");
+        Click(Popups + "btn_GroupDanceBuyWithMana");
+        Click(Popups + "btn_CheckBuyGroupDanceYes");
+        Assert.Equal(MainMessages.NotEnoughManaMessages[English], Shown("defaultPopup"));
+        Click(Popups + "defaultPopup/btn_yes");
+        Assert.False(Data.main.Lottery.IsBuyGroupDance);
+
+        Data.AddMana(600);
+        Click(group + "btn_Buy");
+        Click(Popups + "btn_GroupDanceBuyWithMana");
+        Click(Popups + "btn_CheckBuyGroupDanceYes");
+        Assert.True(Data.main.Lottery.IsBuyGroupDance);
+        Assert.Equal(105, (int)Data.mana);
+        Assert.False(Active(group + "btn_Buy"));
+        Click(group + "btn_Apply");
+        Assert.True(Data.main.Lottery.IsApplyGroupDance);
+        Assert.True(Active(group + "btn_CancelApplied"));
+
+        Restart();
+        Assert.True(Data.main.Lottery.IsBuyGroupDance);
+        Assert.True(Data.main.Lottery.IsApplyGroupDance);
+    }
+
+    [Fact]
+    public void C20_AllDancesAreBoughtInOnePurchase()
+    {
+        GameServer.Start();
+        Open("Dance_Skin");
+        string button = Menus + "danceskin/btn_buyAllDance";
+        Click(button);
+        RunUntil(() => Active(Popups + "defaultPopup"));
+        Assert.Equal(MainMessages.PaymentFailedMessages[English], Shown("defaultPopup"));
+        Click(Popups + "defaultPopup/btn_yes");
+        Assert.False(Data.main.Lottery.IsBuyAllDance);
+
+        Billing.Paid = true;
+        Click(button);
+        RunUntil(() => Data.main.Lottery.IsBuyAllDance);
+        Assert.All(Data.main.Lottery.UnlockedFlags.Concat(Data.main.Lottery.PurchasedFlags), Assert.True);
+        Assert.False(Active(button));
+        Assert.False(Active(Item + "btn_buyAllDance"));
+    }
 }
