@@ -53,10 +53,6 @@ public static class Scenes
             Engine.Place("UIManager/sceneMain/menuParent/beggar/btn_beggar", typeof(BtnBeggar)).GetComponent<BtnBeggar>().beggar =
                 Engine.Place("UIManager/sceneMain/gameScreenParent/beggar", typeof(Beggar)).GetComponent<Beggar>();
             Engine.Place("UIManager/sceneMain/menuParent/beggar/btn_skill1", typeof(Skill)).GetComponent<Skill>().skillType = SkillIndex.skill1;
-            // Each part-timer's card hires the part-timer of the game screen.
-            for (int i = 0; i < DanceCharacters.CharacterJobs.GetLength(1); i++)
-                Engine.Place("UIManager/sceneMain/menuParent/alba/" + i, typeof(BtnAlba)).GetComponent<BtnAlba>().alba =
-                    Engine.Place("UIManager/sceneMain/gameScreenParent/albaParent/" + i, typeof(Alba)).GetComponent<Alba>();
             for (int i = 0; i < TownMenus.Length; i++)
                 Engine.Place("UIManager/sceneTown/menuParent/" + (i < MenuTitles.MenuNames.Length ? MenuTitles.MenuNames[i] : TownLocation.main.ToString()), TownMenus[i]);
             Engine.Place("UIManager/sceneTown/menuSleep", typeof(SceneTown_Sleep));

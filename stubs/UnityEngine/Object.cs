@@ -221,6 +221,9 @@ namespace UnityEngine
         internal bool started;
         /// <summary>Made up for a serialized field and not looked up yet: it gets no messages (see Scene.FieldComponent).</summary>
         internal bool dormant;
+        /// <summary>For one made up for a field: the object and the field that it was made up for.</summary>
+        internal object origin;
+        internal System.Reflection.FieldInfo originField;
 
         public bool enabled
         {

@@ -123,7 +123,7 @@ namespace StandIn
                     if (!(c is Behaviour b) || c.destroyed) continue;
                     if (active)
                     {
-                        if (!b.awoken) Awaken(b);
+                        if (!b.awoken) { if (Referenced(b)) Awaken(b); }
                         else if (b.isEnabled && c is MonoBehaviour mb) Messages.Call(mb, "OnEnable");
                     }
                     else if (b.awoken && c is MonoBehaviour mb)
@@ -133,6 +133,18 @@ namespace StandIn
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// A component made up for a field wakes with its object only while the field still points at it, on a
+        /// component that is not asleep itself: one that the game has pointed elsewhere stays out of the scene.
+        /// </summary>
+        private static bool Referenced(Behaviour b)
+        {
+            if (!b.dormant || b.origin == null) return true;
+            if (b.origin is Behaviour o && o.dormant) return false;
+            object v = b.originField.GetValue(b.origin);
+            return ReferenceEquals(v, b) || (v is Array a && Array.IndexOf(a, b) >= 0);
         }
 
         private static bool IsActiveUpTo(Transform t, GameObject top)
@@ -175,7 +187,10 @@ namespace StandIn
             {
                 if (f.GetValue(target) != null) continue;
                 object value = MakeUpValue(f.FieldType, f.Name, host, target, depth);
-                if (value != null) f.SetValue(target, value);
+                if (value == null) continue;
+                f.SetValue(target, value);
+                foreach (object v in value is Array a ? a.Cast<object>() : new[] { value })
+                    if (v is Behaviour b && b.dormant && b.origin == null) { b.origin = target; b.originField = f; }
             }
         }
 
