@@ -132,8 +132,8 @@ namespace StandIn
                     if (!(c is Behaviour b) || c.destroyed) continue;
                     if (active)
                     {
-                        // A sleeping made-up component wakes when its own object is shown, not one above it.
-                        if (!b.awoken) { if (!b.dormant || t == go.transform) Awaken(b); }
+                        // A sleeping made-up component wakes when its own object is shown, or with one above it while its field still points at it.
+                        if (!b.awoken) { if (t == go.transform || Referenced(b)) Awaken(b); }
                         else if (b.isEnabled && c is MonoBehaviour mb) Messages.Call(mb, "OnEnable");
                     }
                     else if (b.awoken && c is MonoBehaviour mb)
@@ -143,6 +143,18 @@ namespace StandIn
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// A component made up for a field wakes with its object only while the field still points at it, on a
+        /// component that is not asleep itself: one that the game has pointed elsewhere stays out of the scene.
+        /// </summary>
+        private static bool Referenced(Behaviour b)
+        {
+            if (!b.dormant || b.origin == null) return true;
+            if (b.origin is Behaviour o && o.dormant) return false;
+            object v = b.originField.GetValue(b.origin);
+            return ReferenceEquals(v, b) || (v is Array a && Array.IndexOf(a, b) >= 0);
         }
 
         private static void CollectActive(Transform t, List<Transform> into)
@@ -185,7 +197,10 @@ namespace StandIn
             {
                 if (f.GetValue(target) != null) continue;
                 object value = MakeUpValue(f.FieldType, f.Name, host, target, depth);
-                if (value != null) f.SetValue(target, value);
+                if (value == null) continue;
+                f.SetValue(target, value);
+                foreach (object v in value is Array a ? a.Cast<object>() : new[] { value })
+                    if (v is Behaviour b && b.dormant && b.origin == null) { b.origin = target; b.originField = f; }
             }
         }
 
@@ -200,10 +215,12 @@ namespace StandIn
             {
                 Type et = ft.GetElementType();
                 if (et == typeof(TextAsset)) return DataFiles.All(owner.GetType(), field);
-                var arr = Array.CreateInstance(et, MadeUpLength);
-                if (et.IsValueType) return arr;
                 GameObject box = et == typeof(GameObject) || typeof(Component).IsAssignableFrom(et) ? ChildOf(host, field) : null;
-                for (int i = 0; i < MadeUpLength; i++)
+                // Where the Player placed the elements' container with children, they give the array its length.
+                int length = box != null && box.transform.children.Count > 0 ? box.transform.children.Count : MadeUpLength;
+                var arr = Array.CreateInstance(et, length);
+                if (et.IsValueType) return arr;
+                for (int i = 0; i < length; i++)
                 {
                     object v = et == typeof(string) ? "" :
                         box != null ? (et == typeof(GameObject) ? box.transform.GetChild(i).gameObject : (object)FieldComponent(box.transform.GetChild(i).gameObject, et)) :

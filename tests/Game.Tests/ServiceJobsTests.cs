@@ -183,11 +183,12 @@ public class ServiceJobsTests : GameTest
     [Fact]
     public void G1_AWatchedAdPaysOneManaAndNoSecondAdPlaysMeanwhile()
     {
-        Click("UIManager/sceneMain/menuParent/main/txt_main_Item");
+        Click("UIManager/sceneMain/menuParent/main/btn_main_Item");
         var item = Engine.Find("UIManager/sceneMain/menuParent/item").GetComponent<SceneMain_Item>();
         int ads = Engine.AdsShown;
 
         Engine.Frame(item.ShowAdsForMana);
+        Engine.Frame(); // the ad reports on the next frame
         Assert.Equal((ads + 1, 6), (Engine.AdsShown, Mana));
         Assert.Equal(MainMessages.ManaObtainedOneMessages[English], Popup("defaultPopup"));
         Click("UIManager/popupParent/defaultPopup/btn_yes");
@@ -201,7 +202,7 @@ public class ServiceJobsTests : GameTest
     [Fact]
     public void G2_ADollBoughtIsKeptAsAnAnalyticsEvent()
     {
-        Click("UIManager/sceneMain/menuParent/main/txt_main_Doll");
+        Click("UIManager/sceneMain/menuParent/main/btn_main_Doll");
         Click("UIManager/sceneMain/menuParent/doll/buyDoll/btn_buyMana");
         Click("UIManager/popupParent/purchasePopup/btn_yes");
         Assert.Equal(MainMessages.NotEnoughManaMessages[English], Popup("defaultPopup"));

@@ -18,7 +18,7 @@ public class TownJobsTests : GameTest
     {
         if (firstStart) EnterGame();
         else Engine.RunFrames(5);
-        Click("UIManager/sceneMain/menuParent/main/txt_main_Town");
+        Click("UIManager/sceneMain/menuParent/main/btn_main_Town");
     }
 
     /// <summary>Sets saved keys, as an earlier game would have left them, and starts the game again from them.</summary>
@@ -251,6 +251,7 @@ public class TownJobsTests : GameTest
         DataMgr.Instance.AddCash(1e6 - DataMgr.Instance.cash);
         Random.InitState(13); // rank 4 of the instant can: 1 % of the cash
         Click(lottery + "btn_buyLotteryWithMana");
+        Engine.Frame(); // the ad reports on the next frame
         Assert.StartsWith("<size=40><color=orange>4", PopupText("defaultPopup"));
         Click("UIManager/popupParent/defaultPopup/btn_yes");
         Assert.Equal(1.01e6, (double)DataMgr.Instance.cash, 0);

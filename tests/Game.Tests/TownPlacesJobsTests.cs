@@ -29,11 +29,11 @@ public class TownPlacesJobsTests : GameTest
         if (hireAPartTimer)
         {
             Engine.Frame(() => Data.AddCash(10000));
-            Click("UIManager/sceneMain/menuParent/main/txt_main_Alba");
+            Click("UIManager/sceneMain/menuParent/main/btn_main_Alba");
             Click("UIManager/sceneMain/menuParent/alba/0/image_buy");
             Click("UIManager/sceneMain/btn_goMain");
         }
-        Click("UIManager/sceneMain/menuParent/main/txt_main_Town");
+        Click("UIManager/sceneMain/menuParent/main/btn_main_Town");
     }
 
     /// <summary>Taps the building on the street (button location + 3), enters, and skips the enter cartoon if one plays.</summary>
@@ -213,6 +213,7 @@ public class TownPlacesJobsTests : GameTest
         Visit(TownLocation.theater);
         int mana = Data.mana;
         Click(theater + "btn_showAds");
+        Engine.Frame(); // the ad reports on the next frame
         Click(Popup + "btn_yes");
         Assert.Equal(mana + 1, (int)Data.mana);
     }
@@ -309,6 +310,7 @@ public class TownPlacesJobsTests : GameTest
         Visit(TownLocation.farm);
         Click(Menus + "16_farm/btn_farm");
         Click(farm + "plants0/btn_showAds");
+        Engine.Frame(); // the ad reports on the next frame
         Click(farm + "plants0/btn_reward");
         double cash = Data.cash;
         int mana = Data.mana, gold = Data.goldmana;
