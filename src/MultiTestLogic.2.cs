@@ -63,8 +63,8 @@ public partial class MultiTestLogic : MonoBehaviour {
         // A PhaseCounter of 0 means no countdown runs, so Decision is never reached from here.
         if (PhaseCounter == 0) yield break;
 
-        // The countdown lasts 255 one-second ticks.
-        RemainingTime = 255;
+        // The match lasts 30 one-second ticks, the 30 seconds that the rules text gives.
+        RemainingTime = 30;
         while (RemainingTime > 0)
         {
             // Under ten seconds the give-up branch is not checked, so the match runs on to the

@@ -14,7 +14,9 @@ public partial class MultiTestLogic : MonoBehaviour
 		GooglePlayRTM.ActionDataRecieved -= RecieveData;
 		GooglePlayRTM.ActionLeftRoom -= LeaveRoom;
 		GooglePlayRTM.ActionPeersDisconnected -= OnPeersDisconnected;
-		UIManager.Instance.StopCoroutine(Timer());
+		// The match Timer that the countdown started; a new Timer() would be another routine, and the
+		// running one would go on to settle and pay a match already left.
+		if (matchTimer != null) UIManager.Instance.StopCoroutine(matchTimer);
 		SoundMgr.Instance.PlayBg(ScreenId.main);
 		battleResult = MatchResult.NONE;
 		MatchStatus = MatchEndReason.NONE;

@@ -68,7 +68,7 @@ public partial class MultiTestLogic : MonoBehaviour
                         owner.PhaseCounter = -1;
                         owner.image_ready.gameObject.SetActive(false);
                         UIManager.Instance.StopCoroutine(owner.GameReadyCount());
-                        UIManager.Instance.StartCoroutine(owner.Timer());
+                        owner.matchTimer = UIManager.Instance.StartCoroutine(owner.Timer());
                     }
                     else if (owner.PhaseCounter > 0)
                     {

@@ -78,6 +78,8 @@ public partial class MultiTestLogic : MonoBehaviour
 
 	private int PhaseCounter;
 
+	private Coroutine matchTimer;
+
 	private bool isReady;
 
 	public Text txt_sendMessage;

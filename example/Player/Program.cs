@@ -26,7 +26,8 @@ public static class Program
         string line;
         while (!Engine.QuitRequested && (line = Console.ReadLine()) != null)
         {
-            string[] words = line.Trim().Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+            // A word in double quotes may hold spaces, as some objects' names do ("book (3)").
+            string[] words = System.Text.RegularExpressions.Regex.Matches(line, "\"[^\"]*\"|\\S+").Select(m => m.Value.Trim('"')).ToArray();
             if (words.Length == 0 || words[0].StartsWith("#")) continue;
             int scene = Engine.LoadedScene;
             try

@@ -2,7 +2,9 @@
 // by their components, and the menu panels whose component the game reaches only through its base
 // class BaseUI, so that the engine stand-in cannot make it up. The rest is made up as it is asked for.
 using System;
+using System.Linq;
 using StandIn;
+using UnityEngine.UI;
 
 public static class Scenes
 {
@@ -40,9 +42,33 @@ public static class Scenes
             // The menu panels, in the order of UnlockCategory and TownLocation, under the names the game looks them up by.
             string[] mainNames = Enum.GetNames(typeof(UnlockCategory));
             for (int i = 0; i < MainMenus.Length; i++) Engine.Place("UIManager/sceneMain/menuParent/" + mainNames[i], MainMenus[i]);
+            // The tap battle is the multiplayer lobby's first child (MultiTestLogic reaches it by index).
+            Engine.Place("UIManager/sceneMain/menuParent/multi/TabTabTab", typeof(SceneMain_MultiGame));
+            // The stack game's screen, which the stack game (StackGameManager, a root) reports to.
+            Engine.Place("UIManager/sceneMain/menuParent/multi/SsahUI", typeof(SsahUI));
+            // Its eight chat buttons, one for each quick message.
+            const string battle = "UIManager/sceneMain/menuParent/multi/TabTabTab/game";
+            Engine.Place(battle, typeof(MultiTestLogic)).GetComponent<MultiTestLogic>().messageArr =
+                Enumerable.Range(0, 8).Select(i => Engine.Place(battle + "/messageArr/" + i, typeof(Button)).GetComponent<Button>()).ToArray();
             for (int i = 0; i < TownMenus.Length; i++)
                 Engine.Place("UIManager/sceneTown/menuParent/" + (i < MenuTitles.MenuNames.Length ? MenuTitles.MenuNames[i] : TownLocation.main.ToString()), TownMenus[i]);
             Engine.Place("UIManager/sceneTown/menuSleep", typeof(SceneTown_Sleep));
+            // The river's fishing view: the round, the rod that a touch on the view casts, the river's fish and the
+            // hook below the rod, which the round and the rod both reach; the fish prefabs are named by species.
+            const string fishing = "UIManager/sceneTown/menuParent/17_river/m_FishingGame";
+            Engine.Place(fishing, typeof(FishingGameMgr), typeof(Rods), typeof(FishPool));
+            Engine.Place(fishing + "/m_Hook", typeof(HookOfRods));
+            Engine.Place(fishing + "/m_Timer", typeof(Timer));
+            foreach (string fish in new[] { "RedFish", "YellowFish", "CommonMola", "Crab", "JellyFish", "Hippocampus", "Octopus", "Bluemarlin", "Shark", "Whale" })
+                Engine.Place(fishing + "/FishesPrefab/" + fish, typeof(Fish));
+            Engine.Find(fishing + "/FishesPrefab").SetActive(false);
+            // The aquarium's window: its fish (prefabs named by species) and a bubble, which plays the aquarium's music.
+            const string aquarium = "UIManager/sceneTown/menuParent/19_aquarium/Window_InAquarium";
+            Engine.Place(aquarium + "/fishPool", typeof(FishPoolOfAquarium));
+            Engine.Place(aquarium + "/bubble", typeof(Bubble));
+            foreach (string fish in new[] { "RedFish", "YellowFish", "CommonMola", "Crab", "JellyFish", "Hippocampus", "Octopus", "Bluemarlin", "Shark", "Whale" })
+                Engine.Place(aquarium + "/fishPool/FishesPrefab/A_" + fish, typeof(FishisInAquarium));
+            Engine.Find(aquarium + "/fishPool/FishesPrefab").SetActive(false);
             Engine.Place("AccountMgr", typeof(AccountMgr), typeof(IAP));
             Engine.Place("SoundMgr", typeof(SoundMgr));
             Engine.Place("InputMgr", typeof(InputMgr));

@@ -20,6 +20,8 @@ namespace StandIn
         internal static readonly List<GameObject> roots = new List<GameObject>();
         private static readonly List<Component> toAwake = new List<Component>();
         private static readonly List<(Object obj, float at)> toDestroy = new List<(Object, float)>();
+        /// <summary>The components that the Player placed in the loaded scene.</summary>
+        private static readonly List<Component> placed = new List<Component>();
         internal static bool loading;
         private static bool building;
 
@@ -225,6 +227,9 @@ namespace StandIn
                 Component c = r.FindComponent(ft);
                 if (c != null) return c;
             }
+            // A reference to a component of a type that the Player placed once in the scene is that component.
+            List<Component> ofType = placed.Where(c => c.GetType() == ft && !c.destroyed).ToList();
+            if (ofType.Count == 1) return ofType[0];
             // A reference back to a component above it is that component.
             for (Transform t = host.transform; t != null; t = t.parentTransform)
             {
@@ -244,7 +249,7 @@ namespace StandIn
             string[] parts = path.Split('/');
             GameObject go = roots.FirstOrDefault(r => r.name == parts[0] && !r.destroyed) ?? new GameObject(parts[0], true);
             foreach (string part in parts.Skip(1)) go = ChildOf(go, part);
-            foreach (Type t in types) AddComponent(go, t, true);
+            foreach (Type t in types) placed.Add(AddComponent(go, t, true));
             return go;
         }
 
@@ -264,6 +269,7 @@ namespace StandIn
                 throw new ArgumentException("Scene with build index " + index + " is not in the build");
             foreach (GameObject r in roots.ToList())
                 if (!r.keepOnLoad) DestroyNow(r);
+            placed.Clear();
             loading = building = true;
             try
             {
@@ -408,6 +414,8 @@ namespace StandIn
                     f.SetValue(to, Remap(f.GetValue(from), map));
             }
             copy.transform.SetParent(parent, false);
+            // A copy without a parent is a root of the scene, as in Unity.
+            if (parent == null) AddRoot(copy);
             if (copy.activeInHierarchy)
                 foreach (Transform t in copy.transform.SelfAndDescendants(false).ToList())
                     foreach (Component c in t.gameObject.components.ToList())
