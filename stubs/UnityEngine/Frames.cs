@@ -66,7 +66,7 @@ namespace StandIn
 
     internal static class Frames
     {
-        internal static readonly List<MonoBehaviour> toStart = new List<MonoBehaviour>();
+        internal static readonly HashSet<MonoBehaviour> toStart = new HashSet<MonoBehaviour>();
         private static readonly List<Coroutine> running = new List<Coroutine>();
         private static readonly List<Invocation> invokes = new List<Invocation>();
 
@@ -187,15 +187,19 @@ namespace StandIn
 
         // ---- the frame ----
 
+        // The active objects, found without walking the inactive branches (most of the made-up scene).
+        private static IEnumerable<GameObject> Active() => Scene.roots.ToList().SelectMany(r => r.transform.SelfAndDescendants(false)).Select(t => t.gameObject);
+
         private static List<MonoBehaviour> Live() =>
-            Scene.AllObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.components)
+            Active().SelectMany(g => g.components)
                 .OfType<MonoBehaviour>().Where(b => b.isEnabled && b.awoken && !b.destroyed).ToList();
 
         internal static void RunStarts()
         {
             while (toStart.Count > 0)
             {
-                List<MonoBehaviour> now = toStart.Where(b => b.destroyed || (b.isEnabled && b.gameObject.activeInHierarchy)).ToList();
+                // Those on active objects: most of the waiting ones sleep in the inactive branches of the made-up scene.
+                List<MonoBehaviour> now = Live().Where(toStart.Contains).ToList();
                 if (now.Count == 0) return;
                 foreach (MonoBehaviour b in now)
                 {
