@@ -23,6 +23,7 @@ namespace StandIn
         /// <summary>The components that the Player placed in the loaded scene.</summary>
         private static readonly List<Component> placed = new List<Component>();
         internal static bool loading;
+        private static bool clearing;
         private static bool building;
 
         internal static void AddRoot(GameObject go)
@@ -367,7 +368,7 @@ namespace StandIn
         private static void DestroyComponent(Component c)
         {
             if (c.destroyed) return;
-            if (c is MonoBehaviour mb && mb.awoken)
+            if (c is MonoBehaviour mb && mb.awoken && !clearing)
             {
                 if (mb.isEnabled && mb.owner.activeInHierarchy) Messages.Call(mb, "OnDisable");
                 Frames.StopAll(mb);
@@ -380,7 +381,15 @@ namespace StandIn
         /// <summary>Destroys everything, the kept objects too, as a new start of the program would find it.</summary>
         internal static void Clear()
         {
+            // As an unload does: every OnDisable, then every OnDestroy, while the other objects still stand (a
+            // handler that looks up a manager finds it, and makes none up); then they are gone.
+            List<MonoBehaviour> live = AllObjects().SelectMany(g => g.components).OfType<MonoBehaviour>().Where(b => b.awoken && !b.destroyed).ToList();
+            foreach (MonoBehaviour b in live)
+                if (b.isEnabled && b.owner.activeInHierarchy) Messages.Call(b, "OnDisable");
+            foreach (MonoBehaviour b in live) Messages.Call(b, "OnDestroy");
+            clearing = true;
             foreach (GameObject r in roots.ToList()) DestroyNow(r);
+            clearing = false;
             roots.Clear();
             toDestroy.Clear();
             toAwake.Clear();
