@@ -23,7 +23,10 @@ namespace StandIn
         internal static readonly List<GameObject> roots = new List<GameObject>();
         private static readonly List<Component> toAwake = new List<Component>();
         private static readonly List<(Object obj, float at)> toDestroy = new List<(Object, float)>();
+        /// <summary>The components that the Player placed in the loaded scene.</summary>
+        private static readonly List<Component> placed = new List<Component>();
         internal static bool loading;
+        private static bool clearing;
         private static bool building;
 
         internal static void AddRoot(GameObject go)
@@ -252,6 +255,9 @@ namespace StandIn
                 Component c = r.FindComponent(ft);
                 if (c != null) return c;
             }
+            // A reference to a component of a type that the Player placed once in the scene is that component.
+            List<Component> ofType = placed.Where(c => c.GetType() == ft && !c.destroyed).ToList();
+            if (ofType.Count == 1) return ofType[0];
             // A reference back to a component above it is that component.
             for (Transform t = host.transform; t != null; t = t.parentTransform)
             {
@@ -271,7 +277,7 @@ namespace StandIn
             string[] parts = path.Split('/');
             GameObject go = roots.FirstOrDefault(r => r.name == parts[0] && !r.destroyed) ?? new GameObject(parts[0], true);
             foreach (string part in parts.Skip(1)) go = ChildOf(go, part);
-            foreach (Type t in types) AddComponent(go, t, true);
+            foreach (Type t in types) placed.Add(AddComponent(go, t, true));
             return go;
         }
 
@@ -290,6 +296,7 @@ namespace StandIn
             if (!Engine.Scenes.TryGetValue(index, out Action build))
                 throw new ArgumentException("Scene with build index " + index + " is not in the build");
             Unload(roots.Where(r => !r.keepOnLoad).ToList());
+            placed.Clear();
             loading = building = true;
             try
             {
@@ -389,20 +396,21 @@ namespace StandIn
         }
 
         /// <summary>
-        /// Unloads these roots as Unity unloads a scene: every enabled behaviour of an active object gets OnDisable while
-        /// all of them still stand, then they are destroyed.
+        /// Unloads these roots as Unity unloads a scene: every enabled behaviour of an active object gets OnDisable,
+        /// then every behaviour OnDestroy, while all of them still stand (a handler that looks up a manager finds it
+        /// and makes none up); then they are gone.
         /// </summary>
         private static void Unload(List<GameObject> gone)
         {
-            foreach (GameObject r in gone)
-                foreach (Transform t in r.transform.SelfAndDescendants(false).ToList())
-                    foreach (Component c in t.gameObject.components.ToList())
-                        if (c is MonoBehaviour mb && mb.awoken && mb.isEnabled && !mb.destroyed && mb.owner.activeInHierarchy) Messages.Call(mb, "OnDisable");
-            foreach (GameObject r in gone)
-            {
-                r.active = false;
-                DestroyNow(r);
-            }
+            List<MonoBehaviour> live = gone.SelectMany(r => r.transform.SelfAndDescendants(true)).SelectMany(t => t.gameObject.components)
+                .OfType<MonoBehaviour>().Where(b => b.awoken && !b.destroyed).ToList();
+            foreach (MonoBehaviour b in live)
+                if (b.isEnabled && !b.destroyed && b.owner.activeInHierarchy) Messages.Call(b, "OnDisable");
+            foreach (MonoBehaviour b in live)
+                if (!b.destroyed) Messages.Call(b, "OnDestroy");
+            clearing = true;
+            foreach (GameObject r in gone) DestroyNow(r);
+            clearing = false;
         }
 
         private static void DestroyComponent(Component c)
@@ -410,10 +418,11 @@ namespace StandIn
             if (c.destroyed) return;
             if (c is MonoBehaviour mb && mb.awoken)
             {
-                if (mb.isEnabled && mb.owner.activeInHierarchy) Messages.Call(mb, "OnDisable");
+                // An unload has sent its messages already.
+                if (!clearing && mb.isEnabled && mb.owner.activeInHierarchy) Messages.Call(mb, "OnDisable");
                 Frames.StopAll(mb);
                 Frames.CancelInvokes(mb);
-                Messages.Call(mb, "OnDestroy");
+                if (!clearing) Messages.Call(mb, "OnDestroy");
             }
             c.destroyed = true;
         }
@@ -422,6 +431,7 @@ namespace StandIn
         internal static void Clear()
         {
             Unload(roots.ToList());
+            placed.Clear();
             roots.Clear();
             toDestroy.Clear();
             toAwake.Clear();
@@ -455,6 +465,8 @@ namespace StandIn
                     f.SetValue(to, Remap(f.GetValue(from), map));
             }
             copy.transform.SetParent(parent, false);
+            // A copy without a parent is a root of the scene, as in Unity.
+            if (parent == null) AddRoot(copy);
             if (copy.activeInHierarchy)
                 foreach (Transform t in copy.transform.SelfAndDescendants(false).ToList())
                     foreach (Component c in t.gameObject.components.ToList())
