@@ -1,7 +1,6 @@
 // Stand-in for the mobile-services plug-in's common parts: the singleton base its managers derive
-// from, the result and error models, and the stand-in's own hand-off of answers to a later frame.
+// from, and the result and error models.
 using System;
-using System.Collections;
 using UnityEngine;
 
 namespace SA.Common.Pattern
@@ -53,29 +52,4 @@ public class GooglePlayResult : SA.Common.Models.Result
     public GooglePlayResult() { }
 
     public GooglePlayResult(string error) : base(new SA.Common.Models.Error(error)) { }
-}
-
-namespace StandIn
-{
-    /// <summary>Hands the services' answers to the game on the next frame, as a service answers after the call has returned.</summary>
-    internal sealed class PluginCallbacks : MonoBehaviour
-    {
-        private static PluginCallbacks host;
-
-        internal static void Later(Action answer)
-        {
-            if (host == null)
-            {
-                host = new GameObject("PluginCallbacks").AddComponent<PluginCallbacks>();
-                DontDestroyOnLoad(host.gameObject);
-            }
-            host.StartCoroutine(Run(answer));
-        }
-
-        private static IEnumerator Run(Action answer)
-        {
-            yield return null;
-            answer();
-        }
-    }
 }

@@ -246,4 +246,26 @@ namespace StandIn
             invokes.Clear();
         }
     }
+
+    /// <summary>Hands the services' answers to the game on the next frame, as a service answers after the call has returned.</summary>
+    internal sealed class PluginCallbacks : MonoBehaviour
+    {
+        private static PluginCallbacks host;
+
+        internal static void Later(Action answer)
+        {
+            if (host == null)
+            {
+                host = new GameObject("PluginCallbacks").AddComponent<PluginCallbacks>();
+                DontDestroyOnLoad(host.gameObject);
+            }
+            host.StartCoroutine(Run(answer));
+        }
+
+        private static IEnumerator Run(Action answer)
+        {
+            yield return null;
+            answer();
+        }
+    }
 }

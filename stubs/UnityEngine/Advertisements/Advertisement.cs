@@ -1,7 +1,6 @@
 // Stand-in for UnityEngine.Advertisements (Unity Ads): no ad service; an ad plays at once and
 // reports on the next frame that it was watched to its end. StandIn.Engine.AdsShown counts the ads shown.
 using System;
-using System.Collections;
 using StandIn;
 
 namespace UnityEngine.Advertisements
@@ -28,29 +27,7 @@ namespace UnityEngine.Advertisements
         {
             Engine.AdsShown++;
             Engine.Write("Advertisement.Show: an ad played to its end");
-            AdPlayer.Later(() => showOptions?.resultCallback?.Invoke(ShowResult.Finished));
-        }
-    }
-
-    /// <summary>Hands the ad's result to the game on the next frame, after Show has returned, as the service does.</summary>
-    internal sealed class AdPlayer : MonoBehaviour
-    {
-        private static AdPlayer host;
-
-        internal static void Later(Action answer)
-        {
-            if (host == null)
-            {
-                host = new GameObject("UnityAds").AddComponent<AdPlayer>();
-                DontDestroyOnLoad(host.gameObject);
-            }
-            host.StartCoroutine(Run(answer));
-        }
-
-        private static IEnumerator Run(Action answer)
-        {
-            yield return null;
-            answer();
+            PluginCallbacks.Later(() => showOptions?.resultCallback?.Invoke(ShowResult.Finished));
         }
     }
 }
