@@ -30,6 +30,7 @@ public abstract class GameTest : IDisposable
         // process would clear, are as the program starts them, without an earlier test's handlers.
         foreach (var e in StartingEvents) e.Key.SetValue(null, e.Value);
         Scenes.Register();
+        GameServer.Start();
         Engine.Errors.Clear();
         Engine.Start();
         Engine.Frame();
@@ -58,6 +59,9 @@ public abstract class GameTest : IDisposable
         Assert.True(go.activeInHierarchy && button.interactable, path + " cannot be pressed");
         Engine.Frame(button.onClick.Invoke);
     }
+
+    /// <summary>Presses this Button, as the Player's click command does at its path.</summary>
+    protected void Press(Button button) => Click(Engine.PathOf(button.gameObject));
 
     /// <summary>The text shown at this path.</summary>
     protected static string TextAt(string path) => (Engine.Find(path) ?? throw new ArgumentException("nothing at " + path)).GetComponents<Text>().Single().text;

@@ -5,7 +5,7 @@ using Xunit;
 public class LanguageTests : GameTest
 {
     [Fact]
-    public void PickingALanguageOnTheFirstStartKeepsItAndLoadsTheGame()
+    public void A1_PickingALanguageOnTheFirstStartKeepsItAndLoadsTheGame()
     {
         Assert.Equal(0, Engine.LoadedScene);
         Assert.True(Engine.Find("LoadScene/LanguageOption").activeSelf);

@@ -352,7 +352,6 @@ public class MainMenuJobsTests : GameTest
     [Fact]
     public void C14_APurchaseFailsWhileTheStoreAnswersUnpaid()
     {
-        GameServer.Start();
         Open("Item");
         Click(Item + "IAPItems/0");
         Assert.Equal(MainMessages.PaymentInProgressMessages[English], Shown("systemPopup"));
@@ -365,7 +364,6 @@ public class MainMenuJobsTests : GameTest
     [Fact]
     public void C14_EachPaidPackGivesItsRewardAndAPurchaseIsRestored()
     {
-        GameServer.Start();
         Billing.Paid = true;
         Open("Item");
         int[] mana = { 50, 120, 700, 1500, 50, 300, 1000 }, gold = { 0, 0, 0, 0, 60, 350, 1000 };
@@ -394,7 +392,6 @@ public class MainMenuJobsTests : GameTest
     [Fact]
     public void C15_TheSalePacksCountDownAndArePaidOnce()
     {
-        GameServer.Start();
         EnterGame();
         Assert.Matches("^4[78] : [0-9]+ : [0-9]+$", TextAt("UIManager/btn_sales/Text"));
         Click("UIManager/btn_sales");
@@ -542,7 +539,6 @@ public class MainMenuJobsTests : GameTest
     [Fact]
     public void C20_AllDancesAreBoughtInOnePurchase()
     {
-        GameServer.Start();
         Open("Dance_Skin");
         string button = Menus + "danceskin/btn_buyAllDance";
         Click(button);

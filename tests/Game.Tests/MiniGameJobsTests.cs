@@ -18,7 +18,7 @@ public class MiniGameJobsTests : GameTest
     private void Enter(TownLocation place)
     {
         Engine.Frame(() => UIManager.Instance.sceneMain.ChangeMenu(UnlockCategory.town));
-        Engine.Frame(UIManager.Instance.sceneTown.btn_mainArr[(int)place + 3].onClick.Invoke);
+        Press(UIManager.Instance.sceneTown.btn_mainArr[(int)place + 3]);
         if (Engine.Find("UIManager/popupParent/enterMenu").activeInHierarchy) Click("UIManager/popupParent/enterMenu/btn_yes");
         GameObject skip = Engine.Find("UIManager/sceneTown/townCartoon/btn_skip");
         if (skip != null && skip.activeInHierarchy) Click("UIManager/sceneTown/townCartoon/btn_skip");
@@ -29,7 +29,7 @@ public class MiniGameJobsTests : GameTest
     private static double PerTab => DataMgr.Instance.GetTotalCashPerTab();
 
     [Fact]
-    public void FallingCoinsPaysTheCoinsCaughtTwiceOnANewBest()
+    public void E14_FallingCoinsPaysTheCoinsCaughtTwiceOnANewBest()
     {
         EnterGame();
         Enter(TownLocation.pcCafe);
@@ -47,7 +47,7 @@ public class MiniGameJobsTests : GameTest
     }
 
     [Fact]
-    public void FindCoinsPaysTheTierOfTheCoinsFound()
+    public void E15_FindCoinsPaysTheTierOfTheCoinsFound()
     {
         EnterGame();
         Enter(TownLocation.pcCafe);
@@ -71,7 +71,7 @@ public class MiniGameJobsTests : GameTest
     }
 
     [Fact]
-    public void TappingOneToThirtyInOrderPaysByTheClearTime()
+    public void E16_TappingOneToThirtyInOrderPaysByTheClearTime()
     {
         EnterGame();
         Enter(TownLocation.pcCafe);
@@ -95,7 +95,7 @@ public class MiniGameJobsTests : GameTest
     }
 
     [Fact]
-    public void CardMatchPaysByTheClearTimeOnceEveryPairIsFound()
+    public void E17_CardMatchPaysByTheClearTimeOnceEveryPairIsFound()
     {
         EnterGame();
         Enter(TownLocation.pcCafe);
@@ -141,7 +141,7 @@ public class MiniGameJobsTests : GameTest
     }
 
     [Fact]
-    public void BeltTestFailedIsRetriedForAnAdOrAManaAndPassedForABeltAndThreeMana()
+    public void E26_BeltTestFailedIsRetriedForAnAdOrAManaAndPassedForABeltAndThreeMana()
     {
         EnterGame();
         DataMgr.Instance.town.MartialGymAttendNum = 10;  // the tenth attendance opens the test
@@ -174,7 +174,7 @@ public class MiniGameJobsTests : GameTest
     }
 
     [Fact]
-    public void PracticeTestPassedCountsAnAttendanceAndKeepsTheBelt()
+    public void E26_PracticeTestPassedCountsAnAttendanceAndKeepsTheBelt()
     {
         EnterGame();
         Enter(TownLocation.martialGym);
@@ -188,7 +188,7 @@ public class MiniGameJobsTests : GameTest
     }
 
     [Fact]
-    public void FishingRoundLandsTheFishThatTouchesTheCastHookAndSavesTheCatch()
+    public void E30_FishingRoundLandsTheFishThatTouchesTheCastHookAndSavesTheCatch()
     {
         EnterGame();
         Enter(TownLocation.River);
@@ -214,7 +214,7 @@ public class MiniGameJobsTests : GameTest
     }
 
     [Fact]
-    public void CookingTakesTheRecipesFishForAGoldenManaAndRefusesWithoutThem()
+    public void E31_CookingTakesTheRecipesFishForAGoldenManaAndRefusesWithoutThem()
     {
         EnterGame();
         Enter(TownLocation.River);
@@ -239,7 +239,7 @@ public class MiniGameJobsTests : GameTest
     }
 
     [Fact]
-    public void AquariumNeedsFishAndShowsTheCatchCappedBySpecies()
+    public void E32_AquariumNeedsFishAndShowsTheCatchCappedBySpecies()
     {
         EnterGame();
         Enter(TownLocation.Aquarium);

@@ -22,7 +22,7 @@ public class MultiplayerJobsTests : GameTest
     private void OpenLobby()
     {
         EnterGame();
-        Engine.Frame(UIManager.Instance.sceneMain.btn_mainArr[(int)UnlockCategory.multi].onClick.Invoke);
+        Press(UIManager.Instance.sceneMain.btn_mainArr[(int)UnlockCategory.multi]);
     }
 
     private static void Receive(string text) => Engine.Frame(() => Rtm.Receive(text));
@@ -30,7 +30,7 @@ public class MultiplayerJobsTests : GameTest
     private static string[] SentSince(int mark) => Rtm.Sent.Skip(mark).Select(b => Encoding.UTF8.GetString(b)).ToArray();
 
     [Fact]
-    public void LobbyOpensEachGameAndBackStepsOutUnlessASearchIsLoading()
+    public void F1_LobbyOpensEachGameAndBackStepsOutUnlessASearchIsLoading()
     {
         OpenLobby();
         Click(Lobby + "/btn_TabTabTab");
@@ -42,7 +42,7 @@ public class MultiplayerJobsTests : GameTest
         Click(Lobby + "/btn_goMain");
         Assert.Equal(UnlockCategory.main, UIManager.Instance.sceneMain.currentMenu);
 
-        Engine.Frame(UIManager.Instance.sceneMain.btn_mainArr[(int)UnlockCategory.multi].onClick.Invoke);
+        Press(UIManager.Instance.sceneMain.btn_mainArr[(int)UnlockCategory.multi]);
         Click(Lobby + "/btn_SsahSsahSsah");
         Click(Ssah + "/btn_singlelobby");
         Assert.Equal(2, LobbyPanel.CurLobbyState);
@@ -56,7 +56,7 @@ public class MultiplayerJobsTests : GameTest
     }
 
     [Fact]
-    public void TapBattleCountsDownThenPaysBothIncomesOnAWin()
+    public void F2_TapBattleCountsDownThenPaysBothIncomesOnAWin()
     {
         OpenLobby();
         Click(Lobby + "/btn_TabTabTab");
@@ -90,7 +90,7 @@ public class MultiplayerJobsTests : GameTest
     }
 
     [Fact]
-    public void StackGameAloneKeepsTheBestScoreAndLocksTheNextPlayUnlessAManaIsPaid()
+    public void F3_StackGameAloneKeepsTheBestScoreAndLocksTheNextPlayUnlessAManaIsPaid()
     {
         OpenLobby();
         Click(Lobby + "/btn_SsahSsahSsah");
@@ -121,7 +121,7 @@ public class MultiplayerJobsTests : GameTest
     }
 
     [Fact]
-    public void StackGameAgainstTheRemoteTakesTurnsAndCountsTheWinWhenTheRemoteLeaves()
+    public void F4_StackGameAgainstTheRemoteTakesTurnsAndCountsTheWinWhenTheRemoteLeaves()
     {
         OpenLobby();
         Click(Lobby + "/btn_SsahSsahSsah");
@@ -157,7 +157,7 @@ public class MultiplayerJobsTests : GameTest
     }
 
     [Fact]
-    public void InvitationAcceptedStartsTheBattleAndDeclinedLeavesTheLobbyWaiting()
+    public void F5_InvitationAcceptedStartsTheBattleAndDeclinedLeavesTheLobbyWaiting()
     {
         OpenLobby();
         Click(Lobby + "/btn_TabTabTab");

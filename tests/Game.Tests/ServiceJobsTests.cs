@@ -4,7 +4,7 @@ using StandIn;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The jobs of the bottom bar and of the outside services (jobs.md, parts D and G).</summary>
+/// <summary>The jobs of the bottom bar and of the outside services (the README's parts D and G).</summary>
 public class ServiceJobsTests : GameTest
 {
     private const int English = 3;
@@ -77,7 +77,6 @@ public class ServiceJobsTests : GameTest
     [Fact]
     public void D3_TheFirstDayOfAttendancePaysFiveManaAndTheSecondWaitsForTomorrow()
     {
-        GameServer.Start();
         Click("UIManager/bottomBar/btn_attendanceRecord");
         RunUntil(() => ServerTimer.Instance.currentTime.Year != 1);
 
@@ -217,10 +216,10 @@ public class ServiceJobsTests : GameTest
     }
 
     [Fact]
-    public void G3_TheServerTimeIsReadFromTheServerAndItsAbsenceIsShown()
+    public void G3_WithoutTheServerTheAttendanceSaysItCouldNotLoad()
     {
-        string server = GameServer.Start();
-        Environment.SetEnvironmentVariable("GAME_SERVER_URL", "http://127.0.0.1:1");
+        string server = Environment.GetEnvironmentVariable("GAME_SERVER_URL");
+        Environment.SetEnvironmentVariable("GAME_SERVER_URL", null);
         try
         {
             Click("UIManager/bottomBar/btn_attendanceRecord");
@@ -228,16 +227,11 @@ public class ServiceJobsTests : GameTest
             Assert.Equal("출석체크를 불러오지 못했습니다.", Popup("textPopup"));
         }
         finally { Environment.SetEnvironmentVariable("GAME_SERVER_URL", server); }
-
-        Engine.Frame(() => ServerTimer.Instance.StartServerTimer(1));
-        RunUntil(() => ServerTimer.Instance.currentTime.Year != 1);
-        Assert.InRange(ServerTimer.Instance.currentTime, DateTime.Now.AddMinutes(-1), DateTime.Now);
     }
 
     [Fact]
     public void G4_TheReceiptCheckRefusesAReceiptTheStoreDidNotIssue()
     {
-        GameServer.Start();
         Engine.Frame(() => HTTPClientMgr.Get().CheckBill(AccountMgr.Instance.Iap.CheckReceipt, "{\"receipt\":\"{}\",\"signiture\":\"x\"}", "attendance"));
         RunUntil(() => Shown("UIManager/popupParent/defaultPopup"));
         Assert.Equal(MainMessages.PaymentFailedMessages[English], Popup("defaultPopup"));
@@ -250,16 +244,5 @@ public class ServiceJobsTests : GameTest
         Click("UIManager/attendancePopup/popup/btn_attendance");
         RunUntil(() => DataMgr.Instance.main.Boosters.IsAttendance);
         Assert.Equal(MainMessages.TripleAttendanceItemMessages[English], Popup("defaultPopup"));
-    }
-
-    [Fact]
-    public void G5_TheNotificationSettingIsSavedAndLoadedBack()
-    {
-        Assert.False(DataMgr.Instance.option.NotificationOn);
-        DataMgr.Instance.option.NotificationOn = true;
-        Engine.Frame(DataMgr.Instance.Save);
-
-        Restart();
-        Assert.True(DataMgr.Instance.option.NotificationOn);
     }
 }

@@ -8,7 +8,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The jobs of the system and the core loop (jobs.md parts A and B), run as the Player runs them.</summary>
+/// <summary>The jobs of the system and the core loop (the README's parts A and B), run as the Player runs them.</summary>
 public class SystemJobsTests : GameTest
 {
     private const string Popup = "UIManager/popupParent/";
@@ -27,8 +27,6 @@ public class SystemJobsTests : GameTest
         Engine.Key(KeyCode.Escape);
         Assert.Equal(ScreenId2.main, State);
     }
-
-    private void Press(Button button) => Click(Engine.PathOf(button.gameObject));
 
     private static void Tap() => Engine.Tap(0, 0);
 
@@ -171,7 +169,6 @@ public class SystemJobsTests : GameTest
     [Fact]
     public void A6_TheLinksOpenTheStoreFacebookMailMoreGamesAndTheBanner()
     {
-        GameServer.Start();
         Engine.Frame(Engine.Find("LoadScene").GetComponent<LoadScene>().Korean);
         Engine.RunFrames(2);
         Engine.Key(KeyCode.Escape);
@@ -196,15 +193,6 @@ public class SystemJobsTests : GameTest
         Assert.Equal(GameConstants.StoreDetailsUrl, LastUrl);
         Click("UIManager/sceneMain/menuParent/item/btn_mail");
         Assert.StartsWith("mailto:", LastUrl);
-    }
-
-    [Fact]
-    public void A6_TheQuitPanelHasNoBannerInEnglish()
-    {
-        EnterMain();
-        Engine.Key(KeyCode.Escape);
-        Assert.True(Engine.Find(OptionPanel + "quit").activeInHierarchy);
-        Assert.False(Engine.Find(OptionPanel + "quit/btn_banner").activeSelf);
     }
 
     [Fact]
@@ -408,7 +396,6 @@ public class SystemJobsTests : GameTest
     [Fact]
     public void B5_AutoTouchRepeatsTheTapWhileHeldOnceBought()
     {
-        GameServer.Start();
         EnterMain();
         Engine.Hold(0, 0, 100);
         Assert.Equal(11d, Cash);

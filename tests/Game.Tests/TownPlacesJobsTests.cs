@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using StandIn;
 using UnityEngine;
 using Xunit;
@@ -13,15 +12,6 @@ public class TownPlacesJobsTests : GameTest
     private static DataMgr Data => DataMgr.Instance;
     private static int Lang => Localization.CurrentLanguageIndex;
     private static int Items => Data.town.Cafe.Items.Sum(i => (int)i.count);
-
-    public TownPlacesJobsTests()
-    {
-        // A new start of the program finds the ads' and popups' static events as their initialisers set them (an empty
-        // delegate), with no handler of a game that an earlier test ran.
-        foreach (Type t in new[] { typeof(AdManager), typeof(Popup) })
-            foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.NonPublic).Where(f => f.GetValue(null) is Delegate))
-                f.SetValue(null, ((Delegate)f.GetValue(null)).GetInvocationList()[0]);
-    }
 
     private void EnterTown(bool hireAPartTimer = false)
     {
@@ -81,7 +71,7 @@ public class TownPlacesJobsTests : GameTest
     }
 
     [Fact]
-    public void ParkExerciseGivesAnItemOnHalfTheDaysAndTheParkIsVisitedOnceADay()
+    public void E18_ParkExerciseGivesAnItemOnHalfTheDaysAndTheParkIsVisitedOnceADay()
     {
         EnterTown();
         string park = Menus + "7_park/";
@@ -99,7 +89,7 @@ public class TownPlacesJobsTests : GameTest
     }
 
     [Fact]
-    public void TheRunEndsAtTheFirstHurdleWithoutAVoicePaysTheDistanceAndJumpsOnALoudMicrophone()
+    public void E19_TheRunEndsAtTheFirstHurdleWithoutAVoicePaysTheDistanceAndJumpsOnALoudMicrophone()
     {
         EnterTown();
         Visit(TownLocation.park);
@@ -131,7 +121,7 @@ public class TownPlacesJobsTests : GameTest
     }
 
     [Fact]
-    public void TheAirportTripCostsAMillionAndSometimesBringsAWallpaper()
+    public void E20_TheAirportTripCostsAMillionAndSometimesBringsAWallpaper()
     {
         EnterTown();
         string airport = Menus + "8_airport/";
@@ -153,7 +143,7 @@ public class TownPlacesJobsTests : GameTest
     }
 
     [Fact]
-    public void TheSupermarketSellsNoodlesForFifteenHundred()
+    public void E21_TheSupermarketSellsNoodlesForFifteenHundred()
     {
         EnterTown();
         string market = Menus + "9_superMarket/";
@@ -170,7 +160,7 @@ public class TownPlacesJobsTests : GameTest
     }
 
     [Fact]
-    public void TenCoffeesOnTenDaysFillTheStampCardForAnItem()
+    public void E22_TenCoffeesOnTenDaysFillTheStampCardForAnItem()
     {
         EnterTown();
         string cafe = Menus + "10_cafe/";
@@ -194,7 +184,7 @@ public class TownPlacesJobsTests : GameTest
     }
 
     [Fact]
-    public void TheTheaterShowsAMovieForTenThousandAndGivesAManaForAnAd()
+    public void E23_TheTheaterShowsAMovieForTenThousandAndGivesAManaForAnAd()
     {
         EnterTown();
         string theater = Menus + "11_theater/";
@@ -219,7 +209,7 @@ public class TownPlacesJobsTests : GameTest
     }
 
     [Fact]
-    public void TheHospitalTreatsForTenThousand()
+    public void E24_TheHospitalTreatsForTenThousand()
     {
         EnterTown();
         string hospital = Menus + "12_hospital/";
@@ -235,7 +225,7 @@ public class TownPlacesJobsTests : GameTest
     }
 
     [Fact]
-    public void PracticeAtTheGymCountsAnAttendanceOnceADay()
+    public void E25_PracticeAtTheGymCountsAnAttendanceOnceADay()
     {
         EnterTown();
         Visit(TownLocation.martialGym);
@@ -247,7 +237,7 @@ public class TownPlacesJobsTests : GameTest
     }
 
     [Fact]
-    public void TheLibraryOpensOneOfItsStories()
+    public void E27_TheLibraryOpensOneOfItsStories()
     {
         EnterTown();
         Visit(TownLocation.library);
@@ -260,7 +250,7 @@ public class TownPlacesJobsTests : GameTest
     }
 
     [Fact]
-    public void ClothesBoughtAtTheMallAreWornFromTheHouse()
+    public void E28_ClothesBoughtAtTheMallAreWornFromTheHouse()
     {
         EnterTown();
         string cloth = Menus + "15_mall/scroll_mall/clothParent/cloth0/";
@@ -286,7 +276,7 @@ public class TownPlacesJobsTests : GameTest
     }
 
     [Fact]
-    public void AFarmPlotBoughtWithManaAndAPlantGrownByNightsAndAnAdIsHarvested()
+    public void E29_AFarmPlotBoughtWithManaAndAPlantGrownByNightsAndAnAdIsHarvested()
     {
         EnterTown(hireAPartTimer: true);
         string farm = Menus + "16_farm/farmParent/";
@@ -320,7 +310,7 @@ public class TownPlacesJobsTests : GameTest
     }
 
     [Fact]
-    public void TheMoleAndTheCatAnswerATapTheRabbitLeavesItsCarrotAndTheDogWalksOn()
+    public void E34_TheMoleAndTheCatAnswerATapTheRabbitLeavesItsCarrotAndTheDogWalksOn()
     {
         EnterTown();
         Animator Child(string animal) => Engine.Find(Street + animal + "/m_ChildAnimator").GetComponent<Animator>();
