@@ -219,6 +219,8 @@ namespace UnityEngine
         internal bool isEnabled = true;
         internal bool awoken;
         internal bool started;
+        /// <summary>OnEnable was the last of OnEnable and OnDisable that it got (see Scene.SendEnabled).</summary>
+        internal bool toldEnabled;
         /// <summary>Made up for a serialized field and not looked up yet: it gets no messages (see Scene.FieldComponent).</summary>
         internal bool dormant;
         /// <summary>For one made up for a field: the object and the field that it was made up for.</summary>
@@ -232,8 +234,7 @@ namespace UnityEngine
             {
                 if (isEnabled == value) return;
                 isEnabled = value;
-                if (awoken && owner != null && owner.activeInHierarchy && this is MonoBehaviour mb)
-                    Messages.Call(mb, value ? "OnEnable" : "OnDisable");
+                if (awoken && owner != null && owner.activeInHierarchy) Scene.SendEnabled(this, value);
             }
         }
 

@@ -119,8 +119,16 @@ namespace StandIn
             {
                 Frames.Woke(mb);
                 Messages.Call(mb, "Awake");
-                if (b.isEnabled && b.owner.activeInHierarchy && !b.destroyed) Messages.Call(mb, "OnEnable");
+                if (b.isEnabled && b.owner.activeInHierarchy && !b.destroyed) SendEnabled(b, true);
             }
+        }
+
+        /// <summary>Sends OnEnable or OnDisable where it changes what the behaviour was last told: each once, as in Unity.</summary>
+        internal static void SendEnabled(Behaviour b, bool enabled)
+        {
+            if (b.toldEnabled == enabled || !(b is MonoBehaviour mb)) return;
+            b.toldEnabled = enabled;
+            Messages.Call(mb, enabled ? "OnEnable" : "OnDisable");
         }
 
         internal static void ActiveChanged(GameObject go, bool active)
@@ -137,11 +145,11 @@ namespace StandIn
                     {
                         // A sleeping made-up component wakes when its own object is shown, or with one above it while its field still points at it.
                         if (!b.awoken) { if (t == go.transform || Referenced(b)) Awaken(b); }
-                        else if (b.isEnabled && c is MonoBehaviour mb) Messages.Call(mb, "OnEnable");
+                        else if (b.isEnabled && t.gameObject.activeInHierarchy) SendEnabled(b, true);
                     }
-                    else if (b.awoken && c is MonoBehaviour mb)
+                    else if (b.awoken && c is MonoBehaviour mb && !t.gameObject.activeInHierarchy)
                     {
-                        if (b.isEnabled) Messages.Call(mb, "OnDisable");
+                        SendEnabled(b, false);
                         Frames.StopAll(mb);
                     }
                 }
@@ -405,7 +413,7 @@ namespace StandIn
             List<MonoBehaviour> live = gone.SelectMany(r => r.transform.SelfAndDescendants(true)).SelectMany(t => t.gameObject.components)
                 .OfType<MonoBehaviour>().Where(b => b.awoken && !b.destroyed).ToList();
             foreach (MonoBehaviour b in live)
-                if (b.isEnabled && !b.destroyed && b.owner.activeInHierarchy) Messages.Call(b, "OnDisable");
+                if (!b.destroyed) SendEnabled(b, false);
             foreach (MonoBehaviour b in live)
                 if (!b.destroyed) Messages.Call(b, "OnDestroy");
             clearing = true;
@@ -419,7 +427,7 @@ namespace StandIn
             if (c is MonoBehaviour mb && mb.awoken)
             {
                 // An unload has sent its messages already.
-                if (!clearing && mb.isEnabled && mb.owner.activeInHierarchy) Messages.Call(mb, "OnDisable");
+                if (!clearing) SendEnabled(mb, false);
                 Frames.StopAll(mb);
                 Frames.CancelInvokes(mb);
                 if (!clearing) Messages.Call(mb, "OnDestroy");
@@ -541,8 +549,6 @@ namespace StandIn
         {
             get
             {
-                string set = Environment.GetEnvironmentVariable("GAME_DATA");
-                if (!string.IsNullOrEmpty(set)) return set;
                 foreach (string start in new[] { Directory.GetCurrentDirectory(), AppContext.BaseDirectory })
                     for (var d = new DirectoryInfo(start); d != null; d = d.Parent)
                         if (Directory.Exists(Path.Combine(d.FullName, "data")) && File.Exists(Path.Combine(d.FullName, "Game.csproj")))

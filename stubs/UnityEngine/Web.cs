@@ -1,6 +1,7 @@
 // Stand-in for UnityEngine.WWW, and the requests under it and UnityWebRequest: real HTTP with
 // HttpClient. A host ending in ".example" is sent to the base URL that the setting GAME_SERVER_URL
-// names (the replacement server in stubs/Server), keeping path and query; without it, to that host.
+// names (the replacement server in stubs/Server), keeping path and query; without it, nowhere: it
+// fails as offline.
 using System;
 using System.Collections.Generic;
 using System.Net;
@@ -61,13 +62,13 @@ namespace StandIn
         private static readonly HttpClient client = new HttpClient();
         private static readonly List<(Task task, Response response)> pending = new List<(Task, Response)>();
 
-        /// <summary>The address a URL is sent to: a host ending in ".example" goes to GAME_SERVER_URL where that is set.</summary>
+        /// <summary>The address a URL is sent to: a host ending in ".example" goes to GAME_SERVER_URL, or nowhere (null) where that is not set.</summary>
         internal static Uri Target(string url)
         {
             var uri = new Uri(url);
             string server = Environment.GetEnvironmentVariable("GAME_SERVER_URL");
-            if (string.IsNullOrEmpty(server) || !uri.Host.EndsWith(".example", StringComparison.OrdinalIgnoreCase)) return uri;
-            return new Uri(server.TrimEnd('/') + uri.PathAndQuery);
+            if (!uri.Host.EndsWith(".example", StringComparison.OrdinalIgnoreCase)) return uri;
+            return string.IsNullOrEmpty(server) ? null : new Uri(server.TrimEnd('/') + uri.PathAndQuery);
         }
 
         internal static Response Send(string url, byte[] body)
@@ -81,7 +82,8 @@ namespace StandIn
         {
             try
             {
-                using var message = new HttpRequestMessage(body == null ? HttpMethod.Get : HttpMethod.Post, Target(url));
+                Uri target = Target(url) ?? throw new HttpRequestException("Cannot resolve destination host");
+                using var message = new HttpRequestMessage(body == null ? HttpMethod.Get : HttpMethod.Post, target);
                 if (body != null)
                 {
                     message.Content = new ByteArrayContent(body);
