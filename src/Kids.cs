@@ -19,6 +19,11 @@ public class Kids : MonoBehaviour, IDragHandler, IEventSystemHandler
 		base.StartCoroutine(this.ShowDialog());
 	}
 
+	private void OnEnable()
+	{
+		base.StartCoroutine(this.ShowDialog());
+	}
+
 	public void ResetPosition()
 	{
 		currentPosition = this.initPosition;

@@ -74,7 +74,7 @@ public partial class MultiTestLogic : MonoBehaviour {
             else if (MatchStatus != MatchEndReason.NONE)
             {
                 Decision();
-                break;
+                yield break;
             }
             else
                 txt_time.text = $"남은 시간\n<size=60><color=blue>{RemainingTime}</color></size>";

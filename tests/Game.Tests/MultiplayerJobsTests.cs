@@ -87,6 +87,16 @@ public class MultiplayerJobsTests : GameTest
         Click(Tab + "/btn_invite");     // a friend invited through the invitation screen
         Engine.Frame();
         Assert.Equal("3", TextAt(Battle + "/txt_count"));
+
+        // The opponent ends this match early: it is settled and paid once.
+        Receive("Rival,120,5,0,0,2,0,0,0,");
+        Engine.RunSeconds(8);
+        cash = DataMgr.Instance.cash;
+        Receive("GameEnd");
+        Engine.RunSeconds(2);
+        Assert.Equal("YOU WIN!", TextAt(Battle + "/txt_result"));
+        Assert.Equal(cash + 6 * (DataMgr.Instance.GetCashPerTabNotItem() + 5), (double)DataMgr.Instance.cash);
+        Assert.Equal(2, (int)DataMgr.Instance.main.WinPoint);
     }
 
     [Fact]

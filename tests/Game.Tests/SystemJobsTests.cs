@@ -441,8 +441,15 @@ public class SystemJobsTests : GameTest
         Assert.Empty(shown());
         Click("UIManager/bottomBar/btn_changePos/panel/btn_complete");
 
-        for (int i = 0; i < 750 && shown().Length == 0; i++) Engine.Frame();
-        Assert.NotEmpty(shown());
+        // Within 15 s with no touch, the beggar and the kid each speak on their own.
+        var seen = new System.Collections.Generic.HashSet<string>();
+        for (int i = 0; i < 750; i++)
+        {
+            Engine.Frame();
+            seen.UnionWith(shown());
+        }
+        Assert.Contains(seen, l => Enumerable.Range(0, 3).Any(i => BeggarText.BeggarLines[3, i] == l));
+        Assert.Contains(seen, l => Enumerable.Range(0, 3).Any(i => KidsDialogue.KidsLines[3, i] == l));
     }
 
     [Fact]
