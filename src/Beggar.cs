@@ -184,8 +184,8 @@ public class Beggar : MonoBehaviour, IDragHandler {
 	// change anim depends on script variable value.
 	public void StartBoostCashPerTab() {
 		if (UIManager.Instance.sceneMain.onBigBoostCashPerTab) {
-			// The costume is read again from the town, so the big-boost size matches the current
-			// town.
+			// The costume is read again from SelectedClothIndex, so the big-boost size matches the
+			// costume worn now.
 			currentCotumeID = DataMgr.Instance.town.MiniGame.SelectedClothIndex+1;
 			SetSizeDeltaBigBoost(currentCotumeID);
 
@@ -266,7 +266,7 @@ public class Beggar : MonoBehaviour, IDragHandler {
 	}
 
 	void SetSizeDeltaBasic() {
-		// This overwrites currentCotumeID with the town-based value every time the base size is
+		// This overwrites currentCotumeID from SelectedClothIndex every time the base size is
 		// applied.
 		currentCotumeID = DataMgr.Instance.town.MiniGame.SelectedClothIndex+1;
 		switch(currentCotumeID) {

@@ -40,7 +40,7 @@ public partial class CloudSaveSerializer
 		for (int l = 0; l < DataMgr.Instance.main.Shop.rowCount; l++)
 		{
 			// WealthList wraps each row for the same JsonUtility reason. Every row gets exactly
-			// NMNABMAJKND entries, so EIOAMIAPLIH[l] must hold at least that many.
+			// columnCount entries, so wealthGrid[l] must hold at least that many.
 			WealthList wealthList = new WealthList();
 			for (int m = 0; m < DataMgr.Instance.main.Shop.columnCount; m++)
 			{
@@ -175,7 +175,7 @@ public partial class CloudSaveSerializer
 		for (int num12 = 0; num12 < DataMgr.Instance.main.Lottery.DanceCount; num12++)
 		{
 			// The three dance lists are filled in step, one entry each per index. The three source
-			// arrays need at least JEMOOEGGINE entries.
+			// arrays need at least DanceCount entries.
 			cloudParserData.d_CheckItBuyDance1.Add(DataMgr.Instance.main.Lottery.UnlockedFlags[num12]);
 			cloudParserData.d_CheckItBuyDance2.Add(DataMgr.Instance.main.Lottery.PurchasedFlags[num12]);
 			cloudParserData.d_CheckItUsedDance.Add(DataMgr.Instance.main.Lottery.UsedDanceIds[num12]);

@@ -64,7 +64,7 @@ public partial class MartialTest : MonoBehaviour {
         InputMgr.Instance.blockInput = true;
         CancelInvoke();
         StopAllCoroutines();
-        // A bonus round never changes the rank. It only raises IDLECLLNJGO, whether it passes or
+        // A bonus round never changes the rank. It only raises MartialGymAttendNum, whether it passes or
         // fails.
         if(!isBonusRound) {
             //如果是成功的情况下
@@ -75,7 +75,7 @@ public partial class MartialTest : MonoBehaviour {
                 DataMgr.Instance.town.MartialGymAttendNum++;
                 
                 // Only indices 0 to 7 have their own belt sprite and name. Higher ranks reuse
-                // index 7 and add a number, HMBJGJMFPAA - 6, so rank 8 shows 2 and rank 9 shows 3.
+                // index 7 and add a number, MartialBelt - 6, so rank 8 shows 2 and rank 9 shows 3.
                 if(DataMgr.Instance.town.MartialBelt < 8) {
                     UIManager.Instance.popup.ShowDefaultPopup(beltSpriteArr[DataMgr.Instance.town.MartialBelt],GymTrainingTexts.CongratulationsMessage[Localization.CurrentLanguageIndex] 
                     + BeltData.BeltNames[Localization.CurrentLanguageIndex, DataMgr.Instance.town.MartialBelt] + GymTrainingTexts.RankUpSuccessMessage[Localization.CurrentLanguageIndex]);
@@ -95,14 +95,14 @@ public partial class MartialTest : MonoBehaviour {
                 animator.SetTrigger("GameOver");
                 adsButton.gameObject.SetActive(true);
                 adButton.gameObject.SetActive(true);
-                // On failure the popup names the rank that was attempted (HMBJGJMFPAA + 1), not
+                // On failure the popup names the rank that was attempted (MartialBelt + 1), not
                 // the current one. Ranks 8 and up share belt name 7 with a numeric suffix.
                 if(DataMgr.Instance.town.MartialBelt + 1 < 8) {
                     UIManager.Instance.popup.ShowDefaultPopup(failSprite, GymTrainingTexts.TooBadPrefix[Localization.CurrentLanguageIndex] +
                      BeltData.BeltNames[Localization.CurrentLanguageIndex, DataMgr.Instance.town.MartialBelt + 1 ] + GymTrainingTexts.RankUpFailedTitle[Localization.CurrentLanguageIndex]);
                 }
                 else {
-                    // The suffix HMBJGJMFPAA - 5 equals (HMBJGJMFPAA + 1) - 6, so it matches the
+                    // The suffix MartialBelt - 5 equals (MartialBelt + 1) - 6, so it matches the
                     // success label. For example, at 7 a failure shows 2, and a later success
                     // shows 8 - 6 = 2.
                     UIManager.Instance.popup.ShowDefaultPopup(failSprite, GymTrainingTexts.TooBadPrefix[Localization.CurrentLanguageIndex] + 

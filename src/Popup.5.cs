@@ -37,7 +37,7 @@ public partial class Popup : MonoBehaviour
         // country popup closes.
         UIManager.Instance.ChangeMenuState(UIManager.Instance.prevMenuState);
 
-        // The message formats potion.cash as it stands before GetCashFromCountry runs. If that
+        // The message formats PendingCash as it stands before GetCashFromCountry runs. If that
         // call moves above this line, the popup shows whatever the call leaves in cash instead.
         ShowDefaultPopup(UIManager.Instance.sceneMain.cashSprite, CountryTexts.CashCollectedMessages[Localization.CurrentLanguageIndex] + NumberTextFormatter.SetUnitForCash(DataMgr.Instance.main.Donations.PendingCash));
 

@@ -289,7 +289,7 @@ public class SceneMain_Ssah : MonoBehaviour
             // tick's value. On the first pass that is whatever RetryWaitTime already held.
             SetText();
             // The remaining time is recomputed from UnbiasedTime on every tick instead of being
-            // counted down, so a late tick cannot drift. For example, 45 seconds after EGKHLFFAMBM
+            // counted down, so a late tick cannot drift. For example, 45 seconds after LockTime
             // gives 120 - 45 = 75 seconds, shown as "01:15".
             RetryWaitTime = TimeSpan.FromSeconds(LOCK_TIME_SECONDS - (UnbiasedTime.Instance.Now() - DataMgr.Instance.Ssah.LockTime).TotalSeconds);
             // Zero or below ends the lock, and the cleared flag is saved at once.

@@ -13,7 +13,7 @@ public partial class SceneMain_Wealth : BaseUI
             // Any state other than NotBuy sells, so each tap toggles ownership.
             if( (int)Scene.wealthArr[Row, Column].GetComponent<Wealth>().state == (int)Wealth.State.NotBuy )
             {
-                // Row-major index: with NMNABMAJKND of 4, row 2 column 1 gives 9.
+                // Row-major index: with columnCount of 4, row 2 column 1 gives 9.
                 Scene.wealthArr[Row, Column].GetComponent<Wealth>().BuyWealth(Row * DataMgr.Instance.main.Shop.columnCount + Column);
             }
             else

@@ -176,7 +176,7 @@ public class SceneTown_MartialGym : BaseUI
         txtAttendence.gameObject.SetActive(true);
         txtAttendence.text = GymTrainingTexts.AttendanceLabel[Localization.CurrentLanguageIndex] + DataMgr.Instance.town.MartialGymAttendNum + GymTrainingTexts.AttendanceCountUnit[Localization.CurrentLanguageIndex]; //참여횟수 : 횟수 를 진행했습니다.
 
-        // Below 8, HMBJGJMFPAA picks the belt sprite and reveals markers 0 through its value; for
+        // Below 8, MartialBelt picks the belt sprite and reveals markers 0 through its value; for
         // example, 3 shows four markers.
         if (DataMgr.Instance.town.MartialBelt < 8)
         {
@@ -189,7 +189,7 @@ public class SceneTown_MartialGym : BaseUI
         }
         else
         {
-            // From 8 up, all eight markers show and child 8 shows HMBJGJMFPAA - 6 as a rank, so 8
+            // From 8 up, all eight markers show and child 8 shows MartialBelt - 6 as a rank, so 8
             // gives 2 and 10 gives 4. This needs at least nine children, and the sprite stays at
             // index 7.
             for (int i = 0; i < 8; i++)
@@ -295,7 +295,7 @@ public class SceneTown_MartialGym : BaseUI
     void SetActvieButtonForEnter()
     {
         
-        // The test is offered only when the count is a nonzero multiple of ten and HMBJGJMFPAA is
+        // The test is offered only when the count is a nonzero multiple of ten and MartialBelt is
         // under 24. In that case the practice and training buttons stay hidden.
         if (DataMgr.Instance.town.MartialGymAttendNum != 0 && DataMgr.Instance.town.MartialGymAttendNum % 10 == 0 && DataMgr.Instance.town.MartialBelt < 24)
         {

@@ -748,7 +748,7 @@ public class SsahUI : MonoBehaviour
         else
         {
             txt_bestscore.text = StackGameTexts.BestScoreLabels[Localization.CurrentLanguageIndex] + DataMgr.Instance.Ssah.SingleBestScore.ToString();
-            // Stamps EGKHLFFAMBM with UnbiasedTime at the end of every single-player round.
+            // Stamps LockTime with UnbiasedTime at the end of every single-player round.
             DataMgr.Instance.Ssah.LockTime = UnbiasedTime.Instance.Now();
             if (isBestScore == true)
             {
