@@ -120,15 +120,30 @@ public static class Program
         Console.WriteLine("click: " + path + " (" + button.onClick.ListenerCount + " listeners)");
     }
 
+    // What a button of the scene never calls: the members through which the store or an offerwall hands over a purchase
+    // or reward (a purchase check stays in force), and the messages by name, which reach private members such as IAP.GiveReward.
+    private static readonly string[] Refused =
+    {
+        "IAP.CheckReceipt", "NasServerHandler.OnPurchaseItemSuccess", "IgaworksHandler.mOnGetRewardInfo",
+        "SendMessage", "SendMessageUpwards", "BroadcastMessage", "Invoke", "InvokeRepeating", "StartCoroutine",
+    };
+
+    private static bool IsEvent(ParameterInfo p) => p.ParameterType == typeof(PointerEventData) || p.ParameterType == typeof(BaseEventData);
+
     private static void Call(GameObject go, string component, string method, string[] args)
     {
         Component c = go.GetComponents<Component>().FirstOrDefault(x => x.GetType().Name == component)
                       ?? throw new ArgumentException("no " + component + " at " + Engine.PathOf(go));
+        if (Refused.Contains(component + "." + method) || Refused.Contains(method))
+            throw new ArgumentException(component + "." + method + " is refused: " + (Refused.Contains(method)
+                ? "a message by name would reach the game's private members" : "only the store or an offerwall hands over a purchase or reward"));
+        // A pointer event is at (0, 0), or at the point of two more arguments (X Y).
         MethodInfo m = c.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public)
-                           .FirstOrDefault(x => x.Name == method && x.GetParameters().Count(p => p.ParameterType != typeof(PointerEventData) && p.ParameterType != typeof(BaseEventData)) == args.Length)
+                           .FirstOrDefault(x => x.Name == method && x.GetParameters().Count(p => !IsEvent(p)) is int n && (n == args.Length || n + 2 == args.Length && x.GetParameters().Any(IsEvent)))
                        ?? throw new ArgumentException("no public " + component + "." + method + " with " + args.Length + " arguments");
         int next = 0;
-        object[] values = m.GetParameters().Select(p => Convert(p.ParameterType, p.ParameterType == typeof(PointerEventData) || p.ParameterType == typeof(BaseEventData) ? null : args[next++])).ToArray();
+        Vector2 point = m.GetParameters().Count(p => !IsEvent(p)) < args.Length ? new Vector2(float.Parse(args[^2]), float.Parse(args[^1])) : Vector2.zero;
+        object[] values = m.GetParameters().Select(p => IsEvent(p) ? new PointerEventData(EventSystem.current) { position = point } : Convert(p.ParameterType, args[next++])).ToArray();
         object result = null;
         Engine.Frame(() => result = m.Invoke(c, values));
         Console.WriteLine("call: " + component + "." + method + (m.ReturnType == typeof(void) ? "" : " returned " + result));
@@ -136,7 +151,6 @@ public static class Program
 
     private static object Convert(Type t, string s)
     {
-        if (t == typeof(PointerEventData) || t == typeof(BaseEventData)) return new PointerEventData(EventSystem.current);
         if (t.IsEnum) return Enum.Parse(t, s, true);
         return System.Convert.ChangeType(s, t, CultureInfo.InvariantCulture);
     }

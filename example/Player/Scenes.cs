@@ -57,6 +57,17 @@ public static class Scenes
             Engine.Place("UIManager/sceneMain/menuParent/beggar/btn_beggar", typeof(BtnBeggar)).GetComponent<BtnBeggar>().beggar =
                 Engine.Place("UIManager/sceneMain/gameScreenParent/beggar", typeof(Beggar)).GetComponent<Beggar>();
             Engine.Place("UIManager/sceneMain/menuParent/beggar/btn_skill1", typeof(Skill)).GetComponent<Skill>().skillType = SkillIndex.skill1;
+            // The fever's label holds its rate, and the part-timers' Animators (albaParent's children) dance in a group-dance fever.
+            const string screen = "UIManager/sceneMain/gameScreenParent";
+            Engine.Place(screen + "/feverParent/feverEffect").GetComponent<Text>().text = "X 1.2";
+            typeof(Fever).GetField("m_AlbaAnim", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(Engine.Place(screen + "/feverParent").GetComponent<Fever>(),
+                Enumerable.Range(0, 18).Select(i => Engine.Place(screen + "/albaParent/" + i).GetComponent<Animator>()).ToArray());
+            // The kids' dance card (the scroll's child 19) holds its three dances and no part-timer card (btn_alba), which the game
+            // never sets: its component is added as the game adds one, so that no field of it is made up.
+            const string kids = "UIManager/sceneMain/menuParent/danceskin/scroll/19";
+            Alba_dance card = Engine.Place("UIManager/sceneMain/menuParent/danceskin/scroll").transform.GetChild(19).gameObject.AddComponent<Alba_dance>();
+            foreach (string dance in new[] { "m_Dance1", "m_Dance2", "m_Dance3" })
+                typeof(Alba_dance).GetField(dance, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(card, Engine.Place(kids + "/" + dance));
             // The tap battle is the multiplayer lobby's first child (MultiTestLogic reaches it by index).
             Engine.Place("UIManager/sceneMain/menuParent/multi/TabTabTab", typeof(SceneMain_MultiGame));
             // The stack game's screen, which the stack game (StackGameManager, a root) reports to.
@@ -102,6 +113,11 @@ public static class Scenes
             Engine.Find(aquarium + "/fishPool/FishesPrefab").SetActive(false);
             // The window is closed until the aquarium's button opens it (SceneTown_Aquarium.OpenAquariumWin).
             Engine.Find(aquarium).SetActive(false);
+            // Hidden until the game shows them: the attendance popup (its close button is wired when the attendance loads),
+            // the refund popup, and the fish book's making window and its success and fail panels.
+            foreach (string hidden in new[] { "UIManager/attendancePopup/popup", "UIManager/popupParent/donatePopup", "UIManager/sceneTown/menuParent/17_river/m_Collection/m_MakingWindow",
+                         "UIManager/sceneTown/menuParent/17_river/m_Collection/m_CookingSuccess", "UIManager/sceneTown/menuParent/17_river/m_Collection/m_CookingFail" })
+                Engine.Place(hidden).SetActive(false);
             // The town screen starts hidden: the game shows it on entering the town (SceneMain.ChangeMenu) and hides it on leaving.
             Engine.Find("UIManager/sceneTown").SetActive(false);
             Engine.Place("AccountMgr", typeof(AccountMgr), typeof(IAP));
@@ -117,6 +133,8 @@ public static class Scenes
             Engine.Place("MicInputMgr", typeof(MicInputMgr));
             Engine.Place("StackGameManager", typeof(StackGameManager));
             Engine.Place("IgaworksHandler", typeof(IgaworksHandler));
+            // The NAS offerwall answers the object named NasTest (SceneMain_Item gives the plug-in that name).
+            Engine.Place("NasTest", typeof(NasServerHandler));
             // The debug panel: its buttons add cash (buttonArr/0 to 6), onClickeReset wipes the save.
             Engine.Place("DebugBtn", typeof(DebugBtn));
         };

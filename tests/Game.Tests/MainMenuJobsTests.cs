@@ -533,6 +533,13 @@ public class MainMenuJobsTests : GameTest
         Click(group + "btn_Apply");
         Assert.True(Data.main.Lottery.IsApplyGroupDance);
         Assert.True(Active(group + "btn_CancelApplied"));
+        // In a fever (quick taps on the main screen) the part-timers dance the group dance.
+        Animator dancer = Engine.Find("UIManager/sceneMain/gameScreenParent/albaParent/0").GetComponent<Animator>();
+        Engine.Key(KeyCode.Escape);
+        Engine.Key(KeyCode.Escape);
+        for (int i = 0; i < 120 && !dancer.GetBool("GroupDance"); i++) Engine.Tap(0, 0);
+        Assert.True(UIManager.Instance.sceneMain.fever.isFever);
+        Assert.True(dancer.GetBool("GroupDance"));
 
         Restart();
         Assert.True(Data.main.Lottery.IsBuyGroupDance);

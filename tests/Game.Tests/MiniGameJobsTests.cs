@@ -223,18 +223,22 @@ public class MiniGameJobsTests : GameTest
         Assert.Equal("Whale X 4", TextAt(River + "/m_Collection/m_FishCountTxt/9"));
         var book = Engine.Find(River + "/m_Collection").GetComponent<Collection>();
         int gold = DataMgr.Instance.goldmana;
+        // Which of the making window and the success and fail panels show.
+        string Shown() => string.Join(" ", new[] { "m_MakingWindow", "m_CookingSuccess", "m_CookingFail" }.Where(n => Engine.Find(River + "/m_Collection/" + n).activeSelf));
+        Assert.Equal("", Shown());
 
         Engine.Frame(book.OpenMakingWindow);
+        Assert.Equal("m_MakingWindow", Shown());
         Engine.Frame(book.MadeFood);
         Assert.Equal(gold + 1, (int)DataMgr.Instance.goldmana);
         Assert.Equal(1, DataMgr.Instance.m_DataFish.MadeFoodCount);
         Assert.Equal(1, ObscuredPrefs.GetInt("Whale"));
-        Assert.True(Engine.Find(River + "/m_Collection/m_CookingSuccess").activeSelf);
+        Assert.Equal("m_CookingSuccess", Shown());
 
         Engine.Frame(book.SaleFood);
         Engine.Frame(book.OpenMakingWindow);
         Engine.Frame(book.MadeFood);
-        Assert.True(Engine.Find(River + "/m_Collection/m_CookingFail").activeSelf);
+        Assert.Equal("m_CookingFail", Shown());
         Assert.Equal(gold + 1, (int)DataMgr.Instance.goldmana);
     }
 
