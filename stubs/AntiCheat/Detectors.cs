@@ -9,8 +9,6 @@ namespace CodeStage.AntiCheat.Detectors
         public static Action Callback { get; private set; }
 
         public static void StartDetection(Action callback) => Callback = callback;
-
-        public static void StopDetection() => Callback = null;
     }
 
     public class ObscuredCheatingDetector
@@ -18,8 +16,6 @@ namespace CodeStage.AntiCheat.Detectors
         public static Action Callback { get; private set; }
 
         public static void StartDetection(Action callback) => Callback = callback;
-
-        public static void StopDetection() => Callback = null;
     }
 
     public class InjectionDetector
@@ -27,7 +23,5 @@ namespace CodeStage.AntiCheat.Detectors
         public static Action Callback { get; private set; }
 
         public static void StartDetection(Action callback) => Callback = callback;
-
-        public static void StopDetection() => Callback = null;
     }
 }

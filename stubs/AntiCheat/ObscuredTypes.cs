@@ -23,9 +23,7 @@ namespace CodeStage.AntiCheat.ObscuredTypes
         public override bool Equals(object obj) => obj is ObscuredInt o ? o.value == value : obj is int i && i == value;
         public override int GetHashCode() => value.GetHashCode();
         public override string ToString() => value.ToString();
-        public string ToString(string format) => value.ToString(format);
         public string ToString(string format, IFormatProvider provider) => value.ToString(format, provider);
-        public int GetDecrypted() => value;
     }
 
     [Serializable]
@@ -37,17 +35,13 @@ namespace CodeStage.AntiCheat.ObscuredTypes
 
         public static implicit operator ObscuredDouble(double v) => new ObscuredDouble(v);
         public static implicit operator double(ObscuredDouble v) => v.value;
-        public static ObscuredDouble operator ++(ObscuredDouble v) => new ObscuredDouble(v.value + 1);
-        public static ObscuredDouble operator --(ObscuredDouble v) => new ObscuredDouble(v.value - 1);
 
         public bool Equals(ObscuredDouble other) => value.Equals(other.value);
         public int CompareTo(ObscuredDouble other) => value.CompareTo(other.value);
         public override bool Equals(object obj) => obj is ObscuredDouble o ? o.value.Equals(value) : obj is double d && d.Equals(value);
         public override int GetHashCode() => value.GetHashCode();
         public override string ToString() => value.ToString();
-        public string ToString(string format) => value.ToString(format);
         public string ToString(string format, IFormatProvider provider) => value.ToString(format, provider);
-        public double GetDecrypted() => value;
     }
 
     [Serializable]
@@ -59,8 +53,6 @@ namespace CodeStage.AntiCheat.ObscuredTypes
 
         public static implicit operator ObscuredFloat(float v) => new ObscuredFloat(v);
         public static implicit operator float(ObscuredFloat v) => v.value;
-        public static ObscuredFloat operator ++(ObscuredFloat v) => new ObscuredFloat(v.value + 1);
-        public static ObscuredFloat operator --(ObscuredFloat v) => new ObscuredFloat(v.value - 1);
 
         public bool Equals(ObscuredFloat other) => value.Equals(other.value);
         public int CompareTo(ObscuredFloat other) => value.CompareTo(other.value);
@@ -69,7 +61,6 @@ namespace CodeStage.AntiCheat.ObscuredTypes
         public override string ToString() => value.ToString();
         public string ToString(string format) => value.ToString(format);
         public string ToString(string format, IFormatProvider provider) => value.ToString(format, provider);
-        public float GetDecrypted() => value;
     }
 
     [Serializable]
@@ -86,7 +77,6 @@ namespace CodeStage.AntiCheat.ObscuredTypes
         public override bool Equals(object obj) => obj is ObscuredBool o ? o.value == value : obj is bool b && b == value;
         public override int GetHashCode() => value.GetHashCode();
         public override string ToString() => value.ToString();
-        public bool GetDecrypted() => value;
     }
 
     public static class ObscuredPrefs
@@ -123,15 +113,6 @@ namespace CodeStage.AntiCheat.ObscuredTypes
         public static double GetDouble(string key, double defaultValue = 0.0) => PlayerPrefs.GetValue(key) switch
         {
             double d => d,
-            int i => i,
-            _ => defaultValue,
-        };
-
-        public static void SetLong(string key, long value) => PlayerPrefs.SetValue(key, (double)value);
-
-        public static long GetLong(string key, long defaultValue = 0) => PlayerPrefs.GetValue(key) switch
-        {
-            double d => (long)d,
             int i => i,
             _ => defaultValue,
         };

@@ -16,9 +16,6 @@ namespace StandIn
         private static readonly Dictionary<string, GooglePurchaseTemplate> owned = new Dictionary<string, GooglePurchaseTemplate>();
         private static readonly Dictionary<string, string> receipts = new Dictionary<string, string>();
 
-        /// <summary>The products bought and not consumed yet.</summary>
-        public static IReadOnlyCollection<string> Owned => owned.Keys;
-
         /// <summary>Forgets every purchase and receipt and answers unpaid again, for a test that has set <see cref="Paid"/>.</summary>
         public static void Reset()
         {

@@ -1,5 +1,5 @@
 // Stand-in for the engine's assets: Sprite, Texture, Texture2D, TextAsset, AudioClip, Font,
-// Material, RuntimeAnimatorController. Art and sound are blank; a TextAsset holds its text.
+// RuntimeAnimatorController. Art and sound are blank; a TextAsset holds its text.
 using System;
 
 namespace UnityEngine
@@ -10,7 +10,7 @@ namespace UnityEngine
         public int height { get; protected set; }
     }
 
-    public enum TextureFormat { Alpha8 = 1, RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
+    public enum TextureFormat { RGB24 = 3 }
 
     public class Texture2D : Texture
     {
@@ -29,8 +29,6 @@ namespace UnityEngine
             return true;
         }
 
-        public byte[] EncodeToPNG() => new byte[0];
-
         public void ReadPixels(Rect source, int destX, int destY) { }
 
         public void Apply() { }
@@ -47,20 +45,15 @@ namespace UnityEngine
 
     public class TextAsset : Object
     {
-        public TextAsset() : this("") { }
-
         public TextAsset(string text) { this.text = text; }
 
         public string text { get; }
-
-        public byte[] bytes => System.Text.Encoding.UTF8.GetBytes(text);
     }
 
     public class AudioClip : Object
     {
         public float length { get; internal set; }
         public int samples { get; internal set; }
-        public int channels { get; internal set; } = 1;
         public int frequency { get; internal set; }
         internal bool fromMicrophone, looping;
 
@@ -76,13 +69,7 @@ namespace UnityEngine
 
     public class Font : Object { }
 
-    public class Material : Object { }
-
     public class RuntimeAnimatorController : Object { }
 
-    public class PhysicsMaterial2D : Object
-    {
-        public float bounciness { get; set; }
-        public float friction { get; set; }
-    }
+    public class PhysicsMaterial2D : Object { }
 }

@@ -1,6 +1,6 @@
 // Stand-in for the engine's audio: AudioSource keeps its clip and whether it plays (nothing is
-// heard), AudioListener its volume, and Microphone is one device that hears the samples a test
-// sets in StandIn.Engine.MicrophoneSamples (silence by default), recording on simulated time.
+// heard), and Microphone is one device that hears the samples a test sets in
+// StandIn.Engine.MicrophoneSamples (silence by default), recording on simulated time.
 using StandIn;
 
 namespace UnityEngine
@@ -36,11 +36,6 @@ namespace UnityEngine
             isPlaying |= paused;
             paused = false;
         }
-    }
-
-    public class AudioListener : AudioBehaviour
-    {
-        public static float volume { get; set; } = 1f;
     }
 
     public sealed class Microphone

@@ -57,11 +57,6 @@ namespace StandIn
                     found |= value == null ? Call(mb, name) : Call(mb, name, value);
             if (!found && require) Debug.LogError("SendMessage " + name + " has no receiver!");
         }
-
-        internal static void Broadcast(GameObject go, string name, object value)
-        {
-            foreach (Transform t in go.transform.SelfAndDescendants(false).ToList()) Send(t.gameObject, name, value, false);
-        }
     }
 
     internal static class Frames
@@ -169,9 +164,6 @@ namespace StandIn
 
         internal static void CancelInvokes(MonoBehaviour target, string method = null) =>
             invokes.RemoveAll(i => i.target == (object)target && (method == null || i.method == method));
-
-        internal static bool IsInvoking(MonoBehaviour target, string method) =>
-            invokes.Any(i => i.target == (object)target && (method == null || i.method == method));
 
         private static void RunInvokes()
         {

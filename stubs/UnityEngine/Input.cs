@@ -4,15 +4,14 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum TouchPhase { Began, Moved, Stationary, Ended }
 
-    public enum KeyCode { None = 0, Backspace = 8, Return = 13, Escape = 27, Space = 32, Menu = 319, Mouse0 = 323 }
+    public enum KeyCode { None = 0, Escape = 27 }
 
     public struct Touch
     {
         public int fingerId { get; set; }
         public Vector2 position { get; set; }
-        public Vector2 deltaPosition { get; set; }
         public TouchPhase phase { get; set; }
         public int tapCount { get; set; }
     }
@@ -25,8 +24,6 @@ namespace UnityEngine
         private static bool released;
         private static KeyCode queuedKey, key;
         private static Touch[] current = new Touch[0];
-
-        public static bool multiTouchEnabled { get; set; } = true;
 
         public static Vector3 mousePosition => point;
 
@@ -43,14 +40,6 @@ namespace UnityEngine
         public static bool GetMouseButtonUp(int button) => button == 0 && released;
 
         public static bool GetKeyDown(KeyCode k) => key == k && k != KeyCode.None;
-
-        public static bool GetKey(KeyCode k) => GetKeyDown(k);
-
-        public static bool GetKeyUp(KeyCode k) => false;
-
-        public static bool anyKeyDown => key != KeyCode.None || heldFrames == 1;
-
-        public static float GetAxis(string axis) => 0f;
 
         internal static void Press(Vector2 at, int frames)
         {

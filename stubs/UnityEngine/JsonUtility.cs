@@ -38,20 +38,9 @@ namespace UnityEngine
 
         public static string ToJson(object obj) => obj == null ? "" : JsonSerializer.Serialize(obj, obj.GetType(), options);
 
-        public static string ToJson(object obj, bool prettyPrint) =>
-            obj == null ? "" : JsonSerializer.Serialize(obj, obj.GetType(), new JsonSerializerOptions(options) { WriteIndented = prettyPrint });
-
         public static T FromJson<T>(string json) => (T)FromJson(json, typeof(T));
 
         public static object FromJson(string json, Type type) =>
             string.IsNullOrEmpty(json) ? null : JsonSerializer.Deserialize(json, type, options);
-
-        public static void FromJsonOverwrite(string json, object objectToOverwrite)
-        {
-            object read = FromJson(json, objectToOverwrite.GetType());
-            if (read == null) return;
-            foreach (FieldInfo f in objectToOverwrite.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
-                if (f.IsPublic || f.IsDefined(typeof(SerializeField), true)) f.SetValue(objectToOverwrite, f.GetValue(read));
-        }
     }
 }

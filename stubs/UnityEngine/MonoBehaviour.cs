@@ -28,8 +28,6 @@ namespace UnityEngine
 
         public void StopCoroutine(Coroutine routine) => Frames.Stop(this, c => c == routine);
 
-        public void StopCoroutine(string methodName) => Frames.Stop(this, c => c.method == methodName);
-
         public void StopAllCoroutines() => Frames.StopAll(this);
 
         public void Invoke(string methodName, float time) => Frames.AddInvoke(this, methodName, time, 0f);
@@ -37,14 +35,6 @@ namespace UnityEngine
         public void InvokeRepeating(string methodName, float time, float repeatRate) => Frames.AddInvoke(this, methodName, time, repeatRate);
 
         public void CancelInvoke() => Frames.CancelInvokes(this);
-
-        public void CancelInvoke(string methodName) => Frames.CancelInvokes(this, methodName);
-
-        public bool IsInvoking() => Frames.IsInvoking(this, null);
-
-        public bool IsInvoking(string methodName) => Frames.IsInvoking(this, methodName);
-
-        public static void print(object message) => Debug.Log(message);
     }
 
     public class YieldInstruction { }
@@ -70,8 +60,6 @@ namespace UnityEngine
 
     public sealed class WaitForEndOfFrame : YieldInstruction { }
 
-    public sealed class WaitForFixedUpdate : YieldInstruction { }
-
     public abstract class CustomYieldInstruction : IEnumerator
     {
         public abstract bool keepWaiting { get; }
@@ -92,34 +80,10 @@ namespace UnityEngine
         public override bool keepWaiting => !predicate();
     }
 
-    public sealed class WaitWhile : CustomYieldInstruction
-    {
-        private readonly System.Func<bool> predicate;
-
-        public WaitWhile(System.Func<bool> predicate) { this.predicate = predicate; }
-
-        public override bool keepWaiting => predicate();
-    }
-
-    public sealed class WaitForSecondsRealtime : CustomYieldInstruction
-    {
-        private readonly float until;
-
-        public WaitForSecondsRealtime(float time) { until = Time.realtimeSinceStartup + time; }
-
-        public override bool keepWaiting => Time.realtimeSinceStartup < until;
-    }
-
     public class AsyncOperation : YieldInstruction
     {
         internal bool done;
 
         public bool isDone => done;
-
-        public float progress => done ? 1f : 0f;
-
-        public bool allowSceneActivation { get; set; } = true;
-
-        public int priority { get; set; }
     }
 }

@@ -35,8 +35,6 @@ namespace UnityEngine
 
         public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Scene.Clone(original, parent);
 
-        public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object => (T)Scene.Clone(original, parent);
-
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
             T copy = (T)Scene.Clone(original, null);
@@ -45,34 +43,14 @@ namespace UnityEngine
             return copy;
         }
 
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
-        {
-            T copy = (T)Scene.Clone(original, parent);
-            Transform t = copy is GameObject g ? g.transform : (copy as Component)?.transform;
-            if (t != null) { t.position = position; t.rotation = rotation; }
-            return copy;
-        }
-
-        public static Object Instantiate(Object original) => Scene.Clone(original, null);
-
         public static void Destroy(Object obj) => Scene.Destroy(obj, 0f);
-
-        public static void Destroy(Object obj, float t) => Scene.Destroy(obj, t);
-
-        public static void DestroyImmediate(Object obj) => Scene.DestroyNow(obj);
 
         public static void DontDestroyOnLoad(Object target) => Scene.KeepOnLoad(target);
 
         public static Object FindObjectOfType(Type type) => Scene.FindObjectOfType(type);
 
-        public static T FindObjectOfType<T>() where T : Object => (T)Scene.FindObjectOfType(typeof(T));
-
-        public static Object[] FindObjectsOfType(Type type) => Scene.FindObjectsOfType(type).ToArray();
-
         public static T[] FindObjectsOfType<T>() where T : Object => Scene.FindObjectsOfType(typeof(T)).Cast<T>().ToArray();
     }
-
-    public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
 
     public sealed class GameObject : Object
     {
@@ -85,11 +63,6 @@ namespace UnityEngine
         public GameObject() : this("New Game Object") { }
 
         public GameObject(string name) : this(name, false) { }
-
-        public GameObject(string name, params Type[] components) : this(name, false)
-        {
-            foreach (Type t in components) AddComponent(t);
-        }
 
         internal GameObject(string name, bool madeUp)
         {
@@ -110,10 +83,6 @@ namespace UnityEngine
         public bool activeInHierarchy => active && (transform.parentTransform == null || transform.parentTransform.gameObject.activeInHierarchy);
 
         public string tag { get; set; } = "Untagged";
-
-        public int layer { get; set; }
-
-        public bool CompareTag(string tag) => this.tag == tag;
 
         public void SetActive(bool value)
         {
@@ -152,27 +121,13 @@ namespace UnityEngine
 
         public T GetComponentInChildren<T>() => transform.GetComponentInChildren<T>();
 
-        public T GetComponentInChildren<T>(bool includeInactive) => transform.GetComponentInChildren<T>(includeInactive);
-
         public T[] GetComponentsInChildren<T>() => transform.GetComponentsInChildren<T>();
-
-        public T[] GetComponentsInChildren<T>(bool includeInactive) => transform.GetComponentsInChildren<T>(includeInactive);
-
-        public T GetComponentInParent<T>() => transform.GetComponentInParent<T>();
 
         public static GameObject Find(string name) => Scene.FindGameObject(name);
 
         public void SendMessage(string methodName) => Messages.Send(this, methodName, null, true);
 
         public void SendMessage(string methodName, object value) => Messages.Send(this, methodName, value, true);
-
-        public void SendMessage(string methodName, object value, SendMessageOptions options) => Messages.Send(this, methodName, value, true);
-
-        public void SendMessage(string methodName, SendMessageOptions options) => Messages.Send(this, methodName, null, true);
-
-        public void BroadcastMessage(string methodName) => Messages.Broadcast(this, methodName, null);
-
-        public void BroadcastMessage(string methodName, object value) => Messages.Broadcast(this, methodName, value);
     }
 
     public class Component : Object
@@ -185,33 +140,13 @@ namespace UnityEngine
 
         public override string name { get => owner != null ? owner.name : base.name; set { if (owner != null) owner.name = value; else base.name = value; } }
 
-        public string tag { get => owner.tag; set => owner.tag = value; }
-
-        public bool CompareTag(string tag) => owner.tag == tag;
-
         public T GetComponent<T>() => owner.GetComponent<T>();
-
-        public Component GetComponent(Type type) => owner.GetComponent(type);
-
-        public T[] GetComponents<T>() => owner.GetComponents<T>();
 
         public T GetComponentInChildren<T>() => transform.GetComponentInChildren<T>();
 
-        public T GetComponentInChildren<T>(bool includeInactive) => transform.GetComponentInChildren<T>(includeInactive);
-
         public T[] GetComponentsInChildren<T>() => transform.GetComponentsInChildren<T>();
 
-        public T[] GetComponentsInChildren<T>(bool includeInactive) => transform.GetComponentsInChildren<T>(includeInactive);
-
         public T GetComponentInParent<T>() => transform.GetComponentInParent<T>();
-
-        public void SendMessage(string methodName) => owner.SendMessage(methodName);
-
-        public void SendMessage(string methodName, object value) => owner.SendMessage(methodName, value);
-
-        public void SendMessage(string methodName, object value, SendMessageOptions options) => owner.SendMessage(methodName, value);
-
-        public void BroadcastMessage(string methodName) => owner.BroadcastMessage(methodName);
     }
 
     public class Behaviour : Component
@@ -236,7 +171,5 @@ namespace UnityEngine
                     Messages.Call(mb, value ? "OnEnable" : "OnDisable");
             }
         }
-
-        public bool isActiveAndEnabled => isEnabled && owner != null && owner.activeInHierarchy;
     }
 }

@@ -2,7 +2,7 @@
 // is set on them; there is no physics engine, so bodies stay where they are placed and sleep.
 namespace UnityEngine
 {
-    public enum RigidbodyConstraints2D { None = 0, FreezePositionX = 1, FreezePositionY = 2, FreezePosition = 3, FreezeRotation = 4, FreezeAll = 7 }
+    public enum RigidbodyConstraints2D { None = 0, FreezeRotation = 4 }
 
     public class Rigidbody2D : Component
     {

@@ -2,7 +2,6 @@
 // setting GAME_SAVE_DIR names (save/ in the working folder by default), written on Save().
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.IO;
 using System.Text.Json;
 
@@ -55,29 +54,6 @@ namespace UnityEngine
         internal static object GetValue(string key) => Values.TryGetValue(key, out object v) ? v : null;
 
         internal static void SetValue(string key, object value) => Values[key] = value;
-
-        public static void SetInt(string key, int value) => Values[key] = value;
-
-        public static void SetFloat(string key, float value) => Values[key] = (double)value;
-
-        public static void SetString(string key, string value) => Values[key] = value;
-
-        public static int GetInt(string key, int defaultValue = 0) => GetValue(key) is int i ? i : GetValue(key) is bool b ? (b ? 1 : 0) : defaultValue;
-
-        public static float GetFloat(string key, float defaultValue = 0f) => GetValue(key) switch
-        {
-            double d => (float)d,
-            int i => i,
-            _ => defaultValue,
-        };
-
-        public static string GetString(string key, string defaultValue = "") => GetValue(key) switch
-        {
-            string s => s,
-            null => defaultValue,
-            IFormattable f => f.ToString(null, CultureInfo.InvariantCulture),
-            object o => o.ToString(),
-        };
 
         public static bool HasKey(string key) => Values.ContainsKey(key);
 

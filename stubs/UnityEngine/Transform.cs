@@ -62,8 +62,6 @@ namespace UnityEngine
             return t;
         }
 
-        public Transform FindChild(string n) => Find(n);
-
         public Transform GetChild(int index)
         {
             if (index >= children.Count && owner.madeUp)
@@ -83,15 +81,6 @@ namespace UnityEngine
 
         public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
 
-        public void SetAsFirstSibling() => SetSiblingIndex(0);
-
-        public bool IsChildOf(Transform p) => this == p || (parentTransform != null && parentTransform.IsChildOf(p));
-
-        public void DetachChildren()
-        {
-            foreach (Transform c in children.ToList()) c.SetParent(null);
-        }
-
         public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
 
         public Vector3 localPosition { get => local; set => local = value; }
@@ -104,8 +93,6 @@ namespace UnityEngine
 
         public Vector3 localScale { get => scale; set => scale = value; }
 
-        public Vector3 lossyScale => parentTransform == null ? scale : Vector3.Scale(parentTransform.lossyScale, scale);
-
         public Quaternion localRotation { get => localRot; set => localRot = value; }
 
         public Quaternion rotation
@@ -114,23 +101,13 @@ namespace UnityEngine
             set => localRot = parentTransform == null ? value : Quaternion.Inverse(parentTransform.rotation) * value;
         }
 
-        public Vector3 localEulerAngles { get => localRot.eulerAngles; set => localRot = Quaternion.Euler(value); }
-
-        public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
-
         public Vector3 up => rotation * Vector3.up;
-
-        public Vector3 right => rotation * Vector3.right;
-
-        public Vector3 forward => rotation * Vector3.forward;
 
         public void Translate(Vector3 translation) => local += translation;
 
         public void Translate(float x, float y, float z) => local += new Vector3(x, y, z);
 
         public void Rotate(Vector3 eulers) => localRot = localRot * Quaternion.Euler(eulers);
-
-        public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z));
 
         /// <summary>This transform and all below it, depth first; without the inactive ones (and what is below them) unless asked.</summary>
         internal List<Transform> SelfAndDescendants(bool includeInactive)
@@ -149,7 +126,7 @@ namespace UnityEngine
 
         public new T GetComponentInChildren<T>() => GetComponentInChildren<T>(false);
 
-        public new T GetComponentInChildren<T>(bool includeInactive)
+        public T GetComponentInChildren<T>(bool includeInactive)
         {
             foreach (Transform t in SelfAndDescendants(includeInactive))
             {
@@ -165,7 +142,7 @@ namespace UnityEngine
 
         public new T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);
 
-        public new T[] GetComponentsInChildren<T>(bool includeInactive)
+        public T[] GetComponentsInChildren<T>(bool includeInactive)
         {
             T[] found = Found<T>(includeInactive);
             if (found.Length > 0 || !owner.madeUp || !(includeInactive || owner.activeInHierarchy)) return found;
@@ -205,19 +182,9 @@ namespace UnityEngine
             set => localPosition = new Vector3(value.x, value.y, localPosition.z);
         }
 
-        public Vector3 anchoredPosition3D { get => localPosition; set => localPosition = value; }
-
         public Vector2 sizeDelta { get => size; set => size = value; }
 
-        public Vector2 anchorMin { get; set; } = new Vector2(0.5f, 0.5f);
-
-        public Vector2 anchorMax { get; set; } = new Vector2(0.5f, 0.5f);
-
         public Vector2 pivot { get; set; } = new Vector2(0.5f, 0.5f);
-
-        public Vector2 offsetMin { get; set; }
-
-        public Vector2 offsetMax { get; set; }
 
         public Rect rect => new Rect(-size.x * pivot.x, -size.y * pivot.y, size.x, size.y);
     }
