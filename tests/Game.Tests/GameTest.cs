@@ -23,6 +23,7 @@ public abstract class GameTest : IDisposable
 
     protected GameTest()
     {
+        System.Globalization.CultureInfo.DefaultThreadCurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
         Environment.SetEnvironmentVariable("GAME_SAVE_DIR", SaveDir);
         Environment.SetEnvironmentVariable("GAME_CLOUD_DIR", Path.Combine(SaveDir, "cloud"));
         Billing.Reset();
