@@ -122,11 +122,9 @@ public static class Program
 
     // What a button of the scene never calls: the members through which the store or an offerwall hands over a purchase
     // or reward (a purchase check stays in force), and the messages by name, which reach private members such as IAP.GiveReward.
-    private static readonly string[] Refused =
-    {
-        "IAP.CheckReceipt", "NasServerHandler.OnPurchaseItemSuccess", "IgaworksHandler.mOnGetRewardInfo",
-        "SendMessage", "SendMessageUpwards", "BroadcastMessage", "Invoke", "InvokeRepeating", "StartCoroutine",
-    };
+    private static readonly string[] StoreAnswers = { "IAP.CheckReceipt", "NasServerHandler.OnPurchaseItemSuccess", "IgaworksHandler.mOnGetRewardInfo" };
+
+    private static readonly string[] ByName = { "SendMessage", "SendMessageUpwards", "BroadcastMessage", "Invoke", "InvokeRepeating", "StartCoroutine" };
 
     private static bool IsEvent(ParameterInfo p) => p.ParameterType == typeof(PointerEventData) || p.ParameterType == typeof(BaseEventData);
 
@@ -134,9 +132,10 @@ public static class Program
     {
         Component c = go.GetComponents<Component>().FirstOrDefault(x => x.GetType().Name == component)
                       ?? throw new ArgumentException("no " + component + " at " + Engine.PathOf(go));
-        if (Refused.Contains(component + "." + method) || Refused.Contains(method))
-            throw new ArgumentException(component + "." + method + " is refused: " + (Refused.Contains(method)
-                ? "a message by name would reach the game's private members" : "only the store or an offerwall hands over a purchase or reward"));
+        if (StoreAnswers.Contains(component + "." + method))
+            throw new ArgumentException(component + "." + method + " is refused: only the store or an offerwall hands over a purchase or reward");
+        if (ByName.Contains(method))
+            throw new ArgumentException(component + "." + method + " is refused: a message by name would reach the game's private members");
         // A pointer event is at (0, 0), or at the point of two more arguments (X Y).
         MethodInfo m = c.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public)
                            .FirstOrDefault(x => x.Name == method && x.GetParameters().Count(p => !IsEvent(p)) is int n && (n == args.Length || n + 2 == args.Length && x.GetParameters().Any(IsEvent)))

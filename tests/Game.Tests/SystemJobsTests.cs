@@ -429,9 +429,11 @@ public class SystemJobsTests : GameTest
         Func<string[]> shown = () => Engine.Children(bubbles.gameObject).Where(b => b.activeSelf)
             .Select(b => b.transform.Find("txt_dialog").GetComponent<Text>().text).ToArray();
         var beggar = Data.main.Progress.Character;
+        string[] beggarLines = Enumerable.Range(0, 3).Select(i => BeggarText.BeggarLines[3, i]).ToArray();
+        string[] kidLines = Enumerable.Range(0, 3).Select(i => KidsDialogue.KidsLines[3, i]).ToArray();
 
         Engine.Frame(() => beggar.OnPointerDown(null));
-        Assert.Contains(Assert.Single(shown()), Enumerable.Range(0, 3).Select(i => BeggarText.BeggarLines[3, i]));
+        Assert.Contains(Assert.Single(shown()), beggarLines);
         Engine.RunSeconds(4.1f);
         Assert.Empty(shown());
 
@@ -448,8 +450,8 @@ public class SystemJobsTests : GameTest
             Engine.Frame();
             seen.UnionWith(shown());
         }
-        Assert.Contains(seen, l => Enumerable.Range(0, 3).Any(i => BeggarText.BeggarLines[3, i] == l));
-        Assert.Contains(seen, l => Enumerable.Range(0, 3).Any(i => KidsDialogue.KidsLines[3, i] == l));
+        Assert.Contains(seen, beggarLines.Contains);
+        Assert.Contains(seen, kidLines.Contains);
     }
 
     [Fact]
