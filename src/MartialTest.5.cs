@@ -133,6 +133,8 @@ public partial class MartialTest : MonoBehaviour
     {
         targetContainer.gameObject.SetActive(true);
         bonusText.gameObject.SetActive(false);
+        characterTransform.gameObject.SetActive(true);
+        hitCountText.gameObject.SetActive(true);
         isFinished = false;
         comboCount = 0;
         StartCoroutine(SpawnTargets());

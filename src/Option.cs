@@ -101,6 +101,12 @@ public class Option : MonoBehaviour
 			this.cloudSaveParent.gameObject.SetActive(false);
 			this.quitParent.gameObject.SetActive(false);
 		}
+		else if (this.prevBlockInput != null)
+		{
+			// Closing the panel after the quit dialog gives the block flag back as it was.
+			InputMgr.Instance.blockInput = this.prevBlockInput.Value;
+			this.prevBlockInput = null;
+		}
 	}
 
 	public void SetActiveCloud()
@@ -113,7 +119,8 @@ public class Option : MonoBehaviour
 
 	public void SetActiveQuit()
 	{
-		// Game input is blocked before the quit dialog is shown.
+		// Game input is blocked before the quit dialog is shown, until the panel closes.
+		this.prevBlockInput = this.prevBlockInput ?? InputMgr.Instance.blockInput;
 		InputMgr.Instance.blockInput = true;
 		// The panel activates itself here, so the quit dialog can be opened while the options
 		// screen is hidden.
@@ -311,6 +318,8 @@ public class Option : MonoBehaviour
 	}
 
 	private string bannerUrl = "https://play.google.com/store/apps/dev?id=0000000000000000000";
+
+	private bool? prevBlockInput;
 
 	private Button btnGoMain;
 

@@ -61,6 +61,7 @@ public class Quest : BaseUI
             CartoonCollectionCount,
             CompleteCountDanceClear,
             CountCaughtFish,
+            TotalDonate,
         }
     }
 
@@ -204,6 +205,20 @@ public class Quest : BaseUI
                 else
                 {
                     QuestComplete();
+                }
+
+                break;
+            case (int) EnterTheGame.QuestRewardState.TotalDonate:
+                if (StatisticLabels.BuildingGoals[currentLevel] <= DataMgr.Instance.town.Shop.GetTotalDonate())
+                {
+                    ConvertText(1, NumberTextFormatter.SetUnitForCash(StatisticLabels.BuildingGoals[currentLevel]));
+                }
+                else
+                {
+                    ConvertText(0, NumberTextFormatter.SetUnitForCash(StatisticLabels.BuildingGoals[currentLevel]));
+                    _txt_reward.text =
+                        NumberTextFormatter.SetUnitForCash(DataMgr.Instance.town.Shop.GetTotalDonate()) + " / \n " +
+                        NumberTextFormatter.SetUnitForCash(StatisticLabels.BuildingGoals[currentLevel]);
                 }
 
                 break;
@@ -406,7 +421,7 @@ public class Quest : BaseUI
         DataMgr.Instance.AddMana(StatisticLabels.CompanyGoals[currentLevel - 1]);
         DataMgr.Instance.AddGoldmana(1);
 
-        // Cash, income and day quests run five tiers, so their goal tables are indexed 0 to 4.
+        // Cash, income, day and donation quests run five tiers, so their goal tables are indexed 0 to 4.
         // Level, golden mana, fish and cartoon quests stop at currentLevel 4 through their own
         // checks.
         if (currentLevel < 5)

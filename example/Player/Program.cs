@@ -84,6 +84,13 @@ public static class Program
             case "call":
                 Call(Object(w[1]), w[2], w[3], w.Skip(4).ToArray());
                 break;
+            case "contact":
+                // The physics' part: a collider of OTHER touches the trigger at PATH.
+                Collider2D other = Object(w[2]).GetComponents<Collider2D>().FirstOrDefault() ?? throw new ArgumentException("no collider at " + w[2]);
+                GameObject at = Object(w[1]);
+                Engine.Frame(() => at.SendMessage("OnTriggerEnter2D", other));
+                Console.WriteLine("contact: " + w[2] + " touched " + w[1]);
+                break;
             case "text":
                 Text text = Object(w[1]).GetComponents<Text>().FirstOrDefault() ?? throw new ArgumentException("no Text at " + w[1]);
                 Console.WriteLine(text.text);
@@ -101,7 +108,7 @@ public static class Program
                 Quit();
                 break;
             default:
-                throw new ArgumentException("unknown command (frames, wait, tap, key, click, call, text, tree, log, quit)");
+                throw new ArgumentException("unknown command (frames, wait, tap, key, click, call, contact, text, tree, log, quit)");
         }
     }
 

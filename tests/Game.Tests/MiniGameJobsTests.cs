@@ -180,6 +180,9 @@ public class MiniGameJobsTests : GameTest
         Enter(TownLocation.martialGym);
         Click(Gym + "/btn_training");
         Engine.Tap(0, 0);
+        Engine.Frame();
+        Assert.True(Engine.Find(Gym + "/martialTest/image_character").activeSelf);   // the fighter and the count show once the round begins
+        Assert.True(Engine.Find(Gym + "/martialTest/txt_score").activeSelf);
         BreakBoards();
 
         Assert.Equal(1, (int)DataMgr.Instance.town.MartialGymAttendNum);

@@ -72,6 +72,13 @@ public class ServiceJobsTests : GameTest
         Assert.Equal(1, (int)DataMgr.Instance.option.Quests.QuestItems[1].currentLevel);
         Click("UIManager/quest/scroll/1/btn_get");
         Assert.Equal((7, 3), (Mana, Goldmana));
+
+        // The ninth goal counts the cash donated, 100 million first.
+        Assert.StartsWith("0 $ / \n 100", TextAt("UIManager/quest/scroll/8/btn_get/txt_reward"));
+        DataMgr.Instance.town.Shop.Donates[0].totalCost = 1e9;  // as the first donation leaves it
+        Click("UIManager/bottomBar/btn_quest");
+        Click("UIManager/quest/scroll/8/btn_get");
+        Assert.Equal((9, 4), (Mana, Goldmana));
     }
 
     [Fact]

@@ -234,8 +234,12 @@ public class SystemJobsTests : GameTest
         Assert.True(Engine.Find(OptionPanel + "quit").activeInHierarchy);
         Click(OptionPanel + "quit/btn_quitCancle");
         Assert.False(Engine.QuitRequested);
+        Tap();      // taps earn again once the quit panel is closed, by its button or by the back key
+        Engine.Key(KeyCode.Escape);
+        Engine.Key(KeyCode.Escape);
+        Tap();
         QuitWithSave();
-        Assert.Equal(11d, ObscuredPrefs.GetDouble("cash"));
+        Assert.Equal(33d, ObscuredPrefs.GetDouble("cash"));   // three taps
     }
 
     [Fact]
