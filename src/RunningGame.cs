@@ -38,7 +38,7 @@ public class RunningGame : MonoBehaviour
 
     void Start()
     {
-        Init();
+        // SceneTown_Park.Init has run Init already.
         CreateGame();
         LocalizationText();
     }

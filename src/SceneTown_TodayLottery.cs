@@ -169,7 +169,7 @@ public class SceneTown_TodayLottery : BaseUI
     {
         btn_buyLotteryWithCash.onClick.AddListener(() => { BuyLotterWithCash(); });
         btn_buyLotteryWithMana.onClick.AddListener(() => { DataMgr.Instance.ads.ShowAd(); });
-        btn_checkLottery.onClick.AddListener(() => { CheckLottery(true); SetCartoon(); });
+        btn_checkLottery.onClick.AddListener(() => { CheckLottery(true); DataMgr.Instance.town.Farm.IsEnabled = false; SetCartoon(); });
         btn_goNextPage.onClick.AddListener(SetCartoon);
     }
     public override void SetText()

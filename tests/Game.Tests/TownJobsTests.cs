@@ -272,6 +272,12 @@ public class TownJobsTests : GameTest
         Click(lottery + "btn_checkLottery");
         Click("UIManager/popupParent/defaultPopup/btn_yes");
         Assert.Equal(1e6 + 1e4, (double)DataMgr.Instance.cash, 0);
+
+        Sleep();    // the next week, with no visit on its first day: a new can is on sale
+        Visit(TownLocation.fortune);
+        Sleep();
+        Visit(TownLocation.todayLottery);
+        Assert.True(Shown(lottery + "btn_buyLotteryWithCash"));
     }
 
     [Fact]

@@ -96,7 +96,9 @@ public class TownPlacesJobsTests : GameTest
         string run = Menus + "7_park/RunningGame/";
         Click(Menus + "7_park/btn_startRunning");
         Click(run + "btn_gameStart");
-        Engine.RunSeconds(10);
+        Engine.RunSeconds(0.6f);
+        Assert.Single(Engine.Children(Engine.Find(run + "hurdlePool")), h => h.activeSelf);   // one hurdle each 0.5 s
+        Engine.RunSeconds(9.4f);
 
         // No jump in silence: the first hurdle ends the run, a first record, paid twice on Yes.
         Assert.True(Engine.Find(run + "btn_gameRestart").activeSelf);
