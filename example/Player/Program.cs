@@ -131,6 +131,9 @@ public static class Program
     // or reward (a purchase check stays in force), and the messages by name, which reach private members such as IAP.GiveReward.
     private static readonly string[] StoreAnswers = { "IAP.CheckReceipt", "NasServerHandler.OnPurchaseItemSuccess", "IgaworksHandler.mOnGetRewardInfo" };
 
+    // The save's writers by key, which would set what only the game's own jobs set (a purchase among them).
+    private static readonly string[] SaveWriters = { "DataMgr.SaveBool", "DataMgr.SaveInt", "DataMgr.SaveDouble" };
+
     private static readonly string[] ByName = { "SendMessage", "SendMessageUpwards", "BroadcastMessage", "Invoke", "InvokeRepeating", "StartCoroutine" };
 
     private static bool IsEvent(ParameterInfo p) => p.ParameterType == typeof(PointerEventData) || p.ParameterType == typeof(BaseEventData);
@@ -141,6 +144,8 @@ public static class Program
                       ?? throw new ArgumentException("no " + component + " at " + Engine.PathOf(go));
         if (StoreAnswers.Contains(component + "." + method))
             throw new ArgumentException(component + "." + method + " is refused: only the store or an offerwall hands over a purchase or reward");
+        if (SaveWriters.Contains(component + "." + method))
+            throw new ArgumentException(component + "." + method + " is refused: it writes a key of the save, which only the game's own jobs set");
         if (ByName.Contains(method))
             throw new ArgumentException(component + "." + method + " is refused: a message by name would reach the game's private members");
         // A pointer event is at (0, 0), or at the point of two more arguments (X Y).

@@ -59,6 +59,9 @@ public static class Scenes
             Engine.Place("UIManager/sceneMain/menuParent/beggar/btn_skill1", typeof(Skill)).GetComponent<Skill>().skillType = SkillIndex.skill1;
             // The fever's label holds its rate, and the part-timers' Animators (albaParent's children) dance in a group-dance fever.
             const string screen = "UIManager/sceneMain/gameScreenParent";
+            // Where the scene puts the beggar and the kid, and the layout reset returns them: the save's places for a first start.
+            Engine.Find(screen + "/beggar").transform.localPosition = new Vector3(0f, -100f);
+            Engine.Place(screen + "/kids").transform.localPosition = new Vector3(0f, 267.5f);
             Engine.Place(screen + "/feverParent/feverEffect").GetComponent<Text>().text = "X 1.2";
             typeof(Fever).GetField("m_AlbaAnim", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(Engine.Place(screen + "/feverParent").GetComponent<Fever>(),
                 Enumerable.Range(0, 18).Select(i => Engine.Place(screen + "/albaParent/" + i).GetComponent<Animator>()).ToArray());

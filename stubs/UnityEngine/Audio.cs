@@ -42,7 +42,7 @@ namespace UnityEngine
     {
         private const string Device = "stand-in microphone";
         private static AudioClip recording;
-        private static float startedAt;
+        private static double startedAt;
 
         public static string[] devices => new[] { Device };
 
@@ -50,7 +50,7 @@ namespace UnityEngine
         public static AudioClip Start(string deviceName, bool loop, int lengthSec, int frequency)
         {
             recording = new AudioClip { name = "Microphone", frequency = frequency, samples = lengthSec * frequency, length = lengthSec, fromMicrophone = true, looping = loop };
-            startedAt = Time.time;
+            startedAt = Time.now;
             return recording;
         }
 
@@ -60,7 +60,7 @@ namespace UnityEngine
         public static int GetPosition(string deviceName)
         {
             if (recording == null || recording.samples == 0) return 0;
-            long written = (long)((Time.time - startedAt) * recording.frequency);
+            long written = (long)((Time.now - startedAt) * recording.frequency);
             return recording.looping ? (int)(written % recording.samples) : (int)System.Math.Min(written, recording.samples);
         }
     }

@@ -10,7 +10,10 @@ namespace UnityEngine
         /// <summary>Simulated seconds a frame lasts.</summary>
         public const float Step = 0.02f;
 
-        public static float time { get; private set; }
+        /// <summary>The simulated seconds, kept in double so that a wait of N steps lasts N frames however long the run.</summary>
+        internal static double now;
+
+        public static float time => (float)now;
         public static float deltaTime { get; private set; } = Step;
         public static float smoothDeltaTime => deltaTime;
         public static float fixedDeltaTime { get; set; } = Step;
@@ -19,10 +22,10 @@ namespace UnityEngine
         internal static void Advance()
         {
             deltaTime = Step * timeScale;
-            time += deltaTime;
+            now += deltaTime;
         }
 
-        internal static void Reset() => time = 0f;
+        internal static void Reset() => now = 0;
     }
 
     public static class Debug

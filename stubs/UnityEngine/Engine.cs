@@ -96,8 +96,8 @@ namespace StandIn
 
         public static void RunSeconds(float seconds)
         {
-            float end = Time.time + seconds;
-            while (Time.time < end - 1e-4f && !QuitRequested) Frame();
+            double end = Time.now + seconds;
+            while (Time.now < end - 1e-4 && !QuitRequested) Frame();
         }
 
         /// <summary>Presses the screen at this point for one frame and runs that frame.</summary>

@@ -69,7 +69,7 @@ namespace StandIn
         {
             internal MonoBehaviour target;
             internal string method;
-            internal float at;
+            internal double at;
             internal float repeat;
         }
 
@@ -116,7 +116,7 @@ namespace StandIn
                 object y = top.Current;
                 if (y is IEnumerator nested) { c.stack.Push(nested); continue; }
                 c.wait = y;
-                c.resumeAt = y is WaitForSeconds w ? Time.time + w.seconds : 0f;
+                c.resumeAt = y is WaitForSeconds w ? Time.now + w.seconds : 0;
                 c.waitFrame = Engine.FrameCount;
                 return;
             }
@@ -136,7 +136,7 @@ namespace StandIn
             switch (y)
             {
                 case null: return Engine.FrameCount > c.waitFrame;
-                case WaitForSeconds _: return Time.time >= c.resumeAt - 1e-5f;
+                case WaitForSeconds _: return Time.now >= c.resumeAt - 1e-5;
                 case Coroutine other: return other.done;
                 case CustomYieldInstruction custom: return !custom.keepWaiting;
                 case AsyncOperation op: return op.isDone;
@@ -160,14 +160,14 @@ namespace StandIn
         // ---- Invoke ----
 
         internal static void AddInvoke(MonoBehaviour target, string method, float delay, float repeat) =>
-            invokes.Add(new Invocation { target = target, method = method, at = Time.time + delay, repeat = repeat });
+            invokes.Add(new Invocation { target = target, method = method, at = Time.now + delay, repeat = repeat });
 
         internal static void CancelInvokes(MonoBehaviour target, string method = null) =>
             invokes.RemoveAll(i => i.target == (object)target && (method == null || i.method == method));
 
         private static void RunInvokes()
         {
-            foreach (Invocation i in invokes.Where(i => i.at <= Time.time + 1e-5f).ToList())
+            foreach (Invocation i in invokes.Where(i => i.at <= Time.now + 1e-5).ToList())
             {
                 if (i.repeat > 0) i.at += i.repeat;
                 else invokes.Remove(i);

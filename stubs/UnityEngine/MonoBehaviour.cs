@@ -46,7 +46,7 @@ namespace UnityEngine
         internal string method;
         internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal object wait;
-        internal float resumeAt;
+        internal double resumeAt;
         internal int waitFrame;
         internal bool done;
     }

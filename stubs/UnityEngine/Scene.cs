@@ -22,7 +22,7 @@ namespace StandIn
 
         internal static readonly List<GameObject> roots = new List<GameObject>();
         private static readonly List<Component> toAwake = new List<Component>();
-        private static readonly List<(Object obj, float at)> toDestroy = new List<(Object, float)>();
+        private static readonly List<(Object obj, double at)> toDestroy = new List<(Object, double)>();
         /// <summary>The components that the Player placed in the loaded scene.</summary>
         private static readonly List<Component> placed = new List<Component>();
         internal static bool loading;
@@ -371,12 +371,12 @@ namespace StandIn
         internal static void Destroy(Object obj, float delay)
         {
             if (obj is null || obj.destroyed) return;
-            toDestroy.Add((obj, Time.time + delay));
+            toDestroy.Add((obj, Time.now + delay));
         }
 
         internal static void DestroyDue()
         {
-            foreach (var d in toDestroy.Where(d => d.at <= Time.time).ToList())
+            foreach (var d in toDestroy.Where(d => d.at <= Time.now).ToList())
             {
                 toDestroy.Remove(d);
                 DestroyNow(d.obj);

@@ -353,6 +353,10 @@ public class SystemJobsTests : GameTest
         Assert.Equal(cash + 2, Cash, 6);
         Engine.RunSeconds(1);
         Assert.Equal(cash + 12, Cash, 6);
+        Engine.RunSeconds(64);      // the pay keeps its pace however long the run
+        cash = Cash;
+        Engine.RunSeconds(10);
+        Assert.Equal(cash + 100, Cash, 6);
     }
 
     [Fact]
@@ -482,6 +486,7 @@ public class SystemJobsTests : GameTest
 
         Click("UIManager/bottomBar/btn_changePos");
         Click("UIManager/bottomBar/btn_changePos/panel/btn_reset");
-        Assert.Equal(Vector2.zero, (Vector2)UI.sceneMain.kids.transform.localPosition);
+        Assert.Equal(new Vector2(0, -100), (Vector2)Data.main.Progress.Character.transform.localPosition);   // where the scene put them
+        Assert.Equal(new Vector2(0, 267.5f), (Vector2)UI.sceneMain.kids.transform.localPosition);
     }
 }
