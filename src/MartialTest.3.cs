@@ -49,6 +49,7 @@ public partial class MartialTest : MonoBehaviour
                 currentScore +=1;
                 comboCount--;
                 currentTarget.DoBreak();
+                SetText();
                 if (currentScore >= goalCount)
                 {
                     isFinished = true;

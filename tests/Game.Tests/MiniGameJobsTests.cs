@@ -123,11 +123,11 @@ public class MiniGameJobsTests : GameTest
         Assert.Equal(before + 150 * 2 * PerTab, Cash);
     }
 
-    /// <summary>Taps whenever the board nearest the mark is on it, until the round ends.</summary>
-    private static void BreakBoards()
+    /// <summary>Taps whenever the board nearest the mark is on it, until the round ends or that many boards are broken.</summary>
+    private static void BreakBoards(int boards = int.MaxValue)
     {
         Transform pool = Engine.Find(Gym + "/martialTest/targetPool").transform;
-        for (int frame = 0; frame < 5000 && !Engine.Find(Gym + "/martialTest/btn_gameExit").activeSelf; frame++)
+        for (int frame = 0; frame < 5000 && boards > 0 && !Engine.Find(Gym + "/martialTest/btn_gameExit").activeSelf; frame++)
         {
             Target next = pool.GetComponentsInChildren<Target>().Where(t => !t.isBroken && t.transform.position.x < 210)
                 .OrderByDescending(t => t.transform.position.x).FirstOrDefault();
@@ -135,6 +135,7 @@ public class MiniGameJobsTests : GameTest
             {
                 Engine.Tap(0, 0);
                 Engine.RunSeconds(0.12f);
+                boards--;
             }
             else Engine.Frame();
         }
@@ -183,6 +184,8 @@ public class MiniGameJobsTests : GameTest
         Engine.Frame();
         Assert.True(Engine.Find(Gym + "/martialTest/image_character").activeSelf);   // the fighter and the count show once the round begins
         Assert.True(Engine.Find(Gym + "/martialTest/txt_score").activeSelf);
+        BreakBoards(1);
+        Assert.Equal("1 Combo", TextAt(Gym + "/martialTest/txt_score"));
         BreakBoards();
 
         Assert.Equal(1, (int)DataMgr.Instance.town.MartialGymAttendNum);
