@@ -132,7 +132,7 @@ public static class Program
     private static readonly string[] StoreAnswers = { "IAP.CheckReceipt", "NasServerHandler.OnPurchaseItemSuccess", "IgaworksHandler.mOnGetRewardInfo" };
 
     // The save's writers by key, which would set what only the game's own jobs set (a purchase among them).
-    private static readonly string[] SaveWriters = { "DataMgr.SaveBool", "DataMgr.SaveInt", "DataMgr.SaveDouble" };
+    private static readonly string[] SaveWriters = { "DataMgr.SaveBool", "DataMgr.SaveInt", "DataMgr.SaveDouble", "SceneTown_Sky.SaveInt" };
 
     private static readonly string[] ByName = { "SendMessage", "SendMessageUpwards", "BroadcastMessage", "Invoke", "InvokeRepeating", "StartCoroutine" };
 
