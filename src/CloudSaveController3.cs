@@ -5,6 +5,7 @@ public class CloudSaveController3 : ICloudSaveService {
     private string loadedData;
 
     public void CallCloud() {
+        ISN_GameSaves.ActionSavesFetched -= OnFetched;
         ISN_GameSaves.ActionSavesFetched += OnFetched;
         ISN_GameSaves.Instance.FetchSavedGames();
     }
@@ -77,7 +78,9 @@ public class CloudSaveController3 : ICloudSaveService {
     }
 
     public void Save() {
+        ISN_GameSaves.ActionGameSaved -= OnSaved;
         ISN_GameSaves.ActionGameSaved += OnSaved;
+        ISN_GameSaves.ActionSaveRemoved -= OnRemoved;
         ISN_GameSaves.ActionSaveRemoved += OnRemoved;
         byte[] bytes = System.Text.Encoding.UTF8.GetBytes(AccountMgr.Instance.Store.SetParsedData());
         // This name must match the one Remove deletes.
