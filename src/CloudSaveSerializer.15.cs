@@ -40,7 +40,7 @@ public class CloudSaveSerializer
 				}
 				else
 				{
-					CartoonMgr.Instance.isUnlockCartoonArr[i][j] = true;
+					CartoonMgr.Instance.isUnlockCartoonArr[i][j] = false;
 				}
 			}
 		}
