@@ -212,9 +212,16 @@ public void ParseCloudData (string json)
 					DataMgr.GetInstance().town.minigame.findCostBestTime = CloudData.findCostBestTime;
 					DataMgr.GetInstance().town.minigame.matchGameBestTime = CloudData.matchGameBestTime;
 
-					// There is no empty-string fallback here. A value DateTime.Parse cannot read
+					// An empty value falls back to the current server time. A value DateTime.Parse cannot read
 					// in the given culture throws FormatException and stops the whole restore.
-					DataMgr.Get().town.special.startSleepTime = DateTime.Parse (CloudData.startSleepTime ,CultureInfo.CreateSpecificCulture ("["));
+					if(CloudData.startSleepTime != String.Empty)
+					{
+						DataMgr.Get().town.special.startSleepTime = DateTime.Parse (CloudData.startSleepTime ,CultureInfo.CreateSpecificCulture ("["));
+					}
+					else
+					{
+						DataMgr.Get().town.special.startSleepTime = ServerTimer.Get().currentTime;
+					}
 
 					for (int i=1; i<CloudData.skillLevel.Count; i++)
 					{
