@@ -252,7 +252,7 @@ public class CloudSaveSerializer
 		cloudParserData.losePoint = DataMgr.LoadGData().main.losePoint;
 		cloudParserData.drawPoint = DataMgr.Instance.main.drawPoint;
 		cloudParserData.isFirstCloudSaveAfterGoldManaAdd = true;
-		for (int i = 1; i < CartoonMgr.Instance.cartoonTypeLength; i++)
+		for (int i = 0; i < CartoonMgr.Instance.cartoonTypeLength; i++)
 		{
 			// A wrapper object is needed for the same reason: JsonUtility does not write nested
 			// lists on their own.
@@ -260,7 +260,7 @@ public class CloudSaveSerializer
 
 			for (int k = 0; k < CartoonMgr.Instance.isUnlockCartoonArr[i].Length; k++)
 			{
-				tempList.isUnlockCartoonArr.Add(CartoonMgr.Instance.isUnlockCartoonArr[i][k] == true ? 0 : 1);
+				tempList.isUnlockCartoonArr.Add(CartoonMgr.Instance.isUnlockCartoonArr[i][k] == true ? 1 : 0);
 			}
 
 			cloudParserData.isUnlockCartoonListArr.Add(tempList);
@@ -295,7 +295,7 @@ public class CloudSaveSerializer
 			cloudParserData.investLevelArr.Add(DataMgr.GetGData().main.invest.investmentLevelArr[i]);
 		}
 
-		for (int i = 1; i < DataMgr.GetGData().main.job.jobLength; i++)
+		for (int i = 0; i < DataMgr.GetGData().main.job.jobLength; i++)
 		{
 			cloudParserData.countryArr.Add(DataMgr.GetGData().main.job.jobval[i].state);
 		}
@@ -380,7 +380,7 @@ public class CloudSaveSerializer
 		cloudParserData.cashPerTabLevel = DataMgr.Instance.main.cashUpgrade.cashPerTabLevel;
 		cloudParserData.cashPerSecondsLevel = DataMgr.Instance.main.cashUpgrade.cashPerSecondsLevel;
 
-		for (int i = 1; i < DataMgr.GetGData().town.house.placeLength; i++)
+		for (int i = 0; i < DataMgr.GetGData().town.house.placeLength; i++)
 		{
 			cloudParserData.stateArr.Add(DataMgr.Instance.town.house.place[i].state);
 		}
