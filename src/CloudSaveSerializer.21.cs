@@ -61,7 +61,7 @@ public class CloudSaveSerializer
 				}
 				else
 				{
-					DataMgr.Instance.main.wealthData.wealthArr[l][m].state = 0;
+					DataMgr.Instance.main.wealthData.wealthArr[l][m].state = cloudParserData.wealthListArr[l].wealthArr[m];
 				}
 			}
 		}
