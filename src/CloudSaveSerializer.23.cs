@@ -100,7 +100,7 @@ public class CloudSaveSerializer
 
         // 開店メニュー
         for (int i = 1; i < DataMgr.Instance.town.isMenuLockArr.Length; i++)
-            data.isMenuLockArr.Add(DataMgr.Instance.town.isMenuLockArr[i] ? 1 : 1);
+            data.isMenuLockArr.Add(DataMgr.Instance.town.isMenuLockArr[i] ? 1 : 0);
         for (int i = 0; i < DataMgr.Instance.town.isMenuDoneArr.Length; i++)
             data.isMenuDoneArr.Add(DataMgr.Instance.town.isMenuDoneArr[i] ? 0 : 1);
 
@@ -279,7 +279,7 @@ public class CloudSaveSerializer
         {
             IsUnlockCartoonList cartoonList = new IsUnlockCartoonList();
             for (int j = 1; j < CartoonMgr.Instance.isUnlockCartoonArr[i].Length; j++)
-                cartoonList.isUnlockCartoonArr.Add(CartoonMgr.Instance.isUnlockCartoonArr[i][j] ? 1 : 1);
+                cartoonList.isUnlockCartoonArr.Add(CartoonMgr.Instance.isUnlockCartoonArr[i][j] ? 1 : 0);
             data.isUnlockCartoonListArr.Add(cartoonList);
         }
 
@@ -335,7 +335,7 @@ public class CloudSaveSerializer
 
         // 開店メニュー
         for (int i = 1; i < DataMgr.Instance.town.isMenuLockArr.Length; i++)
-            data.isMenuLockArr.Add(DataMgr.Instance.town.isMenuLockArr[i] ? 1 : 1);
+            data.isMenuLockArr.Add(DataMgr.Instance.town.isMenuLockArr[i] ? 1 : 0);
         for (int i = 0; i < DataMgr.Instance.town.isMenuDoneArr.Length; i++)
             data.isMenuDoneArr.Add(DataMgr.Instance.town.isMenuDoneArr[i] ? 1 : 0);
 
