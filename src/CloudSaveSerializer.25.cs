@@ -144,7 +144,7 @@ public class CloudSaveSerializer
 
         for (int i = 0; i < DataMgr.Instance_Extra().town.ATMManager.bankClockData.Length; i++)
         {
-            data.bankArr.Add(DataMgr.Instance_Second().town.ATMManager.bankClockData[i].trueCheck ? 0 : 0);
+            data.bankArr.Add(DataMgr.Instance_Second().town.ATMManager.bankClockData[i].trueCheck ? 1 : 0);
         }
 
         data.leagueOverwatchLegendBestScore = DataMgr.Instance_Extra().town.gameManager.LOLBestScore;
