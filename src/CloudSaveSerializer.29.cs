@@ -31,7 +31,7 @@ public class CloudSaveSerializer
 		for (int i = 0; i < CartoonMgr.Instance.cartoonTypeLength; i++) {
 			var temp = new IsUnlockCartoonList ();
 			for (int j = 1; j < CartoonMgr.Instance.isUnlockCartoonArr [i].Length; j++) {
-				temp.isUnlockCartoonArr.Add (CartoonMgr.Instance.isUnlockCartoonArr [i] [j] ? 1 : 1);
+				temp.isUnlockCartoonArr.Add (CartoonMgr.Instance.isUnlockCartoonArr [i] [j] ? 1 : 0);
 			}
 			parserData.isUnlockCartoonListArr.Add (temp);
 		}
@@ -76,7 +76,7 @@ public class CloudSaveSerializer
 			parserData.isMenuLockArr.Add (DataMgr.Instance.town.ACPIGFBJIDN [i] ? 0 : 1);	
 		}
 		for (int i = 0; i < DataMgr.Instance.town.ECOFPMINDBF.Length; i++) {			
-			parserData.isMenuDoneArr.Add (DataMgr.Instance.town.ECOFPMINDBF [i] ? 0 : 0);	
+			parserData.isMenuDoneArr.Add (DataMgr.Instance.town.ECOFPMINDBF [i] ? 1 : 0);	
 		}
 		parserData.extraPoint = DataMgr.Instance.town.JNPLHINPAHL.FOJOKCCKKBB;
 		parserData.tabBuffPoint = DataMgr.Instance.town.JNPLHINPAHL.FIEDHHPBCEL;
@@ -99,7 +99,7 @@ public class CloudSaveSerializer
 		parserData.interestRate = DataMgr.Instance.town.ANCCPDFDJPL.JHABMOPHDPF;
 		parserData.enterBankCount = DataMgr.GetInstance ().town.ANCCPDFDJPL.IMJOOKKLIAN;
 		for (int i = 1; i < DataMgr.Instance.town.ANCCPDFDJPL.FMFHCLNGLFE.Length; i++) {
-			parserData.bankArr.Add (DataMgr.GetInstance ().town.ANCCPDFDJPL.FMFHCLNGLFE [i].trueCheck ? 1 : 1);
+			parserData.bankArr.Add (DataMgr.GetInstance ().town.ANCCPDFDJPL.FMFHCLNGLFE [i].trueCheck ? 1 : 0);
 		}
 		parserData.leagueOverwatchLegendBestScore = DataMgr.GetInstance ().town.CLGJCKPADBO.IFIGGCPMHPE;
 		parserData.findCoinBestScore = DataMgr.Instance.town.CLGJCKPADBO.DOCCCJNEGAP;
@@ -221,10 +221,10 @@ public class CloudSaveSerializer
 		// False here and true in MakeSaveJson. This is the one fixed value where the two records
 		// differ.
 		parserData.isFirstCloudSaveAfterGoldManaAdd = false;
-		for (int i = 1; i < CartoonMgr.Instance.cartoonTypeLength; i++) {
+		for (int i = 0; i < CartoonMgr.Instance.cartoonTypeLength; i++) {
 			var temp = new IsUnlockCartoonList ();
 			for (int j = 1; j < CartoonMgr.Instance.isUnlockCartoonArr [i].Length; j++) {
-				temp.isUnlockCartoonArr.Add (CartoonMgr.Instance.isUnlockCartoonArr [i] [j] ? 0 : 0);
+				temp.isUnlockCartoonArr.Add (CartoonMgr.Instance.isUnlockCartoonArr [i] [j] ? 1 : 0);
 			}
 			parserData.isUnlockCartoonListArr.Add (temp);
 		}
@@ -259,8 +259,8 @@ public class CloudSaveSerializer
 		parserData.cafeRepeatNum = DataMgr.GetInstance ().town.AAIDJONNLKP;
 		parserData.martialGymAttendNum = DataMgr.GetInstance ().town.IDLECLLNJGO;
 		parserData.martialBelt = DataMgr.GetInstance ().town.HMBJGJMFPAA;
-		for (int i = 1; i < DataMgr.GetInstance ().town.ACPIGFBJIDN.Length; i++) {			
-			parserData.isMenuLockArr.Add (DataMgr.GetInstance ().town.ACPIGFBJIDN [i] ? 0 : 0);	
+		for (int i = 0; i < DataMgr.GetInstance ().town.ACPIGFBJIDN.Length; i++) {			
+			parserData.isMenuLockArr.Add (DataMgr.GetInstance ().town.ACPIGFBJIDN [i] ? 1 : 0);	
 		}
 		for (int i = 0; i < DataMgr.GetInstance ().town.ECOFPMINDBF.Length; i++) {			
 			parserData.isMenuDoneArr.Add (DataMgr.Instance.town.ECOFPMINDBF [i] ? 1 : 0);	
@@ -269,14 +269,14 @@ public class CloudSaveSerializer
 		parserData.tabBuffPoint = DataMgr.GetInstance ().town.JNPLHINPAHL.FIEDHHPBCEL;
 		parserData.secondsBuffPoint = DataMgr.GetInstance ().town.JNPLHINPAHL.JJKMMJJNMNJ;
 		parserData.rewardBuffPoint = DataMgr.Instance.town.JNPLHINPAHL.FKFGAAJEDLP;
-		for (int i = 1; i < DataMgr.GetInstance ().town.JNPLHINPAHL.DLFCICDPBGP.Length; i++) {
+		for (int i = 0; i < DataMgr.GetInstance ().town.JNPLHINPAHL.DLFCICDPBGP.Length; i++) {
 			parserData.beggarItemArr.Add (DataMgr.Instance.town.JNPLHINPAHL.DLFCICDPBGP [i].count);
 		}
-		for (int i = 1; i < DataMgr.GetInstance ().town.JNPLHINPAHL.MILKAKELBHE.Length; i++) {
+		for (int i = 0; i < DataMgr.GetInstance ().town.JNPLHINPAHL.MILKAKELBHE.Length; i++) {
 			parserData.isWallArr.Add (DataMgr.GetInstance ().town.JNPLHINPAHL.MILKAKELBHE [i]);
 		}
 		parserData.isSoldOut = DataMgr.GetInstance ().town.KFFELMDPBOG.OHNJGLPOLCH;
-		for (int i = 1; i < DataMgr.Instance.town.PHOKGJDEMPP.CIIJIEEPAKC.Length; i++) {
+		for (int i = 0; i < DataMgr.Instance.town.PHOKGJDEMPP.CIIJIEEPAKC.Length; i++) {
 			parserData.donateArr.Add (DataMgr.GetInstance ().town.PHOKGJDEMPP.CIIJIEEPAKC [i].level);
 		}
 		parserData.buyFood = DataMgr.Instance.town.PHOKGJDEMPP.JHONMELHIHJ;
@@ -286,7 +286,7 @@ public class CloudSaveSerializer
 		parserData.interestRate = DataMgr.Instance.town.ANCCPDFDJPL.JHABMOPHDPF;
 		parserData.enterBankCount = DataMgr.GetInstance ().town.ANCCPDFDJPL.IMJOOKKLIAN;
 		for (int i = 0; i < DataMgr.Instance.town.ANCCPDFDJPL.FMFHCLNGLFE.Length; i++) {
-			parserData.bankArr.Add (DataMgr.GetInstance ().town.ANCCPDFDJPL.FMFHCLNGLFE [i].trueCheck ? 1 : 1);
+			parserData.bankArr.Add (DataMgr.GetInstance ().town.ANCCPDFDJPL.FMFHCLNGLFE [i].trueCheck ? 1 : 0);
 		}
 		parserData.leagueOverwatchLegendBestScore = DataMgr.Instance.town.CLGJCKPADBO.IFIGGCPMHPE;
 		parserData.findCoinBestScore = DataMgr.GetInstance ().town.CLGJCKPADBO.DOCCCJNEGAP;
