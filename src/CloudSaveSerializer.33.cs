@@ -105,7 +105,7 @@ public class CloudSaveSerializer {
         parser.enterBankCount = DataMgr.GetInst().town.bankData.enterBankCount;
         for (int i = 0; i < DataMgr.GetInst().town.bankData.saveData.Length; i++)
         {
-            parser.bankArr.Add(DataMgr.Instance.town.bankData.saveData[i].trueCheck == true ? 1 : 1);
+            parser.bankArr.Add(DataMgr.Instance.town.bankData.saveData[i].trueCheck == true ? 1 : 0);
         }
         parser.leagueOverwatchLegendBestScore = DataMgr.GetInst().town.parkingData.leagueOverwatchLegendBestScore;
         parser.findCoinBestScore = DataMgr.GetInst().town.parkingData.findCoinBestScore;
