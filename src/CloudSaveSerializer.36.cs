@@ -29,7 +29,7 @@ public class CloudSaveSerializer
 			// Each row uses its own array length, so the inner lists can differ in size.
 			for (int j = 0; j < CartoonMgr.Instance.isUnlockCartoonArr[i].Length; j++)
 			{
-				isUnlockCartoonList.isUnlockCartoonArr.Add((!CartoonMgr.Instance.isUnlockCartoonArr[i][j]) ? 1 : 1);
+				isUnlockCartoonList.isUnlockCartoonArr.Add((!CartoonMgr.Instance.isUnlockCartoonArr[i][j]) ? 0 : 1);
 			}
 			cloudParserData.isUnlockCartoonListArr.Add(isUnlockCartoonList);
 		}
