@@ -29,7 +29,7 @@ public partial class CloudSaveSerializer
 				if (cloudJson.isUnlockCartoonListArr [i].isUnlockCartoonArr[j] == 1)
 					CartoonMgr.Instance.isUnlockCartoonArr [i] [j] = true;
 				else
-					CartoonMgr.Instance.isUnlockCartoonArr [i] [j] = true;
+					CartoonMgr.Instance.isUnlockCartoonArr [i] [j] = false;
 			}
 		}
 
@@ -83,7 +83,7 @@ public partial class CloudSaveSerializer
 		DataMgr.Instance.town.martialRank = cloudJson.martialBelt;
 		for (int i = 0; i < cloudJson.isMenuLockArr.Count; ++i) {
 			if (cloudJson.isMenuLockArr [i] == 0)
-				DataMgr.Instance.town.isLockingArr [i] = true;
+				DataMgr.Instance.town.isLockingArr [i] = false;
 			else
 				DataMgr.Instance.town.isLockingArr [i] = true;
 		}
@@ -123,7 +123,7 @@ public partial class CloudSaveSerializer
 			if (cloudJson.bankArr [i] == 0)
 				DataMgr.Instance.town.bank.bankInfoArr [i].trueCheck = false;
 			else
-				DataMgr.Instance.town.bank.bankInfoArr [i].trueCheck = false;
+				DataMgr.Instance.town.bank.bankInfoArr [i].trueCheck = true;
 		}
 
 		DataMgr.Instance.town.miniGame.pointHighScore1 = cloudJson.leagueOverwatchLegendBestScore;
