@@ -21,7 +21,7 @@ public class CloudSaveSerializer {
 			DataMgr.Instance.goldmana = dataParser.goldmana;
 		}
 		for (int i = 0; i < dataParser.isUnlockCartoonListArr.Count; i++) {
-			for (int j = 1; j < dataParser.isUnlockCartoonListArr [i].isUnlockCartoonArr.Count; j++) {
+			for (int j = 0; j < dataParser.isUnlockCartoonListArr [i].isUnlockCartoonArr.Count; j++) {
 				if (dataParser.isUnlockCartoonListArr [i].isUnlockCartoonArr [j] == 0) {
 					CartoonMgr.Instance.isUnlockCartoonArr [i] [j] = true;
 				}
@@ -35,10 +35,10 @@ public class CloudSaveSerializer {
 		for (int i = 0; i < dataParser.albaLevelArr.Count; i++) {
 			DataMgr.Instance.main.albaTotal.albaArr [i].level = dataParser.albaLevelArr [i];
 		}
-		for (int i = 1; i < dataParser.wealthListArr.Count; i++) {
+		for (int i = 0; i < dataParser.wealthListArr.Count; i++) {
 			for (int j = 0; j < dataParser.wealthListArr [i].wealthArr.Count; j++) {
 				if (dataParser.wealthListArr [i].wealthArr [j] == 1) {
-					DataMgr.Instance.main.investmenTotal.investmentArr [i] [j].state = 0;
+					DataMgr.Instance.main.investmenTotal.investmentArr [i] [j].state = 1;
 					DataMgr.Instance.main.investmenTotal.investmentArr [i] [j].currentCost = dataParser.wealthListArr [i].wealthCostArr [j];
 				}
 				else {
@@ -68,7 +68,7 @@ public class CloudSaveSerializer {
 		DataMgr.Instance.town.cafeRepeatNum = dataParser.cafeRepeatNum;
 		DataMgr.Instance.town.martialGymAttendNum = dataParser.martialGymAttendNum;
 		DataMgr.Instance.town.martialBelt = dataParser.martialBelt;
-		for (int i = 1; i < dataParser.isMenuLockArr.Count; i++) {
+		for (int i = 0; i < dataParser.isMenuLockArr.Count; i++) {
 			if (dataParser.isMenuLockArr [i] == 1) {
 				DataMgr.Instance.town.townTotalMenu [i] = false;
 			}
@@ -95,7 +95,7 @@ public class CloudSaveSerializer {
 			DataMgr.Instance.town.beggarBuffData.isWallArr [i] = dataParser.isWallArr [i];
 		}
 		DataMgr.Instance.town.cafeMenuSoldOut.isSoldOut = dataParser.isSoldOut;
-		for (int i = 1; i < dataParser.donateArr.Count; i++) {
+		for (int i = 0; i < dataParser.donateArr.Count; i++) {
 			DataMgr.Instance.town.donationData.donateArr [i].level = dataParser.donateArr [i];
 		}
 		DataMgr.Instance.town.donationData.buyFood = dataParser.buyFood;
@@ -138,7 +138,7 @@ public class CloudSaveSerializer {
 		DataMgr.Instance.main.dataCocreTap.cashPerTabLevel = dataParser.cashPerTabLevel;
 		DataMgr.Instance.main.dataCocreTap.cashPerSecondsLevel = dataParser.cashPerSecondsLevel;
 		if (dataParser.stateArr.Count != 0) {
-			for (int i = 1; i < dataParser.stateArr.Count; i++) {
+			for (int i = 0; i < dataParser.stateArr.Count; i++) {
 				DataMgr.Instance.town.dataHumanCollector.humanData [i].state = dataParser.stateArr [i];
 			}
 		}
@@ -178,14 +178,14 @@ public class CloudSaveSerializer {
 		}
 		DataMgr.Instance.main.eventNum = dataParser.eventNum;
 		DataMgr.Instance.town.firstInFarm = dataParser.firstInFarm;
-		for (int i = 1; i < dataParser.dollArr.Count; i++) {
+		for (int i = 0; i < dataParser.dollArr.Count; i++) {
 			DataMgr.Instance.main.dollCreateTemp.dollCountArr [i] = dataParser.dollArr [i];
 		}
 		for (int i = 0; i < dataParser.FishesCount.Count; i++) {
 			DataMgr.Instance.m_DataFish.SetFishCount (i, dataParser.FishesCount [i]);
 		}
 		DataMgr.Instance.m_DataFish.MadeFoodCount = dataParser.MadeFoodCount;
-		for (int i = 1; i < dataParser.d_CheckItBuyDance1.Count; i++) {
+		for (int i = 0; i < dataParser.d_CheckItBuyDance1.Count; i++) {
 			DataMgr.Instance.main.danceManager.checkItBuyDance1 [i] = dataParser.d_CheckItBuyDance1 [i];
 			DataMgr.Instance.main.danceManager.checkItBuyDance2 [i] = dataParser.d_CheckItBuyDance2 [i];
 			DataMgr.Instance.main.danceManager.checkItUsedDance [i] = dataParser.d_CheckItUsedDance [i];
