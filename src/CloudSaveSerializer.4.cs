@@ -18,8 +18,8 @@ public class CloudSaveSerializer {
         data.winPoint = (int)DataMgr.Instance.main.winPoint;
         data.losePoint = (int)DataMgr.Instance.main.losePoint;
         data.drawPoint = (int)DataMgr.Instance.main.drawPoint;
-        // Set to true on every save, whatever the current state.
-        data.isFirstCloudSaveAfterGoldManaAdd = true;
+        // Set to false on every save, since this save already carries the current goldmana value.
+        data.isFirstCloudSaveAfterGoldManaAdd = false;
         // JsonUtility cannot serialize nested collections directly. That is why each inner array
         // goes into its own wrapper object (IsUnlockCartoonList, WealthList).
         for (int i = 1; i < CartoonMgr.Instance.cartoonTypeLength; i++) {
