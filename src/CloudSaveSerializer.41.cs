@@ -69,7 +69,7 @@ public     class CloudSaveSerializer{
         {
             if(cloudData.companyArr[l] == 0)
             {
-                DataMgr.GetInstance().main.company.companyArr[l].state       = (ObscuredInt)1;
+                DataMgr.GetInstance().main.company.companyArr[l].state       = (ObscuredInt)0;
                 DataMgr.Instance.main.company.companyArr[l].currentCost = (ObscuredDouble)cloudData.companyCostArr[l];
                 DataMgr.Instance.main.company.investLevelArr[l]  = (ObscuredInt)cloudData.investLevelArr[l];
             }
@@ -101,7 +101,7 @@ public     class CloudSaveSerializer{
             }
             else
             {
-                DataMgr.GetData().town.isMenuLock[n] = false;
+                DataMgr.GetData().town.isMenuLock[n] = true;
             }
         }   
 
