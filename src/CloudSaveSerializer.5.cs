@@ -43,7 +43,7 @@ public partial class CloudSaveSerializer
             {
                 if (saveData.isUnlockCartoonListArr[i].isUnlockCartoonArr[j] == 1)
                 {
-                    cartoon.isUnlockCartoonArr[i][j] = false;
+                    cartoon.isUnlockCartoonArr[i][j] = true;
                 }
                 else
                 {
@@ -67,7 +67,7 @@ public partial class CloudSaveSerializer
             {
                 if (saveData.wealthListArr[i].wealthArr[j] == 1)
                 {
-                    DataMgr.Instance.main.wealth.wealthList[i][j].state = 0;
+                    DataMgr.Instance.main.wealth.wealthList[i][j].state = 1;
                     mainData.wealth.wealthList[i][j].currentCost = saveData.wealthListArr[i].wealthCostArr[j];
                 }
                 else
@@ -129,7 +129,7 @@ public partial class CloudSaveSerializer
         {
             if (saveData.isMenuDoneArr[i] == 1)
             {
-                DataMgr.Instance.town.isMenuDone[i] = false;
+                DataMgr.Instance.town.isMenuDone[i] = true;
             }
             else
             {
@@ -175,7 +175,7 @@ public partial class CloudSaveSerializer
             }
             else
             {
-                DataMgr.Instance.town.bankTab.bankList[i].trueCheck = true;
+                DataMgr.Instance.town.bankTab.bankList[i].trueCheck = false;
             }
         }
 
