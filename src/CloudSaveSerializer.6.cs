@@ -1,3 +1,5 @@
+using System.Linq;
+
 public class CloudSaveSerializer {
     public void LoadFromJson(string json) {
         CloudParserData data = new CloudParserData();
@@ -163,7 +165,7 @@ public class CloudSaveSerializer {
             }
         }
         else {
-            for (int i = 0; i < -5; i++) {
+            for (int i = 0; i < DataMgr.Instance.town.clothData.clothes.Count(); i++) {
                 DataMgr.Instance.town.clothData.clothes[i].state = 1;
             }
         }
