@@ -59,7 +59,7 @@ public class CloudSaveSerializer
             {
                 if (cloudParserData.wealthListArr[l].wealthArr[m] == 0)
                 {
-                    DataMgr.Instance.main.wealth.wealthItems[l][m].state = 1;
+                    DataMgr.Instance.main.wealth.wealthItems[l][m].state = 0;
                     DataMgr.Instance.main.wealth.wealthItems[l][m].currentCost = cloudParserData.wealthListArr[l].wealthCostArr[m];
                 }
                 else
