@@ -63,6 +63,7 @@ public class Collection : MonoBehaviour
 		m_MakingWindow.SetActive (false);
 		m_CookingSuccess.SetActive (false);
 		m_CookingFail.SetActive (false);
+		m_PreventBG.SetActive (false);
 	}
 
 	public void OpenMakingWindow()
@@ -89,6 +90,8 @@ public class Collection : MonoBehaviour
 
 			// Each cooked dish awards exactly one golden mana.
 			DataMgr.Instance.AddGoldmana (1);
+			SetCountText ();
+			SetFishesBGColor ();
 		} 
 		else 
 		{
