@@ -78,7 +78,7 @@ public class Donate : MonoBehaviour {
     }
 
     public void BuyDonate(int id) {
-        if (DataMgr.Instance.cash < currentCost) {
+        if ((int)level > 0 || DataMgr.Instance.cash < currentCost) {
             //돈이 부족합니다
             return;
         }
