@@ -266,7 +266,10 @@ public class InputMgr : MonoBehaviour
 							}
 							else if (isMultiGame)
 							{
-								MultiGameTouch(pos);
+								if (pos.y > MultiGameTouchMinY)
+								{
+									MultiGameTouch(pos);
+								}
 							}
 							else
 							{
@@ -279,7 +282,7 @@ public class InputMgr : MonoBehaviour
 
 						if (touch.phase == TouchPhase.Stationary || touch.phase == TouchPhase.Moved)
 						{
-							Vector2 localMousePos = (Vector2)Input.mousePosition;
+							Vector2 localMousePos = (Vector2)touch.position;
 							Vector2 pos = Camera.main.ScreenToWorldPoint(localMousePos);
 
 							if (isMiniGame)
