@@ -146,7 +146,7 @@ public partial class MartialTest : MonoBehaviour {
     void setTargetPosition() {
         nearestDistance = 138f;
         canMove = false;
-        for (int i = 1; i < targets.Length; i++) {
+        for (int i = 0; i < targets.Length; i++) {
             if (targets[i].transform.gameObject.activeSelf && !targets[i].Equals(currentTarget) && !targets[i].isBroken) {
                 if (Mathf.Abs(hitZoneX - targets[i].transform.position.x) < nearestDistance) {
                     nearestDistance = Mathf.Abs(hitZoneX - targets[i].transform.position.x);
@@ -184,7 +184,7 @@ public partial class MartialTest : MonoBehaviour {
         }
 
         // targets must hold at least targetContainer.childCount entries, or this indexing throws.
-        for (int i = 1; i < targetContainer.childCount; i++)
+        for (int i = 0; i < targetContainer.childCount; i++)
             targets[i].gameObject.SetActive(false);
 
         goalCount = DataMgr.Instance.town.HMBJGJMFPAA * 74 - 9;
@@ -219,14 +219,14 @@ public partial class MartialTest : MonoBehaviour {
     }
 
     /// <summary>
-    /// Leaves isMiniGame set and input blocked.
+    /// Clears isMiniGame; input stays blocked, as ExitGame leaves it.
     /// </summary>
     public void Restart() {
         gameObject.SetActive(false);
         SoundMgr.Instance.PlayBg(ScreenId.main);
         CancelInvoke();
         StopAllCoroutines();
-        InputMgr.Instance.isMiniGame = true;
+        InputMgr.Instance.isMiniGame = false;
         InputMgr.Instance.blockInput = true;
     }
 }
