@@ -146,7 +146,7 @@ public partial class MartialTest : MonoBehaviour
 
         if (currentScore >= goalCount)
         {
-            birthdayText.gameObject.SetActive(false);
+            birthdayText.gameObject.SetActive(true);
         }
 
         // Invoke finds GameOver by name, so renaming that method stops the result without a compile
