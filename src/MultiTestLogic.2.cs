@@ -84,7 +84,7 @@ public partial class MultiTestLogic : MonoBehaviour {
                 ShowResult(battleResult);
                 End();
                 UIManager.Instance.StopCoroutine(Timer());
-                yield return null;
+                yield break;
             }
 
             // Both sides earn their Multiplier once per tick; the opponent's local figure is
