@@ -260,6 +260,7 @@ public partial class Popup : MonoBehaviour
 		remainTimePopup.SetActive(false);
 		systemPopup.SetActive(false);
 		usePopup.SetActive(false);
+		donatePopup.SetActive(false);
 		countryPopup.SetActive(false);
 		costumePopup.SetActive(false);
 		farmPopup.SetActive(false);
