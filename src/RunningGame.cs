@@ -93,6 +93,12 @@ public class RunningGame : MonoBehaviour
         gameState = true;
         gameSpeed = 350f;
         score = 0f;
+        for (int i = 0; i < activeHurdleList.Count; i++)
+        {
+            activeHurdleList[i].gameObject.SetActive(false);
+        }
+        activeHurdleList.Clear();
+        hurdleCnt = 0;
         txtBestScore.text = RunningTrainingTexts.BestRecordLabel[Localization.CurrentLanguageIndex] + DataMgr.Instance.town.ParkGameBestScore.ToString("F1") + " M";
         MicInputMgr.Instance.StartMicrophone();
     }
