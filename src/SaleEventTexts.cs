@@ -34,7 +34,7 @@ public class SaleEventTexts
 	public static readonly string[] EightyPercentOffTexts = new string[]
 	{
 		"80% 할인 \n특가 이벤트!",
-		"50％割り引き\n特価イベント！",
+		"80％割り引き\n特価イベント！",
 		"80%打折\n特价活动！",
 		"80% Off\nEvent!"
 	};
