@@ -29,7 +29,7 @@ public class SaveData2 : ObscuredPrefsStorage
         SaveBool("effectSoundOn", EffectSoundOn);
         // Written on every save; Load parses it with the ko-KR culture, so format and culture must
         // stay matched.
-        SaveString("endTime", UnbiasedTime.Instance.Now().ToString("yyyy/MM/dd HH:mm:ss"));
+        SaveString("endTime", UnbiasedTime.Instance.Now().ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture));
         SaveSaleEvent();
         Quests.Save();
         ExtraQuests.Save();
@@ -38,14 +38,14 @@ public class SaveData2 : ObscuredPrefsStorage
     {
         BackgroundSoundOn = LoadBool("bgSoundOn", BackgroundSoundOn); EffectSoundOn = LoadBool("effectSoundOn", EffectSoundOn);
         // Missing key defaults to now, so a first launch counts zero seconds away.
-        EndTime = System.DateTime.Parse(LoadString("endTime", UnbiasedTime.Instance.Now().ToString("yyyy/MM/dd HH:mm:ss")), System.Globalization.CultureInfo.CreateSpecificCulture("ko-KR"));
+        EndTime = System.DateTime.Parse(LoadString("endTime", UnbiasedTime.Instance.Now().ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)), System.Globalization.CultureInfo.CreateSpecificCulture("ko-KR"));
         // Saved 10:00:00, loaded 10:05:30 gives 330 seconds; a save time ahead of now gives a
         // negative value.
         RemainingTime = System.TimeSpan.FromSeconds((UnbiasedTime.Instance.Now() - EndTime).TotalSeconds);
         RemainingSeconds = RemainingTime.TotalSeconds;
         NotificationOn = LoadBool("notification", false);
         SalePurchased = LoadBool("salePurchase", false);
-        RegisterTime = System.DateTime.Parse(LoadString("registerTime", UnbiasedTime.Instance.Now().ToString("yyyy/MM/dd HH:mm:ss")), System.Globalization.CultureInfo.CreateSpecificCulture("ko-KR"));
+        RegisterTime = System.DateTime.Parse(LoadString("registerTime", UnbiasedTime.Instance.Now().ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)), System.Globalization.CultureInfo.CreateSpecificCulture("ko-KR"));
         Quests.Load();
         ExtraQuests.Load();
     }
@@ -63,6 +63,6 @@ public class SaveData2 : ObscuredPrefsStorage
         SaveBool("notification", NotificationOn);
         SaveBool("salePurchase", SalePurchased);
         // Rewritten with the current time on each call, so it holds the latest save time.
-        SaveString("registerTime", UnbiasedTime.Instance.Now().ToString("yyyy/MM/dd HH:mm:ss"));
+        SaveString("registerTime", UnbiasedTime.Instance.Now().ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture));
     }
 }
