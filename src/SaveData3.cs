@@ -20,7 +20,7 @@ public class SaveData3 : ObscuredPrefsStorage
 		PlayLock = (CodeStage.AntiCheat.ObscuredTypes.ObscuredBool)LoadBool("isPlayLock", false);
 		// With no stored lock time, this falls back to the current unbiased time, written in the
 		// same pattern Save uses, so parsing sees one layout.
-		LockTime = DateTime.Parse(LoadString("TimeofLock", UnbiasedTime.Instance.Now().ToString("yyyy/MM/dd HH:mm:ss")), CultureInfo.CreateSpecificCulture("ko-KR"));
+		LockTime = DateTime.Parse(LoadString("TimeofLock", UnbiasedTime.Instance.Now().ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture)), CultureInfo.CreateSpecificCulture("ko-KR"));
 	}
 
 	public void SetBestScore(int score)
@@ -46,6 +46,6 @@ public class SaveData3 : ObscuredPrefsStorage
 		SaveInt("MultiLose", MultiLose);
 		SaveBool("isPlayLock", PlayLock);
 		// Keep this pattern matching the default string in Load.
-		SaveString("TimeofLock", LockTime.ToString("yyyy/MM/dd HH:mm:ss"));
+		SaveString("TimeofLock", LockTime.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture));
 	}
 }
