@@ -43,7 +43,7 @@ public class SceneMain_CanPower : BaseUI
 
     public void ShowAds()
     {
-        // This local hides the field of the same name, so the field is not changed here.
+        // This local hides the field of the same name; the field is only cleared below when no ad is shown.
         var adsCheck = Advertisement.IsReady();
 
         if (!UIManager.Instance.sceneMain.onItem &&
@@ -61,6 +61,11 @@ public class SceneMain_CanPower : BaseUI
         {
             DataMgr.adMobState = 1;
             DataMgr.Instance.admob.ShowAd();
+        }
+
+        if (UIManager.Instance.sceneMain.onItem || UIManager.Instance.sceneMain.onSkill)
+        {
+            this.adsCheck = false;
         }
     }
 
@@ -127,7 +132,7 @@ public class SceneMain_CanPower : BaseUI
     private void OnClickAdsUpgrade1()
     {
         // Blocks a second ad while one is in progress. The lock is cleared on finish, on failure,
-        // and on enable or disable. Clicks do nothing once the value is above 5000.
+        // when no ad is shown, and on enable or disable. Clicks do nothing once the value is above 5000.
         if (!adsCheck &&
             DataMgr.Instance.main.Dolls.CashPerTabLevel <= 5000)
         {
