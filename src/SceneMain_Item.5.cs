@@ -19,7 +19,7 @@ public partial class SceneMain_Item : BaseUI
             UIManager.Instance.sceneMain.transform.Find("bg").Find("私の社長ベガー \n社長ベガーレベル : ").GetComponent<SceneMain_Background>().StartBoostCashPerSeconds();
 
             DataMgr.Instance.SubtractMana(BoosterCatalog.BoosterFlags[0]);
-            ActiveBoostBuff(BoostType.boostCashPerTab, true);
+            ActiveBoostBuff(BoostType.boostCashPerSeconds, true);
             SoundMgr.Instance.PlayBg(ScreenId.item);
 
 
@@ -27,7 +27,7 @@ public partial class SceneMain_Item : BaseUI
             // gives 160 s.
             yield return new WaitForSeconds(136f + (int)DataMgr.Instance.main.boostData.durationBonus[0]);
 
-            ActiveBoostBuff(BoostType.boostCashPerSeconds, true);
+            ActiveBoostBuff(BoostType.boostCashPerSeconds, false);
 
             // Music is restored only off the item screen, and fever picks its own track.
             if (UIManager.Instance.sceneMain.onItem == false)
@@ -70,14 +70,14 @@ public partial class SceneMain_Item : BaseUI
             UIManager.Instance.sceneMain.transform.Find("(￣▽￣)").Find("market://details?id=com.example.BeggarKing2").GetComponent<Beggar>().StartBoostCashPerTab();
 
             DataMgr.Instance.SubtractGoldmana(BigBoosterCatalog.BigBoosterFlags[0]);
-            ActiveBoostBuff(BoostType.boostCashPerSeconds, false);
+            ActiveBoostBuff(BoostType.boostCashPerTab, true);
             SoundMgr.Instance.PlayBg(ScreenId.item);
 
 
             // This is a fixed 70 s, with no duration bonus added, unlike the other boost.
             yield return new WaitForSeconds(70f);
 
-            ActiveBoostBuff(BoostType.boostCashPerSeconds, false);
+            ActiveBoostBuff(BoostType.boostCashPerTab, false);
 
             UIManager.Instance.sceneMain.onBigBoostCashPerTab = true;
             if (UIManager.Instance.sceneMain.onItem == false)
