@@ -257,7 +257,7 @@ public class SceneMain_MultiGame : BaseUI
         // 내가 연결됐다면
         if (_result == GP_GamesStatusCodes.STATUS_OK && isGameStarted == false)
         {
-            UIManager.Instance.StopCoroutine(TextAnimation(GamingText));
+            StopAllCoroutines();
 
             // An empty name means the player was not signed in when the screen opened, so the data
             // is read again now.
@@ -284,7 +284,7 @@ public class SceneMain_MultiGame : BaseUI
                 GooglePlayRTM.Instance.AcceptInvitation(IInvitationId);
                 break;
             case AndroidDialogResult.NO:
-                UIManager.Instance.StopCoroutine(TextAnimation(GamingText));
+                StopAllCoroutines();
 
                 GooglePlayRTM.Instance.DeclineInvitation(IInvitationId);
                 btn_invite.gameObject.SetActive(true);
@@ -326,7 +326,7 @@ public class SceneMain_MultiGame : BaseUI
 
     public void Removed(string IInvitationId)
     {
-        IInvitationId = this.IInvitationId;
+        this.IInvitationId = IInvitationId;
         GooglePlayRTM.Instance.DismissInvitation(IInvitationId);
     }
 
