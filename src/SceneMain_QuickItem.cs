@@ -39,9 +39,9 @@ public class SceneMain_QuickItem : BaseUI {
 		btn_item = content.Find("btn_item").GetComponent<Button>();
 		
 		// Each label array needs an entry for every language index, or this throws.
-		txt_hideQuickItem.text = ItemTabLabels.ItemTabCollapsedLabels[Localization.CurrentLanguageIndex];
+		txt_hideQuickItem.text = ItemTabLabels.ItemTabExpandedLabels[Localization.CurrentLanguageIndex];
 		txt_item.text = ItemTabLabels.ShopTitleLabels[Localization.CurrentLanguageIndex];
-		txt_showQuickitem.text = ItemTabLabels.ItemTabExpandedLabels[Localization.CurrentLanguageIndex];
+		txt_showQuickitem.text = ItemTabLabels.ItemTabCollapsedLabels[Localization.CurrentLanguageIndex];
 		
 		// Restores the saved open state, so it must run after content and btn_showQuickItem are
 		// assigned.
