@@ -88,6 +88,7 @@ public class SceneMain_Ssah : MonoBehaviour
 
         AdManager.FinishedSsahSingle -= FinishedAdsOfSinglePlay;
         AdManager.Failed -= FailedAds;
+        if (timer != null) DataMgr.Instance.StopCoroutine(timer);
     }
     #region UIFunction
     void SetButton()
@@ -185,8 +186,8 @@ public class SceneMain_Ssah : MonoBehaviour
             btn_RetrywithAds.gameObject.SetActive(true);
             btn_RetrywithMana.gameObject.SetActive(true);
 
-            // The coroutine is started on DataMgr, not on this component, so disabling this screen
-            // does not stop it. It can only be stopped through DataMgr.Instance with this same
+            // The coroutine is started on DataMgr, not on this component, so OnDisable stops it
+            // explicitly. It can only be stopped through DataMgr.Instance with this same
             // timer reference.
             timer = DecreaseCooldownTime();
             DataMgr.Instance.StartCoroutine(timer);
@@ -264,7 +265,7 @@ public class SceneMain_Ssah : MonoBehaviour
     }
     public void Removed(string invitationId)
     {
-        invitationId = InviteID;
+        InviteID = invitationId;
         GooglePlayRTM.Instance.DismissInvitation(invitationId);
     }
     #endregion
