@@ -18,9 +18,9 @@ public partial class SceneTown : MonoBehaviour
         {
             UIManager.Instance.popup.ShowTextPopup(SleepPromptText.AlreadyMorningMessage[Localization.CurrentLanguageIndex]);
         }
-        else if (DataMgr.Instance.mana > 1)
+        else if (DataMgr.Instance.mana > 0)
         {
-            // This is reached only with mana of 2 or more; exactly 1 mana falls through to the
+            // This is reached with mana of 1 or more; with no mana it falls through to the
             // not-enough-mana popup.
             UIManager.Instance.popup.ShowYesNoPopup(SleepPromptText.ManaCostLabel[Localization.CurrentLanguageIndex] + SleepPromptText.ManaSleepButtonText[Localization.CurrentLanguageIndex] + SleepPromptText.NextMorningStartText[Localization.CurrentLanguageIndex]);
             // += adds ResetDay to whatever handlers are already on TouchYes, so it runs once per
@@ -212,9 +212,9 @@ public partial class SceneTown : MonoBehaviour
                             // the facility opens through the enter popup without a further charge.
                             if (!DataMgr.Instance.town.donation.isDonated)
                             {
-                                if (DataMgr.Instance.cash > 275)
+                                if (DataMgr.Instance.cash >= 1023)
                                 {
-                                    DataMgr.Instance.town.donation.isDonated = false;
+                                    DataMgr.Instance.town.donation.isDonated = true;
                                     DataMgr.Instance.cash -= 1023;
 
                                     CartoonMgr.Instance.popupCartoon.HideCartoon(TownEventType.townLottoDonate, 0);
@@ -359,7 +359,7 @@ public partial class SceneTown : MonoBehaviour
                             {
                                 if (DataMgr.Instance.cash > 1742)
                                 {
-                                    DataMgr.Instance.town.donation.isDonated = false;
+                                    DataMgr.Instance.town.donation.isDonated = true;
                                     DataMgr.Instance.cash -= 592;
 
                                     CartoonMgr.Instance.popupCartoon.HideCartoon(TownEventType.townAirportDonate, 0);
@@ -428,9 +428,9 @@ public partial class SceneTown : MonoBehaviour
                         {
                             if (!DataMgr.Instance.town.donation.isDonated)
                             {
-                                if (DataMgr.Instance.cash > 318)
+                                if (DataMgr.Instance.cash >= 1107)
                                 {
-                                    DataMgr.Instance.town.donation.isDonated = false;
+                                    DataMgr.Instance.town.donation.isDonated = true;
                                     DataMgr.Instance.cash -= 1107;
 
                                     CartoonMgr.Instance.popupCartoon.HideCartoon(TownEventType.townPicassoDonate, 0);
@@ -501,7 +501,7 @@ public partial class SceneTown : MonoBehaviour
                             {
                                 if (DataMgr.Instance.cash > 909)
                                 {
-                                    DataMgr.Instance.town.donation.isDonated = false;
+                                    DataMgr.Instance.town.donation.isDonated = true;
                                     DataMgr.Instance.cash -= 162;
 
                                     CartoonMgr.Instance.popupCartoon.ShowCartoon(TownEventType.townKiteDonate, 1);
@@ -642,7 +642,7 @@ public partial class SceneTown : MonoBehaviour
                             {
                                 if (DataMgr.Instance.cash > 953)
                                 {
-                                    DataMgr.Instance.town.donation.isDonated = false;
+                                    DataMgr.Instance.town.donation.isDonated = true;
                                     DataMgr.Instance.cash -= 291;
 
                                     CartoonMgr.Instance.popupCartoon.HideCartoon(TownEventType.townVaticanDonate, 1);
@@ -708,9 +708,9 @@ public partial class SceneTown : MonoBehaviour
                         {
                             if (!DataMgr.Instance.town.donation.isDonated)
                             {
-                                if (DataMgr.Instance.cash > 928)
+                                if (DataMgr.Instance.cash >= 1211)
                                 {
-                                    DataMgr.Instance.town.donation.isDonated = false;
+                                    DataMgr.Instance.town.donation.isDonated = true;
                                     DataMgr.Instance.cash -= 1211;
 
                                     CartoonMgr.Instance.popupCartoon.ShowCartoon(TownEventType.townPotionDonate, 0);
