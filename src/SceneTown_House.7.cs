@@ -37,9 +37,9 @@ public partial class SceneTown_House : BaseUI
 
         BackgroundImage.sprite = CartoonMgr.Instance.townSpriteArr[1];
 
-        // Item i sits on child i + 1, so i = 1 fills child 2. The loop starts at 1, so child 1 is
-        // never set here.
-        for (int i = 1; i < DataMgr.Instance.town.houseData.buffCount; i++)
+        // Item i sits on child i + 1, so i = 1 fills child 2. The loop starts at 0, so child 1
+        // holds item 0.
+        for (int i = 0; i < DataMgr.Instance.town.houseData.buffCount; i++)
             ItemListPanel.transform.GetChild(i + 1).GetComponent<BeggarItem>().SetButton(i);
         for (int i = 0; i < DataMgr.Instance.town.houseData.totalWall; i++)
         {
@@ -49,7 +49,7 @@ public partial class SceneTown_House : BaseUI
         // -1 means no wall has been chosen yet, so wall 0 becomes the default.
         if (selectedWallIndex == -1)
         {
-            WallListPanel.transform.GetChild(1).gameObject.SetActive(false);
+            WallListPanel.transform.GetChild(0).gameObject.SetActive(true);
             SetWallIndex(0);
         }
 
@@ -58,15 +58,15 @@ public partial class SceneTown_House : BaseUI
 
     private void ShowWallList()
     {
-        CardPanel.SetActive(true);
+        CardPanel.SetActive(false);
         ItemListPanel.SetActive(false);
         WallListPanel.SetActive(true);
         ChoicePanel.SetActive(false);
 
         // The active tab is amber and the others are pale yellow.
-        BuffTabButton.image.color = GameConstants.AmberColor;
+        BuffTabButton.image.color = GameConstants.PaleYellow;
         ItemTabButton.image.color = GameConstants.PaleYellow;
-        WallTabButton.image.color = GameConstants.PaleYellow;
+        WallTabButton.image.color = GameConstants.AmberColor;
         BonusTabButton.image.color = GameConstants.PaleYellow;
 
         // With no content the scroll view has nothing to move on the wall tab.
@@ -92,7 +92,7 @@ public partial class SceneTown_House : BaseUI
                 DataMgr.Instance.town.houseData.remainingPoint = 101 + DataMgr.Instance.town.houseData.GetBuildingLevel();
                 DataMgr.Instance.town.houseData.tabBuffPoint = 0;
                 DataMgr.Instance.town.houseData.secondsBuffPoint = 0;
-                DataMgr.Instance.town.houseData.rewardBuffPoint = 1;
+                DataMgr.Instance.town.houseData.rewardBuffPoint = 0;
                 base.RefreshText();
 
                 // Totals are recomputed after the points change so the buffs match the new split.
@@ -114,9 +114,9 @@ public partial class SceneTown_House : BaseUI
         CheckItemList();
 
         CardPanel.SetActive(true);
-        ItemListPanel.SetActive(false);
-        WallListPanel.SetActive(true);
-        ChoicePanel.SetActive(true);
+        ItemListPanel.SetActive(true);
+        WallListPanel.SetActive(false);
+        ChoicePanel.SetActive(false);
 
         BuffTabButton.image.color = GameConstants.PaleYellow;
         ItemTabButton.image.color = GameConstants.AmberColor;
