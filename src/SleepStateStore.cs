@@ -11,13 +11,13 @@ public class SleepStateStore : ObscuredPrefsStorage
 	{
 		// With no saved key, the start time defaults to the current unbiased time. The saved text
 		// is parsed with the ko-KR culture.
-		SleepStartTime = DateTime.Parse(LoadString("startSleepTime", UnbiasedTime.Instance.Now().ToString("yyyy/MM/dd HH:mm:ss")), CultureInfo.CreateSpecificCulture("ko-KR"));
+		SleepStartTime = DateTime.Parse(LoadString("startSleepTime", UnbiasedTime.Instance.Now().ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture)), CultureInfo.CreateSpecificCulture("ko-KR"));
 		IsSleeping = LoadBool("isSleep", false);
 	}
 
 	public override void Save()
 	{
-		SaveString("startSleepTime", SleepStartTime.ToString("yyyy/MM/dd HH:mm:ss"));
+		SaveString("startSleepTime", SleepStartTime.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture));
 		SaveBool("isSleep", IsSleeping);
 	}
 
