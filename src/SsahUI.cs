@@ -244,6 +244,7 @@ public class SsahUI : MonoBehaviour
             UnityEngine.Debug.Log("Connected In");
 
             SceneMainMultiLobby.CurLobbyState = 4;
+            AttachMatchHandlers();
 
             txt_EnemyInfo.text = string.Empty;
 
@@ -479,8 +480,8 @@ public class SsahUI : MonoBehaviour
         SA.Common.Pattern.Singleton<GooglePlayRTM>.Instance.LeaveRoom();
         // Handlers are attached here and removed in OnDisable, so each enable leaves one
         // subscription. LeftRoom, OnPeerLeft, OnDisconnectedFromRoom and OnPeersDisconnected
-        // detach only the per-match handlers. RoomCreate, Connected and DisConnected stay attached
-        // until OnDisable.
+        // detach only the per-match handlers, and RoomCreate and Connected attach them again for the
+        // next match. RoomCreate, Connected and DisConnected stay attached until OnDisable.
         GooglePlayRTM.ActionRoomCreated += RoomCreate;
         GooglePlayRTM.ActionRoomConnected += Connected;
         GooglePlayRTM.ActionPeersDisconnected += OnPeersDisconnected;
@@ -707,6 +708,7 @@ public class SsahUI : MonoBehaviour
         {
             // On success, hands over to the platform waiting room and hides the lobby loading
             // indicator.
+            AttachMatchHandlers();
             SA.Common.Pattern.Singleton<GooglePlayRTM>.Instance.ShowWaitingRoomIntent();
             SceneMainMultiLobby.isMultiLoading = false;
             SceneMainMultiLobby.PrevMultiLoading.SetActive(false);
@@ -843,6 +845,19 @@ public class SsahUI : MonoBehaviour
         // always told the opponent is gone.
         m_SsahGame.LeftEnemy();
         UnityEngine.Debug.Log("OnPeersDisconnected");
+    }
+
+    private void AttachMatchHandlers()
+    {
+        GooglePlayRTM.ActionLeftRoom -= LeftRoom;
+        GooglePlayRTM.ActionPeersDisconnected -= OnPeersDisconnected;
+        GooglePlayRTM.ActionDisconnectedFromRoom -= OnDisconnectedFromRoom;
+        GooglePlayRTM.ActionPeerLeft -= OnPeerLeft;
+
+        GooglePlayRTM.ActionLeftRoom += LeftRoom;
+        GooglePlayRTM.ActionPeersDisconnected += OnPeersDisconnected;
+        GooglePlayRTM.ActionDisconnectedFromRoom += OnDisconnectedFromRoom;
+        GooglePlayRTM.ActionPeerLeft += OnPeerLeft;
     }
 
     public void SetEnemyInfo(string name, string winCount, string loseCount)
