@@ -147,6 +147,7 @@ public class StackGameManager : MonoBehaviour
             DataMgr.Instance.Ssah.MultiLose--;
             DataMgr.Instance.Ssah.Save();
             DifferentVersion();
+            return;
         }
         this.isTurn = isTurn;
         if (this.isTurn)
