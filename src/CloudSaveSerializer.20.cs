@@ -184,9 +184,16 @@ public partial class CloudSaveSerializer {
 
 
 
-        // Dates must be in ko-KR format or Parse throws. Unlike saveTime, startTime and eventTime,
-        // this one has no fallback for an empty string.
-        DataMgr.Instance.town.TownMenu.SleepStartTime = System.DateTime.Parse(cpd.startSleepTime, System.Globalization.CultureInfo.CreateSpecificCulture("ko-KR")); 
+        // Dates must be in ko-KR format or Parse throws. Like saveTime, startTime and eventTime,
+        // an empty one falls back to the current server time.
+        if (cpd.startSleepTime != string.Empty)
+        {
+            DataMgr.Instance.town.TownMenu.SleepStartTime = System.DateTime.Parse(cpd.startSleepTime, System.Globalization.CultureInfo.CreateSpecificCulture("ko-KR")); 
+        }
+        else
+        {
+            DataMgr.Instance.town.TownMenu.SleepStartTime = ServerTimer.Instance.currentTime;
+        }
         for (int i = 0; i < cpd.skillLevel.Count; i++)
         {
             DataMgr.Instance.main.Progress.SkillLevels[i] = cpd.skillLevel[i];
