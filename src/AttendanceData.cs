@@ -14,7 +14,7 @@ public class AttendanceData : ObscuredPrefsStorage
         AttendanceDay = LoadInt("attendanceDay", 0);
         // Parsed with ko-KR culture in the same format Save writes. With nothing stored, it falls
         // back to the current server time.
-        SaveTime = DateTime.Parse(LoadString("saveTime", ServerTimer.Instance.currentTime.ToString("yyyy/MM/dd HH:mm:ss")), System.Globalization.CultureInfo.CreateSpecificCulture("ko-KR"));
+        SaveTime = DateTime.Parse(LoadString("saveTime", ServerTimer.Instance.currentTime.ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)), System.Globalization.CultureInfo.CreateSpecificCulture("ko-KR"));
         AttendanceRecordImpossible = LoadBool("attendanceRecordImpossible", false);
     }
 
@@ -35,6 +35,6 @@ public class AttendanceData : ObscuredPrefsStorage
     {
         SaveBool("attendanceRecordImpossible", AttendanceRecordImpossible);
         SaveInt("attendanceDay", AttendanceDay);
-        SaveString("saveTime", SaveTime.ToString("yyyy/MM/dd HH:mm:ss"));
+        SaveString("saveTime", SaveTime.ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture));
     }
 }

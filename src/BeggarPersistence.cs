@@ -22,7 +22,7 @@ public class BeggarPersistence : ObscuredPrefsStorage
 		for (int i = 0; i < SkillCount; i++)
 		{
 			SaveInt("skillLevel" + i, SkillLevels[i]);
-			SaveString("skillStartCoolTime" + i, SkillCoolTimes[i].ToString("yyyy/MM/dd HH:mm:ss"));
+			SaveString("skillStartCoolTime" + i, SkillCoolTimes[i].ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture));
 		}
 	}
 
@@ -37,7 +37,7 @@ public class BeggarPersistence : ObscuredPrefsStorage
 			// A missing entry defaults to 1800 seconds (30 minutes) before now, so the cooldown
 			// counts as started half an hour ago.
 			SkillCoolTimes[i] = System.DateTime.Parse(
-				LoadString("skillStartCoolTime" + i, UnbiasedTime.Instance.Now().AddSeconds(-1800d).ToString("yyyy/MM/dd HH:mm:ss")),
+				LoadString("skillStartCoolTime" + i, UnbiasedTime.Instance.Now().AddSeconds(-1800d).ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)),
 				System.Globalization.CultureInfo.CreateSpecificCulture("ko-KR"));
 		}
 	}

@@ -114,13 +114,13 @@ public partial class CloudSaveSerializer
 		// All timestamps in the record share this pattern. In .NET, '/' and ':' in a custom format
 		// stand for the current culture's separators, so whatever reads these strings must parse
 		// them with the same pattern and culture.
-		cloudParserData.startSleepTime = DataMgr.Instance.town.TownMenu.SleepStartTime.ToString("yyyy/MM/dd HH:mm:ss");
+		cloudParserData.startSleepTime = DataMgr.Instance.town.TownMenu.SleepStartTime.ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
 		for (int num5 = 0; num5 < DataMgr.Instance.main.Progress.SkillLevels.Length; num5++)
 		{
 			// skillLevel and skillStartCoolTime stay index-aligned. SkillCoolTimes needs at least as
 			// many entries as SkillLevels.
 			cloudParserData.skillLevel.Add((int)DataMgr.Instance.main.Progress.SkillLevels[num5]);
-			cloudParserData.skillStartCoolTime.Add(DataMgr.Instance.main.Progress.SkillCoolTimes[num5].ToString("yyyy/MM/dd HH:mm:ss"));
+			cloudParserData.skillStartCoolTime.Add(DataMgr.Instance.main.Progress.SkillCoolTimes[num5].ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture));
 		}
 		for (int num6 = 0; num6 < DataMgr.Instance.option.Quests.QuestItems.Length; num6++)
 		{
@@ -131,7 +131,7 @@ public partial class CloudSaveSerializer
 		cloudParserData.attendanceDay = (int)DataMgr.Instance.option.ExtraQuests.AttendanceDay;
 		if (DataMgr.Instance.option.ExtraQuests.SaveTime.ToString() != string.Empty)
 		{
-			cloudParserData.saveTime = DataMgr.Instance.option.ExtraQuests.SaveTime.ToString("yyyy/MM/dd HH:mm:ss");
+			cloudParserData.saveTime = DataMgr.Instance.option.ExtraQuests.SaveTime.ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
 		}
 		cloudParserData.cashPerTabLevel = (int)DataMgr.Instance.main.Dolls.CashPerTabLevel;
 		cloudParserData.cashPerSecondsLevel = (int)DataMgr.Instance.main.Dolls.CashPerSecondsLevel;
@@ -150,7 +150,7 @@ public partial class CloudSaveSerializer
 		cloudParserData.firstInFarm = DataMgr.Instance.town.FirstInFarm;
 		if (DataMgr.Instance.main.StartTime.ToString() != string.Empty)
 		{
-			cloudParserData.startTime = DataMgr.Instance.main.StartTime.ToString("yyyy/MM/dd HH:mm:ss");
+			cloudParserData.startTime = DataMgr.Instance.main.StartTime.ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
 		}
 		cloudParserData.firstPurchase = DataMgr.Instance.main.FirstPurchase;
 		for (int num9 = 0; num9 < DataMgr.Instance.main.EventPurchaseArray.Length; num9++)
@@ -159,7 +159,7 @@ public partial class CloudSaveSerializer
 		}
 		if (DataMgr.Instance.main.EventTime.ToString() != string.Empty)
 		{
-			cloudParserData.eventTime = DataMgr.Instance.main.EventTime.ToString("yyyy/MM/dd HH:mm:ss");
+			cloudParserData.eventTime = DataMgr.Instance.main.EventTime.ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
 		}
 		cloudParserData.eventNum = DataMgr.Instance.main.EventNum;
 		for (int num10 = 0; num10 < DataMgr.Instance.main.Wealth.Values.Length; num10++)

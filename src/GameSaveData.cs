@@ -107,7 +107,7 @@ public partial class GameSaveData : ObscuredPrefsStorage
         FirstPurchase = LoadBool (FirstPurchaseKey, false);
         // A missing key falls back to the current unbiased time, so the first load starts the
         // clock at now. Parsing expects the "yyyy/MM/dd HH:mm:ss" text written by SaleEvent1Save.
-        StartTime = DateTime.Parse (LoadString (StartTimeKey, UnbiasedTime.Instance.Now().ToString("yyyy/MM/dd HH:mm:ss")), System.Globalization.CultureInfo.CreateSpecificCulture("ko-KR"));
+        StartTime = DateTime.Parse (LoadString (StartTimeKey, UnbiasedTime.Instance.Now().ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)), System.Globalization.CultureInfo.CreateSpecificCulture("ko-KR"));
         // Always rebuilt with seven slots, and slots never saved read as 0. SaveSaleEvent writes
         // as many slots as this array holds.
         EventPurchaseArray = new int[7];
@@ -115,7 +115,7 @@ public partial class GameSaveData : ObscuredPrefsStorage
         {
             EventPurchaseArray [i] = LoadInt (EventPurchaseArrayKey + i, 0);
         }
-        EventTime = DateTime.Parse (LoadString (EventTimeKey, UnbiasedTime.Instance.Now().ToString("yyyy/MM/dd HH:mm:ss")), System.Globalization.CultureInfo.CreateSpecificCulture("ko-KR"));        
+        EventTime = DateTime.Parse (LoadString (EventTimeKey, UnbiasedTime.Instance.Now().ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)), System.Globalization.CultureInfo.CreateSpecificCulture("ko-KR"));        
         // -1 means no sale event has been stored yet.
         EventNum = LoadInt (EventNumKey, -1);        
         WinPoint = LoadInt (WinPointKey, 0);
@@ -135,7 +135,7 @@ public partial class GameSaveData : ObscuredPrefsStorage
     public void SaleEvent1Save()
     {
         SaveBool (FirstPurchaseKey, FirstPurchase);
-        SaveString (StartTimeKey, StartTime.ToString ("yyyy/MM/dd HH:mm:ss"));
+        SaveString (StartTimeKey, StartTime.ToString ("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture));
     }
 
     public void SaveSaleEvent()
@@ -144,7 +144,7 @@ public partial class GameSaveData : ObscuredPrefsStorage
         {
             SaveInt (EventPurchaseArrayKey + i, EventPurchaseArray [i]);        
         }
-        SaveString (EventTimeKey, EventTime.ToString ("yyyy/MM/dd HH:mm:ss"));
+        SaveString (EventTimeKey, EventTime.ToString ("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture));
         SaveInt (EventNumKey, EventNum);  
     }
 
