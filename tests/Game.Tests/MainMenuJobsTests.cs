@@ -451,6 +451,20 @@ public class MainMenuJobsTests : GameTest
         Assert.Equal(2, (int)can.CashPerSecondsLevel);
         Assert.Equal(10 + 20, (double)can.TargetRate);
         Assert.Equal(1, (int)can.CashPerTabLevel);
+
+        // No video plays while a booster runs, and the button plays one again once it is over.
+        Data.AddMana(1);
+        Engine.Key(KeyCode.Escape);
+        Click("UIManager/sceneMain/quickItem/btn_showQuickItem");
+        Click("UIManager/sceneMain/quickItem/content/btn_boostTab");
+        Click(Menus + "main/btn_main_CanPower");
+        int ads = Engine.AdsShown;
+        Click(cards + "btn_adsForUpgrade1");
+        Engine.RunSeconds(10.1f);
+        Assert.Equal(ads, Engine.AdsShown);
+        Click(cards + "btn_adsForUpgrade1");
+        Engine.Frame();
+        Assert.Equal(ads + 1, Engine.AdsShown);
     }
 
     [Fact]

@@ -188,6 +188,7 @@ public class MiniGameJobsTests : GameTest
         Assert.Equal("1 Combo", TextAt(Gym + "/martialTest/txt_score"));
         BreakBoards();
 
+        Assert.True(Engine.Find(Gym + "/martialTest/txt_success").activeSelf);
         Assert.Equal(1, (int)DataMgr.Instance.town.MartialGymAttendNum);
         Assert.Equal(0, (int)DataMgr.Instance.town.MartialBelt);
         Assert.Contains("Practice complete", TextAt("UIManager/popupParent/defaultPopup/txt"));

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using CodeStage.AntiCheat.Detectors;
 using CodeStage.AntiCheat.ObscuredTypes;
@@ -97,10 +98,21 @@ public class SystemJobsTests : GameTest
     {
         EnterMain();
         HireFirstPartTimer(1, 10000); // 10 $ a second
-        QuitWithSave();
-        Restart();
-        Engine.RunFrames(1);
+        // A device on the Buddhist calendar writes the year 2569 for 2026.
+        var culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = CultureInfo.CreateSpecificCulture("th-TH");
+        try
+        {
+            QuitWithSave();
+            Restart();
+            Engine.RunFrames(1);
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+        }
         Assert.False(Engine.Find(Popup + "remainTimePopup").activeSelf);
+        Assert.InRange(Data.option.RemainingSeconds, 0, 60);
 
         double held = Cash;
         QuitWithSave();

@@ -112,6 +112,7 @@ public class TownPlacesJobsTests : GameTest
         {
             Engine.MicrophoneSamples = new[] { 0.5f };
             Click(run + "btn_gameRestart");
+            Assert.DoesNotContain(Engine.Children(Engine.Find(run + "hurdlePool")), h => h.activeSelf);
             Click(run + "btn_gameStart");
             Engine.RunSeconds(0.5f);
             Assert.True(Engine.Find(run + "image_character").GetComponent<Animator>().GetBool("isJump"));
