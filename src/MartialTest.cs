@@ -43,7 +43,7 @@ public partial class MartialTest : MonoBehaviour
     int comboCount;
     bool isPlaying;
 
-    public void OnTouch(Vector2 BNGDKLAPJPA)
+    public void OnTouch(Vector2 pos)
     {
         // One touch either starts the game or checks a target, never both.
         if (isFinished && isPlaying)
