@@ -1,5 +1,5 @@
-// Left out of the build: SetButton moved here from Card.4.cs, a damaged repeat of the listeners that
-// Card.6 and Card.7 hold (AlbaButtonHandler, WealthButtonHandler, CountryButtonHandler, DonateButtonHandler,
+// Left out of the build: SetButton moved here from Card.SetButton.cs, a damaged repeat of the listeners that
+// Card.CloseCardMenu.cs and Card.ButtonHandlers.cs hold (AlbaButtonHandler, WealthButtonHandler, CountryButtonHandler, DonateButtonHandler,
 // TownButtonHandler): the part-timer cards open intro cartoons, the wealth, country and town cards read
 // the wrong unlock rows (0, 9, 4 + j), and the town cards call names declared nowhere (OSIAJHIGNCP).
 using UnityEngine;

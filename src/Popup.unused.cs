@@ -1,4 +1,4 @@
-// Left out of the build: members moved here from Popup.cs and Popup.2.cs. Each repeats a member of another
+// Left out of the build: members moved here from Popup.cs and Popup.CloseAll.cs. Each repeats a member of another
 // Popup piece (some with child names swapped for random text) or calls names declared nowhere; nothing calls them.
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,5 +1,5 @@
 // Left out of the build: members moved here from SceneMain_Wealth.cs. Each repeats a member of
-// SceneMain_Wealth.2 to .4 (some with child names swapped for random text) or calls names declared nowhere.
+// SceneMain_Wealth.ChangeMenu.cs, SceneMain_Wealth.SetButton.cs and SceneMain_Wealth.Init.cs (some with child names swapped for random text) or calls names declared nowhere.
 using UnityEngine;
 using UnityEngine.UI;
 
