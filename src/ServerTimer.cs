@@ -73,7 +73,6 @@ public class ServerTimer : MonoBehaviour
             // Only mode 0 notifies the bottom bar.
             if (mode == 0)
             {
-                OnFinish -= UIManager.Instance.bottomBar.finishDateTime;
                 OnFinish += UIManager.Instance.bottomBar.finishDateTime;
                 finishDateTime();
             }
