@@ -81,9 +81,6 @@ public class Collection : MonoBehaviour
 		if (m_RiverFishing.m_DataFish.CheckOfAllHave () == true) 
 		{
 			m_RiverFishing.m_DataFish.MakingFood ();
-			// This is rewritten after MakingFood so the label includes the dish just made. The
-			// SetCountText call above ran before the count changed.
-			m_MadeFoodUntilCurrent_txt.text = FishCookingTexts.CookCountLabel [Localization.CurrentLanguageIndex] + m_RiverFishing.m_DataFish.MadeFoodCount.ToString () + GymTrainingTexts.AttendanceCountUnit [Localization.CurrentLanguageIndex];
 
 			m_CookingSuccess.SetActive (true);
 			m_MakingWindow.SetActive (false);
