@@ -95,15 +95,14 @@ namespace UnityEngine
 
         public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
 
-        public Component GetComponent(Type type)
+        public Component GetComponent(Type type) => FindAwake(type) ?? (madeUp ? Scene.MakeUpComponent(this, type) : null);
+
+        /// <summary>The first live component of this type, woken as a lookup wakes it in Unity.</summary>
+        internal Component FindAwake(Type type)
         {
-            foreach (Component c in components)
-                if (type.IsInstanceOfType(c) && !c.destroyed)
-                {
-                    Scene.Wake(c);
-                    return c;
-                }
-            return madeUp ? Scene.MakeUpComponent(this, type) : null;
+            Component c = FindComponent(type);
+            if (c != null) Scene.Wake(c);
+            return c;
         }
 
         internal Component FindComponent(Type type)

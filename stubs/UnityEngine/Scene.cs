@@ -135,7 +135,7 @@ namespace StandIn
         {
             // The objects whose own flags let the change through: go and all below it that are active themselves.
             var changed = new List<Transform>();
-            CollectActive(go.transform, changed);
+            go.transform.Collect(changed, false);
             foreach (Transform t in changed)
             {
                 foreach (Component c in t.gameObject.components.ToList())
@@ -166,13 +166,6 @@ namespace StandIn
             if (b.origin is Behaviour o && o.dormant) return false;
             object v = b.originField.GetValue(b.origin);
             return ReferenceEquals(v, b) || (v is Array a && Array.IndexOf(a, b) >= 0);
-        }
-
-        private static void CollectActive(Transform t, List<Transform> into)
-        {
-            into.Add(t);
-            foreach (Transform c in t.children.ToArray())
-                if (c.gameObject.active) CollectActive(c, into);
         }
 
         // ---- serialized fields of scene content ----

@@ -117,7 +117,7 @@ namespace UnityEngine
             return all;
         }
 
-        private void Collect(List<Transform> all, bool includeInactive)
+        internal void Collect(List<Transform> all, bool includeInactive)
         {
             all.Add(this);
             foreach (Transform c in children.ToArray())
@@ -130,12 +130,8 @@ namespace UnityEngine
         {
             foreach (Transform t in SelfAndDescendants(includeInactive))
             {
-                Component c = t.owner.FindComponent(typeof(T));
-                if (c != null)
-                {
-                    Scene.Wake(c);
-                    return (T)(object)c;
-                }
+                Component c = t.owner.FindAwake(typeof(T));
+                if (c != null) return (T)(object)c;
             }
             return owner.madeUp ? owner.GetComponent<T>() : default;
         }
@@ -161,12 +157,8 @@ namespace UnityEngine
         {
             for (Transform t = this; t != null; t = t.parentTransform)
             {
-                Component c = t.owner.FindComponent(typeof(T));
-                if (c != null)
-                {
-                    Scene.Wake(c);
-                    return (T)(object)c;
-                }
+                Component c = t.owner.FindAwake(typeof(T));
+                if (c != null) return (T)(object)c;
             }
             return default;
         }

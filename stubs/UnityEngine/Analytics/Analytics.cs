@@ -12,8 +12,9 @@ namespace UnityEngine.Analytics
     {
         public static AnalyticsResult CustomEvent(string customEventName, IDictionary<string, object> eventData)
         {
-            Engine.AnalyticsEvents.Add((customEventName, new Dictionary<string, object>(eventData ?? new Dictionary<string, object>())));
-            Engine.Write("analytics: " + customEventName + " " + string.Join(", ", (eventData ?? new Dictionary<string, object>()).Select(d => d.Key + " = " + d.Value)));
+            var data = new Dictionary<string, object>(eventData ?? new Dictionary<string, object>());
+            Engine.AnalyticsEvents.Add((customEventName, data));
+            Engine.Write("analytics: " + customEventName + " " + string.Join(", ", data.Select(d => d.Key + " = " + d.Value)));
             return AnalyticsResult.Ok;
         }
     }
