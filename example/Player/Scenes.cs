@@ -104,14 +104,15 @@ public static class Scenes
             Engine.Place(fishing, typeof(FishingGameMgr), typeof(Rods), typeof(FishPool));
             Engine.Place(fishing + "/m_Hook", typeof(HookOfRods));
             Engine.Place(fishing + "/m_Timer", typeof(Timer));
-            foreach (string fish in new[] { "RedFish", "YellowFish", "CommonMola", "Crab", "JellyFish", "Hippocampus", "Octopus", "Bluemarlin", "Shark", "Whale" })
+            string[] fishes = Enum.GetNames(typeof(FishisInAquarium.FishKind));
+            foreach (string fish in fishes)
                 Engine.Place(fishing + "/FishesPrefab/" + fish, typeof(Fish));
             Engine.Find(fishing + "/FishesPrefab").SetActive(false);
             // The aquarium's window: its fish (prefabs named by species) and a bubble, which plays the aquarium's music when shown.
             const string aquarium = "UIManager/sceneTown/menuParent/19_aquarium/Window_InAquarium";
             Engine.Place(aquarium + "/fishPool", typeof(FishPoolOfAquarium));
             Engine.Place(aquarium + "/bubble", typeof(Bubble));
-            foreach (string fish in new[] { "RedFish", "YellowFish", "CommonMola", "Crab", "JellyFish", "Hippocampus", "Octopus", "Bluemarlin", "Shark", "Whale" })
+            foreach (string fish in fishes)
                 Engine.Place(aquarium + "/fishPool/FishesPrefab/A_" + fish, typeof(FishisInAquarium));
             Engine.Find(aquarium + "/fishPool/FishesPrefab").SetActive(false);
             // The window is closed until the aquarium's button opens it (SceneTown_Aquarium.OpenAquariumWin).
