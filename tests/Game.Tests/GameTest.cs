@@ -67,6 +67,22 @@ public abstract class GameTest : IDisposable
     /// <summary>The text shown at this path.</summary>
     protected static string TextAt(string path) => (Engine.Find(path) ?? throw new ArgumentException("nothing at " + path)).GetComponents<Text>().Single().text;
 
+    /// <summary>Taps the building on the town's street (button location + 3), enters, and skips the enter cartoon if one plays.</summary>
+    protected void Visit(TownLocation at)
+    {
+        Click("UIManager/sceneTown/menuParent/main/" + ((int)at + 3));
+        Click("UIManager/popupParent/enterMenu/btn_yes");
+        if (Engine.Find("UIManager/sceneTown/townCartoon/btn_skip")?.activeInHierarchy == true) Click("UIManager/sceneTown/townCartoon/btn_skip");
+    }
+
+    /// <summary>Back to the street and to bed for a mana: the next morning.</summary>
+    protected void NextDay()
+    {
+        Click("UIManager/sceneTown/btn_goBack");
+        Click("UIManager/sceneTown/btn_nextDay");
+        Click("UIManager/popupParent/usePopup/btn_yes");
+    }
+
     public void Dispose()
     {
         if (Directory.Exists(SaveDir)) Directory.Delete(SaveDir, true);

@@ -29,22 +29,6 @@ public class TownJobsTests : GameTest
         EnterTown(false);
     }
 
-    /// <summary>Taps a building's button on the town's street (menu i is button i + 3) and enters it; a cartoon that plays is skipped.</summary>
-    private void Visit(TownLocation building)
-    {
-        Click(Menus + "main/" + ((int)building + 3));
-        Click("UIManager/popupParent/enterMenu/btn_yes");
-        if (Shown(Town + "townCartoon/btn_skip")) Click(Town + "townCartoon/btn_skip");
-    }
-
-    /// <summary>Back to the street, and the next-day button's sleep, paid with a mana.</summary>
-    private void Sleep()
-    {
-        Click(Town + "btn_goBack");
-        Click(Town + "btn_nextDay");
-        Click("UIManager/popupParent/usePopup/btn_yes");
-    }
-
     [Fact]
     public void E1_VisitingABuildingAdvancesTheHourAndMayPlayItsCartoon()
     {
@@ -256,14 +240,14 @@ public class TownJobsTests : GameTest
         Click("UIManager/popupParent/defaultPopup/btn_yes");
         Assert.Equal(1.01e6, (double)DataMgr.Instance.cash, 0);
 
-        Sleep();
+        NextDay();
         Visit(TownLocation.todayLottery);
         Click(lottery + "btn_buyLotteryWithCash");
         Click("UIManager/popupParent/defaultPopup/btn_yes");
         Assert.Equal(1e6, (double)DataMgr.Instance.cash, 0);
         for (int day = 2; day <= 6; day++)
         {
-            Sleep();
+            NextDay();
             Visit(TownLocation.fortune);
         }
         Click(Town + "btn_goBack");
@@ -273,9 +257,9 @@ public class TownJobsTests : GameTest
         Click("UIManager/popupParent/defaultPopup/btn_yes");
         Assert.Equal(1e6 + 1e4, (double)DataMgr.Instance.cash, 0);
 
-        Sleep();    // the next week, with no visit on its first day: a new can is on sale
+        NextDay();    // the next week, with no visit on its first day: a new can is on sale
         Visit(TownLocation.fortune);
-        Sleep();
+        NextDay();
         Visit(TownLocation.todayLottery);
         Assert.True(Shown(lottery + "btn_buyLotteryWithCash"));
     }

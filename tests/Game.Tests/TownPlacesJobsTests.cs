@@ -26,22 +26,6 @@ public class TownPlacesJobsTests : GameTest
         Click("UIManager/sceneMain/menuParent/main/btn_main_Town");
     }
 
-    /// <summary>Taps the building on the street (button location + 3), enters, and skips the enter cartoon if one plays.</summary>
-    private void Visit(TownLocation at)
-    {
-        Click(Street + ((int)at + 3));
-        Click("UIManager/popupParent/enterMenu/btn_yes");
-        if (Engine.Find(Town + "townCartoon/btn_skip").activeInHierarchy) Click(Town + "townCartoon/btn_skip");
-    }
-
-    /// <summary>Back to the street and to bed for a mana: the next morning.</summary>
-    private void NextDay()
-    {
-        Click(Town + "btn_goBack");
-        Click(Town + "btn_nextDay");
-        Click("UIManager/popupParent/usePopup/btn_yes");
-    }
-
     /// <summary>Visits a place day after day (from the next one, if it was visited today) until its chance gives what is asked for.</summary>
     private void OnADayWhen(Func<bool> happened, TownLocation at, Action visit, bool visitedToday = false)
     {
