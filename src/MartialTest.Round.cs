@@ -89,6 +89,7 @@ public partial class MartialTest : MonoBehaviour {
                 }
                 // The reward is handed out only when the popup is confirmed, not here.
                 Popup.TouchYes += GiveReward;
+                DataMgr.Instance.Save();
 
             }
             else {

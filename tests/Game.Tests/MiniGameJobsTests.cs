@@ -170,6 +170,7 @@ public class MiniGameJobsTests : GameTest
         Engine.Tap(0, 0);
         BreakBoards();
         Assert.Equal(1, (int)DataMgr.Instance.town.MartialBelt);
+        Assert.Equal(1, ObscuredPrefs.GetInt("martialBelt"));  // saved with the pass, before the popup's yes
         Click(DefaultYes);
         Assert.Equal(mana - 1 + 3, (int)DataMgr.Instance.mana);
     }
