@@ -63,8 +63,8 @@ public class CloudSaveController : ICloudSaveService
     {
         if (result.IsSucceeded)
         {
-            // Kept so that Load can parse this snapshot's data later. Load needs a successful
-            // CallCloud first.
+            // Kept so that Load can parse this snapshot's data later. Until a CallCloud succeeds,
+            // Load shows the failure popup.
             r = result;
 
             UIManager.Instance.bottomBar.option.SetCloudText(result.Snapshot.meta.Description);
@@ -107,6 +107,13 @@ public class CloudSaveController : ICloudSaveService
 
     public void Load()
     {
+        // Without a loaded snapshot (nothing in the cloud, or a failed load) there is nothing to
+        // parse, and the failure popup shows.
+        if (r == null)
+        {
+            AccountMgr.Instance.Store.OnSavedFail();
+            return;
+        }
         AccountMgr.Instance.Store.GetParsedData(r.Snapshot.stringData);
     }
 

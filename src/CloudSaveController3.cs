@@ -36,9 +36,14 @@ public class CloudSaveController3 : ICloudSaveService {
     }
 
     /// <summary>
-    /// Parses whatever the last fetch left; loadedData stays null until a fetch result arrives.
+    /// Parses the save that the last fetch loaded. With none (no fetch yet, no save, or a failed
+    /// fetch) loadedData is null and the failure popup shows instead.
     /// </summary>
     public void Load() {
+        if (loadedData == null) {
+            AccountMgr.Instance.Store.OnSavedFail();
+            return;
+        }
         AccountMgr.Instance.Store.GetParsedData(loadedData);
     }
 
@@ -56,16 +61,15 @@ public class CloudSaveController3 : ICloudSaveService {
                 result.SavedGames[0].LoadData();
             }
             else {
-                // With no save, loadedData holds a fixed message rather than save data, and the
-                // popup still closes.
-                loadedData = "저장된 데이터가 없습니다.";
+                // With no save there is nothing to load, and the popup still closes.
+                loadedData = null;
                 UIManager.Instance.popup.CloseSystemPopup();
             }
         }
         else {
             Debug.Log(result.Error.Message);
-            // On failure loadedData holds the error text.
-            loadedData = result.Error.Message;
+            // A failed fetch leaves nothing to load either.
+            loadedData = null;
             UIManager.Instance.popup.CloseSystemPopup();
         }
     }

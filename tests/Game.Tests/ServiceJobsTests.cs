@@ -146,6 +146,11 @@ public class ServiceJobsTests : GameTest
         Engine.Frame();
         Assert.Equal(CloudSaveTexts.CloudFailureMessages[English], Popup("defaultPopup"));
         Click("UIManager/popupParent/defaultPopup/btn_yes");
+        // An import with nothing in the cloud shows the failure again.
+        Click("UIManager/option/cloudSave/btn_loadCloud");
+        Click("UIManager/popupParent/usePopup/btn_yes");
+        Assert.True(Shown("UIManager/popupParent/defaultPopup"));
+        Click("UIManager/popupParent/defaultPopup/btn_yes");
 
         DataMgr.Instance.AddCash(12345);
         DataMgr.Instance.AddMana(7);
