@@ -31,7 +31,7 @@ public partial class CatController : MonoBehaviour
         }
 
 
-        StopCoroutine(BehaviourRoutine());
+        StopAllCoroutines();
     }
     private void Start()
     {

@@ -37,10 +37,9 @@ public partial class Dog : MonoBehaviour
         if(null != SoundMgr.Instance){
             SoundMgr.Instance.DogPlay(false);
         }
-        StopCoroutine (Serif ());
-        StopCoroutine (Course1 ());
-        StopCoroutine (Course2 ());
-        StopCoroutine (Course3 ());
+        // Stops the appearance schedule with the walk and barking it started; OnEnable starts a
+        // new one.
+        StopAllCoroutines ();
     }
 
     private enum DogState              // n-0010: 列挙型の定義
