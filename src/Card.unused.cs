@@ -1,7 +1,8 @@
 // Left out of the build: SetButton moved here from Card.SetButton.cs, a damaged repeat of the listeners that
 // Card.CloseCardMenu.cs and Card.ButtonHandlers.cs hold (AlbaButtonHandler, WealthButtonHandler, CountryButtonHandler, DonateButtonHandler,
-// TownButtonHandler): the part-timer cards open intro cartoons, the wealth, country and town cards read
-// the wrong unlock rows (0, 9, 4 + j), and the town cards call names declared nowhere (OSIAJHIGNCP).
+// TownButtonHandler): the wealth cards call a ShowCartoon overload that does not exist, the donation cards
+// read TownEventType.donate, declared nowhere, the town cards read the wrong unlock rows (4 + j), and they
+// call names declared nowhere (OSIAJHIGNCP).
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -23,13 +24,12 @@ public partial class Card : MonoBehaviour
             int d = c;
             albaButtons[d].onClick.AddListener(delegate ()
             {
-                // Part-time cards use the same unlock flag as the intro cartoon. Button d opens
-                // intro cartoon d + 1, so button 0 shows cartoon 1.
-                if (!CartoonMgr.Instance.isUnlockCartoonArr[20][1])
+                // Button d opens part-time strip d once its own unlock flag is set.
+                if (!CartoonMgr.Instance.isUnlockCartoonArr[(int)TownEventType.alba][d])
                 {
                     return;
                 }
-                CartoonMgr.Instance.popupCartoon.ShowCartoon(TownEventType.intro, d + 1);
+                CartoonMgr.Instance.popupCartoon.ShowCartoon(TownEventType.alba, d);
             });
         }
 
@@ -44,7 +44,7 @@ public partial class Card : MonoBehaviour
                     // Flat index is row * NMNABMAJKND + column. For example, with a stride of 4,
                     // row 2 column 1 reads slot 9. Rows longer than the stride would share slots
                     // with the next row.
-                    if (!CartoonMgr.Instance.isUnlockCartoonArr[0][DataMgr.Instance.main.Shop.columnCount * iz + ia])
+                    if (!CartoonMgr.Instance.isUnlockCartoonArr[1][DataMgr.Instance.main.Shop.columnCount * iz + ia])
                     {
                         return;
                     }
@@ -58,7 +58,7 @@ public partial class Card : MonoBehaviour
             int ic = g;
             countryButtons[ic].onClick.AddListener(delegate ()
             {
-                if (!CartoonMgr.Instance.isUnlockCartoonArr[9][ic])
+                if (!CartoonMgr.Instance.isUnlockCartoonArr[(int)TownEventType.country][ic])
                 {
                     return;
                 }
