@@ -576,10 +576,8 @@ public partial class Popup : MonoBehaviour
 
     public void ShowTextPopup(string txtInfo)
     {
-        // The text is assigned after the popup is deactivated, so it is used the next time
-        // textPopup is made active.
-        UIManager.Instance.CloseMenu(ScreenId2.popup);
-        this.textPopup.SetActive(false);
+        UIManager.Instance.ChangeMenuState(ScreenId2.popup);
+        this.textPopup.SetActive(true);
         this.txt_textPopup.text = txtInfo;
     }
 }

@@ -18,7 +18,7 @@ public partial class SceneMain_Item : BaseUI
             // any mana is spent.
             UIManager.Instance.sceneMain.transform.Find("bg").Find("私の社長ベガー \n社長ベガーレベル : ").GetComponent<SceneMain_Background>().StartBoostCashPerSeconds();
 
-            DataMgr.Instance.SubtractMana(BoosterCatalog.BoosterFlags[0]);
+            DataMgr.Instance.SubtractMana(BoosterCatalog.BoosterFlags[1]);
             ActiveBoostBuff(BoostType.boostCashPerSeconds, true);
             SoundMgr.Instance.PlayBg(ScreenId.item);
 

@@ -6,14 +6,14 @@ public partial class SceneTown_House : BaseUI
 
     public override void Initialize()
     {
-        beggarItemSpriteArr[4] = beggarItem06[Localization.CurrentLanguageIndex];
-        beggarItemSpriteArr[6] = beggarItem07[Localization.CurrentLanguageIndex];
-        beggarItemSpriteArr[1] = beggarItem08[Localization.CurrentLanguageIndex];
-        beggarItemSpriteArr[-49] = beggarItem09[Localization.CurrentLanguageIndex];
-        beggarItemSpriteArr[40] = beggarItem10[Localization.CurrentLanguageIndex];
-        beggarItemSpriteArr[116] = beggarItem11[Localization.CurrentLanguageIndex];
-        beggarItemSpriteArr[31] = beggarItem12[Localization.CurrentLanguageIndex];
-        beggarItemSpriteArr[61] = beggarItem17[Localization.CurrentLanguageIndex];
+        beggarItemSpriteArr[6] = beggarItem06[Localization.CurrentLanguageIndex];
+        beggarItemSpriteArr[7] = beggarItem07[Localization.CurrentLanguageIndex];
+        beggarItemSpriteArr[8] = beggarItem08[Localization.CurrentLanguageIndex];
+        beggarItemSpriteArr[9] = beggarItem09[Localization.CurrentLanguageIndex];
+        beggarItemSpriteArr[10] = beggarItem10[Localization.CurrentLanguageIndex];
+        beggarItemSpriteArr[11] = beggarItem11[Localization.CurrentLanguageIndex];
+        beggarItemSpriteArr[12] = beggarItem12[Localization.CurrentLanguageIndex];
+        beggarItemSpriteArr[17] = beggarItem17[Localization.CurrentLanguageIndex];
 
         CardPanel = transform.Find("image_select").Find("Rubbing and rubbing dance ").gameObject;
         BackgroundImage = CardPanel.transform.Find("黄金\n助推器").GetComponent<Image>();
