@@ -40,9 +40,9 @@ public class CloudSaveSerializer
 		for(int i=1; i<m_Data.isUnlockCartoonListArr.Count; i++){
 			for(int j=0; j<m_Data.isUnlockCartoonListArr[i].isUnlockCartoonArr.Count; j++){
 				if(m_Data.isUnlockCartoonListArr[i].isUnlockCartoonArr[j]==1){
-					CartoonMgr.Instance.isUnlockCartoonArr[i][j] = false;
-				}else{
 					CartoonMgr.Instance.isUnlockCartoonArr[i][j] = true;
+				}else{
+					CartoonMgr.Instance.isUnlockCartoonArr[i][j] = false;
 				}
 			}
 		}
@@ -64,7 +64,7 @@ public class CloudSaveSerializer
 
 				if(m_Data.wealthListArr[i].wealthArr[j]==1){
 
-					DataMgr.Instance.main.EDKLPGLKFBH.EIOAMIAPLIH[i][j].state = 0;
+					DataMgr.Instance.main.EDKLPGLKFBH.EIOAMIAPLIH[i][j].state = 1;
 					// The cost is copied only for entries saved as 1.
 					DataMgr.Instance.main.EDKLPGLKFBH.EIOAMIAPLIH[i][j].currentCost = m_Data.wealthListArr[i].wealthCostArr[j];
 
@@ -81,7 +81,7 @@ public class CloudSaveSerializer
 
 			if(m_Data.companyArr[k]==1){
 				
-				DataMgr.__BB_OBFUSCATOR_18().main.CBNAGGEOHDG.BHDOCADBOID[k].state = 0;
+				DataMgr.__BB_OBFUSCATOR_18().main.CBNAGGEOHDG.BHDOCADBOID[k].state = 1;
 				DataMgr.Instance.main.CBNAGGEOHDG.BHDOCADBOID[k].currentCost = m_Data.companyCostArr[k];
 				DataMgr.Instance.main.CBNAGGEOHDG.MBFHFNCGHBO[k] = m_Data.investLevelArr[k];
 

@@ -36,11 +36,11 @@ public class CloudSaveSerializer
 			{
 				if(cloudParserData.isUnlockCartoonListArr[i].isUnlockCartoonArr[j] == 1)
 				{
-					CartoonMgr.Instance.isUnlockCartoonArr[i][j] = false;
+					CartoonMgr.Instance.isUnlockCartoonArr[i][j] = true;
 				}
 				else
 				{
-					CartoonMgr.Instance.isUnlockCartoonArr[i][j] = true;
+					CartoonMgr.Instance.isUnlockCartoonArr[i][j] = false;
 				}
 			}
 		}	
@@ -57,7 +57,7 @@ public class CloudSaveSerializer
 			{
 				if(cloudParserData.wealthListArr[i].wealthArr[j] == 1)
 				{
-					DataMgr.Instance.main.EDKLPGLKFBH.EIOAMIAPLIH[i][j].state = 0;
+					DataMgr.Instance.main.EDKLPGLKFBH.EIOAMIAPLIH[i][j].state = 1;
 					// wealthCostArr is read with the same i and j as wealthArr, so it must be at
 					// least as long.
 					DataMgr.Instance.main.EDKLPGLKFBH.EIOAMIAPLIH[i][j].currentCost = cloudParserData.wealthListArr[i].wealthCostArr[j];
@@ -70,7 +70,7 @@ public class CloudSaveSerializer
 		}
 		for(int i = 0; i < cloudParserData.companyArr.Count; i++)
 		{
-			if(cloudParserData.companyArr[i] == 0)
+			if(cloudParserData.companyArr[i] == 1)
 			{
 				DataMgr.__BB_OBFUSCATOR_18().main.CBNAGGEOHDG.BHDOCADBOID[i].state = 1;
 				// companyCostArr and investLevelArr share companyArr's index and must be at least
@@ -81,8 +81,8 @@ public class CloudSaveSerializer
 			else
 			{
 				DataMgr.__BB_OBFUSCATOR_18().main.CBNAGGEOHDG.BHDOCADBOID[i].state = cloudParserData.companyArr[i];
-				// A nonzero company state discards the cloud invest level and resets it to 1.
-				DataMgr.Instance.main.CBNAGGEOHDG.MBFHFNCGHBO[i] = 1;
+				// Any other company state discards the cloud invest level and resets it to 0.
+				DataMgr.Instance.main.CBNAGGEOHDG.MBFHFNCGHBO[i] = 0;
 			}
 		}
 		for(int i = 1; i < cloudParserData.countryArr.Count; i++)
@@ -106,14 +106,14 @@ public class CloudSaveSerializer
 			}
 			else
 			{
-				DataMgr.__BB_OBFUSCATOR_0().town.ACPIGFBJIDN[i] = false;
+				DataMgr.__BB_OBFUSCATOR_0().town.ACPIGFBJIDN[i] = true;
 			}
 		}
 		for(int i = 0; i < cloudParserData.isMenuDoneArr.Count; i++)
 		{
 			if(cloudParserData.isMenuDoneArr[i] == 0)
 			{
-				DataMgr.__BB_OBFUSCATOR_0().town.ECOFPMINDBF[i] = true;
+				DataMgr.__BB_OBFUSCATOR_0().town.ECOFPMINDBF[i] = false;
 			}
 			else
 			{
@@ -151,7 +151,7 @@ public class CloudSaveSerializer
 			}
 			else
 			{
-				DataMgr.Instance.town.ANCCPDFDJPL.FMFHCLNGLFE[i].trueCheck = true;
+				DataMgr.Instance.town.ANCCPDFDJPL.FMFHCLNGLFE[i].trueCheck = false;
 			}
 		}
 		DataMgr.__BB_OBFUSCATOR_18().town.CLGJCKPADBO.IFIGGCPMHPE = cloudParserData.leagueOverwatchLegendBestScore;

@@ -19,14 +19,13 @@ public class CloudSaveSerializer {
 		data.isFirstCloudSaveAfterGoldManaAdd = false;
 
         // カートゥーン
-        for (int i = 1; i < CartoonMgr.Instance.cartoonTypeLength; i++) {
+        for (int i = 0; i < CartoonMgr.Instance.cartoonTypeLength; i++) {
             // JsonUtility cannot serialize a list of lists directly, so each inner list is wrapped
             // in an IsUnlockCartoonList. WealthList below works the same way.
             var newData = new IsUnlockCartoonList();
-            // Both loops start at 1, so index 0 of each level is never written. Saved element k
-            // holds source index k+1.
-            for (int j = 1; j < CartoonMgr.Instance.isUnlockCartoonArr[i].Length; ++j) {
-                newData.isUnlockCartoonArr.Add(CartoonMgr.Instance.isUnlockCartoonArr[i][j] ? 0 : 1);
+            // Saved element k holds source index k, 1 for unlocked and 0 for locked.
+            for (int j = 0; j < CartoonMgr.Instance.isUnlockCartoonArr[i].Length; ++j) {
+                newData.isUnlockCartoonArr.Add(CartoonMgr.Instance.isUnlockCartoonArr[i][j] ? 1 : 0);
             }
 
             data.isUnlockCartoonListArr.Add(newData);

@@ -55,10 +55,10 @@ public class CloudSaveSerializer
         {
             for (int j = 0; j < cloudParserData.wealthListArr[i].wealthArr.Count; j++)
             {
-                // A 0 restores state 1 and its cost. Any other value sets state 0 and leaves the
-                // cost untouched. For every slot holding 0, wealthCostArr needs an entry at that
+                // A 1 restores state 1 and its cost. Any other value sets state 0 and leaves the
+                // cost untouched. For every slot holding 1, wealthCostArr needs an entry at that
                 // index.
-                if (cloudParserData.wealthListArr[i].wealthArr[j] == 0)
+                if (cloudParserData.wealthListArr[i].wealthArr[j] == 1)
                 {
                     DataMgr.Instance.main.EDKLPGLKFBH.EIOAMIAPLIH[i][j].state = 1;
                     DataMgr.__BB_OBFUSCATOR_0().main.EDKLPGLKFBH.EIOAMIAPLIH[i][j].currentCost = cloudParserData.wealthListArr[i].wealthCostArr[j];
@@ -70,18 +70,18 @@ public class CloudSaveSerializer
 
         for (int i = 0; i < cloudParserData.companyArr.Count; i++)
         {
-            // A 0 takes cost and invest level from the parallel arrays, which must cover that
-            // index. A non-zero value is copied as the state, and the invest level is forced to 1.
-            if (cloudParserData.companyArr[i] == 0)
+            // A 1 takes cost and invest level from the parallel arrays, which must cover that
+            // index. Any other value is copied as the state, and the invest level is reset to 0.
+            if (cloudParserData.companyArr[i] == 1)
             {
-                DataMgr.Instance.main.CBNAGGEOHDG.BHDOCADBOID[i].state = 0;
+                DataMgr.Instance.main.CBNAGGEOHDG.BHDOCADBOID[i].state = 1;
                 DataMgr.Instance.main.CBNAGGEOHDG.BHDOCADBOID[i].currentCost = cloudParserData.companyCostArr[i];
                 DataMgr.__BB_OBFUSCATOR_18().main.CBNAGGEOHDG.MBFHFNCGHBO[i] = cloudParserData.investLevelArr[i];
             }
             else
             {
                 DataMgr.__BB_OBFUSCATOR_0().main.CBNAGGEOHDG.BHDOCADBOID[i].state = cloudParserData.companyArr[i];
-                DataMgr.__BB_OBFUSCATOR_0().main.CBNAGGEOHDG.MBFHFNCGHBO[i] = 1;
+                DataMgr.__BB_OBFUSCATOR_0().main.CBNAGGEOHDG.MBFHFNCGHBO[i] = 0;
             }
         }
 
@@ -107,7 +107,7 @@ public class CloudSaveSerializer
             if (cloudParserData.isMenuLockArr[i] == 1)
                 DataMgr.Instance.town.ACPIGFBJIDN[i] = true;
             else
-                DataMgr.__BB_OBFUSCATOR_0().town.ACPIGFBJIDN[i] = true;
+                DataMgr.__BB_OBFUSCATOR_0().town.ACPIGFBJIDN[i] = false;
         }
 
         for (int i = 0; i < cloudParserData.isMenuDoneArr.Count; i++)
@@ -115,7 +115,7 @@ public class CloudSaveSerializer
             if (cloudParserData.isMenuDoneArr[i] == 0)
                 DataMgr.Instance.town.ECOFPMINDBF[i] = false;
             else
-                DataMgr.Instance.town.ECOFPMINDBF[i] = false;
+                DataMgr.Instance.town.ECOFPMINDBF[i] = true;
         }
 
         DataMgr.Instance.town.JNPLHINPAHL.FOJOKCCKKBB = cloudParserData.extraPoint;
@@ -150,11 +150,10 @@ public class CloudSaveSerializer
 
         for (int i = 1; i < cloudParserData.bankArr.Count; i++)
         {
-            // The stored value is inverted: 1 clears trueCheck, and any other value sets it.
             if (cloudParserData.bankArr[i] == 1)
-                DataMgr.Instance.town.ANCCPDFDJPL.FMFHCLNGLFE[i].trueCheck = false;
+                DataMgr.Instance.town.ANCCPDFDJPL.FMFHCLNGLFE[i].trueCheck = true;
             else
-                DataMgr.__BB_OBFUSCATOR_0().town.ANCCPDFDJPL.FMFHCLNGLFE[i].trueCheck = true;
+                DataMgr.__BB_OBFUSCATOR_0().town.ANCCPDFDJPL.FMFHCLNGLFE[i].trueCheck = false;
         }
 
         DataMgr.__BB_OBFUSCATOR_18().town.CLGJCKPADBO.IFIGGCPMHPE = cloudParserData.leagueOverwatchLegendBestScore;

@@ -107,9 +107,9 @@ public class CloudSaveSerializer
 
 		for (int i = 1; i < parserData.isMenuDoneArr.Count; i++) {
 			if (parserData.isMenuDoneArr [i] == 1) {
-				DataMgr.Instance.town.isMenuDoneArr[i] = false;
-			} else {
 				DataMgr.Instance.town.isMenuDoneArr[i] = true;
+			} else {
+				DataMgr.Instance.town.isMenuDoneArr[i] = false;
 			}
 		}
 

@@ -21,9 +21,8 @@ public class CloudSaveSerializer
 		data.winPoint = DataMgr.Instance.main.winPoint;
 		data.losePoint = DataMgr.GetCurrent().main.losePoint;
 		data.drawPoint = DataMgr.GetCurrent().main.drawPoint;
-		// Set to true on every save, whatever the player's state, so any save written here carries
-		// the flag.
-		data.isFirstCloudSaveAfterGoldManaAdd = true;
+		// Written as false on every save, so a restore keeps the saved goldmana.
+		data.isFirstCloudSaveAfterGoldManaAdd = false;
 		// Each cartoon type gets its own IsUnlockCartoonList wrapper because JsonUtility cannot
 		// write a list of lists directly.
 		for (int i = 0; i < CartoonMgr.Instance.cartoonTypeLength; i++)

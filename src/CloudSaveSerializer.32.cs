@@ -65,15 +65,15 @@ public class CloudSaveSerializer
         {
             for (int j = 0; j < bundle.wealthListArr[i].wealthArr.Count; j++)
             {
-                if (bundle.wealthListArr[i].wealthArr[j] == 0)
+                if (bundle.wealthListArr[i].wealthArr[j] == 1)
                 {
                    DataMgr.Instance.main.wealth.wealthListArr[i][j].state = (ObscuredInt)1;
-                   // The saved cost is applied only for entries stored as 0.
+                   // The saved cost is applied only for entries stored as 1.
                    DataMgr.Instance.main.wealth.wealthListArr[i][j].currentCost= (ObscuredDouble)bundle.wealthListArr[i].wealthCostArr[j];
                 }
                 else
                 {
-                    DataMgr.Instance.main.wealth.wealthListArr[i][j].state = (ObscuredInt)1;
+                    DataMgr.Instance.main.wealth.wealthListArr[i][j].state = (ObscuredInt)0;
                 }
             }
         }
@@ -131,16 +131,16 @@ public class CloudSaveSerializer
 			}		
 		}
 
-		// This mapping is reversed: 0 means done. In isMenuLockArr above, 0 means unlocked.
+		// As in isMenuLockArr above, 0 means not done.
 		for (int i = 1; i < bundle.isMenuDoneArr.Count; i++)
 		{
 			if (bundle.isMenuDoneArr[i] == 0)
 			{
-				DataMgr.Instance.town.isMenuDoneArr[i] = true;
+				DataMgr.Instance.town.isMenuDoneArr[i] = false;
 			}
 			else
 			{
-				DataMgr.Instance.town.isMenuDoneArr[i] = false;
+				DataMgr.Instance.town.isMenuDoneArr[i] = true;
 			}
 		}
 

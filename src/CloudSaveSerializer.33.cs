@@ -24,9 +24,7 @@ public class CloudSaveSerializer {
             // JsonUtility cannot serialize a list of lists directly, so each inner row is wrapped
             // in its own object before it is added to the outer list.
             IsUnlockCartoonList unlockCartoonList = new IsUnlockCartoonList();
-            // Starts at 1, so slot 0 of each source array is never saved. Saved entry k maps to
-            // source index k+1. A row of Length 5 gives 4 entries.
-            for (int j = 1; j < CartoonMgr.Instance.isUnlockCartoonArr[i].Length; j++)
+            for (int j = 0; j < CartoonMgr.Instance.isUnlockCartoonArr[i].Length; j++)
             {
                 unlockCartoonList.isUnlockCartoonArr.Add(CartoonMgr.Instance.isUnlockCartoonArr[i][j] == true ? 1 : 0);
             }
@@ -77,7 +75,7 @@ public class CloudSaveSerializer {
         }
         for (int i = 1; i < DataMgr.GetInst().town.isMenuDone.Length; i++)
         {
-            parser.isMenuDoneArr.Add(DataMgr.GetInst().town.isMenuDone[i] == true ? 0 : 1);
+            parser.isMenuDoneArr.Add(DataMgr.GetInst().town.isMenuDone[i] == true ? 1 : 0);
         }
         parser.extraPoint = DataMgr.GetInst().town.extraData.extraPoint;
         parser.tabBuffPoint = DataMgr.Instance.town.extraData.tabBuffPoint;

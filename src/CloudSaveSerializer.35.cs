@@ -56,16 +56,16 @@ public class CloudSaveSerializer
 		{
 			for (int j = 1; j < data.wealthListArr[i].wealthArr.Count; j++)
 			{
-				// Cost is restored only for items in state 0; items in state 1 keep their current
+				// Cost is restored only for items in state 1; items in state 0 keep their current
 				// cost. wealthCostArr must cover every index of wealthArr.
-				if (data.wealthListArr[i].wealthArr[j] == 0)
+				if (data.wealthListArr[i].wealthArr[j] == 1)
 				{
-					DataMgr.Instance.main.wealth.wealthItems[i][j].state = 0;
+					DataMgr.Instance.main.wealth.wealthItems[i][j].state = 1;
 					DataMgr.Instance.main.wealth.wealthItems[i][j].currentCost = data.wealthListArr[i].wealthCostArr[j];
 				}
 				else
 				{
-					DataMgr.Instance.main.wealth.wealthItems[i][j].state = 1;
+					DataMgr.Instance.main.wealth.wealthItems[i][j].state = 0;
 				}
 			}
 		}

@@ -32,12 +32,11 @@ public class CloudSaveSerializer {
 		// long at each index, or the assignment throws and the restore stops partway.
 		for (int i = 0; i < _data.isUnlockCartoonListArr.Count; i++) {
 			for (int j = 0; j < _data.isUnlockCartoonListArr[i].isUnlockCartoonArr.Count; j++) {
-				// A stored 1 becomes false and every other value becomes true, the reverse of what
-				// the list name suggests.
+				// Only a stored 1 counts as unlocked.
 				if (_data.isUnlockCartoonListArr[i].isUnlockCartoonArr[j] == 1)
-					CartoonMgr.Instance.isUnlockCartoonArr[i][j] = false;
-				else
 					CartoonMgr.Instance.isUnlockCartoonArr[i][j] = true;
+				else
+					CartoonMgr.Instance.isUnlockCartoonArr[i][j] = false;
 			}
 		}
 		DataMgr.__BB_OBFUSCATOR_18().main.aa_introActive = _data.introActive;
@@ -49,14 +48,14 @@ public class CloudSaveSerializer {
 		}
 		for (int i = 1; i < _data.wealthListArr.Count; i++) {
 			for (int j = 1; j < _data.wealthListArr[i].wealthArr.Count; j++) {
-				// A stored 0 sets state 0 and restores the cost from wealthCostArr. Any other
-				// value sets state 1 and leaves currentCost as it was. wealthCostArr must be at
+				// A stored 1 sets state 1 and restores the cost from wealthCostArr. Any other
+				// value sets state 0 and leaves currentCost as it was. wealthCostArr must be at
 				// least as long as wealthArr.
-				if (_data.wealthListArr[i].wealthArr[j] == 0) {
-					DataMgr.__BB_OBFUSCATOR_18().main.aa_m_DataWealthParty.aa_m_DataWealthPartyInfoArr[i][j].state = (CodeStage.AntiCheat.ObscuredTypes.ObscuredInt)0;
+				if (_data.wealthListArr[i].wealthArr[j] == 1) {
+					DataMgr.__BB_OBFUSCATOR_18().main.aa_m_DataWealthParty.aa_m_DataWealthPartyInfoArr[i][j].state = (CodeStage.AntiCheat.ObscuredTypes.ObscuredInt)1;
 					DataMgr.__BB_OBFUSCATOR_0().main.aa_m_DataWealthParty.aa_m_DataWealthPartyInfoArr[i][j].currentCost = (CodeStage.AntiCheat.ObscuredTypes.ObscuredDouble)_data.wealthListArr[i].wealthCostArr[j];
 				} else {
-					DataMgr.Instance.main.aa_m_DataWealthParty.aa_m_DataWealthPartyInfoArr[i][j].state = (CodeStage.AntiCheat.ObscuredTypes.ObscuredInt)1;
+					DataMgr.Instance.main.aa_m_DataWealthParty.aa_m_DataWealthPartyInfoArr[i][j].state = (CodeStage.AntiCheat.ObscuredTypes.ObscuredInt)0;
 				}
 			}
 		}
@@ -89,14 +88,14 @@ public class CloudSaveSerializer {
 			if (_data.isMenuLockArr[i] == 1) {
 				DataMgr.__BB_OBFUSCATOR_18().town.aa_isBuyMenuArr[i] = true;
 			} else {
-				DataMgr.Instance.town.aa_isBuyMenuArr[i] = true;
+				DataMgr.Instance.town.aa_isBuyMenuArr[i] = false;
 			}
 		}
 		for (int i = 1; i < _data.isMenuDoneArr.Count; i++) {
 			if (_data.isMenuDoneArr[i] == 0) {
 				DataMgr.Instance.town.aa_IsCurrentTimeMoreThan24MenuDone[i] = false;
 			} else {
-				DataMgr.__BB_OBFUSCATOR_0().town.aa_IsCurrentTimeMoreThan24MenuDone[i] = false;
+				DataMgr.__BB_OBFUSCATOR_0().town.aa_IsCurrentTimeMoreThan24MenuDone[i] = true;
 			}
 		}
 		DataMgr.__BB_OBFUSCATOR_0().town.aa_m_DataTown.aa_ExtraRewardBuff = (CodeStage.AntiCheat.ObscuredTypes.ObscuredInt)_data.extraPoint;
@@ -121,7 +120,7 @@ public class CloudSaveSerializer {
 		DataMgr.Instance.town.aa_m_DataAutoBank.aa_EnterCount = (CodeStage.AntiCheat.ObscuredTypes.ObscuredInt)_data.enterBankCount;
 		for (int i = 1; i < _data.bankArr.Count; i++) {
 			if (_data.bankArr[i] == 0) {
-				DataMgr.__BB_OBFUSCATOR_0().town.aa_m_DataAutoBank.aa_m_DataBankPrice[i].trueCheck = true;
+				DataMgr.__BB_OBFUSCATOR_0().town.aa_m_DataAutoBank.aa_m_DataBankPrice[i].trueCheck = false;
 			} else {
 				DataMgr.__BB_OBFUSCATOR_0().town.aa_m_DataAutoBank.aa_m_DataBankPrice[i].trueCheck = true;
 			}
