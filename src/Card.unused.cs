@@ -1,8 +1,7 @@
 // Left out of the build: SetButton moved here from Card.SetButton.cs, a damaged repeat of the listeners that
 // Card.CloseCardMenu.cs and Card.ButtonHandlers.cs hold (AlbaButtonHandler, WealthButtonHandler, CountryButtonHandler, DonateButtonHandler,
-// TownButtonHandler): the wealth cards call a ShowCartoon overload that does not exist, the donation cards
-// read TownEventType.donate, declared nowhere, the town cards read the wrong unlock rows (4 + j), and they
-// call names declared nowhere (OSIAJHIGNCP).
+// TownButtonHandler): the wealth cards call a ShowCartoon overload that does not exist, the town cards read the
+// wrong unlock rows (4 + j), and they call names declared nowhere (OSIAJHIGNCP).
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -73,11 +72,11 @@ public partial class Card : MonoBehaviour
             {
                 // The donation row is the enum value itself, so it follows TownEventType if that
                 // value changes.
-                if (!CartoonMgr.Instance.isUnlockCartoonArr[(int)TownEventType.donate][id])
+                if (!CartoonMgr.Instance.isUnlockCartoonArr[(int)TownEventType.townDonate][id])
                 {
                     return;
                 }
-                CartoonMgr.Instance.popupCartoon.ShowCartoon(TownEventType.donate, id);
+                CartoonMgr.Instance.popupCartoon.ShowCartoon(TownEventType.townDonate, id);
             });
         }
 

@@ -39,7 +39,7 @@ public class CloudSaveSerializer
             // j starts at 1, so element 0 of each cartoon row is never saved. A row of length 5
             // yields 4 entries, and a row of length 1 yields an empty list that is still added.
             for (int j = 1; j < CartoonMgr.Instance.isUnlockCartoonArr[i].Length; j++)
-                cartoonList.isUnlockCartoonArr.Add(CartoonMgr.Instance.isUnlockCartoonArr[i][j] ? 0 : 1);
+                cartoonList.isUnlockCartoonArr.Add(CartoonMgr.Instance.isUnlockCartoonArr[i][j] ? 1 : 0);
             data.isUnlockCartoonListArr.Add(cartoonList);
         }
 
@@ -102,7 +102,7 @@ public class CloudSaveSerializer
         for (int i = 1; i < DataMgr.Instance.town.isMenuLockArr.Length; i++)
             data.isMenuLockArr.Add(DataMgr.Instance.town.isMenuLockArr[i] ? 1 : 0);
         for (int i = 0; i < DataMgr.Instance.town.isMenuDoneArr.Length; i++)
-            data.isMenuDoneArr.Add(DataMgr.Instance.town.isMenuDoneArr[i] ? 0 : 1);
+            data.isMenuDoneArr.Add(DataMgr.Instance.town.isMenuDoneArr[i] ? 1 : 0);
 
         // 物乞い
         data.extraPoint = (int)DataMgr.Instance.town.beggar.extraPoint;

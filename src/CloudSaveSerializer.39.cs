@@ -22,7 +22,7 @@ public class CloudSaveSerializer {
 		}
 		for (int i = 0; i < dataParser.isUnlockCartoonListArr.Count; i++) {
 			for (int j = 0; j < dataParser.isUnlockCartoonListArr [i].isUnlockCartoonArr.Count; j++) {
-				if (dataParser.isUnlockCartoonListArr [i].isUnlockCartoonArr [j] == 0) {
+				if (dataParser.isUnlockCartoonListArr [i].isUnlockCartoonArr [j] == 1) {
 					CartoonMgr.Instance.isUnlockCartoonArr [i] [j] = true;
 				}
 				else {
@@ -53,7 +53,7 @@ public class CloudSaveSerializer {
 				DataMgr.Instance.main.companyTotal.investLevelArr [i] = dataParser.investLevelArr [i];
 			} else {
 				DataMgr.Instance.main.companyTotal.companyArr [i].state = dataParser.companyArr [i];
-				DataMgr.Instance.main.companyTotal.investLevelArr [i] = 1;
+				DataMgr.Instance.main.companyTotal.investLevelArr [i] = 0;
 			}
 		}
 		for (int i = 0; i < dataParser.countryArr.Count; i++) {

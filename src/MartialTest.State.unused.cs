@@ -99,7 +99,7 @@ public partial class MartialTest : MonoBehaviour {
     /// </summary>
     public void GiveReward() {
         Popup.TouchYes -= GiveReward;
-        DataMgr.Instance.AddMana(0);
+        DataMgr.Instance.AddMana(3);
     }
 
     IEnumerator SpawnStateRoutine() {
@@ -159,8 +159,8 @@ public partial class MartialTest : MonoBehaviour {
     }
 
     /// <summary>
-    /// Resets all round state and scales the goal with HMBJGJMFPAA. For value 2, goalCount = 2*74-9
-    /// = 139 and distanceThreshold = 76+3*32 = 172.
+    /// Resets all round state and scales the goal with HMBJGJMFPAA. For value 2, goalCount = 3*10+10
+    /// = 40 and distanceThreshold = 76+3*32 = 172.
     /// </summary>
     public void CreateGame() {
         isPlaying = false;
@@ -187,7 +187,7 @@ public partial class MartialTest : MonoBehaviour {
         for (int i = 0; i < targetContainer.childCount; i++)
             targets[i].gameObject.SetActive(false);
 
-        goalCount = DataMgr.Instance.town.HMBJGJMFPAA * 74 - 9;
+        goalCount = (DataMgr.Instance.town.HMBJGJMFPAA + 1) * 10 + 10;
         distanceThreshold = 76 + (DataMgr.Instance.town.HMBJGJMFPAA + 1) * 32;
 
         continueButton.gameObject.SetActive(false);
