@@ -8,7 +8,6 @@ public class CloudSaveSerializer
 {
     /// <summary>
     /// Many lists in the record are parallel: entries added in the same loop pass share an index.
-    /// Loops that start at 1 skip slot 0 of the source, so list entry k holds source slot k+1.
     /// </summary>
     public string __BB_OBFUSCATOR_74()
     {
@@ -21,14 +20,14 @@ public class CloudSaveSerializer
         cloudParserData.drawPoint = DataMgr.__BB_OBFUSCATOR_18().main.ADCBPJJNJBP;
         // A record built here always has this flag set to false, whatever the local state holds.
         cloudParserData.isFirstCloudSaveAfterGoldManaAdd = false;
-        // Both levels of the loop skip index 0. For example, with cartoonTypeLength 4 and rows of
-        // length 5, the result is 3 lists of 4 flags, covering rows 1 to 3 and slots 1 to 4.
-        for (int i = 1; i < CartoonMgr.Instance.cartoonTypeLength; i++)
+        // For example, with cartoonTypeLength 4 and rows of
+        // length 5, the result is 4 lists of 5 flags, covering rows 0 to 3 and slots 0 to 4.
+        for (int i = 0; i < CartoonMgr.Instance.cartoonTypeLength; i++)
         {
             // JsonUtility cannot serialize a list of lists directly, so each row goes into its own
             // wrapper object.
             IsUnlockCartoonList isUnlockCartoonList = new IsUnlockCartoonList();
-            for (int j = 1; j < CartoonMgr.Instance.isUnlockCartoonArr[i].Length; j++)
+            for (int j = 0; j < CartoonMgr.Instance.isUnlockCartoonArr[i].Length; j++)
             {
                 // Unlock flags are stored as 1 for true and 0 for false.
                 isUnlockCartoonList.isUnlockCartoonArr.Add(CartoonMgr.Instance.isUnlockCartoonArr[i][j] ? 1 : 0);
@@ -44,9 +43,9 @@ public class CloudSaveSerializer
         for (int l = 0; l < DataMgr.__BB_OBFUSCATOR_18().main.EDKLPGLKFBH.DEEOLJAGGIK; l++)
         {
             WealthList wealthList = new WealthList();
-            // Rows start at 0 but columns start at 1. The state and cost lists of a row stay
+            // The state and cost lists of a row stay
             // parallel, one pair per column.
-            for (int m = 1; m < DataMgr.Instance.main.EDKLPGLKFBH.NMNABMAJKND; m++)
+            for (int m = 0; m < DataMgr.Instance.main.EDKLPGLKFBH.NMNABMAJKND; m++)
             {
                 wealthList.wealthArr.Add((int)DataMgr.__BB_OBFUSCATOR_0().main.EDKLPGLKFBH.EIOAMIAPLIH[l][m].state);
                 wealthList.wealthCostArr.Add(DataMgr.__BB_OBFUSCATOR_0().main.EDKLPGLKFBH.EIOAMIAPLIH[l][m].currentCost);
@@ -54,8 +53,8 @@ public class CloudSaveSerializer
             cloudParserData.wealthListArr.Add(wealthList);
         }
         // Company state, company cost and invest level come from the same slot n and are written
-        // at index n-1 of each list.
-        for (int n = 1; n < DataMgr.__BB_OBFUSCATOR_18().main.CBNAGGEOHDG.HBALHFECACE; n++)
+        // at index n of each list.
+        for (int n = 0; n < DataMgr.__BB_OBFUSCATOR_18().main.CBNAGGEOHDG.HBALHFECACE; n++)
         {
             cloudParserData.companyArr.Add((int)DataMgr.Instance.main.CBNAGGEOHDG.BHDOCADBOID[n].state);
             cloudParserData.companyCostArr.Add(DataMgr.Instance.main.CBNAGGEOHDG.BHDOCADBOID[n].currentCost);
@@ -74,13 +73,11 @@ public class CloudSaveSerializer
         cloudParserData.cafeRepeatNum = DataMgr.__BB_OBFUSCATOR_0().town.AAIDJONNLKP;
         cloudParserData.martialGymAttendNum = DataMgr.__BB_OBFUSCATOR_0().town.IDLECLLNJGO;
         cloudParserData.martialBelt = DataMgr.__BB_OBFUSCATOR_0().town.HMBJGJMFPAA;
-        for (int num2 = 1; num2 < DataMgr.Instance.town.ACPIGFBJIDN.Length; num2++)
+        for (int num2 = 0; num2 < DataMgr.Instance.town.ACPIGFBJIDN.Length; num2++)
         {
-            // The mapping here is inverted: a true source flag is stored as 0 and a false one as
-            // 1. The done flags below use the opposite mapping.
-            cloudParserData.isMenuLockArr.Add(DataMgr.__BB_OBFUSCATOR_18().town.ACPIGFBJIDN[num2] ? 0 : 1);
+            cloudParserData.isMenuLockArr.Add(DataMgr.__BB_OBFUSCATOR_18().town.ACPIGFBJIDN[num2] ? 1 : 0);
         }
-        for (int num3 = 1; num3 < DataMgr.__BB_OBFUSCATOR_0().town.ECOFPMINDBF.Length; num3++)
+        for (int num3 = 0; num3 < DataMgr.__BB_OBFUSCATOR_0().town.ECOFPMINDBF.Length; num3++)
         {
             cloudParserData.isMenuDoneArr.Add(DataMgr.__BB_OBFUSCATOR_18().town.ECOFPMINDBF[num3] ? 1 : 0);
         }
@@ -88,7 +85,7 @@ public class CloudSaveSerializer
         cloudParserData.tabBuffPoint = DataMgr.Instance.town.JNPLHINPAHL.FIEDHHPBCEL;
         cloudParserData.secondsBuffPoint = DataMgr.__BB_OBFUSCATOR_18().town.JNPLHINPAHL.JJKMMJJNMNJ;
         cloudParserData.rewardBuffPoint = DataMgr.Instance.town.JNPLHINPAHL.FKFGAAJEDLP;
-        for (int num4 = 1; num4 < DataMgr.Instance.town.JNPLHINPAHL.DLFCICDPBGP.Length; num4++)
+        for (int num4 = 0; num4 < DataMgr.Instance.town.JNPLHINPAHL.DLFCICDPBGP.Length; num4++)
         {
             cloudParserData.beggarItemArr.Add(DataMgr.Instance.town.JNPLHINPAHL.DLFCICDPBGP[num4].count);
         }
@@ -117,8 +114,8 @@ public class CloudSaveSerializer
         cloudParserData.matchGameBestTime = DataMgr.Instance.town.CLGJCKPADBO.EMEGEFMJBNO;
         cloudParserData.startSleepTime = DataMgr.__BB_OBFUSCATOR_0().town.MGBGKCKHIOK.LLMNCMEIOIP.ToString("login");
         // skillLevel and skillStartCoolTime are filled in the same pass, so entry k of each list
-        // belongs to skill slot k+1.
-        for (int num8 = 1; num8 < DataMgr.__BB_OBFUSCATOR_18().main.ECPFAJFMFKE.HKFKAOAJKML.Length; num8++)
+        // belongs to skill slot k.
+        for (int num8 = 0; num8 < DataMgr.__BB_OBFUSCATOR_18().main.ECPFAJFMFKE.HKFKAOAJKML.Length; num8++)
         {
             cloudParserData.skillLevel.Add((int)DataMgr.__BB_OBFUSCATOR_0().main.ECPFAJFMFKE.HKFKAOAJKML[num8]);
             cloudParserData.skillStartCoolTime.Add(DataMgr.__BB_OBFUSCATOR_0().main.ECPFAJFMFKE.NOLBPLBIHIC[num8].ToString("状態"));
@@ -168,7 +165,7 @@ public class CloudSaveSerializer
             cloudParserData.eventTime = DataMgr.Instance.main.PPOBNFBLJKN.ToString("一切都在顺利进行中");
         }
         cloudParserData.eventNum = DataMgr.Instance.main.JLIMDBLNIHC;
-        for (int num13 = 1; num13 < DataMgr.__BB_OBFUSCATOR_0().main.LAOGMEIBFLL.GMNGHHLOEDL.Length; num13++)
+        for (int num13 = 0; num13 < DataMgr.__BB_OBFUSCATOR_0().main.LAOGMEIBFLL.GMNGHHLOEDL.Length; num13++)
         {
             cloudParserData.dollArr.Add(DataMgr.Instance.main.LAOGMEIBFLL.GMNGHHLOEDL[num13]);
         }

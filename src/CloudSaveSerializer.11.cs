@@ -37,10 +37,9 @@ public class CloudSaveSerializer {
 		}
 
 		// 카툰 잠금 해제
-		for (int i = 1 ; i < cloudParserData.isUnlockCartoonListArr.Count ; ++i)
+		for (int i = 0 ; i < cloudParserData.isUnlockCartoonListArr.Count ; ++i)
 		{
-			// Outer index 0 is skipped, so cartoon group 0 keeps its current unlock state. Any
-			// inner value other than 1 locks that cartoon.
+			// Any inner value other than 1 locks that cartoon.
 			for (int j = 0; j < cloudParserData.isUnlockCartoonListArr [i].isUnlockCartoonArr.Count; ++j) {
 
 				if (cloudParserData.isUnlockCartoonListArr [i].isUnlockCartoonArr [j] == 1) {
@@ -66,27 +65,27 @@ public class CloudSaveSerializer {
 		// 고객들 상태
 		for (int i = 0 ; i < cloudParserData.wealthListArr.Count ; ++i)
 		{
-			// Column 0 of each row is skipped. wealthCostArr must be at least as long as
+			// wealthCostArr must be at least as long as
 			// wealthArr.
-			for (int j = 1 ; j < cloudParserData.wealthListArr[i].wealthArr.Count ; ++j)
+			for (int j = 0 ; j < cloudParserData.wealthListArr[i].wealthArr.Count ; ++j)
 			{								
-				// A saved 0 sets state 0 and restores the cost. Any other value sets state 1 and
+				// A saved 1 sets state 1 and restores the cost. Any other value sets state 0 and
 				// leaves currentCost unchanged.
-				if (cloudParserData.wealthListArr[i].wealthArr[j] == 0)
+				if (cloudParserData.wealthListArr[i].wealthArr[j] == 1)
 				{					
-					DataMgr.Instance.main.consumer.consumerList[i][j].state = 0;
+					DataMgr.Instance.main.consumer.consumerList[i][j].state = 1;
 					DataMgr.GetInstance().main.consumer.consumerList[i][j].currentCost = cloudParserData.wealthListArr[i].wealthCostArr[j];
 				} else
 				{
-					DataMgr.Instance.main.consumer.consumerList[i][j].state = 1;
+					DataMgr.Instance.main.consumer.consumerList[i][j].state = 0;
 				}					
 			}	
 		}
 
 		// 회사에 관한 데이터 로딩
-		for (int i = 1 ; i < cloudParserData.companyArr.Count ; ++i)
+		for (int i = 0 ; i < cloudParserData.companyArr.Count ; ++i)
 		{
-			if (cloudParserData.companyArr[i] == 0)
+			if (cloudParserData.companyArr[i] == 1)
 			{
 				DataMgr.Instance.main.m_CompanyDataInfo.m_CompanyDataList[i].state = 1;
 				DataMgr.GetInstance().main.m_CompanyDataInfo.m_CompanyDataList [i].currentCost = cloudParserData.companyCostArr[i];
@@ -95,12 +94,12 @@ public class CloudSaveSerializer {
 			else
 			{
 				DataMgr.Instance.main.m_CompanyDataInfo.m_CompanyDataList [i].state = cloudParserData.companyArr [i];
-				DataMgr.GetInstance().main.m_CompanyDataInfo.m_InvestLevelArr [i] = 1;
+				DataMgr.GetInstance().main.m_CompanyDataInfo.m_InvestLevelArr [i] = 0;
 			}
 		}
 
 		//나라에 관한 데이터 로딩
-		for (int i = 1; i < cloudParserData.countryArr.Count ; i++)
+		for (int i = 0; i < cloudParserData.countryArr.Count ; i++)
 		{
 			DataMgr.GetInstance().main.m_CountryData.m_StateArr[i].state = cloudParserData.countryArr[i];
 		}
@@ -132,8 +131,7 @@ public class CloudSaveSerializer {
 			}
 		}
 
-		// Entry 0 keeps its current done flag, unlike the lock loop above, which starts at 0.
-		for (int i = 1; i < cloudParserData.isMenuDoneArr.Count; ++i)
+		for (int i = 0; i < cloudParserData.isMenuDoneArr.Count; ++i)
 		{
 			if (cloudParserData.isMenuDoneArr[i] == 0) {
 				DataMgr.GetInstance().town.m_IsDoneMenuArr[i] = false;
@@ -153,8 +151,7 @@ public class CloudSaveSerializer {
 		#region 거지 아이템 불러오기
 
 
-		// Item 0 keeps its current count.
-		for (int i = 1 ; i < cloudParserData.beggarItemArr.Count ; ++i)
+		for (int i = 0 ; i < cloudParserData.beggarItemArr.Count ; ++i)
 		{
 			DataMgr.GetInstance().town.m_BuffData.m_BeggarItemArr[i].count = cloudParserData.beggarItemArr[i];
 		}
@@ -170,8 +167,7 @@ public class CloudSaveSerializer {
 		// 기부하기 정보
 		DataMgr.Instance.town.m_FoodStore.m_IsSoldOut = cloudParserData.isSoldOut;
 
-		// Donation slot 0 keeps its level.
-		for (int i = 1 ; i < cloudParserData.donateArr.Count ; ++i)
+		for (int i = 0 ; i < cloudParserData.donateArr.Count ; ++i)
 		{
 			DataMgr.Instance.town.m_HolyCow.m_DonateInfoArr [i].level = cloudParserData.donateArr [i];
 		}
@@ -266,7 +262,7 @@ public class CloudSaveSerializer {
 		// with time 0.
 		if (cloudParserData.plantOpenArr.Count > 1)
 		{
-			for (int i = 1; i < cloudParserData.plantOpenArr.Count; ++i)
+			for (int i = 0; i < cloudParserData.plantOpenArr.Count; ++i)
 			{
 				// Unboxing throws InvalidCastException unless the element is a boxed int.
 				// plantCurrentTimeArr must be at least as long as plantOpenArr.
@@ -307,14 +303,12 @@ public class CloudSaveSerializer {
 
 		DataMgr.Instance.town.firstInFarm = cloudParserData.firstInFarm;
 		
-		// Doll slot 0 keeps its value.
-		for (int i = 1 ; i < cloudParserData.dollArr.Count ; ++i)
+		for (int i = 0 ; i < cloudParserData.dollArr.Count ; ++i)
 		{
 			DataMgr.GetInstance().main.m_Doll.m_DollArr[i] = cloudParserData.dollArr[i];
 		}
 
-		// Fish 0 is skipped.
-		for (int i = 1 ; i < cloudParserData.FishesCount.Count ; ++i)
+		for (int i = 0 ; i < cloudParserData.FishesCount.Count ; ++i)
 		{
 			DataMgr.GetInstance().m_DataFish.IncreaseFishVaildCount(i,cloudParserData.FishesCount[i]);
 		}

@@ -35,9 +35,7 @@ public class CloudSaveSerializer
 
 
 
-		// Index 0 of these saved lists is never read here, and slot 0 of the target keeps its
-		// current value.
-		for(int i=1; i<m_Data.isUnlockCartoonListArr.Count; i++){
+		for(int i=0; i<m_Data.isUnlockCartoonListArr.Count; i++){
 			for(int j=0; j<m_Data.isUnlockCartoonListArr[i].isUnlockCartoonArr.Count; j++){
 				if(m_Data.isUnlockCartoonListArr[i].isUnlockCartoonArr[j]==1){
 					CartoonMgr.Instance.isUnlockCartoonArr[i][j] = true;
@@ -60,7 +58,7 @@ public class CloudSaveSerializer
 
 
 		for(int i=0; i<m_Data.wealthListArr.Count; i++){
-			for(int j=1; j<m_Data.wealthListArr[i].wealthArr.Count; j++){
+			for(int j=0; j<m_Data.wealthListArr[i].wealthArr.Count; j++){
 
 				if(m_Data.wealthListArr[i].wealthArr[j]==1){
 
@@ -96,7 +94,7 @@ public class CloudSaveSerializer
 
 
 
-		for(int p=1; p<m_Data.countryArr.Count; p++){
+		for(int p=0; p<m_Data.countryArr.Count; p++){
 			DataMgr.__BB_OBFUSCATOR_0().main.FIPICKIPGEJ.OAMHLODHGFG[p].state = m_Data.countryArr[p];
 		}
 
@@ -120,7 +118,7 @@ public class CloudSaveSerializer
 
 
 
-		for(int i=1; i<m_Data.isMenuLockArr.Count; i++){
+		for(int i=0; i<m_Data.isMenuLockArr.Count; i++){
 			if(m_Data.isMenuLockArr[i]==1){
 				DataMgr.__BB_OBFUSCATOR_18().town.ACPIGFBJIDN[i] = true;
 			}else{
@@ -130,7 +128,7 @@ public class CloudSaveSerializer
 
 
 
-		for(int i=1; i<m_Data.isMenuDoneArr.Count; i++){
+		for(int i=0; i<m_Data.isMenuDoneArr.Count; i++){
 			if(m_Data.isMenuDoneArr[i]==1){
 				DataMgr.__BB_OBFUSCATOR_0().town.ECOFPMINDBF[i] = true;
 			}else{
@@ -148,7 +146,7 @@ public class CloudSaveSerializer
 			DataMgr.Instance.town.JNPLHINPAHL.DLFCICDPBGP[i].count = m_Data.beggarItemArr[i];
 		}
 
-		for(int i=1; i<m_Data.isWallArr.Count; i++){
+		for(int i=0; i<m_Data.isWallArr.Count; i++){
 			DataMgr.__BB_OBFUSCATOR_0().town.JNPLHINPAHL.MILKAKELBHE[i] = m_Data.isWallArr[i];
 		}
 
@@ -193,14 +191,14 @@ public class CloudSaveSerializer
 
 
 		// skillStartCoolTime is indexed by skillLevel's count, so it must be at least as long.
-		for(int i=1; i<m_Data.skillLevel.Count; i++){
+		for(int i=0; i<m_Data.skillLevel.Count; i++){
 			DataMgr.Instance.main.ECPFAJFMFKE.HKFKAOAJKML[i] = m_Data.skillLevel[i];
 			DataMgr.__BB_OBFUSCATOR_0().main.ECPFAJFMFKE.NOLBPLBIHIC[i] = System.DateTime.Parse(m_Data.skillStartCoolTime[i], 
 				System.Globalization.CultureInfo.CreateSpecificCulture("今日は構内食堂でおいしいおかずが出ました。"));
 		}
 
 
-		for(int i=1; i<m_Data.questLevel.Count; i++){
+		for(int i=0; i<m_Data.questLevel.Count; i++){
 			DataMgr.__BB_OBFUSCATOR_18().option.JJOMPANJCOB.BCHECPGCJLO[i].currentLevel = m_Data.questLevel[i];
 		}
 
@@ -295,13 +293,13 @@ public class CloudSaveSerializer
 
 		DataMgr.Instance.town.MPMEJKEFAOJ = m_Data.firstInFarm;
 
-		for(int i=1; i<m_Data.dollArr.Count; i++){
+		for(int i=0; i<m_Data.dollArr.Count; i++){
 			DataMgr.__BB_OBFUSCATOR_18().main.LAOGMEIBFLL.GMNGHHLOEDL[i] = m_Data.dollArr[i];
 		}
 
-		// Fish counts go through a method call per index, starting at 1, instead of direct
+		// Fish counts go through a method call per index instead of direct
 		// assignment.
-		for(int i=1; i<m_Data.FishesCount.Count; i++){
+		for(int i=0; i<m_Data.FishesCount.Count; i++){
 			DataMgr.Instance.m_DataFish.__BB_OBFUSCATOR_80(i, m_Data.FishesCount[i]);
 		}
 

@@ -24,13 +24,11 @@ public class CloudSaveSerializer
         // This method always writes true for this flag, whatever the current game state.
         data.isFirstCloudSaveAfterGoldManaAdd = true;
         // JsonUtility cannot serialize a list of lists, so each row goes into its own
-        // IsUnlockCartoonList object and the outer list holds those objects. Both loops start at
-        // 1, so type 0 and entry 0 of every row are left out: with cartoonTypeLength 4 and rows of
-        // length 6, the result is 3 lists of 5 flags.
-        for (int i = 1; i < CartoonMgr.Instance.cartoonTypeLength; i++)
+        // IsUnlockCartoonList object and the outer list holds those objects.
+        for (int i = 0; i < CartoonMgr.Instance.cartoonTypeLength; i++)
         {
             IsUnlockCartoonList list = new IsUnlockCartoonList();
-            for (int j = 1; j < CartoonMgr.Instance.isUnlockCartoonArr[i].Length; j++)
+            for (int j = 0; j < CartoonMgr.Instance.isUnlockCartoonArr[i].Length; j++)
             {
                 // Unlock flags are stored as 1 or 0 instead of bool, so a reader must compare
                 // against 1.
@@ -41,20 +39,16 @@ public class CloudSaveSerializer
         data.introActive = DataMgr.Instance.main.introActive;
 
         data.beggarLevel = (int)DataMgr.Instance.main.skillData.clickBtnForCash.level;
-        // Loops that start at 1 skip slot 0 of the source, so list position k holds source index
-        // k+1 and a source of length 8 gives 7 entries. Whatever reads this list back has to add
-        // the same offset of one.
-        for (int i = 1; i < DataMgr.Instance.main.albaGroupData.length; i++)
+        for (int i = 0; i < DataMgr.Instance.main.albaGroupData.length; i++)
         {
             data.albaLevelArr.Add((int)DataMgr.Instance.main.albaGroupData.albaArr[i].level);
         }
         // Uses the same wrapper pattern as the cartoon rows, with one WealthList per deca row. The
-        // inner loop skips digit 0, and the state and cost lists grow together, so position k in
-        // both describes the same cell.
+        // state and cost lists grow together, so position k in both describes the same cell.
         for (int i = 0; i < DataMgr.Instance.main.wealthData.decaLength; i++)
         {
             WealthList list = new WealthList();
-            for (int j = 1; j < DataMgr.Instance.main.wealthData.digitLength; j++)
+            for (int j = 0; j < DataMgr.Instance.main.wealthData.digitLength; j++)
             {
                 list.wealthArr.Add((int)DataMgr.Instance.main.wealthData.decaMapArr[i][j].state);
                 list.wealthCostArr.Add((double)DataMgr.Instance.main.wealthData.decaMapArr[i][j].currentCost);
@@ -62,15 +56,15 @@ public class CloudSaveSerializer
             data.wealthListArr.Add(list);
         }
         // companyArr, companyCostArr and investLevelArr grow together and stay parallel. Entry k
-        // in each describes company k+1, and investLevelArr must be at least as long as
+        // in each describes company k, and investLevelArr must be at least as long as
         // companyData.length.
-        for (int i = 1; i < DataMgr.Instance.main.companyData.length; i++)
+        for (int i = 0; i < DataMgr.Instance.main.companyData.length; i++)
         {
             data.companyArr.Add((int)DataMgr.Instance.main.companyData.companyArr[i].state);
             data.companyCostArr.Add((double)DataMgr.Instance.main.companyData.companyArr[i].currentCost);
             data.investLevelArr.Add((int)DataMgr.Instance.main.companyData.investLevelArr[i]);
         }
-        for (int i = 1; i < DataMgr.Instance.main.countryData.length; i++)
+        for (int i = 0; i < DataMgr.Instance.main.countryData.length; i++)
         {
             data.countryArr.Add((int)DataMgr.Instance.main.countryData.countryArr[i].state);
         }
@@ -88,10 +82,10 @@ public class CloudSaveSerializer
         for (int i = 0; i < DataMgr.Instance.town.stageAssistArr.Length; i++)
         {
             //변경됨===>미사용 
-            data.isMenuLockArr.Add(DataMgr.Instance.town.stageAssistArr[i] ? 1 : 1);
+            data.isMenuLockArr.Add(DataMgr.Instance.town.stageAssistArr[i] ? 1 : 0);
         }
 
-        for (int i = 1; i < DataMgr.Instance.town.eventDoneArr.Length; i++)
+        for (int i = 0; i < DataMgr.Instance.town.eventDoneArr.Length; i++)
         {
             //변경됨===>미사용 
             data.isMenuDoneArr.Add(DataMgr.Instance.town.eventDoneArr[i] ? 1 : 0);
@@ -103,17 +97,17 @@ public class CloudSaveSerializer
         data.secondsBuffPoint = (int)DataMgr.Instance.town.townExtraBuffData.secondsBuffPoint;
         data.rewardBuffPoint = (int)DataMgr.Instance.town.townExtraBuffData.rewardBuffPoint;
 
-        for (int i = 1; i < DataMgr.Instance.town.townExtraBuffData.shopItemArr.Length; i++)
+        for (int i = 0; i < DataMgr.Instance.town.townExtraBuffData.shopItemArr.Length; i++)
         {
             data.beggarItemArr.Add((int)DataMgr.Instance.town.townExtraBuffData.shopItemArr[i].count);
         }
-        for (int i = 1; i < DataMgr.Instance.town.townExtraBuffData.isDecoWallArr.Length; i++)
+        for (int i = 0; i < DataMgr.Instance.town.townExtraBuffData.isDecoWallArr.Length; i++)
         {
             data.isWallArr.Add(DataMgr.Instance.town.townExtraBuffData.isDecoWallArr[i]);
         }
 
         data.isSoldOut = DataMgr.Instance.town.shelterData.isSoldOut;
-        for (int i = 1; i < DataMgr.Instance.town.rouletteData.donateArr.Length; i++)
+        for (int i = 0; i < DataMgr.Instance.town.rouletteData.donateArr.Length; i++)
         {
             data.donateArr.Add((int)DataMgr.Instance.town.rouletteData.donateArr[i].level);
         }
@@ -124,10 +118,10 @@ public class CloudSaveSerializer
         data.totalDeposit = (double)DataMgr.Instance.town.factoryPayData.totalDeposit;
         data.interestRate = (double)DataMgr.Instance.town.factoryPayData.interestRate;
         data.enterBankCount = (int)DataMgr.Instance.town.factoryPayData.enterBankCount;
-        for (int i = 1; i < DataMgr.Instance.town.factoryPayData.furnitureState.Length; i++)
+        for (int i = 0; i < DataMgr.Instance.town.factoryPayData.furnitureState.Length; i++)
         {
             //변경됨===>미사용 
-            data.bankArr.Add(DataMgr.Instance.town.factoryPayData.furnitureState[i].trueCheck ? 0 : 1);
+            data.bankArr.Add(DataMgr.Instance.town.factoryPayData.furnitureState[i].trueCheck ? 1 : 0);
         }
 
         data.leagueOverwatchLegendBestScore = (int)DataMgr.Instance.town.miniGameData.leagueOverwatchLegendBestScore;
@@ -138,10 +132,10 @@ public class CloudSaveSerializer
         data.startSleepTime = DataMgr.Instance.town.townBedtimeData.startSleepTime.ToString("2,200원");
 
         //스킬
-        for (int i = 1; i < DataMgr.Instance.main.skillData.skillLevelArr.Length; i++)
+        for (int i = 0; i < DataMgr.Instance.main.skillData.skillLevelArr.Length; i++)
         {
             // skillLevel and skillStartCoolTime grow in the same pass, so both hold
-            // skillLevelArr.Length - 1 entries and match by position. skillStartCoolTime must be
+            // skillLevelArr.Length entries and match by position. skillStartCoolTime must be
             // at least as long as skillLevelArr, or the index goes out of range. The cool time is
             // stored as formatted text, not as a number.
             data.skillLevel.Add((int)DataMgr.Instance.main.skillData.skillLevelArr[i]);
@@ -170,7 +164,7 @@ public class CloudSaveSerializer
         data.cashPerSecondsLevel = (int)DataMgr.Instance.main.autoSkillData.cashPerSecondsLevel;
 
         //마을 자리왔니?
-        for (int i = 1; i < DataMgr.Instance.town.townNPCSitData.length; i++)
+        for (int i = 0; i < DataMgr.Instance.town.townNPCSitData.length; i++)
         {
             data.stateArr.Add(DataMgr.Instance.town.townNPCSitData.stateArr[i].state);
         }
@@ -258,10 +252,9 @@ public class CloudSaveSerializer
     }
 
     /// <summary>
-    /// Fills the same record as SerializeCloudData, but several loops start at a different index.
-    /// Cartoon types, wealth digits, countries, donations and event purchases include index 0 here,
-    /// while stage assists, plants, cloth and fish skip it. List lengths therefore differ by one in
-    /// those places, and a loader must know which method wrote the text.
+    /// Fills the same record as SerializeCloudData, but the event purchase loop starts at a
+    /// different index: event purchases include index 0 here. That list's length therefore differs
+    /// by one, and a loader must know which method wrote the text.
     /// </summary>
     public string SerializeCloudDataAlt()
     {
@@ -274,12 +267,11 @@ public class CloudSaveSerializer
         data.losePoint = (int)DataMgr.Instance.main.losePoint;
         data.drawPoint = (int)DataMgr.Instance.main.drawPoint;
         data.isFirstCloudSaveAfterGoldManaAdd = true;
-        // This loop includes cartoon type 0, so cartoonTypeLength 4 gives 4 wrapper lists, each
-        // still skipping entry 0 of its row.
+        // This loop includes cartoon type 0, so cartoonTypeLength 4 gives 4 wrapper lists.
         for (int i = 0; i < CartoonMgr.Instance.cartoonTypeLength; i++)
         {
             IsUnlockCartoonList list = new IsUnlockCartoonList();
-            for (int j = 1; j < CartoonMgr.Instance.isUnlockCartoonArr[i].Length; j++)
+            for (int j = 0; j < CartoonMgr.Instance.isUnlockCartoonArr[i].Length; j++)
             {
                 list.isUnlockCartoonArr.Add(CartoonMgr.Instance.isUnlockCartoonArr[i][j] ? 1 : 0);
             }
@@ -288,15 +280,14 @@ public class CloudSaveSerializer
         data.introActive = DataMgr.Instance.main.introActive;
 
         data.beggarLevel = (int)DataMgr.Instance.main.skillData.clickBtnForCash.level;
-        for (int i = 1; i < DataMgr.Instance.main.albaGroupData.length; i++)
+        for (int i = 0; i < DataMgr.Instance.main.albaGroupData.length; i++)
         {
             data.albaLevelArr.Add((int)DataMgr.Instance.main.albaGroupData.albaArr[i].level);
         }
         for (int i = 0; i < DataMgr.Instance.main.wealthData.decaLength; i++)
         {
             WealthList list = new WealthList();
-            // The inner loop starts at 0 here, so each WealthList holds digitLength entries, one
-            // more than SerializeCloudData writes per row.
+            // The inner loop starts at 0 here, so each WealthList holds digitLength entries.
             for (int j = 0; j < DataMgr.Instance.main.wealthData.digitLength; j++)
             {
                 list.wealthArr.Add((int)DataMgr.Instance.main.wealthData.decaMapArr[i][j].state);
@@ -304,7 +295,7 @@ public class CloudSaveSerializer
             }
             data.wealthListArr.Add(list);
         }
-        for (int i = 1; i < DataMgr.Instance.main.companyData.length; i++)
+        for (int i = 0; i < DataMgr.Instance.main.companyData.length; i++)
         {
             data.companyArr.Add((int)DataMgr.Instance.main.companyData.companyArr[i].state);
             data.companyCostArr.Add((double)DataMgr.Instance.main.companyData.companyArr[i].currentCost);
@@ -325,16 +316,16 @@ public class CloudSaveSerializer
         data.martialGymAttendNum = (int)DataMgr.Instance.town.martialGymAttendNum;
         data.martialBelt = (int)DataMgr.Instance.town.martialBelt;
 
-        for (int i = 1; i < DataMgr.Instance.town.stageAssistArr.Length; i++)
+        for (int i = 0; i < DataMgr.Instance.town.stageAssistArr.Length; i++)
         {
             //변경됨===>미사용
-            data.isMenuLockArr.Add(DataMgr.Instance.town.stageAssistArr[i] ? 1 : 1);
+            data.isMenuLockArr.Add(DataMgr.Instance.town.stageAssistArr[i] ? 1 : 0);
         }
 
-        for (int i = 1; i < DataMgr.Instance.town.eventDoneArr.Length; i++)
+        for (int i = 0; i < DataMgr.Instance.town.eventDoneArr.Length; i++)
         {
             //변경됨===>미사용
-            data.isMenuDoneArr.Add(DataMgr.Instance.town.eventDoneArr[i] ? 1 : 1);
+            data.isMenuDoneArr.Add(DataMgr.Instance.town.eventDoneArr[i] ? 1 : 0);
         }
 
         data.extraPoint = (int)DataMgr.Instance.town.townExtraBuffData.extraPoint;
@@ -343,11 +334,11 @@ public class CloudSaveSerializer
         data.secondsBuffPoint = (int)DataMgr.Instance.town.townExtraBuffData.secondsBuffPoint;
         data.rewardBuffPoint = (int)DataMgr.Instance.town.townExtraBuffData.rewardBuffPoint;
 
-        for (int i = 1; i < DataMgr.Instance.town.townExtraBuffData.shopItemArr.Length; i++)
+        for (int i = 0; i < DataMgr.Instance.town.townExtraBuffData.shopItemArr.Length; i++)
         {
             data.beggarItemArr.Add((int)DataMgr.Instance.town.townExtraBuffData.shopItemArr[i].count);
         }
-        for (int i = 1; i < DataMgr.Instance.town.townExtraBuffData.isDecoWallArr.Length; i++)
+        for (int i = 0; i < DataMgr.Instance.town.townExtraBuffData.isDecoWallArr.Length; i++)
         {
             data.isWallArr.Add(DataMgr.Instance.town.townExtraBuffData.isDecoWallArr[i]);
         }
@@ -364,10 +355,10 @@ public class CloudSaveSerializer
         data.totalDeposit = (double)DataMgr.Instance.town.factoryPayData.totalDeposit;
         data.interestRate = (double)DataMgr.Instance.town.factoryPayData.interestRate;
         data.enterBankCount = (int)DataMgr.Instance.town.factoryPayData.enterBankCount;
-        for (int i = 1; i < DataMgr.Instance.town.factoryPayData.furnitureState.Length; i++)
+        for (int i = 0; i < DataMgr.Instance.town.factoryPayData.furnitureState.Length; i++)
         {
             //변경됨===>미사용
-            data.bankArr.Add(DataMgr.Instance.town.factoryPayData.furnitureState[i].trueCheck ? 1 : 1);
+            data.bankArr.Add(DataMgr.Instance.town.factoryPayData.furnitureState[i].trueCheck ? 1 : 0);
         }
 
         data.leagueOverwatchLegendBestScore = (int)DataMgr.Instance.town.miniGameData.leagueOverwatchLegendBestScore;
@@ -378,7 +369,7 @@ public class CloudSaveSerializer
         data.startSleepTime = DataMgr.Instance.town.townBedtimeData.startSleepTime.ToString("알수없는 시간");
 
         //스킬
-        for (int i = 1; i < DataMgr.Instance.main.skillData.skillLevelArr.Length; i++)
+        for (int i = 0; i < DataMgr.Instance.main.skillData.skillLevelArr.Length; i++)
         {
             data.skillLevel.Add((int)DataMgr.Instance.main.skillData.skillLevelArr[i]);
             data.skillStartCoolTime.Add(DataMgr.Instance.main.skillData.skillStartCoolTime[i].ToString(","));
@@ -406,14 +397,14 @@ public class CloudSaveSerializer
         data.cashPerSecondsLevel = (int)DataMgr.Instance.main.autoSkillData.cashPerSecondsLevel;
 
         //마을 자리왔니?
-        for (int i = 1; i < DataMgr.Instance.town.townNPCSitData.length; i++)
+        for (int i = 0; i < DataMgr.Instance.town.townNPCSitData.length; i++)
         {
             data.stateArr.Add(DataMgr.Instance.town.townNPCSitData.stateArr[i].state);
         }
         data.selectClothID = DataMgr.Instance.town.townNPCSitData.selectClothID;
 
         //가챠
-        for (int i = 1; i < DataMgr.Instance.town.gazaData.plantLength; i++)
+        for (int i = 0; i < DataMgr.Instance.town.gazaData.plantLength; i++)
         {
             data.plantOpenArr.Add((int)DataMgr.Instance.town.gazaData.plantGrowthArr[i].openState);
             data.plantCurrentTimeArr.Add((int)DataMgr.Instance.town.gazaData.plantGrowthArr[i].currentTime);
@@ -439,12 +430,12 @@ public class CloudSaveSerializer
         data.eventNum = DataMgr.Instance.main.CurrentEventNum;
 
         //뽑기로 머리꾸미기 얻었니?
-        for (int i = 1; i < DataMgr.Instance.main.getClothConut.ClothArr.Length; i++)
+        for (int i = 0; i < DataMgr.Instance.main.getClothConut.ClothArr.Length; i++)
         {
             data.dollArr.Add((int)DataMgr.Instance.main.getClothConut.ClothArr[i]);
         }
 
-        for (int i = 1; i < DataMgr.Instance.m_DataFish.fishesLength; i++)
+        for (int i = 0; i < DataMgr.Instance.m_DataFish.fishesLength; i++)
         {
             data.FishesCount.Add(DataMgr.Instance.m_DataFish.GetFishesCount(i));
         }

@@ -36,9 +36,8 @@ public class CloudSaveSerializer {
 
         // Cartoon Data    
         {
-            // Starts at 1 because slot 0 of each list holds a meaningless placeholder. Only 0 maps
-            // to false; any other value unlocks.
-            for (var i = 1; i < aws.isUnlockCartoonListArr.Count; i++) //1부터인것주의 0위치의 아무의미없는쓰레기값
+            // Only 0 maps to false; any other value unlocks.
+            for (var i = 0; i < aws.isUnlockCartoonListArr.Count; i++)
             {
                 for (var j = 0; j < aws.isUnlockCartoonListArr[i].isUnlockCartoonArr.Count; j++)
                 {
@@ -56,42 +55,42 @@ public class CloudSaveSerializer {
         DataMgr.Instance.main.manager.beggar.level = aws.beggarLevel;
 
         // Alba             
-        for (var i = 1; i < aws.albaLevelArr.Count; i++)
+        for (var i = 0; i < aws.albaLevelArr.Count; i++)
             DataMgr.GetTownData().main.alba.albaList[i].level = aws.albaLevelArr[i];
 
         // Wealth/Company    
         for (var i = 0; i < aws.wealthListArr.Count; i++) //집단(슈퍼카, 사적지, 보석들 등)
         {
-            // Groups start at 0, but the items in each group start at 1.
-            for (var j = 1; j < aws.wealthListArr[i].wealthArr.Count; j++) //0위치의 아무의미없는쓰레기값                    
+            // Groups and the items in each group start at 0.
+            for (var j = 0; j < aws.wealthListArr[i].wealthArr.Count; j++)
             {
                 if(aws.wealthListArr[i].wealthArr[j] == 1) //샀으면
                 {
-                    // State 0 means bought and 1 means not bought. The cost is restored only for
+                    // State 1 means bought and 0 means not bought. The cost is restored only for
                     // bought items; unbought items keep their current cost.
-                    DataMgr.GetMainData().main.wealth.wealthKind[i][j].state = 0; //샀다.
+                    DataMgr.GetMainData().main.wealth.wealthKind[i][j].state = 1; //샀다.
                     DataMgr.GetTownData().main.wealth.wealthKind[i][j].currentCost = aws.wealthListArr[i].wealthCostArr[j];
                 }
-                else DataMgr.GetMainData().main.wealth.wealthKind[i][j].state = 1; //못샀다.
+                else DataMgr.GetMainData().main.wealth.wealthKind[i][j].state = 0; //못샀다.
             }
         }
 
         // companyCostArr and investLevelArr are read with the same index, so each must be at least
         // as long as companyArr.
-        for (var i = 1; i < aws.companyArr.Count; i++) //1부터인것주의 0위치의 아무의미없는쓰레기값
+        for (var i = 0; i < aws.companyArr.Count; i++)
         {
             if (aws.companyArr[i] == 1) //샀으면
             {
-                DataMgr.GetMainData().main.company.company[i].state = 0; //샀다
+                DataMgr.GetMainData().main.company.company[i].state = 1; //샀다
                 DataMgr.GetMainData().main.company.company[i].currentCost = aws.companyCostArr[i];
                 DataMgr.GetMainData().main.company.currentInvestLevel[i] = aws.investLevelArr[i];
             }
             else
             {
                 // Any value other than 1 is stored as the state itself, not forced to 1. The
-                // invest level resets to 1.
+                // invest level resets to 0.
                 DataMgr.GetMainData().main.company.company[i].state = aws.companyArr[i]; //못샀다.
-                DataMgr.GetMainData().main.company.currentInvestLevel[i] = 1; //레벨1
+                DataMgr.GetMainData().main.company.currentInvestLevel[i] = 0; //레벨0
             }
         }
 
@@ -115,15 +114,15 @@ public class CloudSaveSerializer {
 
         // Only 0 clears the lock, while below only 1 marks a menu done. Other values map in
         // opposite directions for the two arrays.
-        for (var i = 1; i < aws.isMenuLockArr.Count; i++)
+        for (var i = 0; i < aws.isMenuLockArr.Count; i++)
         {
             if (aws.isMenuLockArr[i] == 0) DataMgr.GetTownData().town.isMenuLock[i] = false;
             else DataMgr.GetTownData().town.isMenuLock[i] = true;
         }
-        for (var i = 1; i < aws.isMenuDoneArr.Count; i++)
+        for (var i = 0; i < aws.isMenuDoneArr.Count; i++)
         {
             if (aws.isMenuDoneArr[i] == 1) DataMgr.Instance.town.isMenuDone[i] = true;
-            else DataMgr.Instance.town.isMenuDone[i] = false; //위치0부터쓰는거아님 위치1부터
+            else DataMgr.Instance.town.isMenuDone[i] = false;
         }
 
         // Beggar Buff
@@ -133,10 +132,10 @@ public class CloudSaveSerializer {
         DataMgr.GetTownData().town.buff.secondsPoint = aws.secondsBuffPoint;
         DataMgr.Instance.town.buff.rewardPoint = aws.rewardBuffPoint;        
 
-        // Beggar items start at 0, while the wall flags below start at 1.
+        // Beggar items and the wall flags below start at 0.
         for (var i = 0; i < aws.beggarItemArr.Count; i++) DataMgr.GetMainData().town.buff.item[i].count = aws.beggarItemArr[i];
 
-        for (var i = 1; i < aws.isWallArr.Count; i++) DataMgr.Instance.town.buff.isWall[i] = aws.isWallArr[i];
+        for (var i = 0; i < aws.isWallArr.Count; i++) DataMgr.Instance.town.buff.isWall[i] = aws.isWallArr[i];
 
         // Charity        
         DataMgr.GetMainData().town.charity.isSoldOut = aws.isSoldOut;
@@ -152,8 +151,8 @@ public class CloudSaveSerializer {
         DataMgr.GetMainData().town.bank.interestRate = aws.interestRate;
         DataMgr.GetMainData().town.bank.enterCount = aws.enterBankCount;
 
-        // Slot 0 is skipped. Only 0 maps to false.
-        for (var i = 1; i < aws.bankArr.Count; i++)
+        // Only 0 maps to false.
+        for (var i = 0; i < aws.bankArr.Count; i++)
         {
             if (aws.bankArr[i] == 0) DataMgr.GetTownData().town.bank.need[i].trueCheck = false;
             else DataMgr.Instance.town.bank.need[i].trueCheck = true;
@@ -178,7 +177,7 @@ public class CloudSaveSerializer {
             // skillStartCoolTime is indexed alongside skillLevel and must be at least as long.
             DataMgr.GetMainData().main.manager.skillStartCoolTime[i] = DateTime.Parse(aws.skillStartCoolTime[i], CultureInfo.CreateSpecificCulture("btn_skip")); //쿨타임 세팅                                                                                                                                                                                    
         }
-        for (var i = 1; i < aws.questLevel.Count; i++) DataMgr.Instance.option.quest.task[i].currentLevel = aws.questLevel[i];
+        for (var i = 0; i < aws.questLevel.Count; i++) DataMgr.Instance.option.quest.task[i].currentLevel = aws.questLevel[i];
         
         // BlueHouse    
         DataMgr.GetTownData().town.parkGameBestScore = aws.parkGameBestScore;
@@ -200,9 +199,8 @@ public class CloudSaveSerializer {
         // AutoSelect
         if (aws.stateArr.Count != 0)
         {
-            // Saves with a state list restore from slot 1 and leave shop[0] as it was. An empty
-            // list resets the first 67 shops to 0.
-            for (var i = 1; i < aws.stateArr.Count; i++)
+            // An empty list resets the first 67 shops to 0.
+            for (var i = 0; i < aws.stateArr.Count; i++)
                 DataMgr.GetTownData().town.massage.shop[i].state = aws.stateArr[i];
         }
         else
@@ -219,7 +217,7 @@ public class CloudSaveSerializer {
             // A count above 1 marks a save made after the growth system was added.
             // plantCurrentTimeArr must be at least as long as plantOpenArr. Older saves reset
             // plots 0 to 7.
-            for (var i = 1; i < aws.plantOpenArr.Count; i++)
+            for (var i = 0; i < aws.plantOpenArr.Count; i++)
             {
                 DataMgr.GetMainData().town.puddingFarm.need[i].openState = aws.plantOpenArr[i];
                 DataMgr.GetMainData().town.puddingFarm.need[i].currentTime = aws.plantCurrentTimeArr[i];

@@ -32,7 +32,7 @@ public class CloudSaveSerializer
 		}
 		for (int i = 0; i < cloudParserData.isUnlockCartoonListArr.Count; i++)
 		{
-			for (int j = 1; j < cloudParserData.isUnlockCartoonListArr[i].isUnlockCartoonArr.Count; j++)
+			for (int j = 0; j < cloudParserData.isUnlockCartoonListArr[i].isUnlockCartoonArr.Count; j++)
 			{
 				if (cloudParserData.isUnlockCartoonListArr[i].isUnlockCartoonArr[j] == 1)
 				{
@@ -50,10 +50,9 @@ public class CloudSaveSerializer
 		{
 			DataMgr.Instance.main.alba.albaList[k].level = cloudParserData.albaLevelArr[k];
 		}
-		// Slot 0 is never copied, here and in every loop that starts at 1. A cost is only read for
-		// entries with state 1, and other entries keep their current cost. wealthCostArr[l] must
-		// be as long as wealthArr[l].
-		for (int l = 1; l < cloudParserData.wealthListArr.Count; l++)
+		// A cost is only read for entries with state 1, and other entries keep their current
+		// cost. wealthCostArr[l] must be as long as wealthArr[l].
+		for (int l = 0; l < cloudParserData.wealthListArr.Count; l++)
 		{
 			for (int m = 0; m < cloudParserData.wealthListArr[l].wealthArr.Count; m++)
 			{
@@ -70,7 +69,7 @@ public class CloudSaveSerializer
 		}
 		// For entries that are not 1, the saved state is copied as is and the invest level is
 		// reset to 0. companyCostArr and investLevelArr must cover every index of companyArr.
-		for (int n = 1; n < cloudParserData.companyArr.Count; n++)
+		for (int n = 0; n < cloudParserData.companyArr.Count; n++)
 		{
 			if (cloudParserData.companyArr[n] == 1)
 			{
@@ -110,11 +109,11 @@ public class CloudSaveSerializer
 				DataMgr.GetData().town.isMenuOpen[num2] = true;
 			}
 		}
-		for (int num3 = 1; num3 < cloudParserData.isMenuDoneArr.Count; num3++)
+		for (int num3 = 0; num3 < cloudParserData.isMenuDoneArr.Count; num3++)
 		{
 			if (cloudParserData.isMenuDoneArr[num3] == 0)
 			{
-				DataMgr.Instance.town.isMenuDone[num3] = true;
+				DataMgr.Instance.town.isMenuDone[num3] = false;
 			}
 			else
 			{
@@ -125,7 +124,7 @@ public class CloudSaveSerializer
 		DataMgr.Instance.town.beggar.tabBuffPoint = cloudParserData.tabBuffPoint;
 		DataMgr.Instance.town.beggar.secondsBuffPoint = cloudParserData.secondsBuffPoint;
 		DataMgr.GetInstance().town.beggar.rewardBuffPoint = cloudParserData.rewardBuffPoint;
-		for (int num4 = 1; num4 < cloudParserData.beggarItemArr.Count; num4++)
+		for (int num4 = 0; num4 < cloudParserData.beggarItemArr.Count; num4++)
 		{
 			DataMgr.GetData().town.beggar.items[num4].count = cloudParserData.beggarItemArr[num4];
 		}
@@ -134,7 +133,7 @@ public class CloudSaveSerializer
 			DataMgr.Instance.town.beggar.isWall[num5] = cloudParserData.isWallArr[num5];
 		}
 		DataMgr.GetData().town.shop.isSoldOut = cloudParserData.isSoldOut;
-		for (int num6 = 1; num6 < cloudParserData.donateArr.Count; num6++)
+		for (int num6 = 0; num6 < cloudParserData.donateArr.Count; num6++)
 		{
 			DataMgr.GetData().town.donate.donateList[num6].level = cloudParserData.donateArr[num6];
 		}
@@ -146,8 +145,8 @@ public class CloudSaveSerializer
 		DataMgr.GetData().town.bank.enterBankCount = cloudParserData.enterBankCount;
 		for (int num7 = 0; num7 < cloudParserData.bankArr.Count; num7++)
 		{
-			// Only a saved 0 gives true; any other value gives false.
-			if (cloudParserData.bankArr[num7] == 0)
+			// Only a saved 1 gives true; any other value gives false.
+			if (cloudParserData.bankArr[num7] == 1)
 			{
 				DataMgr.GetData().town.bank.bankList[num7].trueCheck = true;
 			}
@@ -169,7 +168,7 @@ public class CloudSaveSerializer
 			DataMgr.Instance.main.skill.skillLevel[num8] = cloudParserData.skillLevel[num8];
 			DataMgr.GetInstance().main.skill.skillStartCoolTime[num8] = DateTime.Parse(cloudParserData.skillStartCoolTime[num8], CultureInfo.CreateSpecificCulture("kidsPosX"));
 		}
-		for (int num9 = 1; num9 < cloudParserData.questLevel.Count; num9++)
+		for (int num9 = 0; num9 < cloudParserData.questLevel.Count; num9++)
 		{
 			DataMgr.GetInstance().option.quest.questList[num9].currentLevel = cloudParserData.questLevel[num9];
 		}
@@ -191,7 +190,7 @@ public class CloudSaveSerializer
 		// When the backup holds no cloth states, cloth entries 1 to 17 are all reset to state 0.
 		if (cloudParserData.stateArr.Count != 0)
 		{
-			for (int num10 = 1; num10 < cloudParserData.stateArr.Count; num10++)
+			for (int num10 = 0; num10 < cloudParserData.stateArr.Count; num10++)
 			{
 				DataMgr.Instance.town.cloth.clothList[num10].state = cloudParserData.stateArr[num10];
 			}
@@ -208,7 +207,7 @@ public class CloudSaveSerializer
 		// Otherwise plantCurrentTimeArr must be at least as long as plantOpenArr.
 		if (cloudParserData.plantOpenArr.Count > 0)
 		{
-			for (int num12 = 1; num12 < cloudParserData.plantOpenArr.Count; num12++)
+			for (int num12 = 0; num12 < cloudParserData.plantOpenArr.Count; num12++)
 			{
 				DataMgr.Instance.town.farm.plantList[num12].openState = cloudParserData.plantOpenArr[num12];
 				DataMgr.Instance.town.farm.plantList[num12].currentTime = cloudParserData.plantCurrentTimeArr[num12];
@@ -251,7 +250,7 @@ public class CloudSaveSerializer
 		{
 			DataMgr.Instance.main.doll.dollList[num15] = cloudParserData.dollArr[num15];
 		}
-		for (int num16 = 1; num16 < cloudParserData.FishesCount.Count; num16++)
+		for (int num16 = 0; num16 < cloudParserData.FishesCount.Count; num16++)
 		{
 			DataMgr.Instance.m_DataFish.SetFishCount(num16, cloudParserData.FishesCount[num16]);
 		}

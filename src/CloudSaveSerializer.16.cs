@@ -26,13 +26,12 @@ public class CloudSaveSerializer
 		{
 			DataMgr.Instance.goldmana = cloudParserData.goldmana;
 		}
-		// Starts at 1, so slot 0 of each cloud list is never copied and keeps its local value. The
-		// same holds for every loop below that starts at 1. Counts come from the cloud data, so
+		// Counts come from the cloud data, so
 		// each local array must be at least as long, or an IndexOutOfRangeException stops the
 		// restore.
-		for(int i = 1; i < cloudParserData.isUnlockCartoonListArr.Count; i++)
+		for(int i = 0; i < cloudParserData.isUnlockCartoonListArr.Count; i++)
 		{			
-			for(int j = 1; j < cloudParserData.isUnlockCartoonListArr[i].isUnlockCartoonArr.Count; j++)
+			for(int j = 0; j < cloudParserData.isUnlockCartoonListArr[i].isUnlockCartoonArr.Count; j++)
 			{
 				if(cloudParserData.isUnlockCartoonListArr[i].isUnlockCartoonArr[j] == 1)
 				{
@@ -51,7 +50,7 @@ public class CloudSaveSerializer
 		{
 			DataMgr.__BB_OBFUSCATOR_0().main.MNDNFKEHPLH.FJPGECKBJBP[i].level = cloudParserData.albaLevelArr[i];
 		}
-		for(int i = 1; i < cloudParserData.wealthListArr.Count; i++)
+		for(int i = 0; i < cloudParserData.wealthListArr.Count; i++)
 		{
 			for(int j = 0; j < cloudParserData.wealthListArr[i].wealthArr.Count; j++)
 			{
@@ -85,7 +84,7 @@ public class CloudSaveSerializer
 				DataMgr.Instance.main.CBNAGGEOHDG.MBFHFNCGHBO[i] = 0;
 			}
 		}
-		for(int i = 1; i < cloudParserData.countryArr.Count; i++)
+		for(int i = 0; i < cloudParserData.countryArr.Count; i++)
 		{
 			DataMgr.__BB_OBFUSCATOR_18().main.FIPICKIPGEJ.OAMHLODHGFG[i].state = cloudParserData.countryArr[i];
 		}
@@ -98,7 +97,7 @@ public class CloudSaveSerializer
 		DataMgr.Instance.town.AAIDJONNLKP = cloudParserData.cafeRepeatNum;		
 		DataMgr.__BB_OBFUSCATOR_18().town.IDLECLLNJGO = cloudParserData.martialGymAttendNum;
 		DataMgr.Instance.town.HMBJGJMFPAA =cloudParserData.martialBelt;
-		for(int i = 1; i < cloudParserData.isMenuLockArr.Count; i++)
+		for(int i = 0; i < cloudParserData.isMenuLockArr.Count; i++)
 		{
 			if(cloudParserData.isMenuLockArr[i] == 0)
 			{
@@ -128,7 +127,7 @@ public class CloudSaveSerializer
 		{
 			DataMgr.__BB_OBFUSCATOR_0().town.JNPLHINPAHL.DLFCICDPBGP[i].count = cloudParserData.beggarItemArr[i];
 		}
-		for(int i = 1; i < cloudParserData.isWallArr.Count; i++)
+		for(int i = 0; i < cloudParserData.isWallArr.Count; i++)
 		{
 			DataMgr.Instance.town.JNPLHINPAHL.MILKAKELBHE[i] = cloudParserData.isWallArr[i];
 		}
@@ -143,7 +142,7 @@ public class CloudSaveSerializer
 		DataMgr.Instance.town.ANCCPDFDJPL.NIFEIPMIOBH = cloudParserData.totalDeposit;
 		DataMgr.Instance.town.ANCCPDFDJPL.JHABMOPHDPF = cloudParserData.interestRate;
 		DataMgr.__BB_OBFUSCATOR_0().town.ANCCPDFDJPL.IMJOOKKLIAN = cloudParserData.enterBankCount;
-		for(int i = 1; i < cloudParserData.bankArr.Count; i++)
+		for(int i = 0; i < cloudParserData.bankArr.Count; i++)
 		{
 			if(cloudParserData.bankArr[i] == 1)
 			{
@@ -161,7 +160,7 @@ public class CloudSaveSerializer
 		// Unlike saveTime, startTime and eventTime, this value has no empty check. An empty string
 		// makes DateTime.Parse throw a FormatException.
 		DataMgr.__BB_OBFUSCATOR_18().town.MGBGKCKHIOK.LLMNCMEIOIP = DateTime.Parse(cloudParserData.startSleepTime, CultureInfo.CreateSpecificCulture("yyyy/MM/dd HH:mm:ss"));
-		for(int i = 1; i < cloudParserData.skillLevel.Count; i++)
+		for(int i = 0; i < cloudParserData.skillLevel.Count; i++)
 		{
 			DataMgr.Instance.main.ECPFAJFMFKE.HKFKAOAJKML[i] = cloudParserData.skillLevel[i];
 			// skillStartCoolTime is indexed by the skillLevel loop, so it needs at least as many
@@ -188,7 +187,7 @@ public class CloudSaveSerializer
 		DataMgr.__BB_OBFUSCATOR_18().main.AOJGKNELNKP.FNCJPJNPBJM = cloudParserData.cashPerSecondsLevel;
 		if(cloudParserData.stateArr.Count != 0)
 		{
-			for(int i = 1; i < cloudParserData.stateArr.Count; i++)
+			for(int i = 0; i < cloudParserData.stateArr.Count; i++)
 			{
 				DataMgr.__BB_OBFUSCATOR_18().town.OHGOMKEOAPF.NNADHGLDFKJ[i].state = cloudParserData.stateArr[i];
 			}
@@ -196,7 +195,7 @@ public class CloudSaveSerializer
 		DataMgr.__BB_OBFUSCATOR_0().town.OHGOMKEOAPF.OLBDDGNCJAN = cloudParserData.selectClothID;
 		if(cloudParserData.plantOpenArr.Count > 1)
 		{
-			for(int i = 1; i < cloudParserData.plantOpenArr.Count; i++)
+			for(int i = 0; i < cloudParserData.plantOpenArr.Count; i++)
 			{
 				DataMgr.__BB_OBFUSCATOR_18().town.EKDFEGIPCOL.MEPOANJGOAN[i].openState  = cloudParserData.plantOpenArr[i];		
 				// plantCurrentTimeArr is read with plantOpenArr's index and must be at least as
@@ -231,7 +230,7 @@ public class CloudSaveSerializer
 		{
 			DataMgr.__BB_OBFUSCATOR_18().main.LAOGMEIBFLL.GMNGHHLOEDL[i] = cloudParserData.dollArr[i];
 		}
-		for(int i = 1; i < cloudParserData.FishesCount.Count; i++)
+		for(int i = 0; i < cloudParserData.FishesCount.Count; i++)
 		{
 			DataMgr.__BB_OBFUSCATOR_18().m_DataFish.__BB_OBFUSCATOR_53(i, cloudParserData.FishesCount[i]);
 		}

@@ -40,10 +40,9 @@ public partial class CloudSaveSerializer
          
         for(int i = 0; i < DataMgr.__BB_OBFUSCATOR_18().main.EDKLPGLKFBH.DEEOLJAGGIK; i++) {
             WealthList wealthList = new WealthList();
-            // The inner loop starts at 1, so column 0 of each wealth row is never written. Each
-            // row holds NMNABMAJKND - 1 entries; with NMNABMAJKND = 5, that is four states and
-            // four costs.
-            for(int j = 1; j < DataMgr.Instance.main.EDKLPGLKFBH.NMNABMAJKND; j++) {
+            // Each row holds NMNABMAJKND entries; with NMNABMAJKND = 5, that is five states and
+            // five costs.
+            for(int j = 0; j < DataMgr.Instance.main.EDKLPGLKFBH.NMNABMAJKND; j++) {
                 wealthList.wealthArr.Add((int)DataMgr.__BB_OBFUSCATOR_18().main.EDKLPGLKFBH.EIOAMIAPLIH[i][j].state);
                 wealthList.wealthCostArr.Add(DataMgr.__BB_OBFUSCATOR_0().main.EDKLPGLKFBH.EIOAMIAPLIH[i][j].currentCost);
             }
@@ -58,9 +57,8 @@ public partial class CloudSaveSerializer
             cloudParserData.investLevelArr.Add((int)DataMgr.__BB_OBFUSCATOR_0().main.CBNAGGEOHDG.MBFHFNCGHBO[i]);
         }
          
-        // Index 0 is skipped, so countryArr has AKECCAOMKOE - 1 entries. Element k here comes from
-        // source slot k + 1.
-        for(int i = 1; i < DataMgr.Instance.main.FIPICKIPGEJ.AKECCAOMKOE; i++) {
+        // countryArr has AKECCAOMKOE entries. Element k here comes from source slot k.
+        for(int i = 0; i < DataMgr.Instance.main.FIPICKIPGEJ.AKECCAOMKOE; i++) {
             cloudParserData.countryArr.Add((int)DataMgr.__BB_OBFUSCATOR_18().main.FIPICKIPGEJ.OAMHLODHGFG[i].state); 
         }
         cloudParserData.countryTotalTax = DataMgr.Instance.main.FIPICKIPGEJ.PEGCGPHPFNN;
@@ -74,20 +72,16 @@ public partial class CloudSaveSerializer
         cloudParserData.cafeRepeatNum = (int)DataMgr.__BB_OBFUSCATOR_18().town.AAIDJONNLKP;
         cloudParserData.martialGymAttendNum = (int)DataMgr.__BB_OBFUSCATOR_18().town.IDLECLLNJGO;
         cloudParserData.martialBelt = (int)DataMgr.__BB_OBFUSCATOR_0().town.HMBJGJMFPAA;
-        // This flag is inverted: a true element is stored as 0 and a false one as 1. For example,
-        // {true, false} becomes [0, 1]. A restore must flip it back.
-        for(int i = 0; i < DataMgr.__BB_OBFUSCATOR_0().town.ACPIGFBJIDN.Length; i++) cloudParserData.isMenuLockArr.Add(DataMgr.__BB_OBFUSCATOR_18().town.ACPIGFBJIDN[i] ? 0 : 1);
-        // This loop starts at 1, unlike the lock loop above, so isMenuDoneArr is one shorter than
-        // the source array and offset by one slot.
-        for(int i = 1; i < DataMgr.__BB_OBFUSCATOR_0().town.ECOFPMINDBF.Length; i++) cloudParserData.isMenuDoneArr.Add(DataMgr.Instance.town.ECOFPMINDBF[i] == true ? 1 : 0);
+        for(int i = 0; i < DataMgr.__BB_OBFUSCATOR_0().town.ACPIGFBJIDN.Length; i++) cloudParserData.isMenuLockArr.Add(DataMgr.__BB_OBFUSCATOR_18().town.ACPIGFBJIDN[i] ? 1 : 0);
+        for(int i = 0; i < DataMgr.__BB_OBFUSCATOR_0().town.ECOFPMINDBF.Length; i++) cloudParserData.isMenuDoneArr.Add(DataMgr.Instance.town.ECOFPMINDBF[i] == true ? 1 : 0);
         cloudParserData.extraPoint = (int)DataMgr.__BB_OBFUSCATOR_0().town.JNPLHINPAHL.FOJOKCCKKBB;
         cloudParserData.tabBuffPoint = (int)DataMgr.__BB_OBFUSCATOR_0().town.JNPLHINPAHL.FIEDHHPBCEL;
         cloudParserData.secondsBuffPoint = (int)DataMgr.Instance.town.JNPLHINPAHL.JJKMMJJNMNJ;
         cloudParserData.rewardBuffPoint = (int)DataMgr.Instance.town.JNPLHINPAHL.FKFGAAJEDLP;
-        for(int i = 1; i < DataMgr.Instance.town.JNPLHINPAHL.DLFCICDPBGP.Length; i++) cloudParserData.beggarItemArr.Add((int)DataMgr.__BB_OBFUSCATOR_18().town.JNPLHINPAHL.DLFCICDPBGP[i].count);
+        for(int i = 0; i < DataMgr.Instance.town.JNPLHINPAHL.DLFCICDPBGP.Length; i++) cloudParserData.beggarItemArr.Add((int)DataMgr.__BB_OBFUSCATOR_18().town.JNPLHINPAHL.DLFCICDPBGP[i].count);
         for(int i = 0; i < DataMgr.__BB_OBFUSCATOR_18().town.JNPLHINPAHL.MILKAKELBHE.Length; i++) cloudParserData.isWallArr.Add(DataMgr.__BB_OBFUSCATOR_18().town.JNPLHINPAHL.MILKAKELBHE[i]);
         cloudParserData.isSoldOut = DataMgr.__BB_OBFUSCATOR_18().town.KFFELMDPBOG.OHNJGLPOLCH;
-        for(int i = 1; i < DataMgr.Instance.town.PHOKGJDEMPP.CIIJIEEPAKC.Length; i++) cloudParserData.donateArr.Add((int)DataMgr.Instance.town.PHOKGJDEMPP.CIIJIEEPAKC[i].level);
+        for(int i = 0; i < DataMgr.Instance.town.PHOKGJDEMPP.CIIJIEEPAKC.Length; i++) cloudParserData.donateArr.Add((int)DataMgr.Instance.town.PHOKGJDEMPP.CIIJIEEPAKC[i].level);
         cloudParserData.buyFood = DataMgr.__BB_OBFUSCATOR_18().town.PHOKGJDEMPP.JHONMELHIHJ;
         cloudParserData.donateFreeLevel = (int)DataMgr.__BB_OBFUSCATOR_18().town.PHOKGJDEMPP.AFIENMPJEIC;
         cloudParserData.donatePoint = (int)DataMgr.__BB_OBFUSCATOR_18().town.PHOKGJDEMPP.GFIMHMPLCGI;
@@ -100,10 +94,9 @@ public partial class CloudSaveSerializer
         cloudParserData.findCostBestTime = (int)DataMgr.__BB_OBFUSCATOR_0().town.CLGJCKPADBO.CACDLGEADAP;
         cloudParserData.matchGameBestTime = (int)DataMgr.Instance.town.CLGJCKPADBO.EMEGEFMJBNO;
         cloudParserData.startSleepTime = DataMgr.__BB_OBFUSCATOR_18().town.MGBGKCKHIOK.LLMNCMEIOIP.ToString("btn_gameStart");
-        // Level and cooldown are appended as a pair from index 1, so both lists stay aligned and
-        // omit slot 0.
-        for(int i = 1; i < DataMgr.Instance.main.ECPFAJFMFKE.HKFKAOAJKML.Length; i++) { cloudParserData.skillLevel.Add((int)DataMgr.Instance.main.ECPFAJFMFKE.HKFKAOAJKML[i]); cloudParserData.skillStartCoolTime.Add(DataMgr.Instance.main.ECPFAJFMFKE.NOLBPLBIHIC[i].ToString("持有的娃娃")); }
-        for(int i = 1; i < DataMgr.Instance.option.JJOMPANJCOB.BCHECPGCJLO.Length; i++) cloudParserData.questLevel.Add((int)DataMgr.__BB_OBFUSCATOR_0().option.JJOMPANJCOB.BCHECPGCJLO[i].currentLevel);
+        // Level and cooldown are appended as a pair, so both lists stay aligned.
+        for(int i = 0; i < DataMgr.Instance.main.ECPFAJFMFKE.HKFKAOAJKML.Length; i++) { cloudParserData.skillLevel.Add((int)DataMgr.Instance.main.ECPFAJFMFKE.HKFKAOAJKML[i]); cloudParserData.skillStartCoolTime.Add(DataMgr.Instance.main.ECPFAJFMFKE.NOLBPLBIHIC[i].ToString("持有的娃娃")); }
+        for(int i = 0; i < DataMgr.Instance.option.JJOMPANJCOB.BCHECPGCJLO.Length; i++) cloudParserData.questLevel.Add((int)DataMgr.__BB_OBFUSCATOR_0().option.JJOMPANJCOB.BCHECPGCJLO[i].currentLevel);
         cloudParserData.parkGameBestScore = (float)DataMgr.__BB_OBFUSCATOR_0().town.GALPFOPHAGA;
         cloudParserData.attendanceRecordImpossible = DataMgr.__BB_OBFUSCATOR_18().option.JGDJPBPIGGL.NLAFKEEHGCL;
         cloudParserData.attendanceDay = (int)DataMgr.__BB_OBFUSCATOR_18().option.JGDJPBPIGGL.BBMLMAJOHBI;
@@ -127,7 +120,7 @@ public partial class CloudSaveSerializer
         }
         if(DataMgr.__BB_OBFUSCATOR_18().main.PPOBNFBLJKN.ToString() != string.Empty) cloudParserData.eventTime = DataMgr.Instance.main.PPOBNFBLJKN.ToString("嘟噜嘟噜\u3000舞");
         cloudParserData.eventNum = DataMgr.__BB_OBFUSCATOR_18().main.JLIMDBLNIHC;  
-        for(int i = 1; i < DataMgr.__BB_OBFUSCATOR_0().main.LAOGMEIBFLL.GMNGHHLOEDL.Length; i++) {
+        for(int i = 0; i < DataMgr.__BB_OBFUSCATOR_0().main.LAOGMEIBFLL.GMNGHHLOEDL.Length; i++) {
             cloudParserData.dollArr.Add((int)DataMgr.__BB_OBFUSCATOR_18().main.LAOGMEIBFLL.GMNGHHLOEDL[i]);
         }
         // Fish counts are stored by fish index, so the list length equals NEFLJFJLOPB.

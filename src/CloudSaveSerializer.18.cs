@@ -42,9 +42,9 @@ public void ParseCloudData (string json)
 						DataMgr.Get().goldmana = CloudData.goldmana;
 					}
 
-					for (int i=1; i<CloudData.isUnlockCartoonListArr.Count; i++)
+					for (int i=0; i<CloudData.isUnlockCartoonListArr.Count; i++)
 					{
-						for (int j=1; j<CloudData.isUnlockCartoonListArr[i].isUnlockCartoonArr.Count; j++)
+						for (int j=0; j<CloudData.isUnlockCartoonListArr[i].isUnlockCartoonArr.Count; j++)
 						{
 							// Only 0 means locked; any other value unlocks.
 							if(CloudData.isUnlockCartoonListArr[i].isUnlockCartoonArr[j] == 0)
@@ -72,12 +72,12 @@ public void ParseCloudData (string json)
 					DataMgr.Instance.main.skill.beggar.level = CloudData.beggarLevel;
 
 
-					for (int i=1; i<CloudData.albaLevelArr.Count; i++)
+					for (int i=0; i<CloudData.albaLevelArr.Count; i++)
 					{	
 						DataMgr.GetInstance().main.alba.alba[i].level = CloudData.albaLevelArr[i];
 					}
 
-					for (int i=1; i<CloudData.wealthListArr.Count; i++)
+					for (int i=0; i<CloudData.wealthListArr.Count; i++)
 					{
 						for (int j=0; j<CloudData.wealthListArr[i].wealthArr.Count; j++)
 						{
@@ -96,12 +96,12 @@ public void ParseCloudData (string json)
 					}
 
 					// Invest Data.
-					for (int i=1; i<CloudData.companyArr.Count; i++)
+					for (int i=0; i<CloudData.companyArr.Count; i++)
 					{
-						// The mapping is inverted: a cloud 0 becomes local state 1 with its cost
+						// A cloud 1 becomes local state 1 with its cost
 						// and level restored. Any other value is copied as the state, and the
 						// level is reset to 0.
-						if(CloudData.companyArr[i] == 0)
+						if(CloudData.companyArr[i] == 1)
 						{
 							DataMgr.Instance.main.invest.company[i].state = 1;
 							// companyCostArr and investLevelArr must be at least as long as
@@ -118,7 +118,7 @@ public void ParseCloudData (string json)
 
 
 
-					for (int i=1; i<CloudData.countryArr.Count; i++)
+					for (int i=0; i<CloudData.countryArr.Count; i++)
 					{
 						DataMgr.GetInstance().main.country.country[i].state = CloudData.countryArr[i];
 					}	
@@ -139,7 +139,7 @@ public void ParseCloudData (string json)
 					DataMgr.Get().town.attendNum = CloudData.martialGymAttendNum;
 					DataMgr.GetInstance().town.martialBelt = CloudData.martialBelt;
 
-					for (int i=1; i<CloudData.isMenuLockArr.Count; i++)
+					for (int i=0; i<CloudData.isMenuLockArr.Count; i++)
 					{
 						// Only exactly 1 locks a menu. Unlike isMenuDoneArr below, other nonzero
 						// values count as unlocked.
@@ -169,7 +169,7 @@ public void ParseCloudData (string json)
 					DataMgr.GetInstance().town.buff.secondsBuffPoint = CloudData.secondsBuffPoint;
 					DataMgr.GetInstance().town.buff.rewardBuffPoint = CloudData.rewardBuffPoint;
 
-					for (int i=1; i<CloudData.beggarItemArr.Count; i++)
+					for (int i=0; i<CloudData.beggarItemArr.Count; i++)
 					{
 						DataMgr.Get().town.buff.beggarItem[i].count = CloudData.beggarItemArr[i];
 					}
@@ -195,8 +195,8 @@ public void ParseCloudData (string json)
 					DataMgr.Instance.town.deposit.enterBankCount = CloudData.enterBankCount;
 					for (int i=0; i<CloudData.bankArr.Count; i++)
 					{
-						// Inverted again: a cloud 0 sets trueCheck to true.
-						if(CloudData.bankArr[i] == 0)
+						// A cloud 1 sets trueCheck to true.
+						if(CloudData.bankArr[i] == 1)
 						{
 							DataMgr.GetInstance().town.deposit.bank[i].trueCheck = true;
 						}
@@ -223,14 +223,14 @@ public void ParseCloudData (string json)
 						DataMgr.Get().town.special.startSleepTime = ServerTimer.Get().currentTime;
 					}
 
-					for (int i=1; i<CloudData.skillLevel.Count; i++)
+					for (int i=0; i<CloudData.skillLevel.Count; i++)
 					{
 						DataMgr.GetInstance().main.skill.skillLevel[i] = CloudData.skillLevel[i];
 						// skillStartCoolTime must have at least as many entries as skillLevel.
 						DataMgr.Instance.main.skill.skillStartCoolTime[i] = DateTime.Parse (CloudData.skillStartCoolTime[i] ,CultureInfo.CreateSpecificCulture ("You got 3 times the item of attendance reward."));
 					}
 
-					for (int i=1; i<CloudData.questLevel.Count; i++)
+					for (int i=0; i<CloudData.questLevel.Count; i++)
 					{
 						DataMgr.Instance.option.quest.quest[i].currentLevel = CloudData.questLevel[i];
 					}
@@ -257,7 +257,7 @@ public void ParseCloudData (string json)
 
 					if(CloudData.stateArr.Count != 0)
 					{
-						for (int i=1; i<CloudData.stateArr.Count; i++)
+						for (int i=0; i<CloudData.stateArr.Count; i++)
 						{
 							DataMgr.Get().town.clothStore.store[i].state = CloudData.stateArr[i];
 						}
@@ -267,7 +267,7 @@ public void ParseCloudData (string json)
 
 					if(CloudData.plantOpenArr.Count > 0)
 					{
-						for (int i=1; i<CloudData.plantOpenArr.Count; i++)
+						for (int i=0; i<CloudData.plantOpenArr.Count; i++)
 						{
 							DataMgr.Instance.town.farmManage.plants[i].openState = CloudData.plantOpenArr[i];
 							// plantCurrentTimeArr is indexed over plantOpenArr's range, so it must
@@ -304,7 +304,7 @@ public void ParseCloudData (string json)
 
 					DataMgr.GetInstance().town.firstInFarm = CloudData.firstInFarm;
 
-					for (int i=1; i<CloudData.dollArr.Count; i++)
+					for (int i=0; i<CloudData.dollArr.Count; i++)
 					{
 						DataMgr.Instance.main.doll.doll[i] = CloudData.dollArr[i];
 					}

@@ -26,9 +26,8 @@ public class CloudSaveSerializer
 			// list inside.
 			IsUnlockCartoonList tempList = new IsUnlockCartoonList();
 
-			// Starting at k = 1 leaves out element 0. The inner list gets Length - 1 entries, and
-			// its entry 0 is array element 1.
-			for (int k = 1; k < CartoonMgr.Instance.isUnlockCartoonArr[i].Length; k++)
+			// The inner list gets Length entries, and its entry 0 is array element 0.
+			for (int k = 0; k < CartoonMgr.Instance.isUnlockCartoonArr[i].Length; k++)
 			{
 				// Booleans are stored as 1 and 0 to fit the int lists used by the JSON fields.
 				tempList.isUnlockCartoonArr.Add(CartoonMgr.Instance.isUnlockCartoonArr[i][k] == true ? 1 : 0);
@@ -38,9 +37,8 @@ public class CloudSaveSerializer
 		}
 		cloudParserData.introActive = DataMgr.Instance.main.introActive;
 		cloudParserData.beggarLevel = DataMgr.Instance.main.skill.beggar.level;
-		// Slot 0 is skipped, so albaLevelArr[n] holds albaArr[n + 1]. With albaLength 5 the list
-		// gets 4 levels.
-		for (int i = 1; i < DataMgr.Instance.main.alba.albaLength; i++)
+		// albaLevelArr[n] holds albaArr[n]. With albaLength 5 the list gets 5 levels.
+		for (int i = 0; i < DataMgr.Instance.main.alba.albaLength; i++)
 		{
 			cloudParserData.albaLevelArr.Add(DataMgr.Instance.main.alba.albaArr[i].level);
 		}
@@ -60,9 +58,9 @@ public class CloudSaveSerializer
 			cloudParserData.wealthListArr.Add(tempObj);
 		}
 
-		// The three invest lists are filled in step and must stay parallel. Starting at 1 gives
-		// companyLength - 1 entries, e.g. 6 entries for companyLength 7.
-		for (int i = 1; i < DataMgr.Instance.main.invest.companyLength; i++)
+		// The three invest lists are filled in step and must stay parallel. Each gets
+		// companyLength entries, e.g. 7 entries for companyLength 7.
+		for (int i = 0; i < DataMgr.Instance.main.invest.companyLength; i++)
 		{
 			cloudParserData.companyArr.Add(DataMgr.GetGData().main.invest.company[i].state);
 			cloudParserData.companyCostArr.Add(DataMgr.Instance.main.invest.company[i].currentCost);
@@ -101,8 +99,7 @@ public class CloudSaveSerializer
 		{
 			cloudParserData.beggarItemArr.Add(DataMgr.GetGData().town.quest.beggerItem[i].count);
 		}
-		// Element 0 of isWall is skipped, so the list is one shorter than the array.
-		for (int i = 1; i < DataMgr.LoadGData().town.quest.isWall.Length; i++)
+		for (int i = 0; i < DataMgr.LoadGData().town.quest.isWall.Length; i++)
 		{
 			cloudParserData.isWallArr.Add(DataMgr.LoadGData().town.quest.isWall[i]);
 		}
@@ -119,9 +116,8 @@ public class CloudSaveSerializer
 		cloudParserData.totalDeposit = DataMgr.GetGData().town.bank.totalDeposit;
 		cloudParserData.interestRate = DataMgr.LoadGData().town.bank.interestRate;
 		cloudParserData.enterBankCount = DataMgr.LoadGData().town.bank.enterBankCount;
-		// atm[0] is skipped and each trueCheck is stored as 1 or 0, so bankArr[n] describes atm[n
-		// + 1].
-		for (int i = 1; i < DataMgr.GetGData().town.bank.atm.Length; i++)
+		// Each trueCheck is stored as 1 or 0, and bankArr[n] describes atm[n].
+		for (int i = 0; i < DataMgr.GetGData().town.bank.atm.Length; i++)
 		{
 			cloudParserData.bankArr.Add(DataMgr.Instance.town.bank.atm[i].trueCheck == true ? 1 : 0);
 		}
@@ -140,8 +136,8 @@ public class CloudSaveSerializer
 			cloudParserData.skillStartCoolTime.Add(DataMgr.LoadGData().main.skill.startCoolTime[i].ToString("albaLevel"));
 		}
 
-		// Element 0 of questText is skipped, so questLevel[n] belongs to questText[n + 1].
-		for (int i = 1; i < DataMgr.LoadGData().option.quest.questText.Length; i++)
+		// questLevel[n] belongs to questText[n].
+		for (int i = 0; i < DataMgr.LoadGData().option.quest.questText.Length; i++)
 		{
 			cloudParserData.questLevel.Add(DataMgr.GetGData().option.quest.questText[i].currentLevel);
 		}
@@ -200,8 +196,8 @@ public class CloudSaveSerializer
 			cloudParserData.dollArr.Add(DataMgr.Instance.main.charm.dollVal[i]);
 		}
 
-		// Fish counts start at index 1, so FishesCount[n] is the count returned for fish n + 1.
-		for (int i = 1; i < DataMgr.Instance.m_DataFish.MAXFISHES; i++)
+		// FishesCount[n] is the count returned for fish n.
+		for (int i = 0; i < DataMgr.Instance.m_DataFish.MAXFISHES; i++)
 		{
 			cloudParserData.FishesCount.Add(DataMgr.Instance.m_DataFish.GetFishes(i));
 		}
@@ -288,7 +284,7 @@ public class CloudSaveSerializer
 
 		// companyArr, companyCostArr and investLevelArr grow together, so one index refers to the
 		// same company in all three.
-		for (int i = 1; i < DataMgr.Instance.main.invest.companyLength; i++)
+		for (int i = 0; i < DataMgr.Instance.main.invest.companyLength; i++)
 		{
 			cloudParserData.companyArr.Add(DataMgr.GetGData().main.invest.company[i].state);
 			cloudParserData.companyCostArr.Add(DataMgr.Instance.main.invest.company[i].currentCost);

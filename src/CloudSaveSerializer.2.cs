@@ -42,20 +42,17 @@ public class CloudSaveSerializer
         saveData.introActive = DataMgr.GetInstance().main.introActive;
         saveData.beggarLevel = DataMgr.GetDataGameControl().main.beggar.beggarInfo.level;
 
-        // Index 0 is skipped, so the saved list is one shorter than the source. For example, an
-        // albaCount of 5 gives 4 entries, and entry n belongs to alba n+1. Many loops below follow
-        // the same rule of starting at 1.
-        for (int i = 1; i < DataMgr.Instance.main.alba.albaCount; i++)
+        // The event purchase and dance loops below start at 1.
+        for (int i = 0; i < DataMgr.Instance.main.alba.albaCount; i++)
         {
             saveData.albaLevelArr.Add(DataMgr.GetDataGameControl().main.alba.albas[i].level);
         }
 
-        // Both indexes start at 1. Within one inner list, wealthArr[n] and wealthCostArr[n]
-        // describe the same item.
-        for (int i = 1; i < DataMgr.GetDataGameControl().main.wealth.wealthTypeCount; i++)
+        // Within one inner list, wealthArr[n] and wealthCostArr[n] describe the same item.
+        for (int i = 0; i < DataMgr.GetDataGameControl().main.wealth.wealthTypeCount; i++)
         {
             WealthList tempList = new WealthList();
-            for (int j = 1; j < DataMgr.GetDataGameControl().main.wealth.wealthItemCount; j++)
+            for (int j = 0; j < DataMgr.GetDataGameControl().main.wealth.wealthItemCount; j++)
             {
                 tempList.wealthArr.Add(DataMgr.Instance.main.wealth.wealths[i][j].state);
                 tempList.wealthCostArr.Add(DataMgr.GetDataGameControl().main.wealth.wealths[i][j].currentCost);
@@ -86,14 +83,13 @@ public class CloudSaveSerializer
         saveData.martialGymAttendNum = DataMgr.Instance.town.martialGymAttendNum;
         saveData.martialBelt = DataMgr.GetDataGameControl().town.martialBelt;
 
-        for (int i = 1; i < DataMgr.GetDataGameControl().town.isMenuLock.Length; i++)
+        for (int i = 0; i < DataMgr.GetDataGameControl().town.isMenuLock.Length; i++)
         {
-            // The mapping is inverted here: a locked menu (true) is saved as 0 and an unlocked one
-            // as 1. A reader must flip it back.
-            saveData.isMenuLockArr.Add(DataMgr.GetInstance().town.isMenuLock[i] == true ? 0 : 1);
+            // A locked menu (true) is saved as 1 and an unlocked one as 0.
+            saveData.isMenuLockArr.Add(DataMgr.GetInstance().town.isMenuLock[i] == true ? 1 : 0);
         }
 
-        for (int i = 1; i < DataMgr.GetDataGameControl().town.isMenuDone.Length; i++)
+        for (int i = 0; i < DataMgr.GetDataGameControl().town.isMenuDone.Length; i++)
         {
             saveData.isMenuDoneArr.Add(DataMgr.Instance.town.isMenuDone[i] == true ? 1 : 0);
         }
@@ -108,14 +104,14 @@ public class CloudSaveSerializer
             saveData.beggarItemArr.Add(DataMgr.Instance.town.buff.items[i].count);
         }
 
-        for (int i = 1; i < DataMgr.GetDataGameControl().town.buff.isWall.Length; i++)
+        for (int i = 0; i < DataMgr.GetDataGameControl().town.buff.isWall.Length; i++)
         {
             saveData.isWallArr.Add(DataMgr.GetInstance().town.buff.isWall[i]);
         }
 
         saveData.isSoldOut = DataMgr.Instance.town.shop.isSoldOut;
 
-        for (int i = 1; i < DataMgr.GetInstance().town.donate.donations.Length; i++)
+        for (int i = 0; i < DataMgr.GetInstance().town.donate.donations.Length; i++)
         {
             saveData.donateArr.Add(DataMgr.GetInstance().town.donate.donations[i].level);
         }
@@ -129,8 +125,8 @@ public class CloudSaveSerializer
 
         for (int i = 0; i < DataMgr.Instance.town.bank.products.Length; i++)
         {
-            // This is inverted as well: trueCheck true is saved as 0.
-            saveData.bankArr.Add(DataMgr.GetInstance().town.bank.products[i].trueCheck == true ? 0 : 1);
+            // trueCheck true is saved as 1.
+            saveData.bankArr.Add(DataMgr.GetInstance().town.bank.products[i].trueCheck == true ? 1 : 0);
         }
 
         saveData.leagueOverwatchLegendBestScore = DataMgr.GetDataGameControl().town.miniGame.leagueOverwatchLegendBestScore;
@@ -167,14 +163,14 @@ public class CloudSaveSerializer
         saveData.cashPerTabLevel = DataMgr.GetDataGameControl().main.cashUpgrade.perTabLevel;
         saveData.cashPerSecondsLevel = DataMgr.GetDataGameControl().main.cashUpgrade.perSecondsLevel;
 
-        for (int i = 1; i < DataMgr.GetInstance().town.cloth.clothCount; i++)
+        for (int i = 0; i < DataMgr.GetInstance().town.cloth.clothCount; i++)
         {
             saveData.stateArr.Add(DataMgr.GetInstance().town.cloth.clothes[i].state);
         }
 
         saveData.selectClothID = DataMgr.Instance.town.cloth.selectClothID;
 
-        for (int i = 1; i < DataMgr.GetInstance().town.farm.plantCount; i++)
+        for (int i = 0; i < DataMgr.GetInstance().town.farm.plantCount; i++)
         {
             saveData.plantOpenArr.Add(DataMgr.GetInstance().town.farm.plants[i].openState);
             saveData.plantCurrentTimeArr.Add(DataMgr.Instance.town.farm.plants[i].currentTime);
@@ -196,7 +192,7 @@ public class CloudSaveSerializer
         }
         saveData.eventNum = DataMgr.GetDataGameControl().main.eventNum;
 
-        for (int i = 1; i < DataMgr.GetInstance().main.doll.dolls.Length; i++)
+        for (int i = 0; i < DataMgr.GetInstance().main.doll.dolls.Length; i++)
         {
             saveData.dollArr.Add(DataMgr.GetInstance().main.doll.dolls[i]);
         }

@@ -24,13 +24,13 @@ public class CloudSaveSerializer
 		{
 			DataMgr.Instance.goldmana = cloudParserData.goldmana;
 		}
-		// A stored 1 becomes a locked (false) cartoon, and any other value becomes unlocked. The
+		// A stored 1 becomes an unlocked (true) cartoon, and any other value becomes locked. The
 		// target jagged array must be at least as large as the saved lists.
 		for (int i = 0; i < cloudParserData.isUnlockCartoonListArr.Count; i++)
 		{
 			for (int j = 0; j < cloudParserData.isUnlockCartoonListArr[i].isUnlockCartoonArr.Count; j++)
 			{
-				if (cloudParserData.isUnlockCartoonListArr[i].isUnlockCartoonArr[j] == 1)
+				if (cloudParserData.isUnlockCartoonListArr[i].isUnlockCartoonArr[j] != 1)
 				{
 					CartoonMgr.Instance.isUnlockCartoonArr[i][j] = false;
 				}
@@ -42,9 +42,7 @@ public class CloudSaveSerializer
 		}
 		DataMgr.Instance.main.introActive = cloudParserData.introActive;
 		DataMgr.Instance.main.beggarData.beggar.level = cloudParserData.beggarLevel;
-		// Index 0 is skipped, so slot 0 keeps its current level. The same applies to every loop
-		// below that starts at 1.
-		for (int k = 1; k < cloudParserData.albaLevelArr.Count; k++)
+		for (int k = 0; k < cloudParserData.albaLevelArr.Count; k++)
 		{
 			DataMgr.Instance.main.albaData.albaArr[k].level = cloudParserData.albaLevelArr[k];
 		}
@@ -52,27 +50,27 @@ public class CloudSaveSerializer
 		{
 			for (int m = 0; m < cloudParserData.wealthListArr[l].wealthArr.Count; m++)
 			{
-				// A cost is restored only for entries stored as 0. wealthCostArr must have at
+				// A cost is restored only for entries stored as 1. wealthCostArr must have at
 				// least as many entries as wealthArr.
-				if (cloudParserData.wealthListArr[l].wealthArr[m] == 0)
+				if (cloudParserData.wealthListArr[l].wealthArr[m] == 1)
 				{
-					DataMgr.Instance.main.wealthData.wealthArr[l][m].state = 0;
+					DataMgr.Instance.main.wealthData.wealthArr[l][m].state = 1;
 					DataMgr.Instance.main.wealthData.wealthArr[l][m].currentCost = cloudParserData.wealthListArr[l].wealthCostArr[m];
 				}
 				else
 				{
-					DataMgr.Instance.main.wealthData.wealthArr[l][m].state = cloudParserData.wealthListArr[l].wealthArr[m];
+					DataMgr.Instance.main.wealthData.wealthArr[l][m].state = 0;
 				}
 			}
 		}
 		for (int n = 0; n < cloudParserData.companyArr.Count; n++)
 		{
-			// A stored 1 restores state 0, the saved cost and the invest level. Any other value is
+			// A stored 1 restores state 1, the saved cost and the invest level. Any other value is
 			// copied as the state, and the invest level is reset to 0. companyCostArr and
 			// investLevelArr must be at least as long as companyArr.
 			if (cloudParserData.companyArr[n] == 1)
 			{
-				DataMgr.Instance.main.companyData.companyArr[n].state = 0;
+				DataMgr.Instance.main.companyData.companyArr[n].state = 1;
 				DataMgr.Instance.main.companyData.companyArr[n].currentCost = cloudParserData.companyCostArr[n];
 				DataMgr.Instance.main.companyData.investLevelArr[n] = cloudParserData.investLevelArr[n];
 			}
@@ -97,7 +95,7 @@ public class CloudSaveSerializer
 		DataMgr.Instance.town.cafeRepeatNum = cloudParserData.cafeRepeatNum;
 		DataMgr.Instance.town.martialGymAttendNum = cloudParserData.martialGymAttendNum;
 		DataMgr.Instance.town.martialBelt = cloudParserData.martialBelt;
-		for (int num2 = 1; num2 < cloudParserData.isMenuLockArr.Count; num2++)
+		for (int num2 = 0; num2 < cloudParserData.isMenuLockArr.Count; num2++)
 		{
 			if (cloudParserData.isMenuLockArr[num2] == 0)
 			{
@@ -105,14 +103,14 @@ public class CloudSaveSerializer
 			}
 			else
 			{
-				DataMgr.Instance.town.isMenuLock[num2] = false;
+				DataMgr.Instance.town.isMenuLock[num2] = true;
 			}
 		}
-		for (int num3 = 1; num3 < cloudParserData.isMenuDoneArr.Count; num3++)
+		for (int num3 = 0; num3 < cloudParserData.isMenuDoneArr.Count; num3++)
 		{
 			if (cloudParserData.isMenuDoneArr[num3] == 0)
 			{
-				DataMgr.Instance.town.isMenuDone[num3] = true;
+				DataMgr.Instance.town.isMenuDone[num3] = false;
 			}
 			else
 			{
@@ -150,7 +148,7 @@ public class CloudSaveSerializer
 			}
 			else
 			{
-				DataMgr.Instance.town.bankData.bankArr[num7].trueCheck = false;
+				DataMgr.Instance.town.bankData.bankArr[num7].trueCheck = true;
 			}
 		}
 		DataMgr.Instance.town.miniGameData.leagueOverwatchLegendBestScore = cloudParserData.leagueOverwatchLegendBestScore;
@@ -160,7 +158,7 @@ public class CloudSaveSerializer
 		// Times are parsed with the en-US culture so that the saved strings read the same on any
 		// device culture.
 		DataMgr.Instance.town.sleepData.startSleepTime = DateTime.Parse(cloudParserData.startSleepTime, CultureInfo.CreateSpecificCulture("en-US"));
-		for (int num8 = 1; num8 < cloudParserData.skillLevel.Count; num8++)
+		for (int num8 = 0; num8 < cloudParserData.skillLevel.Count; num8++)
 		{
 			DataMgr.Instance.main.beggarData.skillLevel[num8] = cloudParserData.skillLevel[num8];
 			// skillStartCoolTime must have at least as many entries as skillLevel.
@@ -188,7 +186,7 @@ public class CloudSaveSerializer
 		// clothArr must hold at least 88 entries.
 		if (cloudParserData.stateArr.Count != 0)
 		{
-			for (int num10 = 1; num10 < cloudParserData.stateArr.Count; num10++)
+			for (int num10 = 0; num10 < cloudParserData.stateArr.Count; num10++)
 			{
 				DataMgr.Instance.town.clothData.clothArr[num10].state = cloudParserData.stateArr[num10];
 			}
@@ -234,7 +232,7 @@ public class CloudSaveSerializer
 		}
 		DataMgr.Instance.main.eventNum = cloudParserData.eventNum;
 		DataMgr.Instance.town.firstInFarm = cloudParserData.firstInFarm;
-		for (int num15 = 1; num15 < cloudParserData.dollArr.Count; num15++)
+		for (int num15 = 0; num15 < cloudParserData.dollArr.Count; num15++)
 		{
 			DataMgr.Instance.main.dollData.dollArr[num15] = cloudParserData.dollArr[num15];
 		}

@@ -7,9 +7,7 @@ using UnityEngine;
 public class CloudSaveSerializer
 {
     /// <summary>
-    /// Reads state only, except for the UpdateDanceState call near the end. Some lists skip index 0
-    /// of their source array. For those, list position k holds source index k+1; for example,
-    /// bankArr[0] in the record is bank slot 1.
+    /// Reads state only, except for the UpdateDanceState call near the end.
     /// </summary>
     public string Serialize()
     {
@@ -30,9 +28,8 @@ public class CloudSaveSerializer
         for (int i = 0; i < CartoonMgr.Instance.cartoonTypeLength; i++)
         {
             IsUnlockCartoonList isUnlockList = new IsUnlockCartoonList();
-            // Starts at 1, so unlock slot 0 of each type is never saved. Flags are stored as 1 for
-            // true and 0 for false.
-            for (int j = 1; j < CartoonMgr.Instance.isUnlockCartoonArr[i].Length; j++)
+            // Flags are stored as 1 for true and 0 for false.
+            for (int j = 0; j < CartoonMgr.Instance.isUnlockCartoonArr[i].Length; j++)
             {
                 isUnlockList.isUnlockCartoonArr.Add(CartoonMgr.Instance.isUnlockCartoonArr[i][j] ?1:0);
             }
@@ -47,14 +44,12 @@ public class CloudSaveSerializer
             cpData.albaLevelArr.Add(DataMgr.GetInstance().main.albas.albaArr[j].level);
         }
 
-        // Both loops start at 1, so neither type 0 nor item 0 is saved. With 4 types and 5 items,
-        // the record holds 3 lists of 4 entries each.
-        for (int i = 1; i < DataMgr.GetInstance().main.wealth.wealthTypeCount; i++)
+        for (int i = 0; i < DataMgr.GetInstance().main.wealth.wealthTypeCount; i++)
         {
             WealthList wealthList = new WealthList();
             // State and cost are added together, so wealthArr[k] and wealthCostArr[k] describe the
             // same item.
-            for (int j = 1; j < DataMgr.GetCurrent().main.wealth.wealthItemCount; j++)
+            for (int j = 0; j < DataMgr.GetCurrent().main.wealth.wealthItemCount; j++)
             {
                 wealthList.wealthArr.Add(DataMgr.GetCurrent().main.wealth.wealthArr[i][j].state);
                 wealthList.wealthCostArr.Add(DataMgr.GetCurrent().main.wealth.wealthArr[i][j].currentCost);
@@ -72,8 +67,8 @@ public class CloudSaveSerializer
             cpData.investLevelArr.Add(DataMgr.GetInstance().main.company.investLevelArr[i]);
         }
 
-        // Country 0 is skipped. Total tax is stored separately after the loop.
-        for (int i = 1; i < DataMgr.GetCurrent().main.country.countryCount; i++)
+        // Total tax is stored separately after the loop.
+        for (int i = 0; i < DataMgr.GetCurrent().main.country.countryCount; i++)
         {
             cpData.countryArr.Add(DataMgr.GetCurrent().main.country.countryArr[i].state);
         }
@@ -109,15 +104,15 @@ public class CloudSaveSerializer
         {
             cpData.beggarItemArr.Add(DataMgr.GetInstance().town.buff.itemArr[i].count);
         }
-        // Wall slot 0 is skipped, while beggar item counts above keep every slot from 0.
-        for (int i = 1; i < DataMgr.GetInstance().town.buff.isWallArr.Length; i++)
+        // Wall flags, like beggar item counts above, keep every slot from 0.
+        for (int i = 0; i < DataMgr.GetInstance().town.buff.isWallArr.Length; i++)
         {
             cpData.isWallArr.Add(DataMgr.GetInstance().town.buff.isWallArr[i]);
         }
 
         cpData.isSoldOut = DataMgr.GetInstance().town.shop.isSoldOut;
 
-        for (int i = 1; i < DataMgr.GetInstance().town.donation.donateArr.Length; i++)
+        for (int i = 0; i < DataMgr.GetInstance().town.donation.donateArr.Length; i++)
         {
             cpData.donateArr.Add(DataMgr.GetInstance().town.donation.donateArr[i].level);
         }
@@ -128,7 +123,7 @@ public class CloudSaveSerializer
         cpData.totalDeposit = DataMgr.GetCurrent().town.bank.totalDeposit;
         cpData.interestRate = DataMgr.Instance.town.bank.interestRate;
         cpData.enterBankCount = DataMgr.GetCurrent().town.bank.enterCount;
-        for (int i = 1; i < DataMgr.GetInstance().town.bank.bankArr.Length; i++)
+        for (int i = 0; i < DataMgr.GetInstance().town.bank.bankArr.Length; i++)
         {
             cpData.bankArr.Add(DataMgr.Instance.town.bank.bankArr[i].trueCheck ?1:0);
         }
@@ -150,7 +145,7 @@ public class CloudSaveSerializer
         }
 
         //option.quests
-        for (int i = 1; i < DataMgr.GetInstance().option.quests.questArr.Length; i++)
+        for (int i = 0; i < DataMgr.GetInstance().option.quests.questArr.Length; i++)
         {
             cpData.questLevel.Add(DataMgr.Instance.option.quests.questArr[i].currentLevel);
         }
@@ -166,9 +161,9 @@ public class CloudSaveSerializer
         cpData.cashPerTabLevel = DataMgr.GetInstance().main.cashUpgrade.cashPerTabLevel;
         cpData.cashPerSecondsLevel = DataMgr.GetCurrent().main.cashUpgrade.cashPerSecondsLevel;
 
-        // The loop is bounded by clothCount rather than the array length, and it starts at 1. The
+        // The loop is bounded by clothCount rather than the array length. The
         // selected cloth ID is stored as is.
-        for (int i = 1; i < DataMgr.Instance.town.clothes.clothCount; i++)
+        for (int i = 0; i < DataMgr.Instance.town.clothes.clothCount; i++)
         {
             cpData.stateArr.Add(DataMgr.GetInstance().town.clothes.clothArr[i].state);
         }

@@ -36,9 +36,8 @@ public class CloudSaveSerializer
             // The outer loop starts at 0 here, so every cartoon type gets a list, including type
             // 0.
             IsUnlockCartoonList cartoonList = new IsUnlockCartoonList();
-            // j starts at 1, so element 0 of each cartoon row is never saved. A row of length 5
-            // yields 4 entries, and a row of length 1 yields an empty list that is still added.
-            for (int j = 1; j < CartoonMgr.Instance.isUnlockCartoonArr[i].Length; j++)
+            // A row of length 0 yields an empty list that is still added.
+            for (int j = 0; j < CartoonMgr.Instance.isUnlockCartoonArr[i].Length; j++)
                 cartoonList.isUnlockCartoonArr.Add(CartoonMgr.Instance.isUnlockCartoonArr[i][j] ? 1 : 0);
             data.isUnlockCartoonListArr.Add(cartoonList);
         }
@@ -49,16 +48,16 @@ public class CloudSaveSerializer
         data.beggarLevel = (int)DataMgr.Instance.main.beggar.info.level;
 
         // アルバイト
-        for (int i = 1; i < DataMgr.Instance.main.alba.albaCount; i++)
+        for (int i = 0; i < DataMgr.Instance.main.alba.albaCount; i++)
             data.albaLevelArr.Add((int)DataMgr.Instance.main.alba.albaArr[i].level);
 
         // 富豪
-        for (int i = 1; i < DataMgr.Instance.main.wealth.wealthTypeCount; i++)
+        for (int i = 0; i < DataMgr.Instance.main.wealth.wealthTypeCount; i++)
         {
             WealthList wealthList = new WealthList();
             // wealthArr and wealthCostArr grow together, so index k in both lists describes the
-            // same item. Each list holds wealthItemCount - 1 entries, with item 0 skipped.
-            for (int j = 1; j < DataMgr.Instance.main.wealth.wealthItemCount; j++)
+            // same item. Each list holds wealthItemCount entries.
+            for (int j = 0; j < DataMgr.Instance.main.wealth.wealthItemCount; j++)
             {
                 wealthList.wealthArr.Add((int)DataMgr.Instance.main.wealth.wealthArr[i][j].state);
                 wealthList.wealthCostArr.Add((double)DataMgr.Instance.main.wealth.wealthArr[i][j].currentCost);
@@ -67,17 +66,17 @@ public class CloudSaveSerializer
         }
 
         // 会社
-        for (int i = 1; i < DataMgr.Instance.main.company.companyCount; i++)
+        for (int i = 0; i < DataMgr.Instance.main.company.companyCount; i++)
         {
             // These three lists are filled in lockstep from the same index i, so entry k in each
-            // describes company k + 1. investLevelArr must have at least companyCount entries.
+            // describes company k. investLevelArr must have at least companyCount entries.
             data.companyArr.Add((int)DataMgr.Instance.main.company.companyArr[i].state);
             data.companyCostArr.Add((double)DataMgr.Instance.main.company.companyArr[i].currentCost);
             data.investLevelArr.Add((int)DataMgr.Instance.main.company.investLevelArr[i]);
         }
 
         // 海外進出
-        for (int i = 1; i < DataMgr.Instance.main.country.countryCount; i++)
+        for (int i = 0; i < DataMgr.Instance.main.country.countryCount; i++)
             data.countryArr.Add((int)DataMgr.Instance.main.country.countryArr[i].state);
         // The total tax is stored as double, like cash and the bank values.
         data.countryTotalTax = (double)DataMgr.Instance.main.country.totalTax;
@@ -99,7 +98,7 @@ public class CloudSaveSerializer
         data.martialBelt = (int)DataMgr.Instance.town.martialBelt;
 
         // 開店メニュー
-        for (int i = 1; i < DataMgr.Instance.town.isMenuLockArr.Length; i++)
+        for (int i = 0; i < DataMgr.Instance.town.isMenuLockArr.Length; i++)
             data.isMenuLockArr.Add(DataMgr.Instance.town.isMenuLockArr[i] ? 1 : 0);
         for (int i = 0; i < DataMgr.Instance.town.isMenuDoneArr.Length; i++)
             data.isMenuDoneArr.Add(DataMgr.Instance.town.isMenuDoneArr[i] ? 1 : 0);
@@ -109,8 +108,7 @@ public class CloudSaveSerializer
         data.tabBuffPoint = (int)DataMgr.Instance.town.beggar.tabBuffPoint;
         data.secondsBuffPoint = (int)DataMgr.Instance.town.beggar.secondsBuffPoint;
         data.rewardBuffPoint = (int)DataMgr.Instance.town.beggar.rewardBuffPoint;
-        // Item 0 is skipped, so only counts from index 1 up are kept.
-        for (int i = 1; i < DataMgr.Instance.town.beggar.itemArr.Length; i++)
+        for (int i = 0; i < DataMgr.Instance.town.beggar.itemArr.Length; i++)
             data.beggarItemArr.Add((int)DataMgr.Instance.town.beggar.itemArr[i].count);
         // Every wall flag is copied as-is, starting from index 0.
         for (int i = 0; i < DataMgr.Instance.town.beggar.isWallArr.Length; i++)
@@ -144,7 +142,7 @@ public class CloudSaveSerializer
         data.startSleepTime = DataMgr.Instance.town.sleep.startSleepTime.ToString("반환할 기부금이 없습니다");
 
         // 催眠術
-        for (int i = 1; i < DataMgr.Instance.main.beggar.skillLevels.Length; i++)
+        for (int i = 0; i < DataMgr.Instance.main.beggar.skillLevels.Length; i++)
         {
             data.skillLevel.Add((int)DataMgr.Instance.main.beggar.skillLevels[i]);
             // skillStartCoolTimes is indexed with the bound of skillLevels, so it must be at least
@@ -153,7 +151,7 @@ public class CloudSaveSerializer
         }
 
         // クエスト
-        for (int i = 1; i < DataMgr.Instance.option.quest.questArr.Length; i++)
+        for (int i = 0; i < DataMgr.Instance.option.quest.questArr.Length; i++)
         {
             data.questLevel.Add((int)DataMgr.Instance.option.quest.questArr[i].currentLevel);
         }
@@ -180,7 +178,7 @@ public class CloudSaveSerializer
         data.selectClothID = DataMgr.Instance.town.cloth.selectClothID;
 
         // 畑
-        for (int i = 1; i < DataMgr.Instance.town.farm.plantCount; i++)
+        for (int i = 0; i < DataMgr.Instance.town.farm.plantCount; i++)
         {
             data.plantOpenArr.Add((int)DataMgr.Instance.town.farm.plantArr[i].openState);
             data.plantCurrentTimeArr.Add((int)DataMgr.Instance.town.farm.plantArr[i].currentTime);
@@ -209,11 +207,11 @@ public class CloudSaveSerializer
         data.eventNum = DataMgr.Instance.main.eventNum;
 
         // 女の子
-        for (int i = 1; i < DataMgr.Instance.main.doll.dollArr.Length; i++)
+        for (int i = 0; i < DataMgr.Instance.main.doll.dollArr.Length; i++)
             data.dollArr.Add((int)DataMgr.Instance.main.doll.dollArr[i]);
 
         // 釣り
-        for (int i = 1; i < DataMgr.Instance.m_DataFish.fishTypeCount; i++)
+        for (int i = 0; i < DataMgr.Instance.m_DataFish.fishTypeCount; i++)
             data.FishesCount.Add(DataMgr.Instance.m_DataFish.GetFishCount(i));
         data.MadeFoodCount = DataMgr.Instance.m_DataFish.madeFoodCount;
 
@@ -254,9 +252,8 @@ public class CloudSaveSerializer
     }
 
     /// <summary>
-    /// Fills the same record as GetString with different loop starts. Cartoon types, restaurant
-    /// donations, event purchases and dances start at index 1 here. Skills, quests, dolls and fish
-    /// start at 0. A reader has to know which method produced the JSON to line up list indices.
+    /// Fills the same record as GetString with different loop starts. Event purchases and dances
+    /// start at index 1 here. Skills, quests, dolls and fish start at 0. A reader has to know which method produced the JSON to line up list indices.
     /// </summary>
     public string GetString2()
     {
@@ -275,10 +272,10 @@ public class CloudSaveSerializer
         data.isFirstCloudSaveAfterGoldManaAdd = true;
 
         // カートゥーン開放データ
-        for (int i = 1; i < CartoonMgr.Instance.cartoonTypeLength; i++)
+        for (int i = 0; i < CartoonMgr.Instance.cartoonTypeLength; i++)
         {
             IsUnlockCartoonList cartoonList = new IsUnlockCartoonList();
-            for (int j = 1; j < CartoonMgr.Instance.isUnlockCartoonArr[i].Length; j++)
+            for (int j = 0; j < CartoonMgr.Instance.isUnlockCartoonArr[i].Length; j++)
                 cartoonList.isUnlockCartoonArr.Add(CartoonMgr.Instance.isUnlockCartoonArr[i][j] ? 1 : 0);
             data.isUnlockCartoonListArr.Add(cartoonList);
         }
@@ -289,14 +286,14 @@ public class CloudSaveSerializer
         data.beggarLevel = (int)DataMgr.Instance.main.beggar.info.level;
 
         // アルバイト
-        for (int i = 1; i < DataMgr.Instance.main.alba.albaCount; i++)
+        for (int i = 0; i < DataMgr.Instance.main.alba.albaCount; i++)
             data.albaLevelArr.Add((int)DataMgr.Instance.main.alba.albaArr[i].level);
 
         // 富豪
-        for (int i = 1; i < DataMgr.Instance.main.wealth.wealthTypeCount; i++)
+        for (int i = 0; i < DataMgr.Instance.main.wealth.wealthTypeCount; i++)
         {
             WealthList wealthList = new WealthList();
-            for (int j = 1; j < DataMgr.Instance.main.wealth.wealthItemCount; j++)
+            for (int j = 0; j < DataMgr.Instance.main.wealth.wealthItemCount; j++)
             {
                 wealthList.wealthArr.Add((int)DataMgr.Instance.main.wealth.wealthArr[i][j].state);
                 wealthList.wealthCostArr.Add((double)DataMgr.Instance.main.wealth.wealthArr[i][j].currentCost);
@@ -305,7 +302,7 @@ public class CloudSaveSerializer
         }
 
         // 会社
-        for (int i = 1; i < DataMgr.Instance.main.company.companyCount; i++)
+        for (int i = 0; i < DataMgr.Instance.main.company.companyCount; i++)
         {
             data.companyArr.Add((int)DataMgr.Instance.main.company.companyArr[i].state);
             data.companyCostArr.Add((double)DataMgr.Instance.main.company.companyArr[i].currentCost);
@@ -313,7 +310,7 @@ public class CloudSaveSerializer
         }
 
         // 海外進出
-        for (int i = 1; i < DataMgr.Instance.main.country.countryCount; i++)
+        for (int i = 0; i < DataMgr.Instance.main.country.countryCount; i++)
             data.countryArr.Add((int)DataMgr.Instance.main.country.countryArr[i].state);
         data.countryTotalTax = (double)DataMgr.Instance.main.country.totalTax;
 
@@ -334,7 +331,7 @@ public class CloudSaveSerializer
         data.martialBelt = (int)DataMgr.Instance.town.martialBelt;
 
         // 開店メニュー
-        for (int i = 1; i < DataMgr.Instance.town.isMenuLockArr.Length; i++)
+        for (int i = 0; i < DataMgr.Instance.town.isMenuLockArr.Length; i++)
             data.isMenuLockArr.Add(DataMgr.Instance.town.isMenuLockArr[i] ? 1 : 0);
         for (int i = 0; i < DataMgr.Instance.town.isMenuDoneArr.Length; i++)
             data.isMenuDoneArr.Add(DataMgr.Instance.town.isMenuDoneArr[i] ? 1 : 0);
@@ -344,7 +341,7 @@ public class CloudSaveSerializer
         data.tabBuffPoint = (int)DataMgr.Instance.town.beggar.tabBuffPoint;
         data.secondsBuffPoint = (int)DataMgr.Instance.town.beggar.secondsBuffPoint;
         data.rewardBuffPoint = (int)DataMgr.Instance.town.beggar.rewardBuffPoint;
-        for (int i = 1; i < DataMgr.Instance.town.beggar.itemArr.Length; i++)
+        for (int i = 0; i < DataMgr.Instance.town.beggar.itemArr.Length; i++)
             data.beggarItemArr.Add((int)DataMgr.Instance.town.beggar.itemArr[i].count);
         for (int i = 0; i < DataMgr.Instance.town.beggar.isWallArr.Length; i++)
             data.isWallArr.Add(DataMgr.Instance.town.beggar.isWallArr[i]);
@@ -353,7 +350,7 @@ public class CloudSaveSerializer
         data.isSoldOut = DataMgr.Instance.town.deliveryMan.isSoldOut;
 
         // レストラン
-        for (int i = 1; i < DataMgr.Instance.town.restaurant.donateArr.Length; i++)
+        for (int i = 0; i < DataMgr.Instance.town.restaurant.donateArr.Length; i++)
             data.donateArr.Add((int)DataMgr.Instance.town.restaurant.donateArr[i].level);
         data.buyFood = DataMgr.Instance.town.restaurant.buyFood;
         data.donateFreeLevel = (int)DataMgr.Instance.town.restaurant.donateFreeLevel;
@@ -407,7 +404,7 @@ public class CloudSaveSerializer
         data.selectClothID = DataMgr.Instance.town.cloth.selectClothID;
 
         // 畑
-        for (int i = 1; i < DataMgr.Instance.town.farm.plantCount; i++)
+        for (int i = 0; i < DataMgr.Instance.town.farm.plantCount; i++)
         {
             data.plantOpenArr.Add((int)DataMgr.Instance.town.farm.plantArr[i].openState);
             data.plantCurrentTimeArr.Add((int)DataMgr.Instance.town.farm.plantArr[i].currentTime);

@@ -38,9 +38,8 @@ public class CloudSaveSerializer {
         for (int i = 0; i < DataMgr.GetInstance().main.alba.albaCount; i++) { 
 			data.albaLevelArr.Add((int)DataMgr.GetInstance().main.alba.albas[i].level);
 		}
-        // Only the type index skips 0 here. Every type keeps all wealthItemCount items, from index
-        // 0.
-        for (int i = 1; i < DataMgr.GetInstance().main.wealth.wealthTypeCount; i++) {
+        // Every type keeps all wealthItemCount items, from index 0.
+        for (int i = 0; i < DataMgr.GetInstance().main.wealth.wealthTypeCount; i++) {
 			
 			var newD = new WealthList();
             for (int j = 0; j < DataMgr.Instance.main.wealth.wealthItemCount; j++) {
@@ -52,14 +51,12 @@ public class CloudSaveSerializer {
 			data.wealthListArr.Add(newD);
         }
 
-        // Starts at 1, so a companyCount of 5 saves 4 entries per list. The other loops that start
-        // at 1 follow the same rule.
-        for (int i = 1; i < DataMgr.Get().main.company.companyCount; i++) {
+        for (int i = 0; i < DataMgr.Get().main.company.companyCount; i++) {
 			data.companyArr.Add((int)DataMgr.Get().main.company.companies[i].state);
 			data.companyCostArr.Add((double)DataMgr.GetInstance().main.company.companies[i].currentCost);
 			data.investLevelArr.Add((int)DataMgr.Instance.main.company.investLevels[i]);
         }
-        for (int i = 1; i < DataMgr.Get().main.country.countryCount; i++) {
+        for (int i = 0; i < DataMgr.Get().main.country.countryCount; i++) {
 			data.countryArr.Add((int)DataMgr.Instance.main.country.countries[i].state);
         }
 
@@ -85,15 +82,15 @@ public class CloudSaveSerializer {
         data.tabBuffPoint = (int)DataMgr.Instance.town.shop.tabBuffPoint;
         data.secondsBuffPoint = (int)DataMgr.Instance.town.shop.secondsBuffPoint;
         data.rewardBuffPoint = (int)DataMgr.GetInstance().town.shop.rewardBuffPoint;
-        for (int i = 1; i < DataMgr.Get().town.shop.items.Length; i++) {
+        for (int i = 0; i < DataMgr.Get().town.shop.items.Length; i++) {
 			data.beggarItemArr.Add((int)DataMgr.Instance.town.shop.items[i].count);
         }
-        for (int i = 1; i < DataMgr.Instance.town.shop.isWall.Length; i++) {
+        for (int i = 0; i < DataMgr.Instance.town.shop.isWall.Length; i++) {
 			data.isWallArr.Add(DataMgr.Get().town.shop.isWall[i]);
         }
 		data.isSoldOut = DataMgr.GetInstance().town.store.isSoldOut;
 
-        for (int i = 1; i < DataMgr.Get().town.donate.donates.Length; i++) {
+        for (int i = 0; i < DataMgr.Get().town.donate.donates.Length; i++) {
 			data.donateArr.Add((int)DataMgr.Instance.town.donate.donates[i].level);
         }
 		data.buyFood = DataMgr.GetInstance().town.donate.buyFood;
@@ -104,7 +101,7 @@ public class CloudSaveSerializer {
 		data.interestRate = (double)DataMgr.Instance.town.bank.interestRate;
 		data.enterBankCount = (int)DataMgr.Instance.town.bank.enterCount;
 
-        for (int i = 1; i < DataMgr.Instance.town.bank.bankItems.Length; i++) {
+        for (int i = 0; i < DataMgr.Instance.town.bank.bankItems.Length; i++) {
 			data.bankArr.Add(DataMgr.GetInstance().town.bank.bankItems[i].trueCheck ? 1 : 0);
         }
 
@@ -142,7 +139,7 @@ public class CloudSaveSerializer {
         }
         data.selectClothID = DataMgr.Instance.town.cloth.selectClothID;
 
-        for (int i = 1; i < DataMgr.Instance.town.farm.plantCount; i++) {
+        for (int i = 0; i < DataMgr.Instance.town.farm.plantCount; i++) {
 			data.plantOpenArr.Add((int)DataMgr.GetInstance().town.farm.plants[i].openState);
 			data.plantCurrentTimeArr.Add((int)DataMgr.Get().town.farm.plants[i].currentTime);
         }
@@ -166,7 +163,7 @@ public class CloudSaveSerializer {
 			data.dollArr.Add((int)DataMgr.Get().main.doll.dolls [i]);
 		}
 
-        for (int i = 1; i < DataMgr.GetInstance().m_DataFish.fishCount; i++) {
+        for (int i = 0; i < DataMgr.GetInstance().m_DataFish.fishCount; i++) {
             data.FishesCount.Add(DataMgr.Instance.m_DataFish.GetFishCount(i));
         }
         data.MadeFoodCount = DataMgr.Instance.m_DataFish.madeFoodCount;

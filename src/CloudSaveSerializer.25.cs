@@ -29,9 +29,7 @@ public class CloudSaveSerializer
             // JsonUtility cannot write a list of lists directly, so each row is wrapped in its own
             // object.
             IsUnlockCartoonList isUnlockCartoonList = new IsUnlockCartoonList();
-            // Index 0 is skipped, so each row has Length - 1 entries. With a row of length 5, four
-            // flags are written, and entry k belongs to slot k + 1.
-            for (int j = 1; j < CartoonMgr.Instance.isUnlockCartoonArr[i].Length; j++)
+            for (int j = 0; j < CartoonMgr.Instance.isUnlockCartoonArr[i].Length; j++)
             {
                 // Stored as 1 for unlocked and 0 for locked.
                 isUnlockCartoonList.isUnlockCartoonArr.Add(CartoonMgr.Instance.isUnlockCartoonArr[i][j] ? 1 : 0);
@@ -44,19 +42,18 @@ public class CloudSaveSerializer
 
         // 거지 레벨, 알바 레벨 데이터
         data.beggarLevel = DataMgr.Instance_Second().main.beggarStateData.beggarData.level;
-        // Starts at 1, so albaLevelArr holds albaDataLength - 1 levels, and entry k is alba k + 1.
-        for (int i = 1; i < DataMgr.Instance_Extra().main.albaManager.albaDataLength; i++)
+        for (int i = 0; i < DataMgr.Instance_Extra().main.albaManager.albaDataLength; i++)
         {
             data.albaLevelArr.Add(DataMgr.Instance_Extra().main.albaManager.albaData[i].level);
         }
 
         // 부동산 데이터
-        for (int i = 1; i < DataMgr.Instance.main.wealthManager.realEstateWealthDataArrLength; i++)
+        for (int i = 0; i < DataMgr.Instance.main.wealthManager.realEstateWealthDataArrLength; i++)
         {
-            // One wrapper per real estate group from index 1 up. Its two lists run in parallel,
-            // one entry per slot from index 1.
+            // One wrapper per real estate group. Its two lists run in parallel,
+            // one entry per slot.
             WealthList wealthList = new WealthList();
-            for (int j = 1; j < DataMgr.Instance.main.wealthManager.maxWealthDataCount; j++)
+            for (int j = 0; j < DataMgr.Instance.main.wealthManager.maxWealthDataCount; j++)
             {
                 // The state enum is saved as its integer value, so renumbering or reordering that
                 // enum changes how old saves read back.
@@ -100,15 +97,14 @@ public class CloudSaveSerializer
 
         for (int i = 0; i < DataMgr.Instance_Second().town.isMenuLockArr.Length; i++)
         {
-            // Stored inverted: true becomes 0 and false becomes 1. The restore must flip it back
-            // the same way.
-            data.isMenuLockArr.Add(DataMgr.Instance.town.isMenuLockArr[i] ? 0 : 1);
+            // Stored as 1 for true and 0 for false.
+            data.isMenuLockArr.Add(DataMgr.Instance.town.isMenuLockArr[i] ? 1 : 0);
         }
 
         for (int i = 0; i < DataMgr.Instance_Second().town.isMenuDone.Length; i++)
         {
-            // Same inverted mapping as isMenuLockArr.
-            data.isMenuDoneArr.Add(DataMgr.Instance_Extra().town.isMenuDone[i] ? 0 : 1);
+            // Same mapping as isMenuLockArr.
+            data.isMenuDoneArr.Add(DataMgr.Instance_Extra().town.isMenuDone[i] ? 1 : 0);
         }
 
         data.extraPoint = DataMgr.Instance.town.globalBuffManager.extraPoint;
@@ -121,8 +117,7 @@ public class CloudSaveSerializer
             data.beggarItemArr.Add(DataMgr.Instance_Second().town.globalBuffManager.beggarItem[i].count);
         }
 
-        // Slot 0 of isWall is not saved.
-        for (int i = 1; i < DataMgr.Instance_Second().town.globalBuffManager.isWall.Length; i++)
+        for (int i = 0; i < DataMgr.Instance_Second().town.globalBuffManager.isWall.Length; i++)
         {
             data.isWallArr.Add(DataMgr.Instance_Second().town.globalBuffManager.isWall[i]);
         }
@@ -154,9 +149,9 @@ public class CloudSaveSerializer
 
         data.startSleepTime = DataMgr.Instance_Second().town.sleepManager.sleepTime.ToString("Burj Khalifa");
 
-        // Starts at 1. The level list and the cooldown list are written as a pair, so both get
-        // Length - 1 entries in the same order.
-        for (int i = 1; i < DataMgr.Instance.main.beggarStateData.skillLevelArr.Length; i++)
+        // The level list and the cooldown list are written as a pair, so both get
+        // Length entries in the same order.
+        for (int i = 0; i < DataMgr.Instance.main.beggarStateData.skillLevelArr.Length; i++)
         {
             data.skillLevel.Add((int)DataMgr.Instance.main.beggarStateData.skillLevelArr[i]);
             data.skillStartCoolTime.Add(DataMgr.Instance.main.beggarStateData.skillCoolTimeArr[i].ToString("."));
@@ -180,8 +175,7 @@ public class CloudSaveSerializer
         data.cashPerTabLevel = DataMgr.Instance_Extra().main.cashMultiplierData.cashPerTabLevel;
         data.cashPerSecondsLevel = DataMgr.Instance_Extra().main.cashMultiplierData.cashPerSecondsLevel;
 
-        // Slot 0 is skipped, so entry k is space k + 1.
-        for (int i = 1; i < DataMgr.Instance_Extra().town.spaceDataForStack.spaceDataLength; i++)
+        for (int i = 0; i < DataMgr.Instance_Extra().town.spaceDataForStack.spaceDataLength; i++)
         {
             data.stateArr.Add(DataMgr.Instance_Second().town.spaceDataForStack.spaceDataArr[i].state);
         }
@@ -221,8 +215,7 @@ public class CloudSaveSerializer
             data.dollArr.Add((int)DataMgr.Instance_Second().main.dollCollectionManager.isDollGet[i]);
         }
 
-        // Fish ids start at 1, so FishesCount[k] is the count for fish k + 1.
-        for (int i = 1; i < DataMgr.Instance.m_DataFish.fishCount; i++)
+        for (int i = 0; i < DataMgr.Instance.m_DataFish.fishCount; i++)
         {
             data.FishesCount.Add(DataMgr.Instance_Second().m_DataFish.GetFishCount(i));
         }

@@ -27,12 +27,11 @@ public class CloudSaveSerializer
         else
             DataMgr.Instance.goldmana = cloudParserData.goldmana;
 
-        // Several loops start at 1 and never read slot 0, so the target's slot 0 keeps its current
-        // value. Each save index is written to the same index in the target. A save list longer
-        // than its target array throws partway through.
-        for (int i = 1; i < cloudParserData.isUnlockCartoonListArr.Count; i++)
+        // Each save index is written to the same index in the target. A save list longer than its
+        // target array throws partway through.
+        for (int i = 0; i < cloudParserData.isUnlockCartoonListArr.Count; i++)
         {
-            for (int j = 1; j < cloudParserData.isUnlockCartoonListArr[i].isUnlockCartoonArr.Count; j++)
+            for (int j = 0; j < cloudParserData.isUnlockCartoonListArr[i].isUnlockCartoonArr.Count; j++)
             {
                 // A stored 0 means locked, and any other value means unlocked.
                 if (cloudParserData.isUnlockCartoonListArr[i].isUnlockCartoonArr[j] == 0)
@@ -45,13 +44,13 @@ public class CloudSaveSerializer
         DataMgr.Instance.main.PFIBDOMLOAP = cloudParserData.introActive;
         DataMgr.Instance.main.ECPFAJFMFKE.JJHNPFEKIML.level = cloudParserData.beggarLevel;
 
-        for (int i = 1; i < cloudParserData.albaLevelArr.Count; i++)
+        for (int i = 0; i < cloudParserData.albaLevelArr.Count; i++)
         {
             DataMgr.__BB_OBFUSCATOR_0().main.MNDNFKEHPLH.FJPGECKBJBP[i].level = cloudParserData.albaLevelArr[i];
         }
 
-        // The outer index starts at 1 but the inner one starts at 0.
-        for (int i = 1; i < cloudParserData.wealthListArr.Count; i++)
+        // Both indexes start at 0.
+        for (int i = 0; i < cloudParserData.wealthListArr.Count; i++)
         {
             for (int j = 0; j < cloudParserData.wealthListArr[i].wealthArr.Count; j++)
             {
@@ -102,7 +101,7 @@ public class CloudSaveSerializer
         DataMgr.__BB_OBFUSCATOR_18().town.IDLECLLNJGO = cloudParserData.martialGymAttendNum;
         DataMgr.__BB_OBFUSCATOR_0().town.HMBJGJMFPAA = cloudParserData.martialBelt;
 
-        for (int i = 1; i < cloudParserData.isMenuLockArr.Count; i++)
+        for (int i = 0; i < cloudParserData.isMenuLockArr.Count; i++)
         {
             if (cloudParserData.isMenuLockArr[i] == 1)
                 DataMgr.Instance.town.ACPIGFBJIDN[i] = true;
@@ -128,7 +127,7 @@ public class CloudSaveSerializer
             DataMgr.__BB_OBFUSCATOR_0().town.JNPLHINPAHL.DLFCICDPBGP[i].count = cloudParserData.beggarItemArr[i];
         }
 
-        for (int i = 1; i < cloudParserData.isWallArr.Count; i++)
+        for (int i = 0; i < cloudParserData.isWallArr.Count; i++)
         {
             DataMgr.__BB_OBFUSCATOR_0().town.JNPLHINPAHL.MILKAKELBHE[i] = cloudParserData.isWallArr[i];
         }
@@ -148,7 +147,7 @@ public class CloudSaveSerializer
         DataMgr.Instance.town.ANCCPDFDJPL.JHABMOPHDPF = cloudParserData.interestRate;
         DataMgr.__BB_OBFUSCATOR_18().town.ANCCPDFDJPL.IMJOOKKLIAN = cloudParserData.enterBankCount;
 
-        for (int i = 1; i < cloudParserData.bankArr.Count; i++)
+        for (int i = 0; i < cloudParserData.bankArr.Count; i++)
         {
             if (cloudParserData.bankArr[i] == 1)
                 DataMgr.Instance.town.ANCCPDFDJPL.FMFHCLNGLFE[i].trueCheck = true;
@@ -166,7 +165,7 @@ public class CloudSaveSerializer
         // well.
         DataMgr.Instance.town.MGBGKCKHIOK.LLMNCMEIOIP = DateTime.Parse(cloudParserData.startSleepTime, System.Globalization.CultureInfo.CreateSpecificCulture("kr-KR"));
 
-        for (int i = 1; i < cloudParserData.skillLevel.Count; i++)
+        for (int i = 0; i < cloudParserData.skillLevel.Count; i++)
         {
             DataMgr.__BB_OBFUSCATOR_0().main.ECPFAJFMFKE.HKFKAOAJKML[i] = cloudParserData.skillLevel[i];
             // skillStartCoolTime is read with the same index, so it must be at least as long as
@@ -195,7 +194,7 @@ public class CloudSaveSerializer
 
         if (cloudParserData.stateArr.Count > 0)
         {
-            for (int i = 1; i < cloudParserData.stateArr.Count; i++)
+            for (int i = 0; i < cloudParserData.stateArr.Count; i++)
             {
                 DataMgr.__BB_OBFUSCATOR_0().town.OHGOMKEOAPF.NNADHGLDFKJ[i].state = cloudParserData.stateArr[i];
             }
@@ -207,7 +206,7 @@ public class CloudSaveSerializer
         // with time 0. The target must hold at least eight entries.
         if (cloudParserData.plantOpenArr.Count > 0)
         {
-            for (int i = 1; i < cloudParserData.plantOpenArr.Count; i++)
+            for (int i = 0; i < cloudParserData.plantOpenArr.Count; i++)
             {
                 // plantCurrentTimeArr is read in parallel and must be at least as long as
                 // plantOpenArr.
@@ -217,7 +216,7 @@ public class CloudSaveSerializer
         }
         else
         {
-            // Unlike the branch above, this reset includes slot 0.
+            // Like the branch above, this reset includes slot 0.
             for (int i = 0; i < 8; i++)
             {                
                 DataMgr.__BB_OBFUSCATOR_0().town.EKDFEGIPCOL.MEPOANJGOAN[i].openState = 0;

@@ -21,9 +21,8 @@ public class CloudSaveSerializer {
         for (int i = 0; i < CartoonMgr.Instance.cartoonTypeLength; i++)
         {
             IsUnlockCartoonList tmpList = new IsUnlockCartoonList();
-            // Index 0 of each cartoon row is skipped, so list entry k holds slot k+1. A row of
-            // length 5 gives 4 entries, written as 1 for unlocked and 0 for locked.
-            for (int j = 1; j < CartoonMgr.Instance.isUnlockCartoonArr[i].Length; j++)
+            // Each entry is written as 1 for unlocked and 0 for locked.
+            for (int j = 0; j < CartoonMgr.Instance.isUnlockCartoonArr[i].Length; j++)
             {
                 tmpList.isUnlockCartoonArr.Add(CartoonMgr.Instance.isUnlockCartoonArr[i][j] ? 1 : 0);
             }
@@ -41,9 +40,9 @@ public class CloudSaveSerializer {
             data.albaLevelArr.Add((int)DataMgr.Instance.main.albaGroup.albaArr[i].level);
         }
 
-        // Row 0 is skipped. albaCount 4 gives rows 1 to 3. Each row's two lists stay parallel, one
+        // Each row's two lists stay parallel, one
         // state and one cost per wealth entry.
-        for (int i = 1; i < DataMgr.Instance.main.wealthGroup.albaCount; i++)
+        for (int i = 0; i < DataMgr.Instance.main.wealthGroup.albaCount; i++)
         {
             WealthList tmpList = new WealthList();
             for (int j = 0; j < DataMgr.Instance.main.wealthGroup.wealthCount; j++)
@@ -54,9 +53,9 @@ public class CloudSaveSerializer {
             data.wealthListArr.Add(tmpList);
         }
 
-        // Entry 0 is skipped. The three lists stay parallel, so investArr and investLevelArr both
+        // The three lists stay parallel, so investArr and investLevelArr both
         // need at least groupCount entries.
-        for (int i = 1; i < DataMgr.Instance.main.investGroup.groupCount; i++)
+        for (int i = 0; i < DataMgr.Instance.main.investGroup.groupCount; i++)
         {
             data.companyArr.Add((int)DataMgr.Instance.main.investGroup.investArr[i].state);
             data.companyCostArr.Add((double)DataMgr.Instance.main.investGroup.investArr[i].currentCost);
@@ -79,9 +78,8 @@ public class CloudSaveSerializer {
         data.martialGymAttendNum = (int)DataMgr.Instance.town.guildAttendance;
         data.martialBelt = (int)DataMgr.Instance.town.guildBelt;
 
-        // Index 0 is skipped here, but isMenuDone below keeps every index. The two lists are
-        // offset by one against each other.
-        for (int i = 1; i < DataMgr.Instance.town.isTownMenuLock.Length; i++)
+        // Like isMenuDone below, this keeps every index.
+        for (int i = 0; i < DataMgr.Instance.town.isTownMenuLock.Length; i++)
         {
             data.isMenuLockArr.Add(DataMgr.Instance.town.isTownMenuLock[i] ? 1 : 0);
         }
@@ -120,8 +118,8 @@ public class CloudSaveSerializer {
         
         for (int i = 0; i < DataMgr.Instance.town.bankGroup.bankArr.Length;i++)
         {
-            // This mapping is inverted: trueCheck writes 0, otherwise 1.
-            data.bankArr.Add(DataMgr.Instance.town.bankGroup.bankArr[i].trueCheck ? 0 : 1);
+            // trueCheck writes 1, otherwise 0.
+            data.bankArr.Add(DataMgr.Instance.town.bankGroup.bankArr[i].trueCheck ? 1 : 0);
         }
 
         data.leagueOverwatchLegendBestScore = (int)DataMgr.Instance.town.miniGameGroup.leagueBestScore;
@@ -132,14 +130,14 @@ public class CloudSaveSerializer {
         data.startSleepTime = DataMgr.Instance.town.sleep.startSleepTime.ToString("Hungary");
 
         // Skill
-        for (int i = 1; i < DataMgr.Instance.main.skillGroup.skillLevelArr.Length; i++)
+        for (int i = 0; i < DataMgr.Instance.main.skillGroup.skillLevelArr.Length; i++)
         {
             data.skillLevel.Add((int)DataMgr.Instance.main.skillGroup.skillLevelArr[i]);
             data.skillStartCoolTime.Add(DataMgr.Instance.main.skillGroup.skillCoolTimeArr[i].ToString("btn_showMovie"));
         }
 
         // Quest
-        for (int i = 1; i < DataMgr.Instance.option.questGroup.questArr.Length; i++)
+        for (int i = 0; i < DataMgr.Instance.option.questGroup.questArr.Length; i++)
         {
             data.questLevel.Add((int)DataMgr.Instance.option.questGroup.questArr[i].currentLevel);
         }
@@ -158,16 +156,15 @@ public class CloudSaveSerializer {
         data.cashPerTabLevel = (int)DataMgr.Instance.main.cashUpgrade.tabLevel;
         data.cashPerSecondsLevel = (int)DataMgr.Instance.main.cashUpgrade.secondsLevel;
 
-        // Entry 0 is skipped, so stateArr entry k is cloth k+1.
-        for (int i = 1; i < DataMgr.Instance.town.clothGroup.clothCount; i++)
+        for (int i = 0; i < DataMgr.Instance.town.clothGroup.clothCount; i++)
         {
             data.stateArr.Add(DataMgr.Instance.town.clothGroup.clothArr[i].state);
         }
 
         data.selectClothID = DataMgr.Instance.town.clothGroup.selectClothID;
 
-        // Plant 0 is skipped. The open-state and time lists stay parallel.
-        for(int i = 1; i < DataMgr.Instance.town.plantFarm.plantCount; i++)
+        // The open-state and time lists stay parallel.
+        for(int i = 0; i < DataMgr.Instance.town.plantFarm.plantCount; i++)
         {
             data.plantOpenArr.Add((int)DataMgr.Instance.town.plantFarm.plantArr[i].openState);
             data.plantCurrentTimeArr.Add((int)DataMgr.Instance.town.plantFarm.plantArr[i].currentTime);

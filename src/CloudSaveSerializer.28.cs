@@ -31,7 +31,7 @@ public class CloudSaveSerializer
 
 		for (int i = 0; i < parserData.isUnlockCartoonListArr.Count; i++)
 		{
-			for (int j = 1; j < parserData.isUnlockCartoonListArr[i].isUnlockCartoonArr.Count; j++) // 0은 비워둬, 1순번부터
+			for (int j = 0; j < parserData.isUnlockCartoonListArr[i].isUnlockCartoonArr.Count; j++)
 			{
 				// Only 0 locks a cartoon. Any other stored value unlocks it.
 				if (parserData.isUnlockCartoonListArr [i].isUnlockCartoonArr [j] == 0) {
@@ -46,7 +46,7 @@ public class CloudSaveSerializer
 
 		DataMgr.GetInstance().main.beggar.beggarStat.level = parserData.beggarLevel;
 
-		for (int i = 1; i < parserData.albaLevelArr.Count; i++) // 0은 비워둬, 1순번부터
+		for (int i = 0; i < parserData.albaLevelArr.Count; i++)
 		{			
 			DataMgr.GetInstance().main.alba.albaArr[i].level = parserData.albaLevelArr[i];
 		}
@@ -66,7 +66,7 @@ public class CloudSaveSerializer
 		}
 
 		for (int i = 0; i < parserData.companyArr.Count; i++) {
-			// An unowned company gets its raw stored state and its invest level reset to 1. Only
+			// An unowned company gets its raw stored state and its invest level reset to 0. Only
 			// owned ones take the saved cost and level.
 			if (parserData.companyArr [i] == 1) {
 				DataMgr.GetInstance().main.company.companyArr[i].state = 1;
@@ -74,7 +74,7 @@ public class CloudSaveSerializer
 				DataMgr.GetInstance().main.company.investLevelArr[i] = parserData.investLevelArr [i];
 			} else {
 				DataMgr.Instance.main.company.companyArr[i].state = parserData.companyArr[i];
-				DataMgr.GetInstance().main.company.investLevelArr[i] = 1;
+				DataMgr.GetInstance().main.company.investLevelArr[i] = 0;
 			}
 		}
 
@@ -105,7 +105,7 @@ public class CloudSaveSerializer
 			}			
 		}
 
-		for (int i = 1; i < parserData.isMenuDoneArr.Count; i++) {
+		for (int i = 0; i < parserData.isMenuDoneArr.Count; i++) {
 			if (parserData.isMenuDoneArr [i] == 1) {
 				DataMgr.Instance.town.isMenuDoneArr[i] = true;
 			} else {
@@ -117,9 +117,7 @@ public class CloudSaveSerializer
 		DataMgr.GetInstance().town.buff.tabBuffPoint = parserData.tabBuffPoint;
 		DataMgr.Instance.town.buff.secondsBuffPoint = parserData.secondsBuffPoint;
 		DataMgr.GetInstance().town.buff.rewardBuffPoint = parserData.rewardBuffPoint;
-		// Slot 0 is skipped here and in the other loops that start at 1, so that slot keeps its
-		// in-memory value.
-		for (int i = 1; i < parserData.beggarItemArr.Count; i++) {
+		for (int i = 0; i < parserData.beggarItemArr.Count; i++) {
 			DataMgr.GetInstance().town.buff.beggarItemArr[i].count = parserData.beggarItemArr[i];
 		}
 
@@ -129,7 +127,7 @@ public class CloudSaveSerializer
 
 		DataMgr.GetInstance().town.store.isSoldOut = parserData.isSoldOut;
 
-		for (int i = 1; i < parserData.donateArr.Count; i++) {
+		for (int i = 0; i < parserData.donateArr.Count; i++) {
 			DataMgr.GetInstance().town.donateinfo.donateArr[i].level = parserData.donateArr[i];
 		}
 		DataMgr.GetInstance().town.donateinfo.buyFood = parserData.buyFood;
@@ -196,7 +194,7 @@ public class CloudSaveSerializer
 
 		// 행운의 이장님
 		if (parserData.plantOpenArr.Count > 1) {
-			for (int i = 1; i < parserData.plantOpenArr.Count; i++) {
+			for (int i = 0; i < parserData.plantOpenArr.Count; i++) {
 				DataMgr.GetInstance().town.shop.plantArr[i].openState = parserData.plantOpenArr[i];
 				DataMgr.GetInstance().town.shop.plantArr[i].currentTime = parserData.plantCurrentTimeArr[i];
 			}
@@ -223,11 +221,11 @@ public class CloudSaveSerializer
 
 		DataMgr.GetInstance().town.firstInFarm = parserData.firstInFarm;
 
-		for (int i = 1; i < parserData.dollArr.Count; i++) {
+		for (int i = 0; i < parserData.dollArr.Count; i++) {
 			DataMgr.GetInstance().main.doll.dollArr[i] = parserData.dollArr[i];
 		}
 
-		for (int i = 1; i < parserData.FishesCount.Count; i++) {
+		for (int i = 0; i < parserData.FishesCount.Count; i++) {
 			DataMgr.GetInstance().m_DataFish.Fish_AddDataByIndex(i, parserData.FishesCount[i]);
 		}
 		DataMgr.Instance.m_DataFish.m_MadeFoodCount = parserData.MadeFoodCount;

@@ -26,40 +26,37 @@ public class CloudSaveSerializer
 		// This method sets the flag to true and the comparison variant sets it to false. It is the
 		// only constant that differs between the two.
 		parserData.isFirstCloudSaveAfterGoldManaAdd = true;
-		// The outer loop starts at 0, so every cartoon type gets a list. The inner loop starts at
-		// 1, so column 0 of each row is dropped: a row of length 4 gives 3 entries.
+		// The outer loop starts at 0, so every cartoon type gets a list.
 		for (int i = 0; i < CartoonMgr.Instance.cartoonTypeLength; i++) {
 			var temp = new IsUnlockCartoonList ();
-			for (int j = 1; j < CartoonMgr.Instance.isUnlockCartoonArr [i].Length; j++) {
+			for (int j = 0; j < CartoonMgr.Instance.isUnlockCartoonArr [i].Length; j++) {
 				temp.isUnlockCartoonArr.Add (CartoonMgr.Instance.isUnlockCartoonArr [i] [j] ? 1 : 0);
 			}
 			parserData.isUnlockCartoonListArr.Add (temp);
 		}
 		parserData.introActive = DataMgr.Instance.main.PFIBDOMLOAP;
 		parserData.beggarLevel = DataMgr.GetInstance ().main.ECPFAJFMFKE.JJHNPFEKIML.level;
-		// Starting at 1 skips element 0. With a bound of 5, albaLevelArr gets 4 levels, and
-		// albaLevelArr[0] holds element 1.
-		for (int i = 1; i < DataMgr.Instance.main.MNDNFKEHPLH.KADEHOCOGBA; i++) {
+		for (int i = 0; i < DataMgr.Instance.main.MNDNFKEHPLH.KADEHOCOGBA; i++) {
 			parserData.albaLevelArr.Add (DataMgr.GetInstance ().main.MNDNFKEHPLH.FJPGECKBJBP [i].level);
 		}
-		// Each row from index 1 becomes one WealthList. wealthArr and wealthCostArr are filled in
+		// Each row becomes one WealthList. wealthArr and wealthCostArr are filled in
 		// the same inner step, so entry k in one always pairs with entry k in the other.
-		for (int i = 1; i < DataMgr.GetInstance ().main.EDKLPGLKFBH.DEEOLJAGGIK; i++) {
+		for (int i = 0; i < DataMgr.GetInstance ().main.EDKLPGLKFBH.DEEOLJAGGIK; i++) {
 			var temp = new WealthList ();
-			for (int j = 1; j < DataMgr.Instance.main.EDKLPGLKFBH.NMNABMAJKND; j++) {
+			for (int j = 0; j < DataMgr.Instance.main.EDKLPGLKFBH.NMNABMAJKND; j++) {
 				temp.wealthArr.Add (DataMgr.Instance.main.EDKLPGLKFBH.EIOAMIAPLIH [i] [j].state);
 				temp.wealthCostArr.Add (DataMgr.GetInstance ().main.EDKLPGLKFBH.EIOAMIAPLIH [i] [j].currentCost);
 			}
 			parserData.wealthListArr.Add (temp);
 		}
 		// The three lists are parallel: each i appends once to each, so position k in all three
-		// means source index k+1. Appending to only one list would break that pairing.
-		for (int i = 1; i < DataMgr.GetInstance ().main.CBNAGGEOHDG.HBALHFECACE; i++) {
+		// means source index k. Appending to only one list would break that pairing.
+		for (int i = 0; i < DataMgr.GetInstance ().main.CBNAGGEOHDG.HBALHFECACE; i++) {
 			parserData.companyArr.Add (DataMgr.Instance.main.CBNAGGEOHDG.BHDOCADBOID [i].state);
 			parserData.companyCostArr.Add (DataMgr.GetInstance ().main.CBNAGGEOHDG.BHDOCADBOID [i].currentCost);
 			parserData.investLevelArr.Add (DataMgr.Instance.main.CBNAGGEOHDG.MBFHFNCGHBO [i]);
 		}
-		for (int i = 1; i < DataMgr.GetInstance ().main.FIPICKIPGEJ.AKECCAOMKOE; i++) {
+		for (int i = 0; i < DataMgr.GetInstance ().main.FIPICKIPGEJ.AKECCAOMKOE; i++) {
 			parserData.countryArr.Add (DataMgr.Instance.main.FIPICKIPGEJ.OAMHLODHGFG [i].state);	
 		}
 		parserData.countryTotalTax = DataMgr.GetInstance ().main.FIPICKIPGEJ.PEGCGPHPFNN;
@@ -73,7 +70,7 @@ public class CloudSaveSerializer
 		parserData.martialGymAttendNum = DataMgr.Instance.town.IDLECLLNJGO;
 		parserData.martialBelt = DataMgr.Instance.town.HMBJGJMFPAA;
 		for (int i = 0; i < DataMgr.Instance.town.ACPIGFBJIDN.Length; i++) {			
-			parserData.isMenuLockArr.Add (DataMgr.Instance.town.ACPIGFBJIDN [i] ? 0 : 1);	
+			parserData.isMenuLockArr.Add (DataMgr.Instance.town.ACPIGFBJIDN [i] ? 1 : 0);	
 		}
 		for (int i = 0; i < DataMgr.Instance.town.ECOFPMINDBF.Length; i++) {			
 			parserData.isMenuDoneArr.Add (DataMgr.Instance.town.ECOFPMINDBF [i] ? 1 : 0);	
@@ -98,7 +95,7 @@ public class CloudSaveSerializer
 		parserData.totalDeposit = DataMgr.GetInstance ().town.ANCCPDFDJPL.NIFEIPMIOBH;
 		parserData.interestRate = DataMgr.Instance.town.ANCCPDFDJPL.JHABMOPHDPF;
 		parserData.enterBankCount = DataMgr.GetInstance ().town.ANCCPDFDJPL.IMJOOKKLIAN;
-		for (int i = 1; i < DataMgr.Instance.town.ANCCPDFDJPL.FMFHCLNGLFE.Length; i++) {
+		for (int i = 0; i < DataMgr.Instance.town.ANCCPDFDJPL.FMFHCLNGLFE.Length; i++) {
 			parserData.bankArr.Add (DataMgr.GetInstance ().town.ANCCPDFDJPL.FMFHCLNGLFE [i].trueCheck ? 1 : 0);
 		}
 		parserData.leagueOverwatchLegendBestScore = DataMgr.GetInstance ().town.CLGJCKPADBO.IFIGGCPMHPE;
@@ -109,14 +106,13 @@ public class CloudSaveSerializer
 		// parse it with the same format.
 		parserData.startSleepTime = DataMgr.Instance.town.MGBGKCKHIOK.LLMNCMEIOIP.ToString ("오솔길");
 
-		// skillLevel and skillStartCoolTime are parallel and both skip index 0, so entry k in each
-		// is skill k+1.
-		for (int i = 1; i < DataMgr.Instance.main.ECPFAJFMFKE.HKFKAOAJKML.Length; i++) {
+		// skillLevel and skillStartCoolTime are parallel, so entry k in each is skill k.
+		for (int i = 0; i < DataMgr.Instance.main.ECPFAJFMFKE.HKFKAOAJKML.Length; i++) {
 			parserData.skillLevel.Add (DataMgr.Instance.main.ECPFAJFMFKE.HKFKAOAJKML [i]);
 			parserData.skillStartCoolTime.Add (DataMgr.GetInstance ().main.ECPFAJFMFKE.NOLBPLBIHIC [i].ToString ("画面を長く押していると\n自動でクリックします。 （１０回／秒）"));
 		}
 
-		for (int i = 1; i < DataMgr.GetInstance ().option.JJOMPANJCOB.BCHECPGCJLO.Length; i++) {			
+		for (int i = 0; i < DataMgr.GetInstance ().option.JJOMPANJCOB.BCHECPGCJLO.Length; i++) {			
 			parserData.questLevel.Add (DataMgr.GetInstance ().option.JJOMPANJCOB.BCHECPGCJLO [i].currentLevel);
 		}
 		parserData.parkGameBestScore = (float)DataMgr.GetInstance ().town.GALPFOPHAGA;
@@ -129,14 +125,14 @@ public class CloudSaveSerializer
 		}
 		parserData.cashPerTabLevel = DataMgr.Instance.main.AOJGKNELNKP.JHEMINJAGNF;
 		parserData.cashPerSecondsLevel = DataMgr.GetInstance ().main.AOJGKNELNKP.FNCJPJNPBJM;
-		for (int i = 1; i < DataMgr.Instance.town.OHGOMKEOAPF.LIEJJHOCALP; i++) {
+		for (int i = 0; i < DataMgr.Instance.town.OHGOMKEOAPF.LIEJJHOCALP; i++) {
 			parserData.stateArr.Add (DataMgr.Instance.town.OHGOMKEOAPF.NNADHGLDFKJ [i].state);
 		}
 		parserData.selectClothID = DataMgr.GetInstance ().town.OHGOMKEOAPF.OLBDDGNCJAN;
 
-		// plantOpenArr and plantCurrentTimeArr are appended together from index 1, so they stay
+		// plantOpenArr and plantCurrentTimeArr are appended together, so they stay
 		// the same length and stay aligned.
-		for (int i = 1; i < DataMgr.Instance.town.EKDFEGIPCOL.AOJFBMBGDFF; i++) {
+		for (int i = 0; i < DataMgr.Instance.town.EKDFEGIPCOL.AOJFBMBGDFF; i++) {
 			parserData.plantOpenArr.Add (DataMgr.GetInstance ().town.EKDFEGIPCOL.MEPOANJGOAN [i].openState);
 			parserData.plantCurrentTimeArr.Add (DataMgr.GetInstance ().town.EKDFEGIPCOL.MEPOANJGOAN [i].currentTime);
 		}
@@ -223,18 +219,17 @@ public class CloudSaveSerializer
 		parserData.isFirstCloudSaveAfterGoldManaAdd = false;
 		for (int i = 0; i < CartoonMgr.Instance.cartoonTypeLength; i++) {
 			var temp = new IsUnlockCartoonList ();
-			for (int j = 1; j < CartoonMgr.Instance.isUnlockCartoonArr [i].Length; j++) {
+			for (int j = 0; j < CartoonMgr.Instance.isUnlockCartoonArr [i].Length; j++) {
 				temp.isUnlockCartoonArr.Add (CartoonMgr.Instance.isUnlockCartoonArr [i] [j] ? 1 : 0);
 			}
 			parserData.isUnlockCartoonListArr.Add (temp);
 		}
 		parserData.introActive = DataMgr.GetInstance ().main.PFIBDOMLOAP;
 		parserData.beggarLevel = DataMgr.Instance.main.ECPFAJFMFKE.JJHNPFEKIML.level;
-		// Same rule as in MakeSaveJson: starting at 1 leaves out element 0.
-		for (int i = 1; i < DataMgr.GetInstance ().main.MNDNFKEHPLH.KADEHOCOGBA; i++) {
+		for (int i = 0; i < DataMgr.GetInstance ().main.MNDNFKEHPLH.KADEHOCOGBA; i++) {
 			parserData.albaLevelArr.Add (DataMgr.Instance.main.MNDNFKEHPLH.FJPGECKBJBP [i].level);
 		}
-		for (int i = 1; i < DataMgr.Instance.main.EDKLPGLKFBH.DEEOLJAGGIK; i++) {
+		for (int i = 0; i < DataMgr.Instance.main.EDKLPGLKFBH.DEEOLJAGGIK; i++) {
 			var temp = new WealthList ();
 			for (int j = 0; j < DataMgr.GetInstance ().main.EDKLPGLKFBH.NMNABMAJKND; j++) {
 				temp.wealthArr.Add (DataMgr.GetInstance ().main.EDKLPGLKFBH.EIOAMIAPLIH [i] [j].state);
@@ -242,7 +237,7 @@ public class CloudSaveSerializer
 			}
 			parserData.wealthListArr.Add (temp);
 		}
-		for (int i = 1; i < DataMgr.Instance.main.CBNAGGEOHDG.HBALHFECACE; i++) {
+		for (int i = 0; i < DataMgr.Instance.main.CBNAGGEOHDG.HBALHFECACE; i++) {
 			parserData.companyArr.Add (DataMgr.GetInstance ().main.CBNAGGEOHDG.BHDOCADBOID [i].state);
 			parserData.companyCostArr.Add (DataMgr.Instance.main.CBNAGGEOHDG.BHDOCADBOID [i].currentCost);
 			parserData.investLevelArr.Add (DataMgr.GetInstance ().main.CBNAGGEOHDG.MBFHFNCGHBO [i]);
@@ -293,7 +288,7 @@ public class CloudSaveSerializer
 		parserData.findCostBestTime = DataMgr.Instance.town.CLGJCKPADBO.CACDLGEADAP;
 		parserData.matchGameBestTime = DataMgr.GetInstance ().town.CLGJCKPADBO.EMEGEFMJBNO;
 		parserData.startSleepTime = DataMgr.GetInstance ().town.MGBGKCKHIOK.LLMNCMEIOIP.ToString ("image_profile");
-		for (int i = 1; i < DataMgr.GetInstance ().main.ECPFAJFMFKE.HKFKAOAJKML.Length; i++) {
+		for (int i = 0; i < DataMgr.GetInstance ().main.ECPFAJFMFKE.HKFKAOAJKML.Length; i++) {
 			parserData.skillLevel.Add (DataMgr.Instance.main.ECPFAJFMFKE.HKFKAOAJKML [i]);
 			parserData.skillStartCoolTime.Add (DataMgr.Instance.main.ECPFAJFMFKE.NOLBPLBIHIC [i].ToString ("Some staffs are turning into zombies."));
 		}
@@ -308,12 +303,12 @@ public class CloudSaveSerializer
 		}
 		parserData.cashPerTabLevel = DataMgr.Instance.main.AOJGKNELNKP.JHEMINJAGNF;
 		parserData.cashPerSecondsLevel = DataMgr.Instance.main.AOJGKNELNKP.FNCJPJNPBJM;
-		for (int i = 1; i < DataMgr.GetInstance ().town.OHGOMKEOAPF.LIEJJHOCALP; i++) {
+		for (int i = 0; i < DataMgr.GetInstance ().town.OHGOMKEOAPF.LIEJJHOCALP; i++) {
 			parserData.stateArr.Add (DataMgr.Instance.town.OHGOMKEOAPF.NNADHGLDFKJ [i].state);
 		}
 		parserData.selectClothID = DataMgr.GetInstance ().town.OHGOMKEOAPF.OLBDDGNCJAN;
 
-		for (int i = 1; i < DataMgr.GetInstance ().town.EKDFEGIPCOL.AOJFBMBGDFF; i++) {
+		for (int i = 0; i < DataMgr.GetInstance ().town.EKDFEGIPCOL.AOJFBMBGDFF; i++) {
 			parserData.plantOpenArr.Add (DataMgr.Instance.town.EKDFEGIPCOL.MEPOANJGOAN [i].openState);
 			parserData.plantCurrentTimeArr.Add (DataMgr.GetInstance ().town.EKDFEGIPCOL.MEPOANJGOAN [i].currentTime);
 		}

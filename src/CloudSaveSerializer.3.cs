@@ -15,10 +15,9 @@ public class CloudSaveSerializer {
         saveData.drawPoint = DataMgr.Instance.main.drawPoint;
         // Every save written here carries false for this flag, whatever it held before.
         saveData.isFirstCloudSaveAfterGoldManaAdd = false;
-        // Starts at 1, so type 0 is never saved and list entry k holds type k+1. For example,
-        // cartoonTypeLength 4 gives three entries for types 1 to 3. Loading must use the same
-        // offset. Other loops below start at 0 instead, so check each one before changing it.
-        for (int i = 1; i < CartoonMgr.Instance.cartoonTypeLength; i++) {
+        // Loops below start at 0 except the event purchase loop, so check each one before changing
+        // it.
+        for (int i = 0; i < CartoonMgr.Instance.cartoonTypeLength; i++) {
           // JsonUtility cannot write a list of lists directly, so each inner list goes inside a
           // wrapper object such as this one or WealthList.
           IsUnlockCartoonList tempCartoonData = new IsUnlockCartoonList();
@@ -30,7 +29,7 @@ public class CloudSaveSerializer {
       }
         saveData.introActive = DataMgr.GetInstance().main.introActive;
         saveData.beggarLevel = DataMgr.GetData().main.beggar.info.level;
-        for (int i = 1; i < DataMgr.Instance.main.alba.albaLength; i++) {
+        for (int i = 0; i < DataMgr.Instance.main.alba.albaLength; i++) {
             saveData.albaLevelArr.Add(DataMgr.GetInstance().main.alba.albaArr[i].level);
         }
         for (int i = 0; i < DataMgr.GetData().main.wealth.groupLength; i++) {
@@ -44,13 +43,13 @@ public class CloudSaveSerializer {
             }
             saveData.wealthListArr.Add(wealthList);
         }
-        // These three lists grow together, so entry k in each refers to company k+1.
-        for (int i = 1; i < DataMgr.Instance.main.company.companyLength; i++) {
+        // These three lists grow together, so entry k in each refers to company k.
+        for (int i = 0; i < DataMgr.Instance.main.company.companyLength; i++) {
             saveData.companyArr.Add((int)DataMgr.Instance.main.company.companyArr[i].state);
             saveData.companyCostArr.Add(DataMgr.Instance.main.company.companyArr[i].currentCost);
             saveData.investLevelArr.Add((int)DataMgr.GetData().main.company.investLevelArr[i]);
         }
-        for (int i = 1; i < DataMgr.GetData().main.country.countryLength; i++) {
+        for (int i = 0; i < DataMgr.GetData().main.country.countryLength; i++) {
             saveData.countryArr.Add((int)DataMgr.GetData().main.country.countryArr[i].state);
         }
         saveData.countryTotalTax = DataMgr.GetData().main.country.totalTax;
@@ -65,9 +64,7 @@ public class CloudSaveSerializer {
         for (int i = 0; i < DataMgr.Instance.town.isMenuLockArr.Length; i++) {
             saveData.isMenuLockArr.Add(DataMgr.Instance.town.isMenuLockArr[i] == true ? 1 : 0);
         }
-        // Unlike isMenuLockArr above, this one skips index 0, so the two saved lists differ in
-        // length by one.
-        for (int i = 1; i < DataMgr.Instance.town.isMenuDoneArr.Length; i++) {
+        for (int i = 0; i < DataMgr.Instance.town.isMenuDoneArr.Length; i++) {
             saveData.isMenuDoneArr.Add(DataMgr.Instance.town.isMenuDoneArr[i] == true ? 1 : 0);
         }
         // Where a source value has a fractional part, the int cast drops it.
@@ -78,11 +75,11 @@ public class CloudSaveSerializer {
         for (int i = 0; i < DataMgr.GetInstance().town.buff.itemArr.Length; i++) {
             saveData.beggarItemArr.Add((int)DataMgr.Instance.town.buff.itemArr[i].count);
         }
-        for (int i = 1; i < DataMgr.Instance.town.buff.isWallArr.Length; i++) {
+        for (int i = 0; i < DataMgr.Instance.town.buff.isWallArr.Length; i++) {
             saveData.isWallArr.Add(DataMgr.GetInstance().town.buff.isWallArr[i]);
         }
         saveData.isSoldOut = DataMgr.GetData().town.store.isSoldOut;
-        for (int i = 1; i < DataMgr.Instance.town.donate.donateArr.Length; i++) {
+        for (int i = 0; i < DataMgr.Instance.town.donate.donateArr.Length; i++) {
             saveData.donateArr.Add(DataMgr.GetInstance().town.donate.donateArr[i].level);
         }
         saveData.buyFood = DataMgr.Instance.town.donate.buyFood;
@@ -91,7 +88,7 @@ public class CloudSaveSerializer {
         saveData.totalDeposit = DataMgr.Instance.town.bank.totalDeposit;
         saveData.interestRate = DataMgr.Instance.town.bank.interestRate;
         saveData.enterBankCount = DataMgr.Instance.town.bank.enterBankCount;
-        for (int i = 1; i < DataMgr.GetData().town.bank.bankArr.Length; i++) {
+        for (int i = 0; i < DataMgr.GetData().town.bank.bankArr.Length; i++) {
             saveData.bankArr.Add(DataMgr.GetData().town.bank.bankArr[i].trueCheck == true ? 1 : 0);
         }
         saveData.leagueOverwatchLegendBestScore = DataMgr.Instance.town.miniGame.leagueOverwatchLegendBestScore;
@@ -121,7 +118,7 @@ public class CloudSaveSerializer {
             saveData.stateArr.Add(DataMgr.GetData().town.cloth.clothArr[i].state);
         }
         saveData.selectClothID = (int)DataMgr.GetData().town.cloth.selectClothID;
-        for (int i = 1; i < DataMgr.GetData().town.farm.plantLength; i++) {
+        for (int i = 0; i < DataMgr.GetData().town.farm.plantLength; i++) {
             saveData.plantOpenArr.Add((int)DataMgr.Instance.town.farm.plantArr[i].openState);
             saveData.plantCurrentTimeArr.Add(DataMgr.GetInstance().town.farm.plantArr[i].currentTime);
         }
@@ -137,7 +134,7 @@ public class CloudSaveSerializer {
             saveData.eventTime = DataMgr.Instance.main.eventTime.ToString();
         }
         saveData.eventNum = DataMgr.GetData().main.eventNum;
-        for (int i = 1; i < DataMgr.GetData().main.doll.dollArr.Length; i++) {
+        for (int i = 0; i < DataMgr.GetData().main.doll.dollArr.Length; i++) {
             saveData.dollArr.Add((int)DataMgr.GetInstance().main.doll.dollArr[i]);
         }
         for (int i = 0; i < DataMgr.Instance.m_DataFish.fishLength; i++) {

@@ -38,18 +38,16 @@ public class CloudSaveSerializer
 		}
 		data.introActive = DataMgr.Instance.main.introActive;
 		data.beggarLevel = DataMgr.Instance.main.beggar.status.level;
-		// Starts at index 1, so slot 0 is never saved; an albaCount of 5 gives 4 levels, and
-		// restoring must shift them by one.
-		for (int i = 1; i < DataMgr.GetInstance().main.alba.albaCount; i++)
+		for (int i = 0; i < DataMgr.GetInstance().main.alba.albaCount; i++)
 		{
 			data.albaLevelArr.Add(DataMgr.GetCurrent().main.alba.albas[i].level);
 		}
-		// Rows and columns both start at 1: a 4-by-5 grid gives 3 WealthList entries of 4 states
-		// and 4 costs each.
-		for (int i = 1; i < DataMgr.GetInstance().main.wealth.rowCount; i++)
+		// A 4-by-5 grid gives 4 WealthList entries of 5 states
+		// and 5 costs each.
+		for (int i = 0; i < DataMgr.GetInstance().main.wealth.rowCount; i++)
 		{
 			WealthList wealthList = new WealthList();
-			for (int j = 1; j < DataMgr.Instance.main.wealth.columnCount; ++j)
+			for (int j = 0; j < DataMgr.Instance.main.wealth.columnCount; ++j)
 			{
 				wealthList.wealthArr.Add(DataMgr.GetInstance().main.wealth.items[i][j].state);
 				wealthList.wealthCostArr.Add(DataMgr.GetCurrent().main.wealth.items[i][j].currentCost);
@@ -77,12 +75,11 @@ public class CloudSaveSerializer
 		data.cafeRepeatNum = DataMgr.Instance.town.cafeRepeatNum;
 		data.martialGymAttendNum = DataMgr.GetInstance().town.martialGymAttendNum;
 		data.martialBelt = DataMgr.Instance.town.martialBelt;
-		// Slot 0 of the menu flags is skipped here and in the done-flag loop below.
-		for (int i = 1; i < DataMgr.Instance.town.isMenuLock.Length; i++)
+		for (int i = 0; i < DataMgr.Instance.town.isMenuLock.Length; i++)
 		{
 			data.isMenuLockArr.Add((DataMgr.Instance.town.isMenuLock[i] == true) ? 1 : 0);
 		}
-		for (int i = 1; i < DataMgr.GetInstance().town.isMenuDone.Length; i++)
+		for (int i = 0; i < DataMgr.GetInstance().town.isMenuDone.Length; i++)
 		{
 			data.isMenuDoneArr.Add((DataMgr.Instance.town.isMenuDone[i] == true) ? 1 : 0); 
 		}
@@ -99,7 +96,7 @@ public class CloudSaveSerializer
 			data.isWallArr.Add(DataMgr.GetCurrent().town.buff.isWall[i]);
 		}
 		data.isSoldOut = DataMgr.Instance.town.store.isSoldOut;
-		for (int i = 1; i < DataMgr.GetInstance().town.donate.donations.Length; ++i)
+		for (int i = 0; i < DataMgr.GetInstance().town.donate.donations.Length; ++i)
 		{
 			data.donateArr.Add(DataMgr.GetInstance().town.donate.donations[i].level);  
 		}
@@ -126,7 +123,7 @@ public class CloudSaveSerializer
 			data.skillLevel.Add(DataMgr.Instance.main.beggar.skillLevels[i]);
 			data.skillStartCoolTime.Add(DataMgr.GetInstance().main.beggar.skillStartCoolTimes[i].ToString("午後 "));
 		}
-		for (int i = 1; i < DataMgr.GetInstance().option.quest.quests.Length; i++)
+		for (int i = 0; i < DataMgr.GetInstance().option.quest.quests.Length; i++)
 		{
 			data.questLevel.Add(DataMgr.Instance.option.quest.quests[i].currentLevel);
 		}
@@ -148,7 +145,7 @@ public class CloudSaveSerializer
 		}
 		data.selectClothID = DataMgr.GetInstance().town.cloth.selectClothID;
 
-		for (int i = 1; i < DataMgr.Instance.town.farm.plantCount; ++i)
+		for (int i = 0; i < DataMgr.Instance.town.farm.plantCount; ++i)
 		{
 			data.plantOpenArr.Add(DataMgr.Instance.town.farm.plants[i].openState);
 			data.plantCurrentTimeArr.Add(DataMgr.GetCurrent().town.farm.plants[i].currentTime); 

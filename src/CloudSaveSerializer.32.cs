@@ -53,15 +53,13 @@ public class CloudSaveSerializer
         DataMgr.Instance.main.beggar.beggarInfo.level = (ObscuredInt)bundle.beggarLevel;
 
         //알바
-        for (int i = 1; i < bundle.albaLevelArr.Count; i++)
+        for (int i = 0; i < bundle.albaLevelArr.Count; i++)
         {
-            // Like most loops here, this starts at 1, so index 0 is never restored and keeps
-            // whatever value it already had.
             DataMgr.Instance.main.alba.albaArr[i].level = (ObscuredInt)bundle.albaLevelArr[i];
         }
 
         //재테크
-        for (int i = 1; i < bundle.wealthListArr.Count; i++)
+        for (int i = 0; i < bundle.wealthListArr.Count; i++)
         {
             for (int j = 0; j < bundle.wealthListArr[i].wealthArr.Count; j++)
             {
@@ -79,7 +77,7 @@ public class CloudSaveSerializer
         }
 
         //컴퍼니
-        for (int i = 1; i < bundle.companyArr.Count; i++)
+        for (int i = 0; i < bundle.companyArr.Count; i++)
         {
             // Only state 1 restores the cost and the invest level. Any other state is copied as
             // is, and the invest level is reset to 0 while currentCost is left unchanged.
@@ -97,7 +95,7 @@ public class CloudSaveSerializer
         }
 
 		//나라
-		for(int i = 1; i < bundle.countryArr.Count; i++)
+		for(int i = 0; i < bundle.countryArr.Count; i++)
         {
             DataMgr.Instance.main.country.countryArr[i].state = (ObscuredInt)bundle.countryArr[i];
 		}
@@ -132,7 +130,7 @@ public class CloudSaveSerializer
 		}
 
 		// As in isMenuLockArr above, 0 means not done.
-		for (int i = 1; i < bundle.isMenuDoneArr.Count; i++)
+		for (int i = 0; i < bundle.isMenuDoneArr.Count; i++)
 		{
 			if (bundle.isMenuDoneArr[i] == 0)
 			{
@@ -150,7 +148,7 @@ public class CloudSaveSerializer
 		DataMgr.Instance.town.pub.secondsBuffPoint = (ObscuredInt)bundle.secondsBuffPoint;
 		DataMgr.Instance.town.pub.rewardBuffPoint = (ObscuredInt)bundle.rewardBuffPoint;
 
-		// Unlike most loops here, this one and the wall loop below start at index 0.
+		// This one and the wall loop below start at index 0.
 		for (int i = 0; i < bundle.beggarItemArr.Count; i++)
         {
 			DataMgr.Instance.town.pub.beggarItemArr[i].count = (ObscuredInt)bundle.beggarItemArr[i];
@@ -164,7 +162,7 @@ public class CloudSaveSerializer
 		DataMgr.Instance.town.shop.isSoldOut = bundle.isSoldOut;
 
 		//기부
-		for (int i =1; i<bundle.donateArr.Count; i++)
+		for (int i =0; i<bundle.donateArr.Count; i++)
         {
 			DataMgr.Instance.town.donate.donateArr[i].level = (ObscuredInt)bundle.donateArr[i];
         }
@@ -177,7 +175,7 @@ public class CloudSaveSerializer
 		DataMgr.Instance.town.bank.interestRate = (ObscuredDouble)bundle.interestRate;
 		DataMgr.Instance.town.bank.enterBankCount =  (ObscuredInt)bundle.enterBankCount;
 
-		for (int i =1; i < bundle.bankArr.Count; i++)
+		for (int i =0; i < bundle.bankArr.Count; i++)
         {
 			// Only the value 1 sets trueCheck. Any other value clears it.
 			if (bundle.bankArr[i] == 1)
@@ -200,7 +198,7 @@ public class CloudSaveSerializer
 		DataMgr.Instance.town.sleep.startSleepTime =  DateTime.Parse(bundle.startSleepTime, CultureInfo.CreateSpecificCulture("１兆"));
 		
 		//기술
-		for (int i = 1; i < bundle.skillLevel.Count; i++)
+		for (int i = 0; i < bundle.skillLevel.Count; i++)
 		{
 			DataMgr.Instance.main.beggar.skillLevel[i] = (ObscuredInt)bundle.skillLevel[i];
             // The cooldown list is read with the skill list's index, so skillStartCoolTime must be
@@ -234,7 +232,7 @@ public class CloudSaveSerializer
 		// An empty list leaves the wardrobe untouched. selectClothID below is restored either way.
 		if (bundle.stateArr.Count != 0)
 		{
-			for (int i = 1; i < bundle.stateArr.Count; i++)
+			for (int i = 0; i < bundle.stateArr.Count; i++)
 			{
 				DataMgr.Instance.town.wardrobe.clothArr[i].state = bundle.stateArr[i];
 			}
@@ -244,7 +242,7 @@ public class CloudSaveSerializer
 		// plantCurrentTimeArr is read with plantOpenArr's count, so it must be at least as long.
 		if (bundle.plantOpenArr.Count > 0)
 		{
-			for (int i = 1; i < bundle.plantOpenArr.Count;i++)
+			for (int i = 0; i < bundle.plantOpenArr.Count;i++)
             {
 				DataMgr.Instance.town.farm.plantArr[i].openState = (ObscuredInt)bundle.plantOpenArr[i];
 				DataMgr.Instance.town.farm.plantArr[i].currentTime = (ObscuredInt)bundle.plantCurrentTimeArr[i];
@@ -271,13 +269,13 @@ public class CloudSaveSerializer
 		DataMgr.Instance.town.firstInFarm = bundle.firstInFarm;
 
 		//인형뽑기
-		for (int i = 1; i < bundle.dollArr.Count;i++)
+		for (int i = 0; i < bundle.dollArr.Count;i++)
         {
 			DataMgr.Instance.main.clawMachine.dollArr[i] = (ObscuredInt)bundle.dollArr[i];
         }
 
 		//물고기
-		for (int i = 1; i < bundle.FishesCount.Count; i++)
+		for (int i = 0; i < bundle.FishesCount.Count; i++)
 		{
             DataMgr.Instance.m_DataFish.SetFishCount(i, bundle.FishesCount[i]);
 		}

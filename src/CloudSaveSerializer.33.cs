@@ -32,23 +32,23 @@ public class CloudSaveSerializer {
         }
         parser.introActive = DataMgr.Instance.main.introActive;
         parser.beggarLevel = DataMgr.GetInst().main.skillData.beggarUpgrade.level;
-        for (int i = 1; i < DataMgr.Instance.main.albaUpgradeData.upgradeLength; i++)
+        for (int i = 0; i < DataMgr.Instance.main.albaUpgradeData.upgradeLength; i++)
         {
             parser.albaLevelArr.Add(DataMgr.Instance.main.albaUpgradeData.upgrade[i].level);
         }
-        // Both wealth loops skip index 0. With count 3 and wealthLength 4 this gives 2 WealthList
-        // objects of 3 entries each. The state and cost lists stay parallel.
-        for (int i = 1; i < DataMgr.GetInst().main.wealthData.count; i++)
+        // With count 3 and wealthLength 4 this gives 3 WealthList
+        // objects of 4 entries each. The state and cost lists stay parallel.
+        for (int i = 0; i < DataMgr.GetInst().main.wealthData.count; i++)
         {
             WealthList wealthList = new WealthList();
-            for (int j = 1; j < DataMgr.GetInst().main.wealthData.wealthLength; j++)
+            for (int j = 0; j < DataMgr.GetInst().main.wealthData.wealthLength; j++)
             {
                 wealthList.wealthArr.Add(DataMgr.GetInst().main.wealthData.wealth[i][j].state);
                 wealthList.wealthCostArr.Add(DataMgr.GetInst().main.wealthData.wealth[i][j].currentCost);
             }
             parser.wealthListArr.Add(wealthList);
         }
-        // Starts at 0, unlike most loops here. The three company lists are filled in step and
+        // Starts at 0. The three company lists are filled in step and
         // always come out companyCount long. investLevel must have at least companyCount items.
         for (int i = 0; i < DataMgr.Instance.main.companyData.companyCount; i++)
         {
@@ -56,7 +56,7 @@ public class CloudSaveSerializer {
             parser.companyCostArr.Add(DataMgr.Instance.main.companyData.company[i].currentCost);
             parser.investLevelArr.Add(DataMgr.GetInst().main.companyData.investLevel[i]);
         }
-        for (int i = 1; i < DataMgr.Instance.main.countryData.wealthCountryLength; i++)
+        for (int i = 0; i < DataMgr.Instance.main.countryData.wealthCountryLength; i++)
         {
             parser.countryArr.Add(DataMgr.GetInst().main.countryData.wealthCountry[i].state);
         }
@@ -69,11 +69,11 @@ public class CloudSaveSerializer {
         parser.cafeRepeatNum = DataMgr.GetInst().town.cafeRepeatNum;
         parser.martialGymAttendNum = DataMgr.GetInst().town.martialGymAttendNum;
         parser.martialBelt = DataMgr.GetInst().town.martialBelt;
-        for (int i = 1; i < DataMgr.Instance.town.isMenuLock.Length; i++)
+        for (int i = 0; i < DataMgr.Instance.town.isMenuLock.Length; i++)
         {
             parser.isMenuLockArr.Add(DataMgr.GetInst().town.isMenuLock[i] == true ? 1 : 0);
         }
-        for (int i = 1; i < DataMgr.GetInst().town.isMenuDone.Length; i++)
+        for (int i = 0; i < DataMgr.GetInst().town.isMenuDone.Length; i++)
         {
             parser.isMenuDoneArr.Add(DataMgr.GetInst().town.isMenuDone[i] == true ? 1 : 0);
         }
@@ -81,7 +81,7 @@ public class CloudSaveSerializer {
         parser.tabBuffPoint = DataMgr.Instance.town.extraData.tabBuffPoint;
         parser.secondsBuffPoint = DataMgr.GetInst().town.extraData.secondsBuffPoint;
         parser.rewardBuffPoint = DataMgr.Instance.town.extraData.rewardBuffPoint;
-        for (int i = 1; i < DataMgr.GetInst().town.extraData.beggarItem.Length; i++)
+        for (int i = 0; i < DataMgr.GetInst().town.extraData.beggarItem.Length; i++)
         {
             parser.beggarItemArr.Add(DataMgr.GetInst().town.extraData.beggarItem[i].count);
         }
@@ -91,7 +91,7 @@ public class CloudSaveSerializer {
             parser.isWallArr.Add(DataMgr.GetInst().town.extraData.isWall[i]);
         }
         parser.isSoldOut = DataMgr.GetInst().town.bakeryData.isSoldOut;
-        for (int i = 1; i < DataMgr.GetInst().town.templeData.donate.Length; i++)
+        for (int i = 0; i < DataMgr.GetInst().town.templeData.donate.Length; i++)
         {
             parser.donateArr.Add(DataMgr.Instance.town.templeData.donate[i].level);
         }
@@ -132,7 +132,7 @@ public class CloudSaveSerializer {
         }
         parser.cashPerTabLevel = DataMgr.GetInst().main.cashPerTabData.cashPerTabLevel;
         parser.cashPerSecondsLevel = DataMgr.GetInst().main.cashPerTabData.cashPerSecondsLevel;
-        for (int i = 1; i < DataMgr.Instance.town.shopData.shopTypeLength; i++)
+        for (int i = 0; i < DataMgr.Instance.town.shopData.shopTypeLength; i++)
         {
             parser.stateArr.Add(DataMgr.GetInst().town.shopData.shopType[i].state);
         }
@@ -159,7 +159,7 @@ public class CloudSaveSerializer {
             parser.eventTime = DataMgr.Instance.main.eventTime.ToString("여행 갈 생각을 하니 벌써부터 마음이 설레인다.");
         }
         parser.eventNum = DataMgr.Instance.main.eventNum;
-        for (int i = 1; i < DataMgr.GetInst().main.enemyData.buff.Length; i++)
+        for (int i = 0; i < DataMgr.GetInst().main.enemyData.buff.Length; i++)
         {
             parser.dollArr.Add(DataMgr.GetInst().main.enemyData.buff[i]);
         }

@@ -19,16 +19,14 @@ public class CloudSaveSerializer {
         userObject.isFirstCloudSaveAfterGoldManaAdd = false;
 
         // 만화 해금 정보
-        for(int i = 1; i < CartoonMgr.Instance.cartoonTypeLength; i++) {
+        for(int i = 0; i < CartoonMgr.Instance.cartoonTypeLength; i++) {
             // JsonUtility cannot serialize a list of lists, so each cartoon type's flags go in
-            // their own wrapper object. Type index 0 is skipped, so list entry k belongs to
-            // cartoon type k+1.
+            // their own wrapper object.
             IsUnlockCartoonList isUnlockCartoonList = new IsUnlockCartoonList();
 
             for (int j = 0; j < CartoonMgr.Instance.isUnlockCartoonArr[i].Length; j++) {
-                // The flag is inverted on the way out: an unlocked cartoon is written as 0 and a
-                // locked one as 1.
-                isUnlockCartoonList.isUnlockCartoonArr.Add(CartoonMgr.Instance.isUnlockCartoonArr[i][j] ? 0 : 1);
+                // An unlocked cartoon is written as 1 and a locked one as 0.
+                isUnlockCartoonList.isUnlockCartoonArr.Add(CartoonMgr.Instance.isUnlockCartoonArr[i][j] ? 1 : 0);
             }
 
             userObject.isUnlockCartoonListArr.Add(isUnlockCartoonList);
@@ -60,17 +58,16 @@ public class CloudSaveSerializer {
         }
 
         // 사업 정보
-        for(int i = 1; i < DataMgr.Instance.main.business.companyCount; i++) {
-            // Company 0 is never saved. The three lists stay parallel: with companyCount 5 each
-            // gets 4 entries, and index 0 is company 1.
+        for(int i = 0; i < DataMgr.Instance.main.business.companyCount; i++) {
+            // The three lists stay parallel: with companyCount 5 each
+            // gets 5 entries.
             userObject.companyArr.Add((int)DataMgr.GetBackupUserData2().main.business.companyList[i].state);
             userObject.companyCostArr.Add(DataMgr.GetBackupUserData2().main.business.companyList[i].currentCost);
             userObject.investLevelArr.Add((int)DataMgr.Instance.main.business.investLevelArr[i]);
         }
 
         // 나라 정보
-        for(int i = 1; i < DataMgr.Instance.main.countryMgr.countryCount; i++) {
-            // Country 0 is skipped, so countryArr[k] is country k+1.
+        for(int i = 0; i < DataMgr.Instance.main.countryMgr.countryCount; i++) {
             userObject.countryArr.Add((int)DataMgr.Instance.main.countryMgr.countryInfoList[i].state);
         }
 
@@ -91,14 +88,14 @@ public class CloudSaveSerializer {
         userObject.martialBelt = DataMgr.GetBackupUserData2().town.martialBelt;
 
         for(int i = 0; i < DataMgr.Instance.town.isMenuLockArr.Length; i++) {
-            // A locked menu is written as 0 and an unlocked one as 1. The backup array must be at
+            // A locked menu is written as 1 and an unlocked one as 0. The backup array must be at
             // least as long as the live one used for the bound.
-            userObject.isMenuLockArr.Add(DataMgr.GetBackupUserData2().town.isMenuLockArr[i] ? 0 : 1);
+            userObject.isMenuLockArr.Add(DataMgr.GetBackupUserData2().town.isMenuLockArr[i] ? 1 : 0);
         }
 
         for(int i = 0; i < DataMgr.Instance.town.isMenuDoneArr.Length; i++) {
-            // A finished menu is written as 0 and an unfinished one as 1.
-            userObject.isMenuDoneArr.Add(DataMgr.Instance.town.isMenuDoneArr[i] ? 0 : 1);
+            // A finished menu is written as 1 and an unfinished one as 0.
+            userObject.isMenuDoneArr.Add(DataMgr.Instance.town.isMenuDoneArr[i] ? 1 : 0);
         }
 
         // 거지장비 정보
@@ -121,8 +118,7 @@ public class CloudSaveSerializer {
         userObject.isSoldOut = DataMgr.Instance.town.saleShop.isSoldOut;
 
         // 건강원 정보
-        for(int i = 1; i < DataMgr.GetBackupUserData().town.healthSupplementShop.healthSupplementList.Length; i++) {
-            // Shop entry 0 is skipped, so donateArr[k] is supplement k+1.
+        for(int i = 0; i < DataMgr.GetBackupUserData().town.healthSupplementShop.healthSupplementList.Length; i++) {
             userObject.donateArr.Add((int)DataMgr.GetBackupUserData2().town.healthSupplementShop.healthSupplementList[i].level);
         }
 
@@ -137,8 +133,8 @@ public class CloudSaveSerializer {
         userObject.enterBankCount = (int)DataMgr.Instance.town.bank.enterBankCount;
 
         for(int i = 0; i < DataMgr.GetBackupUserData2().town.bank.depositArr.Length; i++) {
-            // A checked deposit slot is written as 0 and an unchecked one as 1.
-            userObject.bankArr.Add(DataMgr.Instance.town.bank.depositArr[i].trueCheck ? 0 : 1);
+            // A checked deposit slot is written as 1 and an unchecked one as 0.
+            userObject.bankArr.Add(DataMgr.Instance.town.bank.depositArr[i].trueCheck ? 1 : 0);
         }
 
         userObject.leagueOverwatchLegendBestScore = (int)DataMgr.GetBackupUserData2().town.howLongRecord.leagueOverwatchLegendBestScore;
@@ -179,8 +175,7 @@ public class CloudSaveSerializer {
         userObject.cashPerSecondsLevel = (int)DataMgr.GetBackupUserData2().main.etc.cashPerSecondsLevel;
 
         // 건물 상태 정보 저장
-        for(int i = 1; i < DataMgr.GetBackupUserData2().town.build.buildStateCount; i++) {
-            // Building 0 is skipped, so stateArr[k] is building k+1.
+        for(int i = 0; i < DataMgr.GetBackupUserData2().town.build.buildStateCount; i++) {
             userObject.stateArr.Add(DataMgr.GetBackupUserData2().town.build.buildState[i].state);
         }
 
@@ -188,8 +183,8 @@ public class CloudSaveSerializer {
         userObject.selectClothID = DataMgr.GetBackupUserData().town.build.selectClothID;
 
         // 작물 상태 정보 저장
-        for(int i = 1; i < DataMgr.Instance.town.farming.cropCount; i++) {
-            // The two crop lists stay parallel and start at crop 1. With cropCount 4 each gets 3
+        for(int i = 0; i < DataMgr.Instance.town.farming.cropCount; i++) {
+            // The two crop lists stay parallel. With cropCount 4 each gets 4
             // entries.
             userObject.plantOpenArr.Add((int)DataMgr.GetBackupUserData().town.farming.cropArr[i].openState);
             userObject.plantCurrentTimeArr.Add((int)DataMgr.Instance.town.farming.cropArr[i].currentTime);
@@ -218,15 +213,13 @@ public class CloudSaveSerializer {
         userObject.eventNum = DataMgr.GetBackupUserData().main.eventNum; // 이벤트 번호
 
         // 인형 착용 정보
-        for(int i = 1; i < DataMgr.Instance.main.skyDecoDoll.isColorDollApplyStateArr.Length; i++) {
-            // Doll slot 0 is skipped, so dollArr[k] is slot k+1.
+        for(int i = 0; i < DataMgr.Instance.main.skyDecoDoll.isColorDollApplyStateArr.Length; i++) {
             userObject.dollArr.Add((int)DataMgr.GetBackupUserData().main.skyDecoDoll.isColorDollApplyStateArr[i]);
         }
 
         // 물고기 마리수
-        for(int i = 1; i < DataMgr.Instance.m_DataFish.m_FishesType; i++)
+        for(int i = 0; i < DataMgr.Instance.m_DataFish.m_FishesType; i++)
         {
-            // Fish types start at 1, so FishesCount[0] holds the count for type 1.
             userObject.FishesCount.Add(DataMgr.GetBackupUserData2().m_DataFish.Fish_Count(i));
         }
 

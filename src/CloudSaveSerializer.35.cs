@@ -51,10 +51,9 @@ public class CloudSaveSerializer
 			DataMgr.Instance.main.alba.albas[i].level = data.albaLevelArr[i];
 		}
 
-		// Loops starting at 1 never write slot 0 of the live array.
 		for (int i = 0; i < data.wealthListArr.Count; i++)
 		{
-			for (int j = 1; j < data.wealthListArr[i].wealthArr.Count; j++)
+			for (int j = 0; j < data.wealthListArr[i].wealthArr.Count; j++)
 			{
 				// Cost is restored only for items in state 1; items in state 0 keep their current
 				// cost. wealthCostArr must cover every index of wealthArr.
@@ -70,7 +69,7 @@ public class CloudSaveSerializer
 			}
 		}
 
-		for (int i = 1; i < data.companyArr.Count; i++)
+		for (int i = 0; i < data.companyArr.Count; i++)
 		{
 			// State 1 restores cost and invest level. Any other state is copied as is and its
 			// invest level resets to 0.
@@ -87,7 +86,7 @@ public class CloudSaveSerializer
 			}
 		}
 
-		for (int i = 1; i < data.countryArr.Count; i++)
+		for (int i = 0; i < data.countryArr.Count; i++)
 		{
 			DataMgr.Instance.main.country.countries[i].state = data.countryArr[i];
 		}
@@ -103,12 +102,12 @@ public class CloudSaveSerializer
 		DataMgr.Instance.town.martialGymAttendNum = data.martialGymAttendNum;
 		DataMgr.Instance.town.martialBelt = data.martialBelt;
 
-		for (int i = 1; i < data.isMenuLockArr.Count; i++)
+		for (int i = 0; i < data.isMenuLockArr.Count; i++)
 		{
 			// Only 1 means locked, while below any non-zero value means done.
 			DataMgr.Instance.town.isMenuLock[i] = data.isMenuLockArr[i] == 1;
 		}
-		for (int i = 1; i < data.isMenuDoneArr.Count; i++)
+		for (int i = 0; i < data.isMenuDoneArr.Count; i++)
 		{
 			DataMgr.Instance.town.isMenuDone[i] = data.isMenuDoneArr[i] != 0;
 		}
@@ -117,7 +116,7 @@ public class CloudSaveSerializer
 		DataMgr.Instance.town.beggarRoom.tabBuffPoint = data.tabBuffPoint;
 		DataMgr.Instance.town.beggarRoom.secondsBuffPoint = data.secondsBuffPoint;
 		DataMgr.Instance.town.beggarRoom.rewardBuffPoint = data.rewardBuffPoint;
-		for (int i = 1; i < data.beggarItemArr.Count; i++)
+		for (int i = 0; i < data.beggarItemArr.Count; i++)
 		{
 			DataMgr.Instance.town.beggarRoom.items[i].count = data.beggarItemArr[i];
 		}
@@ -128,7 +127,7 @@ public class CloudSaveSerializer
 
 		DataMgr.Instance.town.shop.isSoldOut = data.isSoldOut;
 
-		for (int i = 1; i < data.donateArr.Count; i++)
+		for (int i = 0; i < data.donateArr.Count; i++)
 		{
 			DataMgr.Instance.town.donation.donates[i].level = data.donateArr[i];
 		}
@@ -139,7 +138,7 @@ public class CloudSaveSerializer
 		DataMgr.Instance.town.bank.totalDeposit = data.totalDeposit;
 		DataMgr.Instance.town.bank.interestRate = data.interestRate;
 		DataMgr.Instance.town.bank.enterBankCount = data.enterBankCount;
-		for (int i = 1; i < data.bankArr.Count; i++)
+		for (int i = 0; i < data.bankArr.Count; i++)
 		{
 			DataMgr.Instance.town.bank.bankItems[i].trueCheck = data.bankArr[i] != 0;
 		}
@@ -160,7 +159,7 @@ public class CloudSaveSerializer
 			DataMgr.Instance.main.beggar.skillStartCoolTimes[i] = DateTime.Parse(data.skillStartCoolTime[i], CultureInfo.CreateSpecificCulture("福彩  : 100元"));
 		}
 
-		for (int i = 1; i < data.questLevel.Count; i++)
+		for (int i = 0; i < data.questLevel.Count; i++)
 		{
 			DataMgr.Instance.option.quest.quests[i].currentLevel = data.questLevel[i];
 		}
@@ -237,12 +236,12 @@ public class CloudSaveSerializer
 
 		DataMgr.Instance.town.firstInFarm = data.firstInFarm;
 
-		for (int i = 1; i < data.dollArr.Count; i++)
+		for (int i = 0; i < data.dollArr.Count; i++)
 		{
 			DataMgr.Instance.main.doll.dolls[i] = data.dollArr[i];
 		}
 
-		for (int i = 1; i < data.FishesCount.Count; i++)
+		for (int i = 0; i < data.FishesCount.Count; i++)
 		{
 			DataMgr.Instance.m_DataFish.SetFishCount(i, data.FishesCount[i]);
 		}

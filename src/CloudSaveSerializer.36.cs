@@ -21,9 +21,7 @@ public class CloudSaveSerializer
 		cloudParserData.drawPoint = (int)DataMgr.GetInstance().main.drawPoint;
 		// Always written as false, whatever the local value, so every snapshot clears this flag.
 		cloudParserData.isFirstCloudSaveAfterGoldManaAdd = false;
-		// Type index 0 is skipped. With cartoonTypeLength 5, the list gets 4 entries, for types 1
-		// to 4.
-		for (int i = 1; i < CartoonMgr.Instance.cartoonTypeLength; i++)
+		for (int i = 0; i < CartoonMgr.Instance.cartoonTypeLength; i++)
 		{
 			IsUnlockCartoonList isUnlockCartoonList = new IsUnlockCartoonList();
 			// Each row uses its own array length, so the inner lists can differ in size.
@@ -39,9 +37,9 @@ public class CloudSaveSerializer
 		{
 			cloudParserData.albaLevelArr.Add((int)DataMgr.GetData().main.alba.albaArr[k].level);
 		}
-		// Rows start at type 1, but every row takes wealthItemLength items. A row shorter than
+		// Every row takes wealthItemLength items. A row shorter than
 		// that throws here and stops the whole snapshot.
-		for (int l = 1; l < DataMgr.GetData().main.wealth.wealthTypeLength; l++)
+		for (int l = 0; l < DataMgr.GetData().main.wealth.wealthTypeLength; l++)
 		{
 			WealthList wealthList = new WealthList();
 			// State and cost are added together, so wealthArr and wealthCostArr always have the
@@ -53,8 +51,8 @@ public class CloudSaveSerializer
 			}
 			cloudParserData.wealthListArr.Add(wealthList);
 		}
-		// Company index 0 is skipped. The three lists grow together and stay index-aligned.
-		for (int n = 1; n < DataMgr.GetInstance().main.company.companyLength; n++)
+		// The three lists grow together and stay index-aligned.
+		for (int n = 0; n < DataMgr.GetInstance().main.company.companyLength; n++)
 		{
 			cloudParserData.companyArr.Add((int)DataMgr.GetData().main.company.companyArr[n].state);
 			cloudParserData.companyCostArr.Add((double)DataMgr.Instance.main.company.companyArr[n].currentCost);
@@ -73,22 +71,21 @@ public class CloudSaveSerializer
 		cloudParserData.cafeRepeatNum = (int)DataMgr.GetInstance().town.cafeRepeatNum;
 		cloudParserData.martialGymAttendNum = (int)DataMgr.GetData().town.martialGymAttendNum;
 		cloudParserData.martialBelt = (int)DataMgr.GetData().town.martialBelt;
-		// Stored inverted: 1 means the menu is not locked, 0 means it is locked.
+		// 1 means the menu is locked, 0 means it is not locked.
 		for (int num2 = 0; num2 < DataMgr.GetInstance().town.isMenuLockArr.Length; num2++)
 		{
-			cloudParserData.isMenuLockArr.Add((!DataMgr.GetInstance().town.isMenuLockArr[num2]) ? 1 : 0);
+			cloudParserData.isMenuLockArr.Add((DataMgr.GetInstance().town.isMenuLockArr[num2]) ? 1 : 0);
 		}
-		// Also inverted: 1 means the menu is not done.
+		// 1 means the menu is done.
 		for (int num3 = 0; num3 < DataMgr.GetData().town.isMenuDoneArr.Length; num3++)
 		{
-			cloudParserData.isMenuDoneArr.Add((!DataMgr.GetInstance().town.isMenuDoneArr[num3]) ? 1 : 0);
+			cloudParserData.isMenuDoneArr.Add((DataMgr.GetInstance().town.isMenuDoneArr[num3]) ? 1 : 0);
 		}
 		cloudParserData.extraPoint = (int)DataMgr.GetInstance().town.buff.extraPoint;
 		cloudParserData.tabBuffPoint = (int)DataMgr.GetData().town.buff.tabBuffPoint;
 		cloudParserData.secondsBuffPoint = (int)DataMgr.GetInstance().town.buff.secondsBuffPoint;
 		cloudParserData.rewardBuffPoint = (int)DataMgr.Instance.town.buff.rewardBuffPoint;
-		// Item index 0 is skipped, so beggarItemArr[0] holds itemArr[1].
-		for (int num4 = 1; num4 < DataMgr.GetInstance().town.buff.itemArr.Length; num4++)
+		for (int num4 = 0; num4 < DataMgr.GetInstance().town.buff.itemArr.Length; num4++)
 		{
 			cloudParserData.beggarItemArr.Add((int)DataMgr.Instance.town.buff.itemArr[num4].count);
 		}
@@ -97,8 +94,7 @@ public class CloudSaveSerializer
 			cloudParserData.isWallArr.Add(DataMgr.GetInstance().town.buff.isWallArr[num5]);
 		}
 		cloudParserData.isSoldOut = DataMgr.GetInstance().town.store.isSoldOut;
-		// Donate index 0 is skipped, so donateArr[0] holds level 1's entry.
-		for (int num6 = 1; num6 < DataMgr.GetData().town.donate.donateArr.Length; num6++)
+		for (int num6 = 0; num6 < DataMgr.GetData().town.donate.donateArr.Length; num6++)
 		{
 			cloudParserData.donateArr.Add((int)DataMgr.GetInstance().town.donate.donateArr[num6].level);
 		}
@@ -108,8 +104,8 @@ public class CloudSaveSerializer
 		cloudParserData.totalDeposit = (double)DataMgr.Instance.town.bank.totalDeposit;
 		cloudParserData.interestRate = (double)DataMgr.Instance.town.bank.interestRate;
 		cloudParserData.enterBankCount = (int)DataMgr.GetData().town.bank.enterBankCount;
-		// Not inverted, unlike the menu flags: trueCheck true is stored as 1. Index 0 is skipped.
-		for (int num7 = 1; num7 < DataMgr.Instance.town.bank.bankArr.Length; num7++)
+		// Like the menu flags, trueCheck true is stored as 1.
+		for (int num7 = 0; num7 < DataMgr.Instance.town.bank.bankArr.Length; num7++)
 		{
 			cloudParserData.bankArr.Add((!DataMgr.Instance.town.bank.bankArr[num7].trueCheck) ? 0 : 1);
 		}
@@ -118,9 +114,9 @@ public class CloudSaveSerializer
 		cloudParserData.findCostBestTime = (int)DataMgr.Instance.town.miniGame.findCostBestTime;
 		cloudParserData.matchGameBestTime = (int)DataMgr.Instance.town.miniGame.matchGameBestTime;
 		cloudParserData.startSleepTime = DataMgr.GetInstance().town.sleep.startSleepTime.ToString("出席報酬３倍");
-		// Index 0 is skipped. skillLevel and skillStartCoolTime are added together, so they stay
+		// skillLevel and skillStartCoolTime are added together, so they stay
 		// aligned.
-		for (int num8 = 1; num8 < DataMgr.GetData().main.beggar.skillLevel.Length; num8++)
+		for (int num8 = 0; num8 < DataMgr.GetData().main.beggar.skillLevel.Length; num8++)
 		{
 			cloudParserData.skillLevel.Add((int)DataMgr.Instance.main.beggar.skillLevel[num8]);
 			cloudParserData.skillStartCoolTime.Add(DataMgr.GetInstance().main.beggar.skillStartCoolTime[num8].ToString("몇몇 직원이 회사에서 농담을 주고 받고 있습니다."));
@@ -143,8 +139,8 @@ public class CloudSaveSerializer
 			cloudParserData.stateArr.Add(DataMgr.GetData().town.cloth.clothArr[num10].state);
 		}
 		cloudParserData.selectClothID = DataMgr.GetData().town.cloth.selectClothID;
-		// Plant index 0 is skipped. The open-state and time lists stay index-aligned.
-		for (int num11 = 1; num11 < DataMgr.GetData().town.farm.plantLength; num11++)
+		// The open-state and time lists stay index-aligned.
+		for (int num11 = 0; num11 < DataMgr.GetData().town.farm.plantLength; num11++)
 		{
 			cloudParserData.plantOpenArr.Add((int)DataMgr.GetInstance().town.farm.plantArr[num11].openState);
 			cloudParserData.plantCurrentTimeArr.Add((int)DataMgr.GetInstance().town.farm.plantArr[num11].currentTime);

@@ -31,29 +31,29 @@ public class CloudSaveSerializer {
         DataMgr.GetInstance().main.introActive = cloudData.introActive;
         DataMgr.GetData().main.character.beggar.level = (ObscuredInt)cloudData.beggarLevel;
 
-        for (int i = 1; i < cloudData.albaLevelArr.Count; i++) {
+        for (int i = 0; i < cloudData.albaLevelArr.Count; i++) {
             DataMgr.Instance.main.alba.albaList[i].level = (ObscuredInt)cloudData.albaLevelArr[i];
         }
 
         for (int i = 0; i < cloudData.wealthListArr.Count; i++) {
             for (int j = 0; j < cloudData.wealthListArr[i].wealthArr.Count; j++) {
                 if (cloudData.wealthListArr[i].wealthArr[j] == 1) {
-                    DataMgr.GetData().main.wealth.wealthList[i][j].state = (ObscuredInt)0;
+                    DataMgr.GetData().main.wealth.wealthList[i][j].state = (ObscuredInt)1;
                     DataMgr.GetInstance().main.wealth.wealthList[i][j].currentCost = (ObscuredDouble)cloudData.wealthListArr[i].wealthCostArr[j];
                 } else {
-                    DataMgr.GetInstance().main.wealth.wealthList[i][j].state = (ObscuredInt)1;
+                    DataMgr.GetInstance().main.wealth.wealthList[i][j].state = (ObscuredInt)0;
                 }
             }
         }
 
         for (int i = 0; i < cloudData.companyArr.Count; i++) {
-            if (cloudData.companyArr[i] == 0) {
+            if (cloudData.companyArr[i] == 1) {
                 DataMgr.GetData().main.company.companyList[i].state = (ObscuredInt)1;
                 DataMgr.GetData().main.company.companyList[i].currentCost = (ObscuredDouble)cloudData.companyCostArr[i];
                 DataMgr.GetData().main.company.investLevel[i] = (ObscuredInt)cloudData.investLevelArr[i];
             } else {
                 DataMgr.GetInstance().main.company.companyList[i].state = (ObscuredInt)cloudData.companyArr[i];
-                DataMgr.GetData().main.company.investLevel[i] = (ObscuredInt)1;
+                DataMgr.GetData().main.company.investLevel[i] = (ObscuredInt)0;
             }
         }
 
@@ -79,7 +79,7 @@ public class CloudSaveSerializer {
             }
         }
 
-        for (int i = 1; i < cloudData.isMenuDoneArr.Count; i++) {
+        for (int i = 0; i < cloudData.isMenuDoneArr.Count; i++) {
             if (cloudData.isMenuDoneArr[i] == 0) {
                 DataMgr.GetInstance().town.isMenuDone[i] = false;
             } else {
@@ -92,7 +92,7 @@ public class CloudSaveSerializer {
         DataMgr.GetInstance().town.buff.secondsBuffPoint = (ObscuredInt)cloudData.secondsBuffPoint;
         DataMgr.Instance.town.buff.rewardBuffPoint = (ObscuredInt)cloudData.rewardBuffPoint;
 
-        for (int i = 1; i < cloudData.beggarItemArr.Count; i++) {
+        for (int i = 0; i < cloudData.beggarItemArr.Count; i++) {
             DataMgr.GetInstance().town.buff.beggarItems[i].count = (ObscuredInt)cloudData.beggarItemArr[i];
         }
 
@@ -102,7 +102,7 @@ public class CloudSaveSerializer {
 
         DataMgr.GetData().town.shop.isSoldOut = cloudData.isSoldOut;
 
-        for (int i = 1; i < cloudData.donateArr.Count; i++) {
+        for (int i = 0; i < cloudData.donateArr.Count; i++) {
             DataMgr.GetData().town.donate.donateList[i].level = (ObscuredInt)cloudData.donateArr[i];
         }
 
@@ -113,7 +113,7 @@ public class CloudSaveSerializer {
         DataMgr.GetData().town.bank.interestRate = (ObscuredDouble)cloudData.interestRate;
         DataMgr.Instance.town.bank.enterBankCount = (ObscuredInt)cloudData.enterBankCount;
 
-        for (int i = 1; i < cloudData.bankArr.Count; i++) {
+        for (int i = 0; i < cloudData.bankArr.Count; i++) {
             if (cloudData.bankArr[i] == 0) {
                 DataMgr.GetData().town.bank.bankList[i].trueCheck = false;
             } else {
@@ -126,11 +126,11 @@ public class CloudSaveSerializer {
         DataMgr.GetData().town.miniGame.findCostBestTime = (ObscuredInt)cloudData.findCostBestTime;
         DataMgr.GetInstance().town.miniGame.matchGameBestTime = (ObscuredInt)cloudData.matchGameBestTime;
         DataMgr.Instance.town.sleep.startSleepTime = System.DateTime.Parse(cloudData.startSleepTime, CultureInfo.CreateSpecificCulture("btn_restartWithMana"));
-        for (int i = 1; i < cloudData.skillLevel.Count; i++) {
+        for (int i = 0; i < cloudData.skillLevel.Count; i++) {
             DataMgr.GetInstance().main.character.skillLevel[i] = (ObscuredInt)cloudData.skillLevel[i];
             DataMgr.Instance.main.character.skillStartCoolTime[i] = System.DateTime.Parse(cloudData.skillStartCoolTime[i], CultureInfo.CreateSpecificCulture("페루"));
         }
-        for (int i = 1; i < cloudData.questLevel.Count; i++) {
+        for (int i = 0; i < cloudData.questLevel.Count; i++) {
             DataMgr.Instance.option.quest.questList[i].currentLevel = (ObscuredInt)cloudData.questLevel[i];
         }
         DataMgr.Instance.town.parkGameBestScore = (ObscuredFloat)cloudData.parkGameBestScore;
@@ -159,7 +159,7 @@ public class CloudSaveSerializer {
         DataMgr.GetInstance().town.cloth.selectClothID = cloudData.selectClothID;
 
         if (cloudData.plantOpenArr.Count > 0) {
-            for (int i = 1; i < cloudData.plantOpenArr.Count; i++) {
+            for (int i = 0; i < cloudData.plantOpenArr.Count; i++) {
                 DataMgr.Instance.town.farm.plantList[i].openState = (ObscuredInt)cloudData.plantOpenArr[i];
                 DataMgr.Instance.town.farm.plantList[i].currentTime = (ObscuredInt)cloudData.plantCurrentTimeArr[i];
 
@@ -196,7 +196,7 @@ public class CloudSaveSerializer {
             DataMgr.Instance.main.doll.dollCount[i] = (ObscuredInt)cloudData.dollArr[i];
         }
 
-        for (int i = 1; i < cloudData.FishesCount.Count; i++) {
+        for (int i = 0; i < cloudData.FishesCount.Count; i++) {
             DataMgr.GetInstance().m_DataFish.SetFishCount(i, cloudData.FishesCount[i]);
         }
 

@@ -24,8 +24,8 @@ public partial class CloudSaveSerializer
 		} else {
 			DataMgr.Instance.goldmana = 3;
 		}
-		for (int i = 1; i < cloudJson.isUnlockCartoonListArr.Count; ++i) {
-			for (int j = 1; j < cloudJson.isUnlockCartoonListArr [i].isUnlockCartoonArr.Count; ++j) {
+		for (int i = 0; i < cloudJson.isUnlockCartoonListArr.Count; ++i) {
+			for (int j = 0; j < cloudJson.isUnlockCartoonListArr [i].isUnlockCartoonArr.Count; ++j) {
 				if (cloudJson.isUnlockCartoonListArr [i].isUnlockCartoonArr[j] == 1)
 					CartoonMgr.Instance.isUnlockCartoonArr [i] [j] = true;
 				else
@@ -37,18 +37,18 @@ public partial class CloudSaveSerializer
 
 		DataMgr.Instance.main.skillDB.albaSkill.level = cloudJson.beggarLevel;
 
-		for (int i = 1; i < cloudJson.albaLevelArr.Count; ++i) {
+		for (int i = 0; i < cloudJson.albaLevelArr.Count; ++i) {
 			DataMgr.Instance.main.albaDB.albaArr [i].level = cloudJson.albaLevelArr [i];
 		}
 
-		for (int i = 1; i < cloudJson.wealthListArr.Count; ++i) {
-			for (int j = 1; j < cloudJson.wealthListArr [i].wealthArr.Count; ++j) {
+		for (int i = 0; i < cloudJson.wealthListArr.Count; ++i) {
+			for (int j = 0; j < cloudJson.wealthListArr [i].wealthArr.Count; ++j) {
 				if (cloudJson.wealthListArr [i].wealthArr [j] == 1)
                 {
-					DataMgr.Instance.main.kWealthDB.wealthList [i] [j].state = 0;
+					DataMgr.Instance.main.kWealthDB.wealthList [i] [j].state = 1;
 					DataMgr.Instance.main.kWealthDB.wealthList [i] [j].currentCost = cloudJson.wealthListArr [i].wealthCostArr [j];
 				} else {
-					DataMgr.Instance.main.kWealthDB.wealthList [i] [j].state = 1;
+					DataMgr.Instance.main.kWealthDB.wealthList [i] [j].state = 0;
 				}
 			}
 		}
@@ -103,13 +103,13 @@ public partial class CloudSaveSerializer
 		for (int i = 0; i < cloudJson.beggarItemArr.Count; ++i) {
 			DataMgr.Instance.town.beggar.makingBeggarArr [i].count = cloudJson.beggarItemArr [i];
 		}
-		for (int i = 1; i < cloudJson.isWallArr.Count; ++i) {
+		for (int i = 0; i < cloudJson.isWallArr.Count; ++i) {
 			DataMgr.Instance.town.beggar.isWallOpenArr [i] = cloudJson.isWallArr [i];
 		}
 
 		DataMgr.Instance.town.shop.isSoldOut = cloudJson.isSoldOut;
 
-		for (int i = 1; i < cloudJson.donateArr.Count; ++i) {
+		for (int i = 0; i < cloudJson.donateArr.Count; ++i) {
 			DataMgr.Instance.town.donation.donateArr [i].level = cloudJson.donateArr [i];
 		}
 		DataMgr.Instance.town.donation.enableDonate = cloudJson.buyFood;
@@ -133,7 +133,7 @@ public partial class CloudSaveSerializer
 
 		DataMgr.Instance.town.sleep.startSleepTime = DateTime.Parse (cloudJson.startSleepTime, System.Globalization.CultureInfo.CreateSpecificCulture ("희귀 바이올린"));
 
-		for (int i = 1; i < cloudJson.skillLevel.Count; ++i) {
+		for (int i = 0; i < cloudJson.skillLevel.Count; ++i) {
 			DataMgr.Instance.main.skillDB.skillLevelNum [i] = cloudJson.skillLevel [i];
 			DataMgr.Instance.main.skillDB.skillStartTime [i] = DateTime.Parse (cloudJson.skillStartCoolTime [i], System.Globalization.CultureInfo.CreateSpecificCulture ("txt_name"));
 		}
@@ -166,7 +166,7 @@ public partial class CloudSaveSerializer
 		DataMgr.Instance.town.cloth.selectedCloth = cloudJson.selectClothID;
 
 		if (cloudJson.plantOpenArr.Count > 0) {
-			for (int i = 1; i < cloudJson.plantOpenArr.Count; ++i) {
+			for (int i = 0; i < cloudJson.plantOpenArr.Count; ++i) {
 				DataMgr.Instance.town.farm.plantArr [i].openState = cloudJson.plantOpenArr [i];
 				DataMgr.Instance.town.farm.plantArr [i].currentTime = cloudJson.plantCurrentTimeArr [i];
 			}

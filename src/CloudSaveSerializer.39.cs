@@ -88,7 +88,7 @@ public class CloudSaveSerializer {
 		DataMgr.Instance.town.beggarBuffData.tabBuffPoint = dataParser.tabBuffPoint;
 		DataMgr.Instance.town.beggarBuffData.secondsBuffPoint = dataParser.secondsBuffPoint;
 		DataMgr.Instance.town.beggarBuffData.rewardBuffPoint = dataParser.rewardBuffPoint;
-		for (int i = 1; i < dataParser.beggarItemArr.Count; i++) {
+		for (int i = 0; i < dataParser.beggarItemArr.Count; i++) {
 			DataMgr.Instance.town.beggarBuffData.beggarItemArr [i].count = dataParser.beggarItemArr [i];
 		}
 		for (int i = 0; i < dataParser.isWallArr.Count; i++) {

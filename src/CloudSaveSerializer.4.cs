@@ -22,13 +22,13 @@ public class CloudSaveSerializer {
         data.isFirstCloudSaveAfterGoldManaAdd = false;
         // JsonUtility cannot serialize nested collections directly. That is why each inner array
         // goes into its own wrapper object (IsUnlockCartoonList, WealthList).
-        for (int i = 1; i < CartoonMgr.Instance.cartoonTypeLength; i++) {
+        for (int i = 0; i < CartoonMgr.Instance.cartoonTypeLength; i++) {
             IsUnlockCartoonList nowData = new IsUnlockCartoonList();
 
             for (int j = 0; j < CartoonMgr.Instance.isUnlockCartoonArr[i].Length; j++) {
-                // The encoding here is reversed: an unlocked cartoon is stored as 0 and a locked
-                // one as 1. The menu and bank flags below store true as 1.
-                nowData.isUnlockCartoonArr.Add(CartoonMgr.Instance.isUnlockCartoonArr[i][j] == true ? 0 : 1);
+                // An unlocked cartoon is stored as 1 and a locked one as 0. The menu and bank
+                // flags below store true as 1.
+                nowData.isUnlockCartoonArr.Add(CartoonMgr.Instance.isUnlockCartoonArr[i][j] == true ? 1 : 0);
             }
 
             data.isUnlockCartoonListArr.Add(nowData);
@@ -39,11 +39,10 @@ public class CloudSaveSerializer {
             data.albaLevelArr.Add((int)DataMgr.Instance.main.alba.drawing[i].level);
         }
 
-        // Both row 0 and column 0 are skipped. The two lists in each WealthList stay the same
-        // length and pair up by position.
-        for (int i = 1; i < DataMgr.Instance.main.wealth.column; i++) {
+        // The two lists in each WealthList stay the same length and pair up by position.
+        for (int i = 0; i < DataMgr.Instance.main.wealth.column; i++) {
             WealthList nowData = new WealthList();
-            for (int j = 1; j < DataMgr.Instance.main.wealth.row; j++) {
+            for (int j = 0; j < DataMgr.Instance.main.wealth.row; j++) {
                 nowData.wealthArr.Add((int)DataMgr.Instance.main.wealth.wealthArr[i][j].state);
                 nowData.wealthCostArr.Add((double)DataMgr.Instance.main.wealth.wealthArr[i][j].currentCost);
             }
@@ -56,7 +55,7 @@ public class CloudSaveSerializer {
             data.companyCostArr.Add((double)DataMgr.Instance.main.company.titunum[i].currentCost);
             data.investLevelArr.Add((int)DataMgr.Instance.main.company.investLevel[i]);
         }
-        for (int i = 1; i < DataMgr.Instance.main.country.numberOfCountry; i++) {
+        for (int i = 0; i < DataMgr.Instance.main.country.numberOfCountry; i++) {
             data.countryArr.Add((int)DataMgr.Instance.main.country.dataCountry[i].state);
         }
 
@@ -72,9 +71,7 @@ public class CloudSaveSerializer {
         data.martialGymAttendNum = (int)DataMgr.Instance.town.martialGymAttendNum;
         data.martialBelt = (int)DataMgr.Instance.town.martialBelt;
 
-        // menuLock skips slot 0 but menuDoneArr does not, so their saved lengths and offsets
-        // differ.
-        for (int i = 1; i < DataMgr.Instance.town.menuLock.Length; i++) {
+        for (int i = 0; i < DataMgr.Instance.town.menuLock.Length; i++) {
             data.isMenuLockArr.Add(DataMgr.Instance.town.menuLock[i] == true ? 1 : 0);
         }
 
@@ -97,7 +94,7 @@ public class CloudSaveSerializer {
 
         data.isSoldOut = DataMgr.Instance.town.loaded.isSoldOut;
 
-        for (int i = 1; i < DataMgr.Instance.town.donate.data.Length; i++) {
+        for (int i = 0; i < DataMgr.Instance.town.donate.data.Length; i++) {
             data.donateArr.Add((int)DataMgr.Instance.town.donate.data[i].level);
         }
 
@@ -109,7 +106,7 @@ public class CloudSaveSerializer {
         data.interestRate = (double)DataMgr.Instance.town.money.time;
         data.enterBankCount = (int)DataMgr.Instance.town.money.enterBankCount;
         
-        for (int i = 1; i < DataMgr.Instance.town.money.data.Length; i++) {
+        for (int i = 0; i < DataMgr.Instance.town.money.data.Length; i++) {
             data.bankArr.Add(DataMgr.Instance.town.money.data[i].trueCheck ? 1 : 0);
         }
 
@@ -119,7 +116,7 @@ public class CloudSaveSerializer {
         data.matchGameBestTime = (int)DataMgr.Instance.town.gameData.matchGameBestTime;
         data.startSleepTime = DataMgr.Instance.town.inBed.startSleepTime.ToString("btn_wealthArr");
 
-        for (int i = 1; i < DataMgr.Instance.main.beggar.skillLevel.Length; i++) {
+        for (int i = 0; i < DataMgr.Instance.main.beggar.skillLevel.Length; i++) {
             data.skillLevel.Add((int)DataMgr.Instance.main.beggar.skillLevel[i]);
             data.skillStartCoolTime.Add(DataMgr.Instance.main.beggar.startCoolTime[i].ToString("image_rank"));
         }
@@ -141,7 +138,7 @@ public class CloudSaveSerializer {
         data.cashPerTabLevel = (int)DataMgr.Instance.main.adventure.cashPerTabLevel;
         data.cashPerSecondsLevel = (int)DataMgr.Instance.main.adventure.cashPerSecondsLevel;
 
-        for (int i = 1; i < DataMgr.Instance.town.farm.ArmyNumber; i++) {
+        for (int i = 0; i < DataMgr.Instance.town.farm.ArmyNumber; i++) {
             data.stateArr.Add(DataMgr.Instance.town.farm.data[i].state);
         }
 
@@ -170,7 +167,7 @@ public class CloudSaveSerializer {
 
         data.eventNum = DataMgr.Instance.main.eventNum;
 
-        for (int i = 1; i < DataMgr.Instance.main.doll.dollarr.Length; i++) {
+        for (int i = 0; i < DataMgr.Instance.main.doll.dollarr.Length; i++) {
             data.dollArr.Add((int)DataMgr.Instance.main.doll.dollarr[i]);
         }
 

@@ -33,13 +33,11 @@ public class CloudSaveSerializer
 		}
 		for (int i = 0; i < cloudParserData.isUnlockCartoonListArr.Count; i++)
 		{
-			// Index 0 is skipped in this loop and in the other loops that start at 1, so slot 0 of
-			// those live arrays keeps its current value.
-			for (int j = 1; j < cloudParserData.isUnlockCartoonListArr[i].isUnlockCartoonArr.Count; j++)
+			for (int j = 0; j < cloudParserData.isUnlockCartoonListArr[i].isUnlockCartoonArr.Count; j++)
 			{
-				// The stored value is inverted: 0 means unlocked (true), and any other value means
+				// A stored 1 means unlocked (true), and any other value means
 				// locked.
-				if (cloudParserData.isUnlockCartoonListArr[i].isUnlockCartoonArr[j] == 0)
+				if (cloudParserData.isUnlockCartoonListArr[i].isUnlockCartoonArr[j] == 1)
 				{
 					CartoonMgr.Instance.isUnlockCartoonArr[i][j] = true;
 				}
@@ -57,7 +55,7 @@ public class CloudSaveSerializer
 		}
 		for (int l = 0; l < cloudParserData.wealthListArr.Count; l++)
 		{
-			for (int m = 1; m < cloudParserData.wealthListArr[l].wealthArr.Count; m++)
+			for (int m = 0; m < cloudParserData.wealthListArr[l].wealthArr.Count; m++)
 			{
 				if (cloudParserData.wealthListArr[l].wealthArr[m] == 1)
 				{
@@ -88,7 +86,7 @@ public class CloudSaveSerializer
 				DataMgr.Instance.main.CBNAGGEOHDG.MBFHFNCGHBO[n] = 0;
 			}
 		}
-		for (int num = 1; num < cloudParserData.countryArr.Count; num++)
+		for (int num = 0; num < cloudParserData.countryArr.Count; num++)
 		{
 			DataMgr.Instance.main.FIPICKIPGEJ.OAMHLODHGFG[num].state = cloudParserData.countryArr[num];
 		}
@@ -103,8 +101,8 @@ public class CloudSaveSerializer
 		DataMgr.Instance.town.HMBJGJMFPAA = cloudParserData.martialBelt;
 		for (int num2 = 0; num2 < cloudParserData.isMenuLockArr.Count; num2++)
 		{
-			// The stored value is inverted: 1 clears the lock flag, and any other value sets it.
-			if (cloudParserData.isMenuLockArr[num2] == 1)
+			// A stored 0 clears the lock flag, and any other value sets it.
+			if (cloudParserData.isMenuLockArr[num2] == 0)
 			{
 				DataMgr.Instance.town.ACPIGFBJIDN[num2] = false;
 			}
@@ -128,7 +126,7 @@ public class CloudSaveSerializer
 		DataMgr.Instance.town.JNPLHINPAHL.FIEDHHPBCEL = cloudParserData.tabBuffPoint;
 		DataMgr.Instance.town.JNPLHINPAHL.JJKMMJJNMNJ = cloudParserData.secondsBuffPoint;
 		DataMgr.Instance.town.JNPLHINPAHL.FKFGAAJEDLP = cloudParserData.rewardBuffPoint;
-		for (int num4 = 1; num4 < cloudParserData.beggarItemArr.Count; num4++)
+		for (int num4 = 0; num4 < cloudParserData.beggarItemArr.Count; num4++)
 		{
 			DataMgr.Instance.town.JNPLHINPAHL.DLFCICDPBGP[num4].count = cloudParserData.beggarItemArr[num4];
 		}
@@ -147,10 +145,10 @@ public class CloudSaveSerializer
 		DataMgr.Instance.town.ANCCPDFDJPL.NIFEIPMIOBH = cloudParserData.totalDeposit;
 		DataMgr.Instance.town.ANCCPDFDJPL.JHABMOPHDPF = cloudParserData.interestRate;
 		DataMgr.Instance.town.ANCCPDFDJPL.IMJOOKKLIAN = cloudParserData.enterBankCount;
-		for (int num7 = 1; num7 < cloudParserData.bankArr.Count; num7++)
+		for (int num7 = 0; num7 < cloudParserData.bankArr.Count; num7++)
 		{
-			// The stored value is inverted: 1 stores false, and any other value stores true.
-			if (cloudParserData.bankArr[num7] == 1)
+			// A stored 0 stores false, and any other value stores true.
+			if (cloudParserData.bankArr[num7] == 0)
 			{
 				DataMgr.Instance.town.ANCCPDFDJPL.FMFHCLNGLFE[num7].trueCheck = false;
 			}
@@ -245,7 +243,7 @@ public class CloudSaveSerializer
 		}
 		DataMgr.Instance.main.JLIMDBLNIHC = cloudParserData.eventNum;
 		DataMgr.Instance.town.MPMEJKEFAOJ = cloudParserData.firstInFarm;
-		for (int num15 = 1; num15 < cloudParserData.dollArr.Count; num15++)
+		for (int num15 = 0; num15 < cloudParserData.dollArr.Count; num15++)
 		{
 			DataMgr.Instance.main.LAOGMEIBFLL.GMNGHHLOEDL[num15] = cloudParserData.dollArr[num15];
 		}

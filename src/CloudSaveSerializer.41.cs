@@ -28,9 +28,9 @@ public     class CloudSaveSerializer{
             DataMgr.GetData().goldmana = (ObscuredInt)cloudData.goldmana;
         }
 
-        for (int i = 1; i <cloudData.isUnlockCartoonListArr.Count; i++)
+        for (int i = 0; i <cloudData.isUnlockCartoonListArr.Count; i++)
         {
-            for (int j = 1; j <cloudData.isUnlockCartoonListArr[i].isUnlockCartoonArr.Count; j++)
+            for (int j = 0; j <cloudData.isUnlockCartoonListArr[i].isUnlockCartoonArr.Count; j++)
             {
                 if(cloudData.isUnlockCartoonListArr[i].isUnlockCartoonArr[j] == 1)
                 {
@@ -51,36 +51,36 @@ public     class CloudSaveSerializer{
         }
         for (int j = 0; j <cloudData.wealthListArr.Count; j++)
         {
-            for (int k = 1; k <cloudData.wealthListArr[j].wealthArr.Count; k++)
+            for (int k = 0; k <cloudData.wealthListArr[j].wealthArr.Count; k++)
             {
-                if(cloudData.wealthListArr[j].wealthArr[k] == 0)
+                if(cloudData.wealthListArr[j].wealthArr[k] == 1)
                 {
-                    DataMgr.GetInstance().main.wealth.wealthArr[j][k].state       = (ObscuredInt)0;
+                    DataMgr.GetInstance().main.wealth.wealthArr[j][k].state       = (ObscuredInt)1;
                     DataMgr.GetData().main.wealth.wealthArr[j][k].currentCost = (ObscuredDouble)cloudData.wealthListArr[j].wealthCostArr[k];
                 }
                 else
                 {
-                    DataMgr.Instance.main.wealth.wealthArr[j][k].state       = (ObscuredInt)1;
+                    DataMgr.Instance.main.wealth.wealthArr[j][k].state       = (ObscuredInt)0;
                 }
             }
         }
 
         for (int l = 0; l <cloudData.companyArr.Count; l++)
         {
-            if(cloudData.companyArr[l] == 0)
+            if(cloudData.companyArr[l] == 1)
             {
-                DataMgr.GetInstance().main.company.companyArr[l].state       = (ObscuredInt)0;
+                DataMgr.GetInstance().main.company.companyArr[l].state       = (ObscuredInt)1;
                 DataMgr.Instance.main.company.companyArr[l].currentCost = (ObscuredDouble)cloudData.companyCostArr[l];
                 DataMgr.Instance.main.company.investLevelArr[l]  = (ObscuredInt)cloudData.investLevelArr[l];
             }
             else
             {
                 DataMgr.GetData().main.company.companyArr[l].state       = (ObscuredInt)cloudData.companyArr[l];
-                DataMgr.GetData().main.company.investLevelArr[l]  = (ObscuredInt)1;                
+                DataMgr.GetData().main.company.investLevelArr[l]  = (ObscuredInt)0;                
             }
         }
 
-        for (int m = 1; m <cloudData.countryArr.Count; m++)
+        for (int m = 0; m <cloudData.countryArr.Count; m++)
         {
             DataMgr.GetData().main.country.countryArr[m].state = (ObscuredInt)cloudData.countryArr[m];
         }
@@ -105,7 +105,7 @@ public     class CloudSaveSerializer{
             }
         }   
 
-        for (int o = 1; o <cloudData.isMenuDoneArr.Count; o++)
+        for (int o = 0; o <cloudData.isMenuDoneArr.Count; o++)
         {
             if(cloudData.isMenuDoneArr[o] == 0)
             {
@@ -122,7 +122,7 @@ public     class CloudSaveSerializer{
         DataMgr.GetInstance().town.house.secondsBuffPoint = (ObscuredInt)cloudData.secondsBuffPoint;
         DataMgr.GetData().town.house.rewardBuffPoint = (ObscuredInt)cloudData.rewardBuffPoint;
 
-        for (int p = 1; p <cloudData.beggarItemArr.Count; p++)
+        for (int p = 0; p <cloudData.beggarItemArr.Count; p++)
         {
             DataMgr.GetInstance().town.house.itemArr[p].count = (ObscuredInt)cloudData.beggarItemArr[p];
         }
@@ -133,7 +133,7 @@ public     class CloudSaveSerializer{
 
         DataMgr.GetData().town.shop.isSoldOut  = cloudData.isSoldOut;
 
-        for (int r = 1; r <cloudData.donateArr.Count; r++)
+        for (int r = 0; r <cloudData.donateArr.Count; r++)
         {
             DataMgr.Instance.town.donation.donateArr[r].level = (ObscuredInt)cloudData.donateArr[r];
         }
@@ -145,7 +145,7 @@ public     class CloudSaveSerializer{
         DataMgr.GetData().town.bank.enterBankCount             = (ObscuredInt)cloudData.enterBankCount;
         for (int s = 0; s <cloudData.bankArr.Count; s++)
         {
-            if(cloudData.bankArr[s] == 0)
+            if(cloudData.bankArr[s] == 1)
             {
                 DataMgr.GetData().town.bank.bankArr[s].trueCheck= true;
             }
@@ -161,13 +161,13 @@ public     class CloudSaveSerializer{
         DataMgr.Instance.town.miniGame.matchGameBestTime    = (ObscuredInt)cloudData.matchGameBestTime;
         DataMgr.GetData().town.sleep.startSleepTime     = DateTime.Parse(cloudData.startSleepTime,CultureInfo.CreateSpecificCulture("상어 X "));
        
-        for (int t = 1; t <cloudData.skillLevel.Count; t++)
+        for (int t = 0; t <cloudData.skillLevel.Count; t++)
         {
             DataMgr.GetData().main.beggar.skillLevel[t] = (ObscuredInt)cloudData.skillLevel[t];
             DataMgr.Instance.main.beggar.skillStartCoolTime[t] = DateTime.Parse(cloudData.skillStartCoolTime[t],CultureInfo.CreateSpecificCulture("setTargetingData"));
         }
 
-        for (int u = 1; u <cloudData.questLevel.Count; u++)
+        for (int u = 0; u <cloudData.questLevel.Count; u++)
         {
             DataMgr.Instance.option.quest.questArr[u].currentLevel = (ObscuredInt)cloudData.questLevel[u];
         }
@@ -190,7 +190,7 @@ public     class CloudSaveSerializer{
 
         if(cloudData.stateArr.Count != 0)
         {
-            for (int v = 1; v <cloudData.stateArr.Count; v++)
+            for (int v = 0; v <cloudData.stateArr.Count; v++)
             {
                 DataMgr.Instance.town.cloth.clothArr[v].state      = cloudData.stateArr[v];
             }    
@@ -201,7 +201,7 @@ public     class CloudSaveSerializer{
 
         if(cloudData.plantOpenArr.Count > 0)
         {
-            for(int x = 1; x < (int)cloudData.plantOpenArr.Count; x++)
+            for(int x = 0; x < (int)cloudData.plantOpenArr.Count; x++)
             {
                 DataMgr.GetData().town.farm.plantArr[x].openState   = (ObscuredInt)cloudData.plantOpenArr[x];
                 DataMgr.GetInstance().town.farm.plantArr[x].currentTime = (ObscuredInt)cloudData.plantCurrentTimeArr[x];
@@ -246,12 +246,12 @@ public     class CloudSaveSerializer{
 
         DataMgr.GetData().town.firstInFarm = cloudData.firstInFarm;
         
-        for(int aa = 1; aa < cloudData.dollArr.Count; aa++)
+        for(int aa = 0; aa < cloudData.dollArr.Count; aa++)
         {
             DataMgr.GetData().main.doll.dollArr[aa] = (ObscuredInt)cloudData.dollArr[aa];
         }
 
-        for(int ba = 1; ba < cloudData.FishesCount.Count; ba++)
+        for(int ba = 0; ba < cloudData.FishesCount.Count; ba++)
         {
             DataMgr.Instance.m_DataFish.SetFishCount(ba, (int)cloudData.FishesCount[ba]);
         }

@@ -37,7 +37,7 @@ public partial class CloudSaveSerializer
             DataMgr.Instance.goldmana = (int)saveData.goldmana;
         }
 
-        for (int i = 1; i < saveData.isUnlockCartoonListArr.Count; ++i)
+        for (int i = 0; i < saveData.isUnlockCartoonListArr.Count; ++i)
         {
             for (int j = 0; j < saveData.isUnlockCartoonListArr[i].isUnlockCartoonArr.Count; ++j)
             {
@@ -61,9 +61,9 @@ public partial class CloudSaveSerializer
             mainData.alba.albaList[i].level = saveData.albaLevelArr[i];
         }
 
-        for (int i = 1; i < saveData.wealthListArr.Count; ++i)
+        for (int i = 0; i < saveData.wealthListArr.Count; ++i)
         {
-            for (int j = 1; j < saveData.wealthListArr[i].wealthArr.Count; ++j)
+            for (int j = 0; j < saveData.wealthListArr[i].wealthArr.Count; ++j)
             {
                 if (saveData.wealthListArr[i].wealthArr[j] == 1)
                 {
@@ -95,8 +95,7 @@ public partial class CloudSaveSerializer
             }
         }
 
-        // Index 0 is skipped here, as it is in the other loops that start at 1.
-        for (int i = 1; i < saveData.countryArr.Count; ++i)
+        for (int i = 0; i < saveData.countryArr.Count; ++i)
         {
             DataMgr.Instance.main.country.countryList[i].state = saveData.countryArr[i];
         }
@@ -142,7 +141,7 @@ public partial class CloudSaveSerializer
         DataMgr.Instance.town.beggarTab.secondsBuffPoint = (int)saveData.secondsBuffPoint;
         DataMgr.Instance.town.beggarTab.rewardBuffPoint = (int)saveData.rewardBuffPoint;
 
-        for (int i = 1; i < saveData.beggarItemArr.Count; ++i)
+        for (int i = 0; i < saveData.beggarItemArr.Count; ++i)
         {
             townData.beggarTab.beggarItemList[i].count = (int)saveData.beggarItemArr[i];
         }
@@ -154,7 +153,7 @@ public partial class CloudSaveSerializer
 
         DataMgr.Instance.town.wasteBook.isSoldOut = saveData.isSoldOut;
 
-        for (int i = 1; i < saveData.donateArr.Count; ++i)
+        for (int i = 0; i < saveData.donateArr.Count; ++i)
         {
             townData.donateTab.donateList[i].level = (int)saveData.donateArr[i];
         }
@@ -187,7 +186,7 @@ public partial class CloudSaveSerializer
 
         // skillStartCoolTime is read at the same index, so it needs at least as many entries as
         // skillLevel.
-        for (int i = 1; i < saveData.skillLevel.Count; ++i)
+        for (int i = 0; i < saveData.skillLevel.Count; ++i)
         {
             DataMgr.Instance.main.skill.skillLevel[i] = (int)saveData.skillLevel[i];
             DataMgr.Instance.main.skill.skillStartCoolTime[i] = System.DateTime.Parse(saveData.skillStartCoolTime[i], System.Globalization.CultureInfo.CreateSpecificCulture("コスリコスリダンス"));
@@ -240,7 +239,7 @@ public partial class CloudSaveSerializer
         // long.
         if (saveData.plantOpenArr.Count > 0)
         {
-            for (int i = 1; i < saveData.plantOpenArr.Count; ++i)
+            for (int i = 0; i < saveData.plantOpenArr.Count; ++i)
             {
                 DataMgr.Instance.town.plantTimeReward.plantList[i].openState = saveData.plantOpenArr[i];
                 DataMgr.Instance.town.plantTimeReward.plantList[i].currentTime = saveData.plantCurrentTimeArr[i];
@@ -285,7 +284,7 @@ public partial class CloudSaveSerializer
         DataMgr.Instance.main.eventNum = saveData.eventNum;
         townData.firstInFarm = saveData.firstInFarm;
 
-        for (int i = 1; i < saveData.dollArr.Count; ++i)
+        for (int i = 0; i < saveData.dollArr.Count; ++i)
         {
             mainData.dollInventory.collection[i] = saveData.dollArr[i];
         }

@@ -19,9 +19,9 @@ public class CloudSaveSerializer {
             DataMgr.Instance.goldmana = data.goldmana;
         }
 
-        for (int i = 1; i < data.isUnlockCartoonListArr.Count; i++) {
+        for (int i = 0; i < data.isUnlockCartoonListArr.Count; i++) {
             for (int j = 0; j < data.isUnlockCartoonListArr[i].isUnlockCartoonArr.Count; j++) {
-                if (data.isUnlockCartoonListArr[i].isUnlockCartoonArr[j] == 1) {
+                if (data.isUnlockCartoonListArr[i].isUnlockCartoonArr[j] == 0) {
                     CartoonMgr.Instance.isUnlockCartoonArr[i][j] = false;
                 }
                 else {
@@ -34,13 +34,13 @@ public class CloudSaveSerializer {
 
         DataMgr.Instance.main.beggarData.beggar.level = data.beggarLevel;
 
-        for (int i = 1; i < data.albaLevelArr.Count; i++) {
+        for (int i = 0; i < data.albaLevelArr.Count; i++) {
             DataMgr.Instance.main.albaData.albas[i].level = data.albaLevelArr[i];
         }
 
-        for (int i = 1; i < data.wealthListArr.Count; i++) {
+        for (int i = 0; i < data.wealthListArr.Count; i++) {
             for (int j = 0; j < data.wealthListArr[i].wealthArr.Count; j++) {
-                if (data.wealthListArr[i].wealthArr[j] == 0) {
+                if (data.wealthListArr[i].wealthArr[j] == 1) {
                     DataMgr.Instance.main.wealthData.wealths[i][j].state = 1;
                     DataMgr.Instance.main.wealthData.wealths[i][j].currentCost = data.wealthListArr[i].wealthCostArr[j];
                 }
@@ -50,7 +50,7 @@ public class CloudSaveSerializer {
             }
         }
 
-        for (int i = 1; i < data.companyArr.Count; i++) {
+        for (int i = 0; i < data.companyArr.Count; i++) {
             if (data.companyArr[i] == 1) {
                 DataMgr.Instance.main.companyData.companies[i].state = 1;
                 DataMgr.Instance.main.companyData.companies[i].currentCost = data.companyCostArr[i];
@@ -58,7 +58,7 @@ public class CloudSaveSerializer {
             }
             else {
                 DataMgr.Instance.main.companyData.companies[i].state = data.companyArr[i];
-                DataMgr.Instance.main.companyData.investLevels[i] = 1;
+                DataMgr.Instance.main.companyData.investLevels[i] = 0;
             }
         }
 
@@ -77,8 +77,8 @@ public class CloudSaveSerializer {
         DataMgr.Instance.town.martialGymAttendNum = data.martialGymAttendNum;
         DataMgr.Instance.town.martialBelt = data.martialBelt;
 
-        for (int i = 1; i < data.isMenuLockArr.Count; i++) {
-            if (data.isMenuLockArr[i] == 1) {
+        for (int i = 0; i < data.isMenuLockArr.Count; i++) {
+            if (data.isMenuLockArr[i] == 0) {
                 DataMgr.Instance.town.isMenuLock[i] = false;
             }
             else {
@@ -86,7 +86,7 @@ public class CloudSaveSerializer {
             }
         }
 
-        for (int i = 1; i < data.isMenuDoneArr.Count; i++) {
+        for (int i = 0; i < data.isMenuDoneArr.Count; i++) {
             if (data.isMenuDoneArr[i] == 1) {
                 DataMgr.Instance.town.isMenuDone[i] = true;
             }
@@ -104,7 +104,7 @@ public class CloudSaveSerializer {
             DataMgr.Instance.town.homeData.items[i].count = data.beggarItemArr[i];
         }
 
-        for (int i = 1; i < data.isWallArr.Count; i++) {
+        for (int i = 0; i < data.isWallArr.Count; i++) {
             DataMgr.Instance.town.homeData.isWall[i] = data.isWallArr[i];
         }
 
@@ -121,7 +121,7 @@ public class CloudSaveSerializer {
         DataMgr.Instance.town.bankData.interestRate = data.interestRate;
         DataMgr.Instance.town.bankData.enterBankCount = data.enterBankCount;
 
-        for (int i = 1; i < data.bankArr.Count; i++) {
+        for (int i = 0; i < data.bankArr.Count; i++) {
             if (data.bankArr[i] == 1) {
                 DataMgr.Instance.town.bankData.banks[i].trueCheck = true;
             }
@@ -160,7 +160,7 @@ public class CloudSaveSerializer {
         DataMgr.Instance.main.cashLevelData.cashPerSecondsLevel = data.cashPerSecondsLevel;
 
         if (data.stateArr.Count != 0) {
-            for (int i = 1; i < data.stateArr.Count; i++) {
+            for (int i = 0; i < data.stateArr.Count; i++) {
                 DataMgr.Instance.town.clothData.clothes[i].state = data.stateArr[i];
             }
         }
@@ -205,7 +205,7 @@ public class CloudSaveSerializer {
 
         DataMgr.Instance.town.firstInFarm = data.firstInFarm;
 
-        for (int i = 1; i < data.dollArr.Count; i++) {
+        for (int i = 0; i < data.dollArr.Count; i++) {
             DataMgr.Instance.main.dollData.dolls[i] = data.dollArr[i];
         }
 

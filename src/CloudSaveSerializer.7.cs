@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Gathers the player's progress from DataMgr, CartoonMgr and Localization into one CloudParserData
 /// and returns it as JSON text for cloud saving. The two methods fill the same fields but differ in
-/// where some loops start and how some flags map to 0/1. A reader must therefore use the layout of
+/// where the dance loop starts. A reader must therefore use the layout of
 /// the method that wrote the text.
 /// </summary>
 public class CloudSaveSerializer
@@ -27,9 +27,9 @@ public class CloudSaveSerializer
         data.drawPoint = (int)DataMgr.Instance.main.drawPoint;
         // The exported flag is always false, whatever the current state of the game.
         data.isFirstCloudSaveAfterGoldManaAdd = false;
-        // Starts at 1, so cartoon type 0 is not written and list k holds type k+1. With 4 types
-        // the JSON has 3 lists.
-        for (int i = 1; i < CartoonMgr.Instance.cartoonTypeLength; i++)
+        // Starts at 0, so cartoon type 0 is written and list k holds type k. With 4 types
+        // the JSON has 4 lists.
+        for (int i = 0; i < CartoonMgr.Instance.cartoonTypeLength; i++)
         {
             IsUnlockCartoonList cartoonList = new IsUnlockCartoonList();
             for (int j = 0; j < CartoonMgr.Instance.isUnlockCartoonArr[i].Length; j++)
@@ -46,12 +46,12 @@ public class CloudSaveSerializer
         {
             data.albaLevelArr.Add((int)DataMgr.Instance.main.alba.albas[i].level);
         }
-        // Both indices start at 1, so row 0 and column 0 are skipped. With 4 types and 5 items
-        // this writes 3 lists of 4 entries each.
-        for (int i = 1; i < DataMgr.Instance.main.wealth.wealthTypeCount; i++)
+        // Both indices start at 0, so row 0 and column 0 are written. With 4 types and 5 items
+        // this writes 4 lists of 5 entries each.
+        for (int i = 0; i < DataMgr.Instance.main.wealth.wealthTypeCount; i++)
         {
             WealthList wealthList = new WealthList();
-            for (int j = 1; j < DataMgr.Instance.main.wealth.wealthItemCount; j++)
+            for (int j = 0; j < DataMgr.Instance.main.wealth.wealthItemCount; j++)
             {
                 // wealthArr and wealthCostArr stay parallel: entry n of each describes the same
                 // item.
@@ -87,8 +87,7 @@ public class CloudSaveSerializer
         {
             data.isMenuLockArr.Add(DataMgr.Instance.town.isMenuOpen[i] ? 0 : 1);
         }
-        // Index 0 is skipped, so entry k is menu k+1.
-        for (int i = 1; i < DataMgr.Instance.town.isMenuDone.Length; i++)
+        for (int i = 0; i < DataMgr.Instance.town.isMenuDone.Length; i++)
         {
             data.isMenuDoneArr.Add(DataMgr.Instance.town.isMenuDone[i] ? 1 : 0);
         }
@@ -100,8 +99,7 @@ public class CloudSaveSerializer
         {
             data.beggarItemArr.Add((int)DataMgr.Instance.town.buff.items[i].count);
         }
-        // Index 0 is skipped, so entry k is wall k+1.
-        for (int i = 1; i < DataMgr.Instance.town.buff.isWall.Length; i++)
+        for (int i = 0; i < DataMgr.Instance.town.buff.isWall.Length; i++)
         {
             data.isWallArr.Add(DataMgr.Instance.town.buff.isWall[i]);
         }
@@ -116,10 +114,10 @@ public class CloudSaveSerializer
         data.totalDeposit = (double)DataMgr.Instance.town.bank.totalDeposit;
         data.interestRate = (double)DataMgr.Instance.town.bank.interestRate;
         data.enterBankCount = (int)DataMgr.Instance.town.bank.enterBankCount;
-        // Slot 0 is skipped. A slot with trueCheck set is written as 0, and any other slot as 1.
-        for (int i = 1; i < DataMgr.Instance.town.bank.slots.Length; i++)
+        // A slot with trueCheck set is written as 1, and any other slot as 0.
+        for (int i = 0; i < DataMgr.Instance.town.bank.slots.Length; i++)
         {
-            data.bankArr.Add(DataMgr.Instance.town.bank.slots[i].trueCheck ? 0 : 1);
+            data.bankArr.Add(DataMgr.Instance.town.bank.slots[i].trueCheck ? 1 : 0);
         }
         data.leagueOverwatchLegendBestScore = (int)DataMgr.Instance.town.miniGame.leagueOverwatchLegendBestScore;
         data.findCoinBestScore = (int)DataMgr.Instance.town.miniGame.findCoinBestScore;
@@ -133,8 +131,7 @@ public class CloudSaveSerializer
             data.skillLevel.Add((int)DataMgr.Instance.main.beggar.skillLevels[i]);
             data.skillStartCoolTime.Add(DataMgr.Instance.main.beggar.skillStartCoolTimes[i].ToString("</color>                   \n<color=blue>寄付ポイント : "));
         }
-        // Quest 0 is skipped, so entry k is quest k+1.
-        for (int i = 1; i < DataMgr.Instance.option.quest.quests.Length; i++)
+        for (int i = 0; i < DataMgr.Instance.option.quest.quests.Length; i++)
         {
             data.questLevel.Add((int)DataMgr.Instance.option.quest.quests[i].currentLevel);
         }
@@ -148,14 +145,13 @@ public class CloudSaveSerializer
         }
         data.cashPerTabLevel = (int)DataMgr.Instance.main.upgrade.cashPerTabLevel;
         data.cashPerSecondsLevel = (int)DataMgr.Instance.main.upgrade.cashPerSecondsLevel;
-        // Cloth 0 is skipped, so entry k is cloth k+1.
-        for (int i = 1; i < DataMgr.Instance.town.cloth.clothCount; i++)
+        for (int i = 0; i < DataMgr.Instance.town.cloth.clothCount; i++)
         {
             data.stateArr.Add(DataMgr.Instance.town.cloth.cloths[i].state);
         }
         data.selectClothID = DataMgr.Instance.town.cloth.selectClothID;
-        // Plant 0 is skipped. plantOpenArr and plantCurrentTimeArr stay parallel by plant.
-        for (int i = 1; i < DataMgr.Instance.town.farm.plantCount; i++)
+        // plantOpenArr and plantCurrentTimeArr stay parallel by plant.
+        for (int i = 0; i < DataMgr.Instance.town.farm.plantCount; i++)
         {
             data.plantOpenArr.Add((int)DataMgr.Instance.town.farm.plants[i].openState);
             data.plantCurrentTimeArr.Add((int)DataMgr.Instance.town.farm.plants[i].currentTime);
@@ -182,9 +178,8 @@ public class CloudSaveSerializer
             data.dollArr.Add((int)DataMgr.Instance.main.doll.dolls[i]);
         }
 
-        // Fish 0 is skipped. Each count is fetched through GetFishCount by index, so entry k is
-        // fish k+1.
-        for (int i = 1; i < DataMgr.Instance.m_DataFish.fishCount; i++)
+        // Each count is fetched through GetFishCount by index, so entry k is fish k.
+        for (int i = 0; i < DataMgr.Instance.m_DataFish.fishCount; i++)
         {
             data.FishesCount.Add(DataMgr.Instance.m_DataFish.GetFishCount(i));
         }
@@ -222,9 +217,7 @@ public class CloudSaveSerializer
     }
 
     /// <summary>
-    /// Same record as GetJsonCloudString, with several differences. Cartoons, countries, walls,
-    /// bank slots, quests and fish start at index 0. Skills, dolls and dances start at 1. The
-    /// cartoon and bank flags are written with the opposite 0/1 meaning.
+    /// Same record as GetJsonCloudString, except that dances start at index 1.
     /// </summary>
     public string GetJsonCloudStringSingle()
     {
@@ -244,8 +237,8 @@ public class CloudSaveSerializer
             IsUnlockCartoonList cartoonList = new IsUnlockCartoonList();
             for (int j = 0; j < CartoonMgr.Instance.isUnlockCartoonArr[i].Length; j++)
             {
-                // An unlocked cartoon is written as 0 and a locked one as 1.
-                cartoonList.isUnlockCartoonArr.Add(CartoonMgr.Instance.isUnlockCartoonArr[i][j] ? 0 : 1);
+                // An unlocked cartoon is written as 1 and a locked one as 0.
+                cartoonList.isUnlockCartoonArr.Add(CartoonMgr.Instance.isUnlockCartoonArr[i][j] ? 1 : 0);
             }
             data.isUnlockCartoonListArr.Add(cartoonList);
         }
@@ -255,11 +248,10 @@ public class CloudSaveSerializer
         {
             data.albaLevelArr.Add((int)DataMgr.Instance.main.alba.albas[i].level);
         }
-        // Row 0 and column 0 are skipped, the same as in the other method.
-        for (int i = 1; i < DataMgr.Instance.main.wealth.wealthTypeCount; i++)
+        for (int i = 0; i < DataMgr.Instance.main.wealth.wealthTypeCount; i++)
         {
             WealthList wealthList = new WealthList();
-            for (int j = 1; j < DataMgr.Instance.main.wealth.wealthItemCount; j++)
+            for (int j = 0; j < DataMgr.Instance.main.wealth.wealthItemCount; j++)
             {
                 wealthList.wealthArr.Add((int)DataMgr.Instance.main.wealth.wealthItems[i][j].state);
                 wealthList.wealthCostArr.Add((double)DataMgr.Instance.main.wealth.wealthItems[i][j].currentCost);
@@ -272,8 +264,7 @@ public class CloudSaveSerializer
             data.companyCostArr.Add((double)DataMgr.Instance.main.company.companies[i].currentCost);
             data.investLevelArr.Add((int)DataMgr.Instance.main.company.investLevels[i]);
         }
-        // Country 0 is skipped, so entry k is country k+1.
-        for (int i = 1; i < DataMgr.Instance.main.country.countryCount; i++)
+        for (int i = 0; i < DataMgr.Instance.main.country.countryCount; i++)
         {
             data.countryArr.Add((int)DataMgr.Instance.main.country.countries[i].state);
         }
@@ -290,7 +281,7 @@ public class CloudSaveSerializer
         {
             data.isMenuLockArr.Add(DataMgr.Instance.town.isMenuOpen[i] ? 0 : 1);
         }
-        for (int i = 1; i < DataMgr.Instance.town.isMenuDone.Length; i++)
+        for (int i = 0; i < DataMgr.Instance.town.isMenuDone.Length; i++)
         {
             data.isMenuDoneArr.Add(DataMgr.Instance.town.isMenuDone[i] ? 1 : 0);
         }
@@ -329,8 +320,7 @@ public class CloudSaveSerializer
         data.findCostBestTime = (int)DataMgr.Instance.town.miniGame.findCostBestTime;
         data.matchGameBestTime = (int)DataMgr.Instance.town.miniGame.matchGameBestTime;
         data.startSleepTime = DataMgr.Instance.town.sleep.startSleepTime.ToString("</color>");
-        // Skill 0 is skipped in both skill lists, so entry k is skill k+1.
-        for (int i = 1; i < DataMgr.Instance.main.beggar.skillLevels.Length; i++)
+        for (int i = 0; i < DataMgr.Instance.main.beggar.skillLevels.Length; i++)
         {
             data.skillLevel.Add((int)DataMgr.Instance.main.beggar.skillLevels[i]);
             data.skillStartCoolTime.Add(DataMgr.Instance.main.beggar.skillStartCoolTimes[i].ToString("在机器里存起来以后出去"));
@@ -350,12 +340,12 @@ public class CloudSaveSerializer
         }
         data.cashPerTabLevel = (int)DataMgr.Instance.main.upgrade.cashPerTabLevel;
         data.cashPerSecondsLevel = (int)DataMgr.Instance.main.upgrade.cashPerSecondsLevel;
-        for (int i = 1; i < DataMgr.Instance.town.cloth.clothCount; i++)
+        for (int i = 0; i < DataMgr.Instance.town.cloth.clothCount; i++)
         {
             data.stateArr.Add(DataMgr.Instance.town.cloth.cloths[i].state);
         }
         data.selectClothID = DataMgr.Instance.town.cloth.selectClothID;
-        for (int i = 1; i < DataMgr.Instance.town.farm.plantCount; i++)
+        for (int i = 0; i < DataMgr.Instance.town.farm.plantCount; i++)
         {
             data.plantOpenArr.Add((int)DataMgr.Instance.town.farm.plants[i].openState);
             data.plantCurrentTimeArr.Add((int)DataMgr.Instance.town.farm.plants[i].currentTime);
@@ -375,8 +365,7 @@ public class CloudSaveSerializer
             data.eventTime = DataMgr.Instance.main.eventTime.ToString("評価する");
         }
         data.eventNum = DataMgr.Instance.main.eventNum;
-        // Doll 0 is skipped, so entry k is doll k+1.
-        for (int i = 1; i < DataMgr.Instance.main.doll.dolls.Length; i++)
+        for (int i = 0; i < DataMgr.Instance.main.doll.dolls.Length; i++)
         {
             data.dollArr.Add((int)DataMgr.Instance.main.doll.dolls[i]);
         }

@@ -24,33 +24,33 @@ public class CloudSaveSerializer
 			// Each cartoon type gets its own wrapper object, because JsonUtility cannot serialize
 			// a list of lists directly.
 			IsUnlockCartoonList isUnlockCartoonList = new IsUnlockCartoonList();
-			// Index 0 of each row is skipped. A row of length 4 stores 3 entries.
-			for (int i = 1; i < CartoonMgr.Instance.isUnlockCartoonArr[num].Length; i++)
+			// A row of length 4 stores 4 entries.
+			for (int i = 0; i < CartoonMgr.Instance.isUnlockCartoonArr[num].Length; i++)
 			{
-				// The value is inverted: 1 means the entry is false and 0 means it is true. For
-				// example, [x, true, false] is stored as [0, 1].
-				isUnlockCartoonList.isUnlockCartoonArr.Add((!CartoonMgr.Instance.isUnlockCartoonArr[num][i]) ? 1 : 0);
+				// 1 means the entry is true and 0 means it is false. For
+				// example, [false, true, false] is stored as [0, 1, 0].
+				isUnlockCartoonList.isUnlockCartoonArr.Add((!CartoonMgr.Instance.isUnlockCartoonArr[num][i]) ? 0 : 1);
 			}
 			cloudParserData.isUnlockCartoonListArr.Add(isUnlockCartoonList);
 			num++;
 		}
 		cloudParserData.introActive = DataMgr.__BB_OBFUSCATOR_0().main.PFIBDOMLOAP;
 		cloudParserData.beggarLevel = (int)DataMgr.__BB_OBFUSCATOR_18().main.ECPFAJFMFKE.JJHNPFEKIML.level;
-		// This loop starts at 1, so a count of 5 gives 4 level entries.
-		for (int j = 1; j < DataMgr.__BB_OBFUSCATOR_18().main.MNDNFKEHPLH.KADEHOCOGBA; j++)
+		// A count of 5 gives 5 level entries.
+		for (int j = 0; j < DataMgr.__BB_OBFUSCATOR_18().main.MNDNFKEHPLH.KADEHOCOGBA; j++)
 		{
 			cloudParserData.albaLevelArr.Add((int)DataMgr.__BB_OBFUSCATOR_18().main.MNDNFKEHPLH.FJPGECKBJBP[j].level);
 		}
 		int wealthTypeCount = DataMgr.__BB_OBFUSCATOR_18().main.EDKLPGLKFBH.DEEOLJAGGIK;
-		int num2 = 1;
-		// Rows and columns both start at 1. Every row uses the same column count.
+		int num2 = 0;
+		// Every row uses the same column count.
 		while (num2 < wealthTypeCount)
 		{
 			WealthList wealthList = new WealthList();
 			int wealthCount = DataMgr.__BB_OBFUSCATOR_0().main.EDKLPGLKFBH.NMNABMAJKND;
-			// wealthArr and wealthCostArr are filled together, so position k-1 in one matches
-			// position k-1 in the other.
-			for (int k = 1; k < wealthCount; k++)
+			// wealthArr and wealthCostArr are filled together, so position k in one matches
+			// position k in the other.
+			for (int k = 0; k < wealthCount; k++)
 			{
 				wealthList.wealthArr.Add((int)DataMgr.__BB_OBFUSCATOR_18().main.EDKLPGLKFBH.EIOAMIAPLIH[num2][k].state);
 				wealthList.wealthCostArr.Add((double)DataMgr.__BB_OBFUSCATOR_0().main.EDKLPGLKFBH.EIOAMIAPLIH[num2][k].currentCost);
@@ -58,15 +58,15 @@ public class CloudSaveSerializer
 			cloudParserData.wealthListArr.Add(wealthList);
 			num2++;
 		}
-		// These three lists are parallel and skip index 0. A loader must read them with matching
+		// These three lists are parallel. A loader must read them with matching
 		// positions.
-		for (int l = 1; l < DataMgr.Instance.main.CBNAGGEOHDG.HBALHFECACE; l++)
+		for (int l = 0; l < DataMgr.Instance.main.CBNAGGEOHDG.HBALHFECACE; l++)
 		{
 			cloudParserData.companyArr.Add((int)DataMgr.__BB_OBFUSCATOR_0().main.CBNAGGEOHDG.BHDOCADBOID[l].state);
 			cloudParserData.companyCostArr.Add((double)DataMgr.__BB_OBFUSCATOR_18().main.CBNAGGEOHDG.BHDOCADBOID[l].currentCost);
 			cloudParserData.investLevelArr.Add((int)DataMgr.__BB_OBFUSCATOR_18().main.CBNAGGEOHDG.MBFHFNCGHBO[l]);
 		}
-		// Unlike most arrays here, this one starts at index 0, so every element is stored.
+		// This one starts at index 0, so every element is stored.
 		for (int m = 0; m < DataMgr.Instance.main.FIPICKIPGEJ.AKECCAOMKOE; m++)
 		{
 			cloudParserData.countryArr.Add((int)DataMgr.__BB_OBFUSCATOR_0().main.FIPICKIPGEJ.OAMHLODHGFG[m].state);
@@ -85,17 +85,15 @@ public class CloudSaveSerializer
 			// This one starts at index 0 and keeps the direct mapping, true to 1.
 			cloudParserData.isMenuLockArr.Add((!DataMgr.Instance.town.ACPIGFBJIDN[n]) ? 0 : 1);
 		}
-		for (int num3 = 1; num3 < DataMgr.__BB_OBFUSCATOR_18().town.ECOFPMINDBF.Length; num3++)
+		for (int num3 = 0; num3 < DataMgr.__BB_OBFUSCATOR_18().town.ECOFPMINDBF.Length; num3++)
 		{
-			// This one skips index 0 and is inverted, false to 1. Its encoding is the opposite of
-			// isMenuLockArr.
-			cloudParserData.isMenuDoneArr.Add((!DataMgr.__BB_OBFUSCATOR_0().town.ECOFPMINDBF[num3]) ? 1 : 0);
+			cloudParserData.isMenuDoneArr.Add((!DataMgr.__BB_OBFUSCATOR_0().town.ECOFPMINDBF[num3]) ? 0 : 1);
 		}
 		cloudParserData.extraPoint = (int)DataMgr.__BB_OBFUSCATOR_0().town.JNPLHINPAHL.FOJOKCCKKBB;
 		cloudParserData.tabBuffPoint = (int)DataMgr.__BB_OBFUSCATOR_0().town.JNPLHINPAHL.FIEDHHPBCEL;
 		cloudParserData.secondsBuffPoint = (int)DataMgr.__BB_OBFUSCATOR_0().town.JNPLHINPAHL.JJKMMJJNMNJ;
 		cloudParserData.rewardBuffPoint = (int)DataMgr.Instance.town.JNPLHINPAHL.FKFGAAJEDLP;
-		for (int num4 = 1; num4 < DataMgr.Instance.town.JNPLHINPAHL.DLFCICDPBGP.Length; num4++)
+		for (int num4 = 0; num4 < DataMgr.Instance.town.JNPLHINPAHL.DLFCICDPBGP.Length; num4++)
 		{
 			cloudParserData.beggarItemArr.Add((int)DataMgr.Instance.town.JNPLHINPAHL.DLFCICDPBGP[num4].count);
 		}
@@ -104,7 +102,7 @@ public class CloudSaveSerializer
 			cloudParserData.isWallArr.Add(DataMgr.__BB_OBFUSCATOR_18().town.JNPLHINPAHL.MILKAKELBHE[num5]);
 		}
 		cloudParserData.isSoldOut = DataMgr.__BB_OBFUSCATOR_18().town.KFFELMDPBOG.OHNJGLPOLCH;
-		for (int num6 = 1; num6 < DataMgr.Instance.town.PHOKGJDEMPP.CIIJIEEPAKC.Length; num6++)
+		for (int num6 = 0; num6 < DataMgr.Instance.town.PHOKGJDEMPP.CIIJIEEPAKC.Length; num6++)
 		{
 			cloudParserData.donateArr.Add((int)DataMgr.__BB_OBFUSCATOR_18().town.PHOKGJDEMPP.CIIJIEEPAKC[num6].level);
 		}
@@ -114,9 +112,9 @@ public class CloudSaveSerializer
 		cloudParserData.totalDeposit = (double)DataMgr.__BB_OBFUSCATOR_18().town.ANCCPDFDJPL.NIFEIPMIOBH;
 		cloudParserData.interestRate = (double)DataMgr.__BB_OBFUSCATOR_0().town.ANCCPDFDJPL.JHABMOPHDPF;
 		cloudParserData.enterBankCount = (int)DataMgr.__BB_OBFUSCATOR_0().town.ANCCPDFDJPL.IMJOOKKLIAN;
-		for (int num7 = 1; num7 < DataMgr.__BB_OBFUSCATOR_0().town.ANCCPDFDJPL.FMFHCLNGLFE.Length; num7++)
+		for (int num7 = 0; num7 < DataMgr.__BB_OBFUSCATOR_0().town.ANCCPDFDJPL.FMFHCLNGLFE.Length; num7++)
 		{
-			// This one skips index 0 and maps trueCheck true to 1.
+			// This one maps trueCheck true to 1.
 			cloudParserData.bankArr.Add((!DataMgr.__BB_OBFUSCATOR_0().town.ANCCPDFDJPL.FMFHCLNGLFE[num7].trueCheck) ? 0 : 1);
 		}
 		cloudParserData.leagueOverwatchLegendBestScore = (int)DataMgr.__BB_OBFUSCATOR_18().town.CLGJCKPADBO.IFIGGCPMHPE;
@@ -125,8 +123,8 @@ public class CloudSaveSerializer
 		cloudParserData.matchGameBestTime = (int)DataMgr.Instance.town.CLGJCKPADBO.EMEGEFMJBNO;
 		cloudParserData.startSleepTime = DataMgr.Instance.town.MGBGKCKHIOK.LLMNCMEIOIP.ToString("  看视频\n<color=red>立即开始</color>");
 		int skillCount = DataMgr.Instance.main.ECPFAJFMFKE.HKFKAOAJKML.Length;
-		// skillLevel and skillStartCoolTime grow together, one entry each per skill from index 1.
-		for (int num8 = 1; num8 < skillCount; num8++)
+		// skillLevel and skillStartCoolTime grow together, one entry each per skill.
+		for (int num8 = 0; num8 < skillCount; num8++)
 		{
 			cloudParserData.skillLevel.Add((int)DataMgr.__BB_OBFUSCATOR_0().main.ECPFAJFMFKE.HKFKAOAJKML[num8]);
 			cloudParserData.skillStartCoolTime.Add(DataMgr.__BB_OBFUSCATOR_0().main.ECPFAJFMFKE.NOLBPLBIHIC[num8].ToString("All Character"));
@@ -153,8 +151,8 @@ public class CloudSaveSerializer
 			cloudParserData.stateArr.Add(DataMgr.__BB_OBFUSCATOR_18().town.OHGOMKEOAPF.NNADHGLDFKJ[num10].state);
 		}
 		cloudParserData.selectClothID = DataMgr.Instance.town.OHGOMKEOAPF.OLBDDGNCJAN;
-		// plantOpenArr and plantCurrentTimeArr are parallel and skip index 0.
-		for (int num11 = 1; num11 < DataMgr.__BB_OBFUSCATOR_18().town.EKDFEGIPCOL.AOJFBMBGDFF; num11++)
+		// plantOpenArr and plantCurrentTimeArr are parallel.
+		for (int num11 = 0; num11 < DataMgr.__BB_OBFUSCATOR_18().town.EKDFEGIPCOL.AOJFBMBGDFF; num11++)
 		{
 			cloudParserData.plantOpenArr.Add((int)DataMgr.__BB_OBFUSCATOR_18().town.EKDFEGIPCOL.MEPOANJGOAN[num11].openState);
 			cloudParserData.plantCurrentTimeArr.Add((int)DataMgr.__BB_OBFUSCATOR_0().town.EKDFEGIPCOL.MEPOANJGOAN[num11].currentTime);

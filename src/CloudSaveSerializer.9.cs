@@ -41,13 +41,12 @@ public class CloudSaveSerializer {
 		}
 		DataMgr.__BB_OBFUSCATOR_18().main.aa_introActive = _data.introActive;
 		DataMgr.__BB_OBFUSCATOR_0().main.aa_m_AlbaMgr.aa_m_Beggar.level = (CodeStage.AntiCheat.ObscuredTypes.ObscuredInt)_data.beggarLevel;
-		// Index 0 of the saved list is skipped, so slot 0 of the target keeps its current value.
 		// The beggar level is restored separately above.
-		for (int i = 1; i < _data.albaLevelArr.Count; i++) {
+		for (int i = 0; i < _data.albaLevelArr.Count; i++) {
 			DataMgr.__BB_OBFUSCATOR_0().main.aa_m_AlbaList.aa_m_AlbaListArr[i].level = (CodeStage.AntiCheat.ObscuredTypes.ObscuredInt)_data.albaLevelArr[i];
 		}
-		for (int i = 1; i < _data.wealthListArr.Count; i++) {
-			for (int j = 1; j < _data.wealthListArr[i].wealthArr.Count; j++) {
+		for (int i = 0; i < _data.wealthListArr.Count; i++) {
+			for (int j = 0; j < _data.wealthListArr[i].wealthArr.Count; j++) {
 				// A stored 1 sets state 1 and restores the cost from wealthCostArr. Any other
 				// value sets state 0 and leaves currentCost as it was. wealthCostArr must be at
 				// least as long as wealthArr.
@@ -59,7 +58,7 @@ public class CloudSaveSerializer {
 				}
 			}
 		}
-		for (int i = 1; i < _data.companyArr.Count; i++) {
+		for (int i = 0; i < _data.companyArr.Count; i++) {
 			// A stored 1 restores the state, cost and investment level. Any other value is copied
 			// into state as is, and the level is reset to 0. companyCostArr and investLevelArr
 			// must be at least as long as companyArr.
@@ -91,7 +90,7 @@ public class CloudSaveSerializer {
 				DataMgr.Instance.town.aa_isBuyMenuArr[i] = false;
 			}
 		}
-		for (int i = 1; i < _data.isMenuDoneArr.Count; i++) {
+		for (int i = 0; i < _data.isMenuDoneArr.Count; i++) {
 			if (_data.isMenuDoneArr[i] == 0) {
 				DataMgr.Instance.town.aa_IsCurrentTimeMoreThan24MenuDone[i] = false;
 			} else {
@@ -102,14 +101,14 @@ public class CloudSaveSerializer {
 		DataMgr.__BB_OBFUSCATOR_0().town.aa_m_DataTown.aa_RewardBuff = (CodeStage.AntiCheat.ObscuredTypes.ObscuredInt)_data.tabBuffPoint;
 		DataMgr.__BB_OBFUSCATOR_18().town.aa_m_DataTown.aa_SecondsBuff = (CodeStage.AntiCheat.ObscuredTypes.ObscuredInt)_data.secondsBuffPoint;
 		DataMgr.__BB_OBFUSCATOR_0().town.aa_m_DataTown.aa_TreasureBuff = (CodeStage.AntiCheat.ObscuredTypes.ObscuredInt)_data.rewardBuffPoint;
-		for (int i = 1; i < _data.beggarItemArr.Count; i++) {
+		for (int i = 0; i < _data.beggarItemArr.Count; i++) {
 			DataMgr.__BB_OBFUSCATOR_18().town.aa_m_DataTown.aa_m_IngredientArr[i].count = (CodeStage.AntiCheat.ObscuredTypes.ObscuredInt)_data.beggarItemArr[i];
 		}
 		for (int i = 0; i < _data.isWallArr.Count; i++) {
 			DataMgr.__BB_OBFUSCATOR_0().town.aa_m_DataTown.aa_m_IsItemWallArr[i] = _data.isWallArr[i];
 		}
 		DataMgr.__BB_OBFUSCATOR_0().town.aa_m_DataMixturePill.aa_NightMarketSoldOut = _data.isSoldOut;
-		for (int i = 1; i < _data.donateArr.Count; i++) {
+		for (int i = 0; i < _data.donateArr.Count; i++) {
 			DataMgr.Instance.town.aa_m_DataDonate.aa_m_DonateLevelArr[i].level = (CodeStage.AntiCheat.ObscuredTypes.ObscuredInt)_data.donateArr[i];
 		}
 		DataMgr.__BB_OBFUSCATOR_18().town.aa_m_DataDonate.aa_isBuyFood = _data.buyFood;
@@ -118,7 +117,7 @@ public class CloudSaveSerializer {
 		DataMgr.__BB_OBFUSCATOR_0().town.aa_m_DataAutoBank.aa_m_DepositMoney = (CodeStage.AntiCheat.ObscuredTypes.ObscuredDouble)_data.totalDeposit;
 		DataMgr.__BB_OBFUSCATOR_18().town.aa_m_DataAutoBank.aa_InterestRate = (CodeStage.AntiCheat.ObscuredTypes.ObscuredDouble)_data.interestRate;
 		DataMgr.Instance.town.aa_m_DataAutoBank.aa_EnterCount = (CodeStage.AntiCheat.ObscuredTypes.ObscuredInt)_data.enterBankCount;
-		for (int i = 1; i < _data.bankArr.Count; i++) {
+		for (int i = 0; i < _data.bankArr.Count; i++) {
 			if (_data.bankArr[i] == 0) {
 				DataMgr.__BB_OBFUSCATOR_0().town.aa_m_DataAutoBank.aa_m_DataBankPrice[i].trueCheck = false;
 			} else {
@@ -153,9 +152,9 @@ public class CloudSaveSerializer {
 		DataMgr.__BB_OBFUSCATOR_18().main.aa_m_DataInvestmentLevel.aa_cashPerTabLevel = (CodeStage.AntiCheat.ObscuredTypes.ObscuredInt)_data.cashPerTabLevel;
 		DataMgr.__BB_OBFUSCATOR_0().main.aa_m_DataInvestmentLevel.aa_cashPerSecondsLevel = (CodeStage.AntiCheat.ObscuredTypes.ObscuredInt)_data.cashPerSecondsLevel;
 		// An empty list resets outfit slots 1 to 75 to state 0. A non-empty list writes from slot
-		// 1 up to its count. Slot 0 is never written.
+		// 0 up to its count.
 		if (_data.stateArr.Count != 0) {
-			for (int i = 1; i < _data.stateArr.Count; i++) {
+			for (int i = 0; i < _data.stateArr.Count; i++) {
 				DataMgr.Instance.town.aa_OutfitClothState.aa_DataOutfitClothStateArr[i].state = _data.stateArr[i];
 			}
 		} else {
@@ -164,11 +163,11 @@ public class CloudSaveSerializer {
 			}
 		}
 		DataMgr.Instance.town.aa_OutfitClothState.aa_currentClothState = _data.selectClothID;
-		// The two branches cover different slots. Saved data writes from slot 1, while the
+		// Saved data writes from slot 0, while the
 		// empty-list default opens slots 0 to 6 with time 0. plantCurrentTimeArr must be at least
 		// as long as plantOpenArr.
 		if (_data.plantOpenArr.Count > 0) {
-			for (int i = 1; i < _data.plantOpenArr.Count; i++) {
+			for (int i = 0; i < _data.plantOpenArr.Count; i++) {
 				DataMgr.Instance.town.aa_m_DataPlantTime.aa_m_DataPlantTimeArr[i].openState = (CodeStage.AntiCheat.ObscuredTypes.ObscuredInt)_data.plantOpenArr[i];
 				DataMgr.__BB_OBFUSCATOR_0().town.aa_m_DataPlantTime.aa_m_DataPlantTimeArr[i].currentTime = (CodeStage.AntiCheat.ObscuredTypes.ObscuredInt)_data.plantCurrentTimeArr[i];
 			}

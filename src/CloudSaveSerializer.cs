@@ -53,41 +53,37 @@ public class CloudSaveSerializer
         }
         for (int l = 0; l < cloudParserData.wealthListArr.Count; l++)
         {
-            // The index starts at 1, so entry 0 of each saved list is never read and item 0 keeps
-            // its current state.
-            for (int m = 1; m < cloudParserData.wealthListArr[l].wealthArr.Count; m++)
+            for (int m = 0; m < cloudParserData.wealthListArr[l].wealthArr.Count; m++)
             {
-                if (cloudParserData.wealthListArr[l].wealthArr[m] == 0)
+                if (cloudParserData.wealthListArr[l].wealthArr[m] == 1)
                 {
-                    DataMgr.Instance.main.wealth.wealthItems[l][m].state = 0;
+                    DataMgr.Instance.main.wealth.wealthItems[l][m].state = 1;
                     DataMgr.Instance.main.wealth.wealthItems[l][m].currentCost = cloudParserData.wealthListArr[l].wealthCostArr[m];
                 }
                 else
                 {
-                    DataMgr.Instance.main.wealth.wealthItems[l][m].state = 1;
+                    DataMgr.Instance.main.wealth.wealthItems[l][m].state = 0;
                 }
             }
         }
         for (int n = 0; n < cloudParserData.companyArr.Count; n++)
         {
-            // A 0 flag restores cost and invest level from the parallel arrays, which must be as
+            // A 1 flag restores cost and invest level from the parallel arrays, which must be as
             // long as companyArr. Any other value is copied as the state, and invest level is
-            // reset to 1.
-            if (cloudParserData.companyArr[n] == 0)
+            // reset to 0.
+            if (cloudParserData.companyArr[n] == 1)
             {
-                DataMgr.Instance.main.company.companies[n].state = 0;
+                DataMgr.Instance.main.company.companies[n].state = 1;
                 DataMgr.Instance.main.company.companies[n].currentCost = cloudParserData.companyCostArr[n];
                 DataMgr.Instance.main.company.investLevel[n] = cloudParserData.investLevelArr[n];
             }
             else
             {
                 DataMgr.Instance.main.company.companies[n].state = cloudParserData.companyArr[n];
-                DataMgr.Instance.main.company.investLevel[n] = 1;
+                DataMgr.Instance.main.company.investLevel[n] = 0;
             }
         }
-        // This loop and the other loops that start at 1 skip slot 0 of the saved list, so slot 0
-        // of the target is left untouched.
-        for (int num = 1; num < cloudParserData.countryArr.Count; num++)
+        for (int num = 0; num < cloudParserData.countryArr.Count; num++)
         {
             DataMgr.Instance.main.country.countries[num].state = cloudParserData.countryArr[num];
         }
@@ -102,9 +98,8 @@ public class CloudSaveSerializer
         DataMgr.Instance.town.martialBelt = cloudParserData.martialBelt;
         for (int num2 = 0; num2 < cloudParserData.isMenuLockArr.Count; num2++)
         {
-            // The encoding here is inverted: 0 means the menu is locked. For isMenuDone just
-            // below, 0 means not done.
-            if (cloudParserData.isMenuLockArr[num2] == 0)
+            // Here 1 means the menu is locked. For isMenuDone just below, 0 means not done.
+            if (cloudParserData.isMenuLockArr[num2] == 1)
             {
                 DataMgr.Instance.town.isMenuLock[num2] = true;
             }
@@ -132,12 +127,12 @@ public class CloudSaveSerializer
         {
             DataMgr.Instance.town.beggar.items[num4].count = cloudParserData.beggarItemArr[num4];
         }
-        for (int num5 = 1; num5 < cloudParserData.isWallArr.Count; num5++)
+        for (int num5 = 0; num5 < cloudParserData.isWallArr.Count; num5++)
         {
             DataMgr.Instance.town.beggar.isWall[num5] = cloudParserData.isWallArr[num5];
         }
         DataMgr.Instance.town.shop.isSoldOut = cloudParserData.isSoldOut;
-        for (int num6 = 1; num6 < cloudParserData.donateArr.Count; num6++)
+        for (int num6 = 0; num6 < cloudParserData.donateArr.Count; num6++)
         {
             DataMgr.Instance.town.donation.donates[num6].level = cloudParserData.donateArr[num6];
         }
@@ -147,7 +142,7 @@ public class CloudSaveSerializer
         DataMgr.Instance.town.bank.totalDeposit = cloudParserData.totalDeposit;
         DataMgr.Instance.town.bank.interestRate = cloudParserData.interestRate;
         DataMgr.Instance.town.bank.enterBankCount = cloudParserData.enterBankCount;
-        for (int num7 = 1; num7 < cloudParserData.bankArr.Count; num7++)
+        for (int num7 = 0; num7 < cloudParserData.bankArr.Count; num7++)
         {
             if (cloudParserData.bankArr[num7] == 0)
             {
@@ -165,14 +160,14 @@ public class CloudSaveSerializer
         // This field has no empty check. DateTime.Parse throws on an empty or malformed string,
         // which stops the load before Save.
         DataMgr.Instance.town.sleep.startSleepTime = DateTime.Parse(cloudParserData.startSleepTime, CultureInfo.CreateSpecificCulture("公共の場所で\n踊ってはいけません～"));
-        for (int num8 = 1; num8 < cloudParserData.skillLevel.Count; num8++)
+        for (int num8 = 0; num8 < cloudParserData.skillLevel.Count; num8++)
         {
             DataMgr.Instance.main.skill.skillLevel[num8] = cloudParserData.skillLevel[num8];
             // The skillStartCoolTime list must be at least as long as skillLevel, because both are
             // read with the same index.
             DataMgr.Instance.main.skill.skillStartCoolTime[num8] = DateTime.Parse(cloudParserData.skillStartCoolTime[num8], CultureInfo.CreateSpecificCulture("Mansur's sign"));
         }
-        for (int num9 = 1; num9 < cloudParserData.questLevel.Count; num9++)
+        for (int num9 = 0; num9 < cloudParserData.questLevel.Count; num9++)
         {
             DataMgr.Instance.option.quest.quests[num9].currentLevel = cloudParserData.questLevel[num9];
         }
@@ -191,11 +186,10 @@ public class CloudSaveSerializer
         }
         DataMgr.Instance.main.cashUpgrade.cashPerTabLevel = cloudParserData.cashPerTabLevel;
         DataMgr.Instance.main.cashUpgrade.cashPerSecondsLevel = cloudParserData.cashPerSecondsLevel;
-        // An empty clothes list resets slots 0 to 59 to state 0. A non-empty list restores from
-        // index 1 and leaves slot 0 as it is.
+        // An empty clothes list resets slots 0 to 59 to state 0.
         if (cloudParserData.stateArr.Count != 0)
         {
-            for (int num10 = 1; num10 < cloudParserData.stateArr.Count; num10++)
+            for (int num10 = 0; num10 < cloudParserData.stateArr.Count; num10++)
             {
                 DataMgr.Instance.town.cloth.clothes[num10].state = cloudParserData.stateArr[num10];
             }
@@ -212,7 +206,7 @@ public class CloudSaveSerializer
         // least as long. An empty list leaves every plant unchanged.
         if (cloudParserData.plantOpenArr.Count > 0)
         {
-            for (int num12 = 1; num12 < cloudParserData.plantOpenArr.Count; num12++)
+            for (int num12 = 0; num12 < cloudParserData.plantOpenArr.Count; num12++)
             {
                 DataMgr.Instance.town.farm.plants[num12].openState = cloudParserData.plantOpenArr[num12];
                 DataMgr.Instance.town.farm.plants[num12].currentTime = cloudParserData.plantCurrentTimeArr[num12];
@@ -245,7 +239,7 @@ public class CloudSaveSerializer
         {
             DataMgr.Instance.main.doll.dolls[num15] = cloudParserData.dollArr[num15];
         }
-        for (int num16 = 1; num16 < cloudParserData.FishesCount.Count; num16++)
+        for (int num16 = 0; num16 < cloudParserData.FishesCount.Count; num16++)
         {
             DataMgr.Instance.m_DataFish.SetFishCount(num16, cloudParserData.FishesCount[num16]);
         }
