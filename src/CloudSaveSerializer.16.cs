@@ -159,13 +159,13 @@ public class CloudSaveSerializer
 		DataMgr.Instance.town.CLGJCKPADBO.EMEGEFMJBNO = cloudParserData.matchGameBestTime;
 		// Unlike saveTime, startTime and eventTime, this value has no empty check. An empty string
 		// makes DateTime.Parse throw a FormatException.
-		DataMgr.__BB_OBFUSCATOR_18().town.MGBGKCKHIOK.LLMNCMEIOIP = DateTime.Parse(cloudParserData.startSleepTime, CultureInfo.CreateSpecificCulture("yyyy/MM/dd HH:mm:ss"));
+		DataMgr.__BB_OBFUSCATOR_18().town.MGBGKCKHIOK.LLMNCMEIOIP = DateTime.Parse(cloudParserData.startSleepTime, CultureInfo.CreateSpecificCulture("ko-KR"));
 		for(int i = 0; i < cloudParserData.skillLevel.Count; i++)
 		{
 			DataMgr.Instance.main.ECPFAJFMFKE.HKFKAOAJKML[i] = cloudParserData.skillLevel[i];
 			// skillStartCoolTime is indexed by the skillLevel loop, so it needs at least as many
 			// entries as skillLevel.
-			DataMgr.__BB_OBFUSCATOR_0().main.ECPFAJFMFKE.NOLBPLBIHIC[i] = DateTime.Parse(cloudParserData.skillStartCoolTime[i], CultureInfo.CreateSpecificCulture("金サッカッ"));
+			DataMgr.__BB_OBFUSCATOR_0().main.ECPFAJFMFKE.NOLBPLBIHIC[i] = DateTime.Parse(cloudParserData.skillStartCoolTime[i], CultureInfo.CreateSpecificCulture("ko-KR"));
 		}
 		for(int i = 0; i < cloudParserData.questLevel.Count; i++)
 		{
@@ -177,7 +177,7 @@ public class CloudSaveSerializer
 		// An empty saveTime falls back to the current server time instead of being parsed.
 		if(cloudParserData.saveTime != string.Empty)
 		{
-			DataMgr.__BB_OBFUSCATOR_18().option.JGDJPBPIGGL.DHEOCKCMNIH = DateTime.Parse(cloudParserData.saveTime, CultureInfo.CreateSpecificCulture("Buy kimbap\ncost : <color=red>1000$</color>"));
+			DataMgr.__BB_OBFUSCATOR_18().option.JGDJPBPIGGL.DHEOCKCMNIH = DateTime.Parse(cloudParserData.saveTime, CultureInfo.CreateSpecificCulture("ko-KR"));
 		}
 		else
 		{
@@ -205,7 +205,7 @@ public class CloudSaveSerializer
 		}
 		if(cloudParserData.startTime != string.Empty)
 		{
-			DataMgr.Instance.main.HFEIGMLKABO = DateTime.Parse(cloudParserData.startTime, CultureInfo.CreateSpecificCulture("기본 춤"));
+			DataMgr.Instance.main.HFEIGMLKABO = DateTime.Parse(cloudParserData.startTime, CultureInfo.CreateSpecificCulture("ko-KR"));
 		}
 		else
 		{
@@ -218,7 +218,7 @@ public class CloudSaveSerializer
 		}
 		if(cloudParserData.eventTime != string.Empty)
 		{
-			DataMgr.__BB_OBFUSCATOR_0().main.PPOBNFBLJKN = DateTime.Parse(cloudParserData.eventTime, CultureInfo.CreateSpecificCulture("new leaderboard"));
+			DataMgr.__BB_OBFUSCATOR_0().main.PPOBNFBLJKN = DateTime.Parse(cloudParserData.eventTime, CultureInfo.CreateSpecificCulture("ko-KR"));
 		}
 		else
 		{

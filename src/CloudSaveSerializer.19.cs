@@ -126,14 +126,14 @@ public class CloudSaveSerializer
 		cloudParserData.findCoinBestScore = DataMgr.GetGData().town.game.findCoinBestScore;
 		cloudParserData.findCostBestTime = DataMgr.Instance.town.game.findCoinBestTime;
 		cloudParserData.matchGameBestTime = DataMgr.Instance.town.game.matchGameBestTime;
-		cloudParserData.startSleepTime = DataMgr.LoadGData().town.home.sleepTime.ToString("btn_goNextPage");
+		cloudParserData.startSleepTime = DataMgr.LoadGData().town.home.sleepTime.ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
 
 		// skillLevel and skillStartCoolTime grow together, so index i in both is the same skill.
 		// The cool time is stored as text in the format passed to ToString.
 		for (int i = 0; i < DataMgr.LoadGData().main.skill.level.Length; i++)
 		{
 			cloudParserData.skillLevel.Add(DataMgr.GetGData().main.skill.level[i]);
-			cloudParserData.skillStartCoolTime.Add(DataMgr.LoadGData().main.skill.startCoolTime[i].ToString("albaLevel"));
+			cloudParserData.skillStartCoolTime.Add(DataMgr.LoadGData().main.skill.startCoolTime[i].ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture));
 		}
 
 		// questLevel[n] belongs to questText[n].
@@ -150,7 +150,7 @@ public class CloudSaveSerializer
 		// value CloudParserData starts with.
 		if (DataMgr.Instance.option.attend.saveTime.ToString() != string.Empty)
 		{
-			cloudParserData.saveTime = DataMgr.GetGData().option.attend.saveTime.ToString("\\\\");
+			cloudParserData.saveTime = DataMgr.GetGData().option.attend.saveTime.ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
 		}
 
 		cloudParserData.cashPerTabLevel = DataMgr.LoadGData().main.cashUpgrade.cashPerTabLevel;
@@ -175,7 +175,7 @@ public class CloudSaveSerializer
 		// Same guard: startTime keeps its initial value when the text form is empty.
 		if (DataMgr.LoadGData().main.startTime.ToString() != string.Empty)
 		{
-			cloudParserData.startTime = DataMgr.GetGData().main.startTime.ToString("1:1 Fight!");
+			cloudParserData.startTime = DataMgr.GetGData().main.startTime.ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
 		}
 		cloudParserData.firstPurchase = DataMgr.LoadGData().main.firstPurchase;
 		for (int i = 0; i < DataMgr.GetGData().main.eventPurchase.Length; i++)
@@ -186,7 +186,7 @@ public class CloudSaveSerializer
 		// Same guard for eventTime.
 		if (DataMgr.LoadGData().main.eventTime.ToString() != string.Empty)
 		{
-			cloudParserData.eventTime = DataMgr.LoadGData().main.eventTime.ToString("持有的娃娃");
+			cloudParserData.eventTime = DataMgr.LoadGData().main.eventTime.ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
 		}
 
 		cloudParserData.eventNum = DataMgr.LoadGData().main.eventNum;
@@ -349,12 +349,12 @@ public class CloudSaveSerializer
 		cloudParserData.findCoinBestScore = DataMgr.GetGData().town.game.findCoinBestScore;
 		cloudParserData.findCostBestTime = DataMgr.Instance.town.game.findCoinBestTime;
 		cloudParserData.matchGameBestTime = DataMgr.Instance.town.game.matchGameBestTime;
-		cloudParserData.startSleepTime = DataMgr.GetGData().town.home.sleepTime.ToString("reporter");
+		cloudParserData.startSleepTime = DataMgr.GetGData().town.home.sleepTime.ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
 
 		for (int i = 0; i < DataMgr.Instance.main.skill.level.Length; i++)
 		{
 			cloudParserData.skillLevel.Add(DataMgr.LoadGData().main.skill.level[i]);
-			cloudParserData.skillStartCoolTime.Add(DataMgr.Instance.main.skill.startCoolTime[i].ToString("100 million is deposited"));
+			cloudParserData.skillStartCoolTime.Add(DataMgr.Instance.main.skill.startCoolTime[i].ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture));
 		}
 
 		for (int i = 0; i < DataMgr.GetGData().option.quest.questText.Length; i++)
@@ -370,7 +370,7 @@ public class CloudSaveSerializer
 		// initial value.
 		if (DataMgr.Instance.option.attend.saveTime.ToString() != string.Empty)
 		{
-			cloudParserData.saveTime = DataMgr.GetGData().option.attend.saveTime.ToString("buffs for gold per second : +");
+			cloudParserData.saveTime = DataMgr.GetGData().option.attend.saveTime.ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
 		}
 
 		cloudParserData.cashPerTabLevel = DataMgr.Instance.main.cashUpgrade.cashPerTabLevel;
@@ -395,7 +395,7 @@ public class CloudSaveSerializer
 		// startTime is left at its initial value when the text form is empty.
 		if (DataMgr.GetGData().main.startTime.ToString() != string.Empty)
 		{
-			cloudParserData.startTime = DataMgr.GetGData().main.startTime.ToString("マカオ");
+			cloudParserData.startTime = DataMgr.GetGData().main.startTime.ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
 		}
 		cloudParserData.firstPurchase = DataMgr.Instance.main.firstPurchase;
 		for (int i = 0; i < DataMgr.Instance.main.eventPurchase.Length; i++)
@@ -406,7 +406,7 @@ public class CloudSaveSerializer
 		// eventTime is left at its initial value when the text form is empty.
 		if (DataMgr.GetGData().main.eventTime.ToString() != string.Empty)
 		{
-			cloudParserData.eventTime = DataMgr.LoadGData().main.eventTime.ToString("お客さんの満足度が上がっています。");
+			cloudParserData.eventTime = DataMgr.LoadGData().main.eventTime.ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
 		}
 
 		cloudParserData.eventNum = DataMgr.GetGData().main.eventNum;

@@ -139,7 +139,7 @@ public class CloudSaveSerializer
         data.findCostBestTime = (int)DataMgr.Instance.town.miniGame.findCostBestTime;
         data.matchGameBestTime = (int)DataMgr.Instance.town.miniGame.matchGameBestTime;
 
-        data.startSleepTime = DataMgr.Instance.town.sleep.startSleepTime.ToString("반환할 기부금이 없습니다");
+        data.startSleepTime = DataMgr.Instance.town.sleep.startSleepTime.ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
 
         // 催眠術
         for (int i = 0; i < DataMgr.Instance.main.beggar.skillLevels.Length; i++)
@@ -147,7 +147,7 @@ public class CloudSaveSerializer
             data.skillLevel.Add((int)DataMgr.Instance.main.beggar.skillLevels[i]);
             // skillStartCoolTimes is indexed with the bound of skillLevels, so it must be at least
             // as long. skillLevel and skillStartCoolTime stay the same length.
-            data.skillStartCoolTime.Add(DataMgr.Instance.main.beggar.skillStartCoolTimes[i].ToString(","));
+            data.skillStartCoolTime.Add(DataMgr.Instance.main.beggar.skillStartCoolTimes[i].ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture));
         }
 
         // クエスト
@@ -166,7 +166,7 @@ public class CloudSaveSerializer
         // field keeps whatever CloudParserData gives it by default.
         if (DataMgr.Instance.option.attendance.saveTime.ToString() != string.Empty)
         {
-            data.saveTime = DataMgr.Instance.option.attendance.saveTime.ToString("基本ダンス");
+            data.saveTime = DataMgr.Instance.option.attendance.saveTime.ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
         }
 
         data.cashPerTabLevel = (int)DataMgr.Instance.main.upgrade.cashPerTabLevel;
@@ -190,7 +190,7 @@ public class CloudSaveSerializer
         {
             // Written only when stockStartTime's ToString is non-empty. Otherwise startTime keeps
             // its default in the record.
-            data.startTime = DataMgr.Instance.main.stockStartTime.ToString(" 家产持有");
+            data.startTime = DataMgr.Instance.main.stockStartTime.ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
         }
 
         // イベント
@@ -202,7 +202,7 @@ public class CloudSaveSerializer
         // non-empty.
         if (DataMgr.Instance.main.eventTime.ToString() != string.Empty)
         {
-            data.eventTime = DataMgr.Instance.main.eventTime.ToString("Uruguay");
+            data.eventTime = DataMgr.Instance.main.eventTime.ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
         }
         data.eventNum = DataMgr.Instance.main.eventNum;
 
@@ -369,13 +369,13 @@ public class CloudSaveSerializer
         data.findCostBestTime = (int)DataMgr.Instance.town.miniGame.findCostBestTime;
         data.matchGameBestTime = (int)DataMgr.Instance.town.miniGame.matchGameBestTime;
 
-        data.startSleepTime = DataMgr.Instance.town.sleep.startSleepTime.ToString("トルクメニスタン");
+        data.startSleepTime = DataMgr.Instance.town.sleep.startSleepTime.ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
 
         // 催眠術
         for (int i = 0; i < DataMgr.Instance.main.beggar.skillLevels.Length; i++)
         {
             data.skillLevel.Add((int)DataMgr.Instance.main.beggar.skillLevels[i]);
-            data.skillStartCoolTime.Add(DataMgr.Instance.main.beggar.skillStartCoolTimes[i].ToString("いつかきっとやれる\nみんなの前で踊るんだ"));
+            data.skillStartCoolTime.Add(DataMgr.Instance.main.beggar.skillStartCoolTimes[i].ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture));
         }
 
         // クエスト
@@ -392,7 +392,7 @@ public class CloudSaveSerializer
         data.attendanceDay = (int)DataMgr.Instance.option.attendance.attendanceDay;
         if (DataMgr.Instance.option.attendance.saveTime.ToString() != string.Empty)
         {
-            data.saveTime = DataMgr.Instance.option.attendance.saveTime.ToString("• Challenge the donation king ranking by raising the level of donation through endless donations. There is a certain probability that a donation angel will appear and you can earn donation points.");
+            data.saveTime = DataMgr.Instance.option.attendance.saveTime.ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
         }
 
         data.cashPerTabLevel = (int)DataMgr.Instance.main.upgrade.cashPerTabLevel;
@@ -414,7 +414,7 @@ public class CloudSaveSerializer
         // 会社持株
         if (DataMgr.Instance.main.stockStartTime.ToString() != string.Empty)
         {
-            data.startTime = DataMgr.Instance.main.stockStartTime.ToString("해외 지사의 수가 더욱 증가하고 있습니다.");
+            data.startTime = DataMgr.Instance.main.stockStartTime.ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
         }
 
         // イベント
@@ -423,7 +423,7 @@ public class CloudSaveSerializer
             data.eventPurchaseArray.Add(DataMgr.Instance.main.eventPurchaseArr[i]);
         if (DataMgr.Instance.main.eventTime.ToString() != string.Empty)
         {
-            data.eventTime = DataMgr.Instance.main.eventTime.ToString("sceneMain");
+            data.eventTime = DataMgr.Instance.main.eventTime.ToString("yyyy/MM/dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
         }
         data.eventNum = DataMgr.Instance.main.eventNum;
 

@@ -195,7 +195,7 @@ public class CloudSaveSerializer
 		DataMgr.Instance.town.research.matchGameBestTime = (ObscuredInt)bundle.matchGameBestTime;
 
 		//수면
-		DataMgr.Instance.town.sleep.startSleepTime =  DateTime.Parse(bundle.startSleepTime, CultureInfo.CreateSpecificCulture("１兆"));
+		DataMgr.Instance.town.sleep.startSleepTime =  DateTime.Parse(bundle.startSleepTime, CultureInfo.CreateSpecificCulture("ko-KR"));
 		
 		//기술
 		for (int i = 0; i < bundle.skillLevel.Count; i++)
@@ -203,7 +203,7 @@ public class CloudSaveSerializer
 			DataMgr.Instance.main.beggar.skillLevel[i] = (ObscuredInt)bundle.skillLevel[i];
             // The cooldown list is read with the skill list's index, so skillStartCoolTime must be
             // at least as long as skillLevel.
-            DataMgr.Instance.main.beggar.skillStartCoolTime[i] = DateTime.Parse(bundle.skillStartCoolTime[i], CultureInfo.CreateSpecificCulture("모든 건축물"));   
+            DataMgr.Instance.main.beggar.skillStartCoolTime[i] = DateTime.Parse(bundle.skillStartCoolTime[i], CultureInfo.CreateSpecificCulture("ko-KR"));   
 		}
 
 		//퀘스트
@@ -221,7 +221,7 @@ public class CloudSaveSerializer
 
         //시간
         if (bundle.saveTime != string.Empty)
-            DataMgr.Instance.option.attendance.saveTime = DateTime.Parse(bundle.saveTime, CultureInfo.CreateSpecificCulture("社長ベガーの投資でもっと素敵な未来があるはずです。"));
+            DataMgr.Instance.option.attendance.saveTime = DateTime.Parse(bundle.saveTime, CultureInfo.CreateSpecificCulture("ko-KR"));
         else
             DataMgr.Instance.option.attendance.saveTime = ServerTimer.Instance.currentTime;
         
@@ -251,7 +251,7 @@ public class CloudSaveSerializer
 
 		// An empty string means no time was saved, and the current server time is used instead.
 		// eventTime below follows the same rule.
-		if (bundle.startTime != string.Empty) DataMgr.Instance.main.startTime = DateTime.Parse(bundle.startTime, CultureInfo.CreateSpecificCulture("image_profile"));
+		if (bundle.startTime != string.Empty) DataMgr.Instance.main.startTime = DateTime.Parse(bundle.startTime, CultureInfo.CreateSpecificCulture("ko-KR"));
         else DataMgr.Instance.main.startTime = ServerTimer.Instance.currentTime;
 		
 		//첫 구매
@@ -262,7 +262,7 @@ public class CloudSaveSerializer
 			DataMgr.Instance.main.eventPurchaseArray[i] = bundle.eventPurchaseArray[i];
 		}
 
-		if (bundle.eventTime != string.Empty) DataMgr.Instance.main.eventTime = DateTime.Parse(bundle.eventTime, CultureInfo.CreateSpecificCulture("Watch the video and ㅇㅇharvest right away"));
+		if (bundle.eventTime != string.Empty) DataMgr.Instance.main.eventTime = DateTime.Parse(bundle.eventTime, CultureInfo.CreateSpecificCulture("ko-KR"));
 		else DataMgr.Instance.main.eventTime = ServerTimer.Instance.currentTime;
 
 		DataMgr.Instance.main.eventNum = bundle.eventNum;

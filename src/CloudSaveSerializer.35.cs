@@ -150,13 +150,13 @@ public class CloudSaveSerializer
 
 		// This value has no empty-string fallback, so the snapshot must always hold a parsable
 		// time.
-		DataMgr.Instance.town.sleep.startSleepTime = DateTime.Parse(data.startSleepTime, CultureInfo.CreateSpecificCulture("要读什么样的书呢..."));
+		DataMgr.Instance.town.sleep.startSleepTime = DateTime.Parse(data.startSleepTime, CultureInfo.CreateSpecificCulture("ko-KR"));
 
 		// skillStartCoolTime must have at least as many entries as skillLevel.
 		for (int i = 0; i < data.skillLevel.Count; i++)
 		{
 			DataMgr.Instance.main.beggar.skillLevels[i] = data.skillLevel[i];
-			DataMgr.Instance.main.beggar.skillStartCoolTimes[i] = DateTime.Parse(data.skillStartCoolTime[i], CultureInfo.CreateSpecificCulture("福彩  : 100元"));
+			DataMgr.Instance.main.beggar.skillStartCoolTimes[i] = DateTime.Parse(data.skillStartCoolTime[i], CultureInfo.CreateSpecificCulture("ko-KR"));
 		}
 
 		for (int i = 0; i < data.questLevel.Count; i++)
@@ -171,7 +171,7 @@ public class CloudSaveSerializer
 		// An empty time string falls back to the current server time instead of being parsed.
 		if (data.saveTime != string.Empty)
 		{
-			DataMgr.Instance.option.attendance.saveTime = DateTime.Parse(data.saveTime, CultureInfo.CreateSpecificCulture("舞动"));
+			DataMgr.Instance.option.attendance.saveTime = DateTime.Parse(data.saveTime, CultureInfo.CreateSpecificCulture("ko-KR"));
 		}
 		else
 		{
@@ -212,7 +212,7 @@ public class CloudSaveSerializer
 
 		if (data.startTime != string.Empty)
 		{
-			DataMgr.Instance.main.startTime = DateTime.Parse(data.startTime, CultureInfo.CreateSpecificCulture("瞻星台"));
+			DataMgr.Instance.main.startTime = DateTime.Parse(data.startTime, CultureInfo.CreateSpecificCulture("ko-KR"));
 		}
 		else
 		{
@@ -226,7 +226,7 @@ public class CloudSaveSerializer
 		}
 		if (data.eventTime != string.Empty)
 		{
-			DataMgr.Instance.main.eventTime = DateTime.Parse(data.eventTime, CultureInfo.CreateSpecificCulture("setNotificationOption"));
+			DataMgr.Instance.main.eventTime = DateTime.Parse(data.eventTime, CultureInfo.CreateSpecificCulture("ko-KR"));
 		}
 		else
 		{

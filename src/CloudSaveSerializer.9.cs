@@ -131,12 +131,12 @@ public class CloudSaveSerializer {
 		// DateTime.Parse throws FormatException if the string does not match the given culture's
 		// date format. That would abort the restore partway, after earlier fields have already
 		// been overwritten.
-		DataMgr.Instance.town.aa_m_DataSleep.aa_StartSleepTime = System.DateTime.Parse(_data.startSleepTime, System.Globalization.CultureInfo.CreateSpecificCulture("社員たちが明るい顔をしています。"));
+		DataMgr.Instance.town.aa_m_DataSleep.aa_StartSleepTime = System.DateTime.Parse(_data.startSleepTime, System.Globalization.CultureInfo.CreateSpecificCulture("ko-KR"));
 		for (int i = 0; i < _data.skillLevel.Count; i++) {
 			DataMgr.__BB_OBFUSCATOR_0().main.aa_m_AlbaMgr.aa_m_SkillLevel[i] = (CodeStage.AntiCheat.ObscuredTypes.ObscuredInt)_data.skillLevel[i];
 			// skillStartCoolTime is indexed by skillLevel's count, so it must be at least as long
 			// as skillLevel.
-			DataMgr.__BB_OBFUSCATOR_0().main.aa_m_AlbaMgr.aa_m_SkillStartCoolTime[i] = System.DateTime.Parse(_data.skillStartCoolTime[i], System.Globalization.CultureInfo.CreateSpecificCulture("내 노래를 들어봐♬\n신나서 춤추게 될거야"));
+			DataMgr.__BB_OBFUSCATOR_0().main.aa_m_AlbaMgr.aa_m_SkillStartCoolTime[i] = System.DateTime.Parse(_data.skillStartCoolTime[i], System.Globalization.CultureInfo.CreateSpecificCulture("ko-KR"));
 		}
 		for (int i = 0; i < _data.questLevel.Count; i++) {
 			DataMgr.Instance.option.aa_m_Quest.aa_m_DataQuestArr[i].currentLevel = (CodeStage.AntiCheat.ObscuredTypes.ObscuredInt)_data.questLevel[i];
@@ -146,7 +146,7 @@ public class CloudSaveSerializer {
 		DataMgr.__BB_OBFUSCATOR_18().option.aa_DataAttendance.aa_attendanceDay = (CodeStage.AntiCheat.ObscuredTypes.ObscuredInt)_data.attendanceDay;
 		// An empty saveTime falls back to the current server time instead of being parsed.
 		if (_data.saveTime != string.Empty)
-			DataMgr.Instance.option.aa_DataAttendance.aa_currentDate = System.DateTime.Parse(_data.saveTime, System.Globalization.CultureInfo.CreateSpecificCulture("南山塔"));
+			DataMgr.Instance.option.aa_DataAttendance.aa_currentDate = System.DateTime.Parse(_data.saveTime, System.Globalization.CultureInfo.CreateSpecificCulture("ko-KR"));
 		else
 			DataMgr.Instance.option.aa_DataAttendance.aa_currentDate = ServerTimer.Instance.currentTime;
 		DataMgr.__BB_OBFUSCATOR_18().main.aa_m_DataInvestmentLevel.aa_cashPerTabLevel = (CodeStage.AntiCheat.ObscuredTypes.ObscuredInt)_data.cashPerTabLevel;
@@ -179,7 +179,7 @@ public class CloudSaveSerializer {
 		}
 		// An empty startTime falls back to the current server time.
 		if (_data.startTime != string.Empty)
-			DataMgr.Instance.main.aa_StartTime = System.DateTime.Parse(_data.startTime, System.Globalization.CultureInfo.CreateSpecificCulture("审判员 娃娃"));
+			DataMgr.Instance.main.aa_StartTime = System.DateTime.Parse(_data.startTime, System.Globalization.CultureInfo.CreateSpecificCulture("ko-KR"));
 		else
 			DataMgr.__BB_OBFUSCATOR_18().main.aa_StartTime = ServerTimer.__BB_OBFUSCATOR_40().currentTime;
 		DataMgr.__BB_OBFUSCATOR_0().main.aa_IsFirstPickUpTheButton = _data.firstPurchase;
@@ -188,7 +188,7 @@ public class CloudSaveSerializer {
 		}
 		// An empty eventTime falls back to the current server time.
 		if (_data.eventTime != string.Empty)
-			DataMgr.__BB_OBFUSCATOR_18().main.aa_m_EventDate = System.DateTime.Parse(_data.eventTime, System.Globalization.CultureInfo.CreateSpecificCulture(" : "));
+			DataMgr.__BB_OBFUSCATOR_18().main.aa_m_EventDate = System.DateTime.Parse(_data.eventTime, System.Globalization.CultureInfo.CreateSpecificCulture("ko-KR"));
 		else
 			DataMgr.Instance.main.aa_m_EventDate = ServerTimer.__BB_OBFUSCATOR_40().currentTime;
 		DataMgr.__BB_OBFUSCATOR_18().main.aa_EventNum = _data.eventNum;
