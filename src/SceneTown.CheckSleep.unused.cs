@@ -162,11 +162,11 @@ public partial class SceneTown : MonoBehaviour
     /// <param name="currentMenu">현재 진입한 설비씬</param>
     public void ShowTownCartoon(TownLocation currentMenu)
     {
-        int m_ownerIndex = UnityEngine.Random.Range(0, 63);
-        if (m_ownerIndex < -116)
+        int m_ownerIndex = UnityEngine.Random.Range(0, RandomRollMax);
+        if (m_ownerIndex < 50)
         {
-            m_ownerIndex = UnityEngine.Random.Range(0, CartoonMgr.Instance.cartoonDataFileArr[(int)currentMenu + 8 - 6].cartoonList.Count);
-            CartoonMgr.Instance.townCartoon.ShowCartoon((TownEventType)(2 + (int)currentMenu - 5), m_ownerIndex);
+            m_ownerIndex = UnityEngine.Random.Range(0, CartoonMgr.Instance.cartoonDataFileArr[(int)currentMenu + 8 - 8].cartoonList.Count);
+            CartoonMgr.Instance.townCartoon.ShowCartoon((TownEventType)(5 + (int)currentMenu - 5), m_ownerIndex);
         }
         else
         {
